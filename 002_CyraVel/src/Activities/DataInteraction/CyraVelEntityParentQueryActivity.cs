@@ -1,0 +1,49 @@
+using System;
+using CyraVel.Activities.Support;
+using CyraVel.Activities.Support.Extensions;
+using CyraVel.Data.RMS.Repositories;
+using CyraVel.Data.RMS.Criteria;
+using System.Linq;
+using CyraVel.Data.RMS.Models;
+using CyraVel.DataAccess.Helpers;
+using RetailHero.POS.Core.Shared.Contracts.Models;
+using CyraVel.Activities.Support.Utility;
+
+namespace CyraVel.Activities.DataInteraction
+{
+    /// <summary>
+    /// Finds the parent CyraVel record for a tender in a transaction.
+    /// </summary>
+    public class CyraVelEntityParentQueryActivity
+    {
+        public CyraVelEntity Execute()
+        {
+            // Criteria are joined with And and require processor type 1.
+            var result = CyraVelRepository.All(new CyraVelCriteria
+            {
+                DaxTransactionNumber = { Equals = Transaction.TransactionNumber },
+                RequestType = { Equals = (int) EntryTypeUtils.GetRequestType(Transaction.Type), Conditional = SqlConditional.And },
+                ReportAmount = { Equals = PrepareAmount(Transaction.Tender.TenderAmount), Conditional = SqlConditional.And },
+                RequestProcessorType = { Equals = 1, Conditional = SqlConditional.And },
+            });
+
+            // Takes the first record with a matching tender entry and no requested amount
+            // receipts, or null if none.
+            return result.FirstOrDefault(x => x.HasMatchingTenderEntry(Tender) && !x.RequestedAmountReceipts().Any());
+        }
+
+        /// <summary>
+        /// Stored amounts are negative and scaled by 100: 12.34 becomes -1234; zero stays 0.
+        /// </summary>
+        private decimal PrepareAmount(decimal amount)
+        {
+            return amount == 0 ? 0m : -(amount * 100);
+        }
+
+        public ITenderEntry Tender { get; set; }
+        public ITransaction Transaction { get; set; }
+
+        public ICyraVelRepository CyraVelRepository { get; set; }
+        public ITipsPaymentsRepository TipsPaymentsRepository { get; set; }
+    }
+}

@@ -1,0 +1,89 @@
+using CyraVel.Activities.Support;
+using CyraVel.Activities.Support.Enums;
+using CyraVel.Activities.Support.EEC.Requests;
+using CyraVel.Activities.Support.DTO.EEC.Responses.PinPad;
+using CyraVel.Activities.Support.DTO.EEC.Requests.Data;
+using System;
+using System.Linq;
+
+namespace CyraVel.Activities.DeviceInteraction.Ingenico.Actions
+{
+    public class SignatureRequestActivity : IResultActivity<byte[]>
+    {
+        /// <summary>
+        /// Only Ingenico and MagTek are handled; any other terminal type throws instead of
+        /// returning null.
+        /// </summary>
+        public byte[] Execute()
+        {
+            switch (CurrentTerminalType)
+            {
+                case TerminalType.Ingenico:
+                    // Both branches send the same "25" argument, but MagTek uses the visibility
+                    // request type.
+                    return RequestIngenicoSignature();
+                case TerminalType.MagTek:
+                    return RequestMagTekSignature();
+            }
+            throw new Exception("Not supported card reader type. Please check, if card reader connection is properly configured");
+        }
+
+        private TerminalType GetCurrentTerminalType()
+        {
+            return TerminalTypeChecker.Instance.CurrentTerminalType;
+        }
+
+        private byte[] RequestIngenicoSignature()
+        {
+            string temp = "25";
+            CustomSignatureRequest request = new CustomSignatureRequest(temp);
+            EECCommunicationFacade communicationFacade = new EECCommunicationFacade();
+            CustomSignatureResponse response = communicationFacade.MakeRequestBlocking<CustomSignatureResponse>(request, ApiEndpointPaths.HardwareDataEntry);
+            // Not checked for null, so an empty response or data section throws here.
+            return response.data.signature;
+        }
+
+        private byte[] RequestMagTekSignature()
+        {
+            string temp = "25";
+            CustomVisibilitySignaturRequest request = new CustomVisibilitySignaturRequest(temp);
+            EECCommunicationFacade communicationFacade = new EECCommunicationFacade();
+            CustomSignatureResponse response = communicationFacade.MakeRequestBlocking<CustomSignatureResponse>(request, ApiEndpointPaths.HardwareDataEntry);
+            return response.data.signature;
+        }
+
+        /// <summary>
+        /// Event used to pass data from two event handlers
+        /// </summary>
+        public event EventHandler<signatureEventArgs> signRequestCompleted;
+
+        /// <summary>
+        /// Raises the signRequestCompleted event
+        /// </summary>
+        /// <param name="e"></param>
+        public void onSignCompleted(signatureEventArgs e)
+        {
+            // Copies nothing to a local first, so a handler removed on another thread between the
+            // check and the call can cause a null reference.
+            if (signRequestCompleted != null)
+                signRequestCompleted(this, e);
+        }
+
+        #region Properties
+        public TerminalType CurrentTerminalType { get; set; }
+        #endregion
+    }
+    public class signatureEventArgs : EventArgs
+    {
+        #region Properties
+
+        private byte[] _signature;
+        public byte[] signature
+        {
+            get { return _signature; }
+            set { _signature = value; }
+        }
+        
+        #endregion
+    }
+}

@@ -1,0 +1,132 @@
+using System;
+using RetailHero.POS.Core.Shared.Contracts.Models;
+using CyraVel.Activities.Support;
+using CyraVel.Activities.Support.TransactionReceipt;
+using CyraVel.Activities.Support.DTO.Eft.Fenrodex;
+using CyraVel.Data.RMS.Repositories;
+
+namespace CyraVel.Activities.DeviceInteraction.OPOS
+{
+    public partial class PrintGiftBalanceReceiptActivity : IVoidActivity
+    {
+        private string _receiptText;
+
+        public void Execute()
+        {
+            if (!ShouldPrintReceipt())
+                return;
+
+            // Falls back to this name when no "Receipt Printer" device has assignment details; the
+            // last matching device wins.
+            var providerName = "O.P.O.S. Printer";
+            IRegister reg = Transaction.DataProvider.QueryTransactions().CreateRegister();
+            foreach (var device in reg.Devices)
+            {
+                if (device.Value.Name == "Receipt Printer")
+                {
+                    if (!device.Value.AssignmentDetails.IsEmpty)
+                    {
+                        providerName = device.Value.AssignmentDetails;
+                    }
+                }
+            }
+            // Index 2 of the store information is used as the receipt header; a blank value gets
+            // the placeholder name.
+            var _myheader = RetailHero.POS.Core.Shared.Support.InStore.StoreInformationHelper.GetStoreInformation()[2];
+
+                _myheader = _myheader.Trim();
+
+                if (_myheader.Length == 0)
+                   _myheader = "Sample Store Inc.";
+
+            // Sections are added in reverse, from the balance text down to the header, so the
+            // builder presumably prepends them.
+            ReceiptItemBuilder itemBuilder = new OPOSReceiptBuilder();
+            itemBuilder.outputData11(GetBalanceText());
+            itemBuilder.outputData10();//Timer Sender
+            itemBuilder.outputData9();//Close Device - Reciept Printer
+            // Always true, because providerName is either the fallback or a non-empty assignment.
+            if (providerName.Length > 0)
+            {
+                itemBuilder.outputData8(providerName);
+            }
+
+            itemBuilder.outputData7();//Open Device - Reciept Printer
+            itemBuilder.outputData6();//Start Timer Sender
+            itemBuilder.outputData5();//title line
+            itemBuilder.outputData4(_myheader);
+            itemBuilder.outputData3();
+            itemBuilder.offsetLeft(2);
+            itemBuilder.outputData2();
+
+            // Each print call below opens, claims, prints, cuts and disposes the printer on its
+            // own, so this receipt runs three separate print jobs.
+            PrintReceiptData(itemBuilder.itemData());
+
+            // Escape sequence sent to the printer as its own job after the receipt body.
+            PrintReceiptData("\x1B\x7C" + 90 + "\x0076" + 1 + "\x0065");
+                PrintReceiptTitle("*** BALANCE INQUIRY RECEIPT ***");
+        }
+
+        /// <summary>
+        /// Prints only when the transaction is none of the listed types, such as a standalone
+        /// balance inquiry.
+        /// </summary>
+        private bool ShouldPrintReceipt()
+        {
+            if (Transaction.IsTenderExchange() || Transaction.IsPaidIn() || Transaction.IsPaidOut() || Transaction.IsVoidTransaction ||
+                Transaction.IsAmountTendered || Transaction.IsRefundTransaction || Transaction.IsSalesTransaction)
+                return false;
+
+
+            return true;
+        }
+
+        private void PrepareReceipt()
+        {
+        }
+
+        /// <summary>
+        /// Prints data received
+        /// </summary>
+        /// <param name="printData"></param>
+        private void PrintReceiptData(string printData)
+        {
+            // Always uses the fixed device name, not the providerName found in Execute.
+            OPOSPrintChit printChit = new OPOSPrintChit("O.P.O.S. Printer");
+            printChit.Transaction = this.Transaction;
+            if (printChit.OPOSPrinterFound())
+            {
+                printChit.OpenClaimPOSPrinter();
+                printChit.PrintChit(printData);
+            }
+            else
+            {
+                System.Diagnostics.Debug.Write("OPOS printing failure: ");
+            }
+        }
+
+        /// <summary>
+        /// Prints data received
+        /// </summary>
+        /// <param name="printData"></param>
+        private void PrintReceiptTitle(string printData)
+        {
+            OPOSPrintChit printChit = new OPOSPrintChit("O.P.O.S. Printer");
+            printChit.Transaction = this.Transaction;
+            if (printChit.OPOSPrinterFound())
+            {
+                printChit.OpenClaimPOSPrinter();
+                printChit.PrintChit(printData);
+            }
+            else
+            {
+                System.Diagnostics.Debug.Write("OPOS printing failure: ");
+            }
+        }
+
+        public FenrodexResult FenrodexResult { get; set; }
+        public ITransaction Transaction { get; set; }
+        public IRegisterRepository RegisterRepository { get; set; }
+    }
+}

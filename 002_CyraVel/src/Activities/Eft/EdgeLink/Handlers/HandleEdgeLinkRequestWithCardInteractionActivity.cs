@@ -1,0 +1,155 @@
+using Microsoft.PointOfService;
+using CyraVel.Activities.Support;
+using CyraVel.Activities.Support.DTO.Eft;
+using CyraVel.Activities.Support.DTO.Eft.EdgeLink;
+using CyraVel.Activities.Support.Enums;
+using CyraVel.Activities.Support.Enums.Eft;
+using CyraVel.Data.Enums;
+
+namespace CyraVel.Activities.Eft.EdgeLink.Handlers
+{
+    /// <summary>
+    /// Sends an EFT request to the EdgeLink handler and derives the result status from the approval
+    /// rules and split-tender state.
+    /// </summary>
+    public class HandleEdgeLinkRequestWithCardInteractionActivity : IEftResultActivity
+    {
+        private EftRequest _eftRequest;
+        private bool _isSplitTender;
+
+        public EftResult Execute()
+        {
+            Log.LogDebugMessage("Message", string.Format("POS Request: RequestType - {0}, TenderCode - {1}",
+                _eftRequest.TransactionType,
+                _eftRequest.TenderCode));
+
+            var activity = ApplicationController.GetInstance().GetActivityFactory().BuildHandleEdgeLinkRequestActivity();
+            activity.EftRequest = _eftRequest;
+            var edgeLinkResult = activity.Execute();
+            Log.LogDebugMessage("Message", string.Format("ResponseCode: {0}",
+                edgeLinkResult.ResponseCode));
+
+            var eftRequestAmount = GetEftRequestAmount(_eftRequest, edgeLinkResult);
+            var eftResultStatus = GetEftResultStatus(edgeLinkResult, eftRequestAmount);
+
+            return BuildAndGetEftResult(edgeLinkResult, eftResultStatus);
+        }
+
+        private EftResultStatus GetDefaultEftResultStatus()
+        {
+            // Where DCC is enabled the default status is None; otherwise an unapproved result is
+            // NotProcessed.
+            return GetDccEnabled() == "Y" ? EftResultStatus.None : EftResultStatus.NotProcessed;
+        }
+
+        private RequestType GetRequestType(EdgeLinkResult edgeLinkResult)
+        {
+            return Refract.Create<EftRequestType, RequestType>(edgeLinkResult.RequestType);
+        }
+
+        private decimal GetEftRequestAmount(EftRequest eftRequest, EdgeLinkResult edgeLinkResult)
+        {
+            return eftRequest.Amount;
+        }
+
+        private EftResultStatus GetEftResultStatus(EdgeLinkResult edgeLinkResult, decimal eftRequestAmount)
+        {
+            var eftResultStatus = GetDefaultEftResultStatus();
+
+            if (IsApproved(edgeLinkResult))
+            {
+                eftResultStatus = Refract.Create<EdgeLink.Authorisation.EdgeLinkAuthorisationStatus, EftResultStatus>(edgeLinkResult.AuthorisationStatus);
+            }
+
+            // Outside a split tender the status stays as mapped; a partial approval is decided
+            // only for split tenders.
+            if (!IsSplitTender) return eftResultStatus;
+
+            if (eftResultStatus == EftResultStatus.Approved)
+            {
+                // In a split tender a balance below the requested amount makes it a part approval,
+                // e.g. balance 30 on a request of 50.
+                eftResultStatus = edgeLinkResult.BalanceAmount >= eftRequestAmount ?
+                    EftResultStatus.Approved : EftResultStatus.ApprovedPart;
+            }
+
+            return eftResultStatus;
+        }
+
+        private EftResult GetEFtResultBaseOnTerminalType(EdgeLinkResult edgeLinkResult)
+        {
+            if (GetTerminalType() == TerminalType.Pos)
+            {
+                // Encrypted card data is kept for later use only on POS-type terminals.
+                EftResultInfoService.EncryptedCardData = edgeLinkResult.EncryptedCardData;
+            }
+
+            return ConvertToEftResult(edgeLinkResult);
+        }
+
+        private EftResult ConvertToEftResult(EdgeLinkResult edgeLinkResult)
+        {
+            return Refract.Create<EdgeLinkResult, EftResult>(edgeLinkResult);
+        }
+
+        private EftResult BuildAndGetEftResult(EdgeLinkResult edgeLinkResult, EftResultStatus eftResultStatus)
+        {
+            var eftResult = GetEFtResultBaseOnTerminalType(edgeLinkResult);
+            eftResult.ResultStatus = eftResultStatus;
+
+            return eftResult;
+        }
+
+        private TerminalType GetTerminalType()
+        {
+            return EftTenderInfoService.EftDevice.TerminalType;
+        }
+
+        private string GetDccEnabled()
+        {
+            return CurrentPOSConfiguration.CyraVelUser.DCCEnabled;
+        }
+
+        private bool IsApproved(EdgeLinkResult edgeLinkResult)
+        {
+            var requestType = GetRequestType(edgeLinkResult);
+            var eftRequestAmount = GetEftRequestAmount(_eftRequest, edgeLinkResult);
+
+            // With no request type the result counts as approved when the balance covers the
+            // amount; a purchase needs the authorised amount to equal it exactly.
+            var isApproved1 = requestType == RequestType.None
+                                              && edgeLinkResult.BalanceAmount >= eftRequestAmount;
+
+            var isApproved2 = requestType == RequestType.Purchase
+                              && edgeLinkResult.AuthorisationInfo.AmountAuthorised == eftRequestAmount;
+
+            return isApproved1 || isApproved2;
+        }
+
+        public EftRequest EftRequest
+        {
+            get
+            {
+                return _eftRequest;
+            }
+
+            set
+            {
+                _eftRequest = value;
+            }
+        }
+
+        private bool IsSplitTender
+        {
+            get
+            {
+                return _isSplitTender;
+            }
+
+            set
+            {
+                _isSplitTender = value;
+            }
+        }
+    }
+}

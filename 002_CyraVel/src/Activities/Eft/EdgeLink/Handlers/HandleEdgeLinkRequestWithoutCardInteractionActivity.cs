@@ -1,0 +1,97 @@
+using CyraVel.Activities.Eft.EdgeLink.Processors;
+using CyraVel.Activities.Support;
+using CyraVel.Activities.Support.DTO.Eft;
+using CyraVel.Activities.Support.DTO.Eft.EdgeLink;
+
+namespace CyraVel.Activities.Eft.EdgeLink.Handlers
+{
+    public class HandleEdgeLinkRequestWithoutCardInteractionActivity : IEftResultActivity
+    {
+        public EftResult Execute()
+        {
+            var result = EdgeLinkActivityFactory.Create(this.EftRequest).Execute();
+            return HandleExecutionResult(result);
+        }
+        private EftResult HandleExecutionResult(EdgeLinkResult edgeLinkResult)
+        {
+            if((edgeLinkResult.OriginalRequest.PaymentType == Data.Enums.PaymentType.Credit ||
+                edgeLinkResult.OriginalRequest.PaymentType == Data.Enums.PaymentType.ETS))
+            { 
+                if (edgeLinkResult.ApprovalResponseText == "APPROVED")
+                {
+                    this.EftRequest.LastRequest.Result = EftRequestResult.Success;
+                    this.EftRequest.OriginalTransactionSequenceNumber = edgeLinkResult.OriginalTransactionSn;
+                    this.EftRequest.OriginalMerchantId = edgeLinkResult.OriginalMerchantId;
+                    this.EftRequest.OriginalTransactionNo = edgeLinkResult.OriginalTransactionNumber;
+                    this.EftRequest.OriginalTransactionDate = edgeLinkResult.OriginalTransactionDate;
+                    this.EftRequest.OriginalBatchNo = edgeLinkResult.OriginalBatchNumber;
+                    this.EftRequest.OriginalTransactionTime = edgeLinkResult.OriginalTransactionTime;
+                    this.EftRequest.ResponseCode = edgeLinkResult.ApprovalResponseCode;                
+                    this.EftRequest.ResponseText = edgeLinkResult.ResponseDisplay;
+                    this.EftRequest.AuthorizationCode = edgeLinkResult.ApprovalNumber;
+                    this.EftRequest.CardIssuer = edgeLinkResult.CardType;
+                    this.EftRequest.DisplayMessage = edgeLinkResult.ResponseDisplay;
+                    this.EftRequest.Amount = this.EftRequest.Amount;
+                    return this.EftRequest;
+                }
+                if (edgeLinkResult.ApprovalResponseText == "DECLINED" ||
+                    edgeLinkResult.ApprovalResponseText == "APPROVED PARTIAL" ||
+                    edgeLinkResult.ApprovalResponseText == "REFERRAL")
+                {
+                    this.EftRequest.LastRequest.Result = EftRequestResult.Failed;
+                    this.EftRequest.OriginalTransactionSequenceNumber = 0;
+                    this.EftRequest.OriginalMerchantId = null;
+                    this.EftRequest.OriginalTransactionNo = null;
+                    this.EftRequest.OriginalTransactionDate = null;
+                    this.EftRequest.OriginalBatchNo = null;
+                    this.EftRequest.ResponseCode = null;
+                    this.EftRequest.ResponseText = null;
+                    this.EftRequest.AuthorizationCode = null;
+                    this.EftRequest.CardIssuer = null;
+                    this.EftRequest.DisplayMessage = null;
+                    this.EftRequest.Amount = 0.00m;
+                    return this.EftRequest;
+                }
+                this.EftRequest.LastRequest.Result = EftRequestResult.Failed;
+                this.EftRequest.OriginalTransactionTime = null;
+                return this.EftRequest;
+            }
+
+            if (edgeLinkResult.ApprovalResponseText == "DECLINED" ||
+                edgeLinkResult.ApprovalResponseText == "APPROVED PARTIAL" ||
+                edgeLinkResult.ApprovalResponseText == "REFERRAL")
+            {
+                this.EftRequest.LastRequest.Result = EftRequestResult.Failed;
+                this.EftRequest.OriginalTransactionSequenceNumber = 0;
+                this.EftRequest.OriginalMerchantId = null;
+                this.EftRequest.OriginalTransactionNo = null;
+                this.EftRequest.OriginalTransactionDate = null;
+                this.EftRequest.OriginalBatchNo = null;
+                this.EftRequest.ResponseCode = null;
+                this.EftRequest.ResponseText = null;
+                this.EftRequest.AuthorizationCode = null;
+                this.EftRequest.CardIssuer = null;
+                this.EftRequest.DisplayMessage = null;
+                this.EftRequest.Amount = 0.00m;
+                return this.EftRequest;
+            }
+
+            this.EftRequest.LastRequest.Result = EftRequestResult.Success;
+            this.EftRequest.OriginalTransactionSequenceNumber = edgeLinkResult.OriginalTransactionSn;
+            this.EftRequest.OriginalMerchantId = edgeLinkResult.OriginalMerchantId;
+            this.EftRequest.OriginalTransactionNo = edgeLinkResult.OriginalTransactionNumber;
+            this.EftRequest.OriginalTransactionDate = edgeLinkResult.OriginalTransactionDate;
+            this.EftRequest.OriginalBatchNo = edgeLinkResult.OriginalBatchNumber;
+            this.EftRequest.OriginalTransactionTime = edgeLinkResult.OriginalTransactionTime;  
+            this.EftRequest.ResponseCode = edgeLinkResult.ApprovalResponseCode;            
+            this.EftRequest.ResponseText = edgeLinkResult.ResponseDisplay;
+            this.EftRequest.AuthorizationCode = edgeLinkResult.ApprovalNumber;
+            this.EftRequest.CardIssuer = edgeLinkResult.CardType;
+            this.EftRequest.DisplayMessage = edgeLinkResult.ResponseDisplay;
+            this.EftRequest.Amount = this.EftRequest.Amount;
+            return this.EftRequest;
+        }
+
+        public EftRequest EftRequest { get; set; }
+    }
+}

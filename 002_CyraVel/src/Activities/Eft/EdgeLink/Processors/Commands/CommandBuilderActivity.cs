@@ -1,0 +1,138 @@
+using Newtonsoft.Json;
+using CyraVel.Activities.Support;
+using CyraVel.Activities.Support.DTO.EEC.Requests.Tender;
+using CyraVel.Activities.Support.DTO.Eft;
+using CyraVel.Activities.Support.DTO.Eft.EdgeLink;
+using CyraVel.Activities.Support.DTO.Eft.Helpers;
+using CyraVel.Activities.Support.Enums.Eft;
+using CyraVel.Activities.Support.Enums.EdgeLink;
+using CyraVel.Activities.Support.DTO.Enums.Eft.PassThru;
+using CyraVel.Activities.Support.Helpers.Eft.EdgeLink;
+using CyraVel.Data.Enums;
+using System.Linq;
+
+namespace CyraVel.Activities.Eft.EdgeLink.Processors.Commands
+{
+    public abstract class CommandBuilderActivity : IEdgeLinkCommandBuilderActivity, IResultActivity<CommandBuilderResult>
+    {
+        #region Properties
+
+        private string _outputFileName;
+        public string OutputFileName
+        {
+            get { return _outputFileName; }
+            set { _outputFileName = value; }
+        }
+        #endregion
+
+        public abstract CommandBuilderResult Execute();
+
+        /// <summary>
+        /// Option 1 means a managed payer matched the customer and amount range; 0 means no match
+        /// and no prompt.
+        /// </summary>
+        protected ManagedPayerDataSelectionResult GetManagedPayerData(int customerId)
+        {
+            ManagedPayerDataSelectionResult result;
+            // Matching also runs for customer id 0 or less when automatic detection is on, and
+            // then it compares against relations stored with that id.
+            if (customerId > 0 || MerchantLane.Instance.Merchant.AutomaticallyDetectCustomerMerchantPayment == true)
+            {
+                //Check if Merchant Payment 
+                //Set Initially to option to avoid prompt if Merchant Name is empty
+                result = new ManagedPayerDataSelectionResult();
+                result.selectedOption = 0;
+
+                byte merchantCount = 0;
+                // Retries the same scan up to MaxMerchantRelationAttempts times; the data does not
+                // change between passes, so later passes give the same result.
+                do
+                {
+                    //Changed from foreach loop to reverse iteration
+                    for (int i = MerchantLane.Instance.Merchant.ManagedPayerDataRelation.Length - 1; i >= 0; i--)
+                    {
+                        if (MerchantLane.Instance.Merchant.ManagedPayerDataRelation[i].customerID == customerId &&
+                            MerchantLane.Instance.Merchant.ManagedPayerDataRelation[i].minAmount <= MerchantLane.Instance.Merchant.PaymentDetails.TransactionAmount &&
+                            MerchantLane.Instance.Merchant.ManagedPayerDataRelation[i].maxAmount >= MerchantLane.Instance.Merchant.PaymentDetails.TransactionAmount)
+                        {
+                            result.selectedOption = 1;
+                            // Index i from the relation array is used straight on ManagedPayers
+                            // and MerchantNames, so all three must stay in the same order and have
+                            // the same length.
+                            MerchantLane.Instance.Merchant.ManagedPayerData = MerchantLane.Instance.Merchant.ManagedPayers.Values[i];
+                            MerchantLane.Instance.Merchant.MerchantName = new MerchantNamesInfo();
+                            MerchantLane.Instance.Merchant.MerchantName.terminalMerchantName = MerchantLane.Instance.Merchant.MerchantNames.Values[i].terminalMerchantName;
+                            MerchantLane.Instance.Merchant.MerchantName.receiptMerchantName = MerchantLane.Instance.Merchant.MerchantNames.Values[i].receiptMerchantName;
+                            break;
+                        }
+                        else
+                        {
+                            // Each miss resets the merchant name, so a failed search leaves an
+                            // empty name, not a stale one.
+                            MerchantLane.Instance.Merchant.MerchantName = new MerchantNamesInfo();
+                        }
+                    }
+                    merchantCount++;//Keep track of count
+                } while (result.selectedOption != 1 && merchantCount < MerchantLane.Instance.Merchant.MaxMerchantRelationAttempts);
+            }
+            else
+            {
+                result = new ManagedPayerDataSelectionResult();
+                result.selectedOption = 0;
+            }
+
+            return result;
+        }
+
+        protected bool TransactionIsDebit(RequestType eftActivityRequestType)
+        {
+            if(eftActivityRequestType == RequestType.DEBIT ||
+                eftActivityRequestType == RequestType.DEBIT_REFUND)
+            {
+                return true;
+            }
+            else
+            {
+                return false;
+            }
+        }
+
+        protected bool IsNonDefaultMerchantTender(EftRequest eftRequest)
+        {
+            // Tender type id 1 is treated as the default cash tender.
+            int defaultTenderID = 1;
+
+            bool tenderIDIsDefaultCashTender = eftRequest.SelectedMerchantTenderTypeId == defaultTenderID;
+
+            if (tenderIDIsDefaultCashTender)
+            {
+                return false;
+            }
+            else
+            {
+                return true;
+            }
+        }
+
+        protected string SerializeEECRequest(EftRequest eftRequest, TenderBaseRequest rcmRequest)
+        {
+            rcmRequest.data.operationType = eftRequest.requestType;
+            rcmRequest.data.cardSource = eftRequest.cardDataSource;
+            rcmRequest.data.merchantName = eftRequest.CustomMerchantName;
+            rcmRequest.data.jsonMerchantName = eftRequest.CustomMerchantName;
+
+            // Real-time names are set only for non-default tenders; eftRequest.MerchantName must
+            // not be null there.
+            if (IsNonDefaultMerchantTender(eftRequest))
+            {
+                rcmRequest.data.merchantNameTerminalRealTime = eftRequest.MerchantName.terminalMerchantName;
+                rcmRequest.data.merchantNameReceiptRealTime = eftRequest.MerchantName.receiptMerchantName;
+            }
+
+            // Serialized after every field is set, so the JSON holds the merchant fields.
+            string serializedEECobject = JsonConvert.SerializeObject(rcmRequest);
+            EECDummyObject.serializeObject(serializedEECobject);
+            return serializedEECobject;
+        }
+    }
+}

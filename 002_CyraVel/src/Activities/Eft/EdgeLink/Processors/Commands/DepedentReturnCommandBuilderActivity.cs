@@ -1,0 +1,42 @@
+using CyraVel.Activities.Support.DTO.Eft;
+using CyraVel.Activities.Support.DTO.Eft.EdgeLink;
+
+namespace CyraVel.Activities.Eft.EdgeLink.Processors.Commands
+{
+    public class DepedentReturnCommandBuilderActivity : CommandBuilderActivity
+    {
+        public override CommandBuilderResult Execute()
+        {
+            return new CommandBuilderResult()
+            {
+                 Amount = this.FormatAmount(this.EftRequest.Amount),
+                 CommandName = "RETURN",
+                 MerchantId = this.EftRequest.MerchantId,
+                 OriginalMerchantId = this.EftRequest.OriginalMerchantId,
+                 OriginalTransactionNumber = this.EftRequest.OriginalTransactionNo,
+                 OriginalTransactionDate = this.EftRequest.OriginalTransactionDate,
+                 OriginalBatchNumber =this.EftRequest.OriginalBatchNo,
+                 OriginalTransactionSn = this.EftRequest.OriginalTransactionSequenceNumber,
+                 TerminalId = this.EftRequest.TerminalId,
+                 TransactionNumber = this.EftRequest.LastRequest.TransactionNo,
+                 UseTokenization = this.ShouldUseTokenization(),
+                 DepedentReturn = "1",
+                 SubTotalAmount = "0.00",
+                 TaxAmount = "0.00",
+                 TipAmount = "0.00",
+                 TotalAmount = this.FormatAmount(this.EftRequest.Amount),
+             };
+        }
+
+        private string ManagedPayerData()
+        {
+            return null;
+        }
+
+        private string Deletokenization()
+        {
+            return null;
+        }
+        public EftRequest EftRequest { get; set; }
+    }
+}

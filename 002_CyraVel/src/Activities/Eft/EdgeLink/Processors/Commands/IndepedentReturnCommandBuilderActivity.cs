@@ -1,0 +1,58 @@
+using System;
+using System.Linq;
+using System.Text;
+using CyraVel.Activities.Support.DTO.Eft;
+using CyraVel.Activities.Support.DTO.Eft.EdgeLink;
+
+namespace CyraVel.Activities.Eft.EdgeLink.Processors.Commands
+{
+    public class IndepedentReturnCommandBuilderActivity : CommandBuilderActivity
+    {
+        public override CommandBuilderResult Execute()
+        {
+            var result= new CommandBuilderResult()
+            {
+                 Amount = this.FormatAmount(this.EftRequest.Amount),
+                 CommandName = "RETURN",
+                 MerchantId = this.EftRequest.MerchantId,
+                 OriginalMerchantId = this.EftRequest.OriginalMerchantId,
+                 OriginalTransactionNumber = this.EftRequest.OriginalTransactionNo,
+                 OriginalTransactionDate = this.EftRequest.OriginalTransactionDate,
+                 OriginalBatchNumber =this.EftRequest.OriginalBatchNo,
+                 OriginalTransactionSn = this.EftRequest.OriginalTransactionSequenceNumber,
+                 TerminalId = this.EftRequest.TerminalId,
+                 TransactionNumber = this.EftRequest.LastRequest.TransactionNo,
+                 UseTokenization = this.ShouldUseTokenization(),
+                 DepedentReturn = "0",
+                 EdcType = "01,03,05,06,12",
+                 SubTotalAmount = "0.00",
+                 TaxAmount = "0.00",
+                 TipAmount = "0.00",
+                 TotalAmount = this.FormatAmount(this.EftRequest.Amount)      
+            };
+            if (this.UseManagedPayerData())
+            {
+                result.ManagedPayerData =this.BuildManagedPayerData();
+            }
+            return result;
+        }
+        private bool UseManagedPayerData()
+        {
+            return bool.Parse(this.GetParameter("UseMangedPayerData"));
+        }
+
+        private string BuildManagedPayerData()
+        {
+            var DataBuilder= new StringBuilder();
+            DataBuilder.Append(
+                $"<AVSStreet>{System.Security.SecurityElement.Escape(this.EftRequest.CardHolderData.Address.AddressLine1) ?? default(String)}</AVSStreet>" +
+                $"<AVSZip>{System.Security.SecurityElement.Escape(this.EftRequest.CardHolderData.Address.PostalCode) ?? default(String)}</AVSZip>" +
+                $"<CardPresent>{this.Value01(this.EftRequest.CardHolderData.IsCardPresent)}</CardPresent>"
+                );
+
+            return DataBuilder.ToString();
+        }
+
+        public EftRequest EftRequest { get; set; }
+    }
+}

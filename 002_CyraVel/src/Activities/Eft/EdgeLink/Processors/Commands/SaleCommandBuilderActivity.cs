@@ -1,0 +1,85 @@
+using System;
+using System.Linq;
+using System.Text;
+using CyraVel.Activities.Support.DTO.Eft;
+using CyraVel.Activities.Support.DTO.Eft.EdgeLink;
+using CyraVel.Activities.Support.Enums;
+
+namespace CyraVel.Activities.Eft.EdgeLink.Processors.Commands
+{
+    public class SaleCommandBuilderActivity : CommandBuilderActivity
+    {
+        public override CommandBuilderResult Execute()
+        {
+
+            var result= new CommandBuilderResult()
+            {
+                 Amount = this.FormatAmount(this.EftRequest.Amount),
+                 CommandName = "SALE",
+                 BatchNumber = this.EftRequest.LastRequest.BatchNo,
+                 MerchantId = this.EftRequest.MerchantId,
+                 OriginalMerchantId = this.EftRequest.OriginalMerchantId,
+                 OriginalTransactionNumber = this.EftRequest.OriginalTransactionNo,
+                 OriginalTransactionDate = this.EftRequest.OriginalTransactionDate,
+                 OriginalBatchNumber =this.EftRequest.OriginalBatchNo,
+                 OriginalTransactionSn = this.EftRequest.OriginalTransactionSequenceNumber,
+                 TerminalId = this.EftRequest.TerminalId,
+                 TransactionNumber = this.EftRequest.LastRequest.TransactionNo,
+                 UseTokenization = this.ShouldUseTokenization(),
+                 EcommerceType = String.Empty,
+                 TaxAmount = "0.00",
+                 SubTotalAmount = this.FormatAmount(this.EftRequest.Amount),
+                 TipAmount="0.00",
+                 TotalAmount = this.FormatAmount(this.EftRequest.Amount),
+                 EdcType = "01,02,03,04,07,12"   
+            };
+            if (this.UseManagedPayerData())
+            {
+                result.ManagedPayerData = this.BuildManagedPayerData();
+            }
+            return result;
+        }
+
+        private bool UseManagedPayerData()
+        {
+            return bool.Parse(this.GetParameter("UseMangedPayerData"));
+        }
+        private string BuildManagedPayerData()
+        {
+            var DataBuilder=new StringBuilder();
+            DataBuilder.Append(
+                $"<AVSStreet>{System.Security.SecurityElement.Escape(this.EftRequest.CardHolderData.Address.AddressLine1) ?? default(String)}</AVSStreet>" +
+                $"<AVSZip>{System.Security.SecurityElement.Escape(this.EftRequest.CardHolderData.Address.PostalCode) ?? default(String)}</AVSZip>" +
+                $"<CardPresent>{this.Value01(this.EftRequest.CardHolderData.IsCardPresent)}</CardPresent>");
+            return DataBuilder.ToString();
+        }
+        private string BuildCardTokenData()
+        {
+            return null;
+        }
+        private string GetCardBinData()
+        {
+            var data = default(String);
+            return data;
+        }
+        private string GetTerminalAttendanceFlag()
+        {
+            var ArgumentA = this.CurrentTerminalType;
+            var ArgumentB = TerminalType.Attendant;
+            return ArgumentA == ArgumentB ? "0" : "1";
+        }
+        private bool IsKnownBin(string value)
+        {
+            return default(bool);
+        }
+        private void StoreEmvTags()
+        {
+        }
+        private void UpdateDeviceTransaction()
+        {
+        }
+        public EftRequest EftRequest { get; set; }
+        public EECCreditDebit CreditOrDebit { get; set; }
+        public TerminalType CurrentTerminalType { set; get; }
+    }
+}

@@ -1,0 +1,39 @@
+using System;
+using System.Collections.Generic;
+using CyraVel.Activities.Eft.EdgeLink.Processors.Actions;
+using CyraVel.Activities.Eft.EdgeLink.Processors.Commands;
+using CyraVel.Activities.Support;
+using CyraVel.Activities.Support.DTO.Eft;
+using CyraVel.Data.Enums;
+
+namespace CyraVel.Activities.Eft.EdgeLink.Processors
+{
+    public static class EdgeLinkActivityFactory
+    {
+        private static Dictionary<PaymentType,Func<EftRequest,IEdgeLinkActivity>> ActivityFactories = new Dictionary<PaymentType, Func<EftRequest, IEdgeLinkActivity>>()
+        {
+            { PaymentType.Credit,request=>new Actions.EdgeLinkActivity(){CommandBuilders=new IEdgeLinkCommandBuilderActivity[]{new SaleCommandBuilderActivity(){ EftRequest = request },new ManagedPayerDataCommandBuilderActivity() { EftRequest = request }}} },
+            { PaymentType.Debit, request => new EdgeLinkActivity(){CommandBuilders=new IEdgeLinkCommandBuilderActivity[]{new SaleCommandBuilderActivity(){ EftRequest = request },new ManagedPayerDataCommandBuilderActivity() { EftRequest = request }} } },
+            { PaymentType.EBT, request => new EdgeLinkActivity(){CommandBuilders=new IEdgeLinkCommandBuilderActivity[]{new SaleCommandBuilderActivity(){ CreditOrDebit = Support.Enums.EECCreditDebit.Debit, EftRequest = request },new ManagedPayerDataCommandBuilderActivity() { EftRequest = request } }}  },
+            { PaymentType.IndependentRefund, request => new EdgeLinkActivity(){ CommandBuilders = new IEdgeLinkCommandBuilderActivity[]{ new IndepedentReturnCommandBuilderActivity() { EftRequest = request },new ManagedPayerDataCommandBuilderActivity() { EftRequest = request } } }  },
+            { PaymentType.DependentRefund, request => new EdgeLinkActivity(){ CommandBuilders = new IEdgeLinkCommandBuilderActivity[]{ new DepedentReturnCommandBuilderActivity() { EftRequest = request } } } },
+            { PaymentType.EMVPadReader, request => new DefaultEdgeLinkActivity()},
+        };
+
+        public static IEdgeLinkActivity Create(EftRequest eftRequest)
+        {
+
+            return new Func<IEdgeLinkActivity>(()=> 
+            {
+                if ((long)eftRequest.PaymentType != -1L)
+                {
+                    Func<EftRequest, IEdgeLinkActivity> factory;
+                    if (ActivityFactories.TryGetValue(eftRequest.PaymentType, out factory))
+                        return factory(eftRequest);
+                }
+                return new DefaultEdgeLinkActivity();
+
+            }).Invoke();
+        }
+    }
+}

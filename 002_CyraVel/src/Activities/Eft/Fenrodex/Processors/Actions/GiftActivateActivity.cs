@@ -1,0 +1,29 @@
+namespace CyraVel.Activities.Eft.Fenrodex.Processors.Actions
+{
+    /// <summary>
+    /// Activates a gift card
+    /// </summary>
+    public class GiftActivateActivity : GiftBaseActivity
+    {
+        /// <summary>
+        /// Charge type sent for activation.
+        /// </summary>
+        protected override string FenrodexChargeType { get; set; }
+
+        protected override string ProcessorWorkingMessage
+        {
+            get { return null; }
+        }
+
+        protected override bool ShouldShowAmount
+        {
+            // The activation amount is shown to the user.
+            get { return true; }
+        }
+
+        protected override string Title
+        {
+            get { return null; }
+        }
+    }
+}

@@ -1,0 +1,29 @@
+namespace CyraVel.Activities.Eft.Fenrodex.Processors.Actions
+{
+    /// <summary>
+    /// Execute the Fenrodex Gift Card issue activity
+    /// </summary>
+    public class GiftIssueActivity : GiftBaseActivity
+    {
+        /// <summary>
+        /// Charge type sent when a card is issued.
+        /// </summary>
+        protected override string FenrodexChargeType { get; set; }
+
+        protected override string ProcessorWorkingMessage
+        {
+            get { return null; }
+        }
+
+        protected override bool ShouldShowAmount
+        {
+            // The issue amount is shown to the user.
+            get { return true; }
+        }
+
+        protected override string Title
+        {
+            get { return null; }
+        }
+    }
+}

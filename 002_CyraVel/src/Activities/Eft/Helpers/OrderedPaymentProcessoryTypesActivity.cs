@@ -1,0 +1,22 @@
+using System.Collections.Generic;
+using CyraVel.Activities.Support;
+using CyraVel.Data.Enums;
+using CyraVel.Data.Models.Long;
+
+namespace CyraVel.Activities.Eft.Helpers
+{
+    /// <summary>
+    /// Activity that returns the payment processor types in display order.
+    /// </summary>
+    public class OrderedPaymentProcessoryTypesActivity : IResultActivity<IEnumerable<PaymentProcessorType>>
+    {
+        /// <summary>
+        /// Processors sorted in displayed order.
+        /// </summary>
+        /// <returns>IEnumerable</returns>
+        public IEnumerable<PaymentProcessorType> Execute()
+        {
+            return null;
+        }
+    }
+}

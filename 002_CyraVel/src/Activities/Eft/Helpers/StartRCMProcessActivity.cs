@@ -1,0 +1,56 @@
+using Microsoft.PointOfService;
+using System;
+using CyraVel.Activities.Support;
+using CyraVel.Activities.Support.DTO.Eft;
+using CyraVel.Activities.Support.DTO.Eft.EdgeLink;
+using CyraVel.Activities.Support.DTO.Eft.EdgeLink.Requests;
+using CyraVel.Activities.Support.DTO.Eft.EdgeLink.Responses;
+using CyraVel.Activities.Support.Enums;
+using CyraVel.Activities.Support.Extensions;
+using CyraVel.Activities.Support.Helpers;
+using CyraVel.Activities.Support.Services;
+using CyraVel.Data.Enums;
+using CyraVel.Data.Extensions;
+using CyraVel.Data.RMS.Entities;
+using CyraVel.Services;
+using System.Runtime.InteropServices;
+using Newtonsoft.Json;
+
+namespace CyraVel.Activities.Eft.Helpers
+{
+    public class StartRCMProcessActivity : IVoidActivity
+    {
+        [DllImport("user32.dll")]
+        static extern bool ShowWindow(IntPtr hWnd, int nCmdShow);
+
+        /// <summary>
+        /// If the device management app is still running, it is killed and setup does not start on
+        /// this call. Setup only runs when no such process was found.
+        /// </summary>
+        public void Execute()
+        {
+            try
+            {
+                if (!KillRCMProcessActivity.KillActiveProcess("EdgeLinkDeviceManagementApp"))
+                    RunDeviceSetup();
+            }
+            catch (Exception ex)
+            {
+                // Write to log file
+                Data.Logging.LogExceptionDetails.Execute(ex, nameof(KillRCMProcessActivity) + " Execute");
+            }
+
+        }
+
+        private bool KillRCMAppProcess()
+        {
+            return true;
+        }
+
+        public void RunDeviceSetup()
+        {
+            // The response is assigned to a local and never read.
+            var tranRC = EdgeLinkServices.GetInstance().SendRequest();
+        }
+    }
+}

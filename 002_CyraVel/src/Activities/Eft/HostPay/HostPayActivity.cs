@@ -1,0 +1,62 @@
+using Newtonsoft.Json;
+
+using CyraVel.Activities.Support;
+using CyraVel.Activities.Eft.HostPay.HostPayAPI;
+using CyraVel.Activities.Support.Enums;
+using CyraVel.Activities.Support.DTO;
+
+namespace CyraVel.Activities.Eft.HostPay
+{
+    /// <summary>
+    /// Sends a prepared request once and returns the parsed reply; each Execute makes a new call.
+    /// </summary>
+    public class HostPayActivity : IHostPayActivity, IResultActivity<HostPayPaymentResponse>
+    {
+        private string _hostPayOrderId;
+        private string _commandBuilder;
+
+        public HostPayActivity(string hostPayOrderId)
+        {
+            _hostPayOrderId = hostPayOrderId;
+        }
+
+        /// <summary>
+        /// CommandBuilder must hold the request text built by a payload builder before this runs.
+        /// </summary>
+        public HostPayPaymentResponse Execute()
+        {
+            var jsonResponse = HostPayWebServiceApiSender.SendHostPayApiRequest(_commandBuilder);
+            // The receipt builder only carries the parsed reply through; its Execute is not
+            // called.
+            HostPayReceiptBuilderActivity receiptBuilder = new HostPayReceiptBuilderActivity();
+            receiptBuilder.HostPayResult = new HostPayInteractionActivity().ProcessHostPayResponse(jsonResponse);
+            return receiptBuilder.HostPayResult;
+        }
+
+        public string CommandBuilder
+        {
+            get
+            {
+                return _commandBuilder;
+            }
+
+            set
+            {
+                _commandBuilder = value;
+            }
+        }
+
+        public string HostPayOrderId
+        {
+            get
+            {
+                return _hostPayOrderId;
+            }
+
+            set
+            {
+                _hostPayOrderId = value;
+            }
+        }
+    }
+}

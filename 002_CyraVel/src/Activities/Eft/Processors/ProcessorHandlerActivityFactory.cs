@@ -1,0 +1,33 @@
+using System;
+using System.Collections.Generic;
+
+using CyraVel.Activities.Support;
+using CyraVel.Activities.Support.DTO.Eft;
+using CyraVel.Data.Enums;
+using CyraVel.Activities.Eft.Fenrodex.Processors;
+
+namespace CyraVel.Activities.Eft.Processors
+{
+    public static class ProcessorHandlerActivityFactory
+    {
+        /// <summary>
+        /// Each processor type gets a new handler with the request set on it. Adding a
+        /// PaymentProcessorType value means adding an entry here, or Create throws for it.
+        /// </summary>
+        static Dictionary<PaymentProcessorType, Func<EftRequest, IEftResultActivity>> _Processors = new Dictionary<PaymentProcessorType, Func<EftRequest, IEftResultActivity>>
+        {
+            {  PaymentProcessorType.EftFenrodexDraft, x => new EftFenrodexDraftHandlerActivity { EftRequest = x } },
+            {  PaymentProcessorType.EftFenrodexOnline, x => new FenrodexEftProcessorHandlerActivity { EftRequest = x } },
+            {  PaymentProcessorType.EftFenrodexStandalone, x => new FenrodexEftStandaloneHandlerActivity { EftRequest = x } },
+            {  PaymentProcessorType.EftFenrodexPartParOnly, x => new EftFenrodexPartParOnlyHandlerActivity { EftRequest = x } },
+            {  PaymentProcessorType.None, x => new DefaultProcessorHandlerActivity { EftRequest = x } },
+        };
+
+        /// <summary>
+        /// An unmapped processor type throws KeyNotFoundException instead of falling back to the
+        /// default handler. Only PaymentProcessorType.None reaches DefaultProcessorHandlerActivity.
+        /// The request is passed on without being read, so a null one is not rejected here.
+        /// </summary>
+        public static IEftResultActivity Create(PaymentProcessorType paymentProcessorType, EftRequest eftRequest) => _Processors[paymentProcessorType](eftRequest);
+    }
+}

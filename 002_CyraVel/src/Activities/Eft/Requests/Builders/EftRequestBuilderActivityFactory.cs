@@ -1,0 +1,55 @@
+using System;
+using System.Collections.Generic;
+using CyraVel.Activities.Support;
+using CyraVel.Activities.Support.DTO.Configuration;
+using CyraVel.Activities.Support.DTO.Eft;
+using CyraVel.Data.Enums;
+using CyraVel.Data.RMS.Repositories;
+
+namespace CyraVel.Activities.Eft.Requests.Builders
+{
+    public static class EftRequestBuilderActivityFactory
+    {
+        /// <summary>
+        /// Maps each payment type to the builder that finishes its request. Several types share a
+        /// builder: credit and prepaid debit sales reuse the sale builder, and prepaid debit
+        /// reversal reuses the void builder.
+        /// </summary>
+        private static readonly Dictionary<PaymentType, Func<EftRequest, IEftRequestFinisherActivity>> FactoryMethod =
+            new Dictionary<PaymentType, Func<EftRequest, IEftRequestFinisherActivity>>
+            {
+                {PaymentType.Sale, request => new SaleRequestBuilderActivity { EftRequest = request }},
+                {PaymentType.Void, request => new VoidRequestBuilderActivity { EftRequest = request }},
+                {
+                    PaymentType.IndependentReturn,
+                    request => new IndependentReturnRequestBuilderActivity { EftRequest = request }
+                },
+                {PaymentType.CreditSale, request => new SaleRequestBuilderActivity { EftRequest = request }},
+                {
+                    PaymentType.GiftCardRedeemSale,
+                    request => new GiftRedeemBuilderActivity { EftRequest = request }
+                },
+                {
+                    PaymentType.GiftCardReturn,
+                    request => new GiftReturnBuilderActivity { EftRequest = request }
+                },
+                {
+                    PaymentType.PrepaidDebitCardSale,
+                    request => new SaleRequestBuilderActivity { EftRequest = request }
+                },
+                {
+                    PaymentType.PrepaidDebitCardReversal,
+                    request => new VoidRequestBuilderActivity { EftRequest = request }
+                }
+            };
+
+        /// <summary>
+        /// Returns a new builder bound to the given request. A payment type with no entry in the
+        /// map throws KeyNotFoundException rather than returning null.
+        /// </summary>
+        public static IEftRequestFinisherActivity Create(EftRequest eftRequest)
+        {
+            return FactoryMethod[eftRequest.PaymentType](eftRequest);
+        }
+    }
+}

@@ -1,0 +1,49 @@
+using CyraVel.Activities.Common.BuildTender;
+using CyraVel.Activities.Common.Helper;
+using CyraVel.Activities.Common.PaymentSpecific;
+using CyraVel.Activities.Support;
+using CyraVel.Activities.Support.DTO.Eft;
+using CyraVel.ApplicationContext;
+using CyraVel.Audit;
+using CyraVel.Data.Enums;
+
+namespace CyraVel.Activities.Eft.Requests.Builders
+{
+    public class GiftReturnBuilderActivity : IEftRequestFinisherActivity
+    {
+        public EftRequest EftRequest { get; set; }
+
+        /// <summary>
+        /// Builds the Gift Card Return.
+        /// </summary>
+        public EftRequest Execute()
+        {
+            // A gift card return issues the full requested amount to the card, with no change
+            // calculation.
+            var amountToIssueToCard = EftRequest.RequestedAmounts[RequestedAmountType.TransactionAmount].Value;
+
+            ((IAmountFinisherActivity) (new GiftCardSaleAmountFinisherActivity(EftRequest.PaymentType == PaymentType.Sale))).ExecuteNonBlocking(amountToIssueToCard, EftRequest.RequestedAmounts);
+
+            #region Apply RMSTenderDetails_2.9
+
+            // The return finalizer runs after the amounts are set, so it sees the amount being
+            // issued.
+            var rmsFinalizer = new GiftCardReturnEntryFinalizerActivity();
+            
+            rmsFinalizer.EftRequest = EftRequest;
+            rmsFinalizer.Execute();
+
+            #endregion
+
+            new VoidPaymentMediaBalanceHandler { EftRequest = EftRequest }.ExecuteNonBlocking();
+
+            // Logs the gift card remaining balance with the reward balance, read after the
+            // finalizer and balance handler have run.
+            LogHelper.Log(GetType().Name, EftRequest.McrLanguage[McrLanguageIds.GiftCardRemainingBalance],
+              EftRequest.RewardBalance, Environment.EventLogDeviceId, LogEventType.Kernel,
+              EftRequest.Transaction.StoreNumberAsInt);
+
+            return EftRequest;
+        }
+    }
+}

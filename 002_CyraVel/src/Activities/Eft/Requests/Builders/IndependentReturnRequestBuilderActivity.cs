@@ -1,0 +1,32 @@
+using CyraVel.Activities.Common.BuildTender;
+using CyraVel.Activities.Common.Helper;
+using CyraVel.Activities.Common.PaymentSpecific;
+using CyraVel.Activities.Eft.Requests.Helpers;
+using CyraVel.Activities.Support;
+using CyraVel.Activities.Support.DTO.Eft;
+using CyraVel.Audit;
+using CyraVel.Data.Enums;
+
+namespace CyraVel.Activities.Eft.Requests.Builders
+{
+    public class IndependentReturnRequestBuilderActivity : IEftRequestFinisherActivity
+    {
+        public EftRequest EftRequest { get; set; }
+
+        /// <summary>
+        /// Stand-alone return. Only the keyed-in reward balance check is added; no amount finisher
+        /// runs, so the requested amounts reach the tender build unchanged.
+        /// </summary>
+        public EftRequest Execute()
+        {
+            var budteActivity = new BuildTenderActivity();
+
+            budteActivity.SubPaymentActivities.Add(new KeyedInPaymentMediaWithRewardBalanceRequirementCheckActivity(EftRequest.PaymentMethod == PaymentMethod.Keyed, EftRequest));
+            // The controller's flag is true only when the agent display message is CTroutd.
+            budteActivity.ExecuteNonBlocking(new ITenderController[] { new CreditTenderController(EftRequest.AgentDisplayMessage == DisplayMessage.CTroutd,
+                                                     EftRequest.InvoiceNumber.ToString(), EftRequest.TenderEntry, EftRequest.RetryCount) }, EftRequest.RequestedAmounts, EftRequest);
+
+            return EftRequest;
+        }
+    }
+}

@@ -1,0 +1,311 @@
+using RetailHero.POS.Core.Shared.Contracts.Models;
+using CyraVel.Activities.Support;
+using CyraVel.Activities.Support.DTO.Configuration;
+using CyraVel.Activities.Support.DTO.Eft;
+using CyraVel.Activities.Support.Enums.Configuration;
+using CyraVel.Data;
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Runtime.CompilerServices;
+
+namespace CyraVel.Activities.Eft.Requests.Helpers
+{
+    /// <summary>
+    /// Activity determines what if any gift actions are needed for the provided transaction.
+    /// </summary>
+    public class DetermineGiftActionActivity : IResultActivity<LinkedList<EftRequest>>
+    {
+        /// <summary>
+        /// The gift cards on the transaction.
+        /// </summary>
+        private LinkedList<EftRequest> giftCardsOnTransaction;
+
+        /// <summary>
+        /// Collection that holds gift card activation and redemption informaiton
+        /// </summary>
+        private Dictionary<String, GiftCard> giftCardActivationRedemption;
+
+        /// <summary>
+        /// The transaction to determine any gift actions.
+        /// </summary>
+        public ITransaction Transaction { get; set; }
+
+        /// <summary>
+        /// Execute response is a list of eft requests to process for gift card itemes.
+        /// </summary>
+        /// <returns></returns>
+        public LinkedList<EftRequest> Execute()
+        {
+            // Create a dictionary that will let us look up gift cards by sku
+            giftCardActivationRedemption = Configuration.GiftCards.ToDictionary(e => e.Sku, e => e);
+
+            // Make sure we have gift cards on the transaction.
+            if (Transaction.Lines.FirstOrDefault(e => giftCardActivationRedemption.ContainsKey(e.ItemID)) != null)
+            {
+                // One request is built per configured gift card whose Sku matches at least one
+                // line. Duplicate lines for the same Sku still give a single request, because the
+                // dictionary keys are unique.
+                giftCardsOnTransaction = new LinkedList<EftRequest>(giftCardActivationRedemption
+                    .Where(e => Transaction.Lines
+                        .Any(x => x.ItemID == e.Value.Sku))
+                        .Select(e => e.Value).Select(x => new EftRequest
+                            {
+                                GiftCard = x, EndorsementRequest = new EndorsementRequest()
+                            }));
+
+                // Iterate through each gift card item for each gift card.
+                foreach (var giftCardsRequest in giftCardsOnTransaction)
+                {
+                    // The requests were just created with an EndorsementRequest, so this guard
+                    // only matters if that construction changes.
+                    if (giftCardsRequest.EndorsementRequest == null)
+                    {
+                        giftCardsRequest.EndorsementRequest = new EndorsementRequest();
+                    }
+
+                    // RequestType is not set by the constructor above, so this always creates it
+                    // before the fields below are written.
+                    if (giftCardsRequest.RequestType == null)
+                    {
+                        giftCardsRequest.RequestType = new RequestType();
+                    }
+
+                    // The amount is a sum of line quantities, not prices. For example, lines of 2
+                    // and -1 give 1.
+                    double requestAmount;
+
+                    // Gift card that is returned has no cods and is processed via a void transaction or return transaction:
+                    // No P key, or T key.
+                    if(giftCardsRequest.GiftCard == null 
+                        || !giftCardsRequest.GiftCard.GiftCods.Any())
+                    {
+                        // Create a reward transaction for these items.
+                        requestAmount = Transaction.Lines
+                            .Where(e => e.ItemID == giftCardsRequest.GiftCard.Sku
+                                && e.Quantity < 0)
+                            .Select(e => e.Quantity)
+                            .Sum();
+                    }
+
+                    // There are cods that need to be processed.
+                    else
+                    {
+                        // Sums quantities over every line whose ItemID is the OnSaleSku of any of
+                        // the card's cods.
+                        requestAmount = Transaction.Lines
+                            .Where(e => giftCardsRequest.GiftCard.GiftCods
+                                .Any(x => x.OnSaleSku == e.ItemID))
+                            .Select(e => e.Quantity)
+                            .Sum();
+                    }
+
+                    // Determine the request type.
+                    var kvp = giftCardsRequest.GiftCard.GiftCods.First().Type;
+                    // Only the first cod's Type decides the handling, even when a card has several
+                    // cods.
+                    if (kvp == GiftCardType.Activation)
+                    {
+                        // Process a reversal for a voided amount.
+                        if (requestAmount < 0)
+                        {
+                            // A negative activation total, such as -2, becomes 2 and is flagged
+                            // for reversal, so the stored amount is always non-negative.
+                            requestAmount = Math.Abs(requestAmount);
+                            // Because the amount is made positive first, GetGiftPaymentType sees a
+                            // positive value and returns ActivationActivation, not VoidReversal.
+                            giftCardsRequest.EndorsementRequest.IsReversalRequired = true;
+                        }
+                    }
+                    else if (kvp == GiftCardType.Redemption)
+                    {
+                        // make sure the amount is positive.
+                        if (requestAmount < 0)
+                        {
+                            // Redemption keeps no sign or reversal flag; -3 and 3 give the same
+                            // request.
+                            requestAmount = Math.Abs(requestAmount);
+                        }
+                    }
+
+                    // Determine the payment type.
+                    giftCardsRequest.RequestType.PaymentType = GetGiftPaymentType(kvp, requestAmount);
+
+                    // Determine the type of request.
+                    giftCardsRequest.RequestType.RequestType = GetGiftRequestType(kvp);
+
+                    // Determine the amount of the transaction (Absolute value).
+                    giftCardsRequest.RequestType.RequestAmount = requestAmount;
+                }
+            }
+
+            // This stays null when no line matches a configured gift card Sku, so callers must
+            // handle a null result.
+            return giftCardsOnTransaction;
+        }
+
+        /// <summary>
+        /// This item is a gift card return save it off so its passed one at a time to the requests.
+        /// </summary>
+        /// <param name="transactionItem"></param>
+        private void AddGiftCardReturnRequest(ITransactionItem transactionItem)
+        {
+            // Builds a single voucher request from one line. The quantity is used as the amount,
+            // and the first tender line is used as the tender. This throws if there are no tender
+            // lines.
+            EftRequest newEftRequest = new EftRequest
+            {
+                RequestType = new RequestType
+                {
+                    RequestAmount = transactionItem.Quantity,
+                    PaymentType = GetGiftPaymentType(GiftCardType.Voucher, transactionItem.Quantity),
+                    RequestType = GetGiftRequestType(GiftCardType.Voucher),
+                    ProcessorType = Data.Enums.PaymentProcessorType.ProcessorGiftCertificate,
+                    Reference = OrderNumberGenerator.GetNewOrderNumber(),
+                    Tender = Transaction.TenderLines.First(),
+                    ManualEntry = false
+                },
+                Transaction = Transaction,
+                IsEftTransaction = new IsEftTransaction
+                {
+                    IsEftTransaction = true,
+                    ProcessorType = Data.Enums.PaymentProcessorType.ProcessorGiftCertificate,
+                },
+                EndorsementRequest = new EndorsementRequest
+                {
+                    IsReversalRequired = false
+                }
+            };
+
+            // The tender built above is handed to the sync activity, and its result replaces it.
+            SyncRmsTenderPostConversionActivity syncTenderActivity = new SyncRmsTenderPostConversionActivity { Tender = newEftRequest.RequestType.Tender, EftRequest = newEftRequest };
+            newEftRequest.RequestType.Tender = syncTenderActivity.Execute();
+
+            // Appends to the shared list, which must already exist from Execute.
+            giftCardsOnTransaction.AddLast(newEftRequest);
+        }
+
+
+        /// <summary>
+        /// Handle a gift card that is doing a custom activation or redemption.
+        /// </summary>
+        /// <param name="transactionItem"></param>
+        private void AddCustomGiftCardRequest(ITransactionItem transactionItem)
+        {
+            // This builds the same voucher request as AddGiftCardReturnRequest.
+            EftRequest newEftRequest = new EftRequest
+            {
+                RequestType = new RequestType
+                {
+                    RequestAmount = transactionItem.Quantity,
+                    PaymentType = GetGiftPaymentType(GiftCardType.Voucher, transactionItem.Quantity),
+                    RequestType = GetGiftRequestType(GiftCardType.Voucher),
+                    ProcessorType = Data.Enums.PaymentProcessorType.ProcessorGiftCertificate,
+                    Reference = OrderNumberGenerator.GetNewOrderNumber(),
+                    Tender = Transaction.TenderLines.First(),
+                    ManualEntry = false
+                },
+                Transaction = Transaction,
+                IsEftTransaction = new IsEftTransaction
+                {
+                    IsEftTransaction = true,
+                    ProcessorType = Data.Enums.PaymentProcessorType.ProcessorGiftCertificate,
+                },
+                EndorsementRequest = new EndorsementRequest
+                {
+                    IsReversalRequired = false
+                }
+            };
+
+            SyncRmsTenderPostConversionActivity syncTenderActivity = new SyncRmsTenderPostConversionActivity { Tender = newEftRequest.RequestType.Tender, EftRequest = newEftRequest };
+            newEftRequest.RequestType.Tender = syncTenderActivity.Execute();
+
+            giftCardsOnTransaction.AddLast(newEftRequest);
+        }
+
+        /// <summary>
+        /// Determine the gift card payment type.
+        /// </summary>
+        /// <param name="giftCardType"></param>
+        /// <param name="amount"></param>
+        /// <returns></returns>
+        private Data.Enums.PaymentType GetGiftPaymentType(GiftCardType giftCardType, double amount)
+        {
+            // With Activation and an amount of exactly zero, neither branch matches, so the
+            // default enum value is returned.
+            Data.Enums.PaymentType response = default(Data.Enums.PaymentType);
+
+            // Determine the request type.
+            switch (giftCardType)
+            {
+                // The sign of the amount picks between activation and reversal. For example, 5
+                // gives ActivationActivation and -5 gives VoidReversal.
+                case GiftCardType.Activation:
+                    // Activation card.
+                    if (amount > 0)
+                    {
+                        response = Data.Enums.PaymentType.ActivationActivation;
+                    }
+                    else if (amount < 0)
+                    {
+                        response = Data.Enums.PaymentType.VoidReversal;
+                    }
+                    break;
+                case GiftCardType.Redemption:
+                    // Redemption card.
+                    response = Data.Enums.PaymentType.RedemptionRedemption;
+                    break;
+                case GiftCardType.Reload:
+                    // Reload.
+                    response = Data.Enums.PaymentType.ActivationReload;
+                    break;
+                // Custom and any unlisted type both map to Voucher.
+                case GiftCardType.Custom:
+                default:
+                    // Custom card.
+                    response = Data.Enums.PaymentType.Voucher;
+                    break;
+            }
+
+            return response;
+        }
+
+        /// <summary>
+        /// Determine the request type.
+        /// </summary>
+        /// <param name="giftCardType"></param>
+        /// <returns></returns>
+        private Data.Enums.RequestType GetGiftRequestType(GiftCardType giftCardType)
+        {
+            // This mirrors GetGiftPaymentType and maps each card type to its matching request
+            // type.
+            Data.Enums.RequestType response = default(Data.Enums.RequestType);
+
+            // Determine the request type
+            switch (giftCardType)
+            {
+                case GiftCardType.Activation:
+                    // Activation card.
+                    response = Data.Enums.RequestType.Activation;
+                    break;
+                case GiftCardType.Redemption:
+                    // Redemption card.
+                    response = Data.Enums.RequestType.Redemption;
+                    break;
+                case GiftCardType.Reload:
+                    // Reload card.
+                    response = Data.Enums.RequestType.Reload;
+                    break;
+                // Custom and any unlisted type both map to Voucher.
+                case GiftCardType.Custom:
+                default:
+                    // Custom card.
+                    response = Data.Enums.RequestType.Voucher;
+                    break;
+            }
+
+            return response;
+        }
+
+    }
+}

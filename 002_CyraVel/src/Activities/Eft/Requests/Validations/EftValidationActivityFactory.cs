@@ -1,0 +1,46 @@
+using System;
+using System.Collections.Generic;
+using CyraVel.Data.Enums;
+using CyraVel.Activities.Eft.Cancel;
+using CyraVel.Activities.Support;
+using CyraVel.Activities.Support.DTO.Eft;
+
+namespace CyraVel.Activities.Eft.Requests.Validations
+{
+    /// <summary>
+    /// Maps each payment type to a factory delegate, so every Create call builds a new validation
+    /// activity bound to the given request.
+    /// </summary>
+    public static class EftValidationActivityFactory
+    {
+        //aggregate all request type to their validation activity
+        private static readonly Dictionary<PaymentType, Func<EftRequestValidation, IEftRequestValidationActivity>> ValidationActivities =
+            new Dictionary<PaymentType, Func<EftRequestValidation, IEftRequestValidationActivity>>
+            {
+                {PaymentType.SALE, a => new SaleValidationActivity {EftValidationActivityRequest = a}},
+                {PaymentType.VOID, a => new VoidValidationActivity {EftValidationActivityRequest = a}},
+                {PaymentType.GIFT_REDEEM, a => new GiftRedeemValidationActivity {EftValidationActivityRequest = a}},
+                {PaymentType.GIFT_RETURN, a => new GiftReturnValidationActivity {EftValidationActivityRequest = a}},
+                {PaymentType.INDEPENDENT_RETURN, a => new IndependentReturnValidationActivity {EftValidationActivityRequest = a}},
+                {PaymentType.ISSUE, a => new GiftRedeemValidationActivity {EftValidationActivityRequest = a}},
+                {PaymentType.FUND_GIFTCARD, a => new GiftRedeemValidationActivity {EftValidationActivityRequest = a}},
+                {
+                    PaymentType.EFT_STORE_AND_FORWARD_REQUEST,
+                    a => new StoreAndForwardValidationActivity{EftValidationActivityRequest = a}
+                }
+            };
+        /// <summary>
+        /// Creates the specified payment type.
+        /// </summary>
+        /// <param name="paymentType">Type of the payment.</param>
+        /// <param name="eftValidationActivityRequest">The EFT activity request.</param>
+        public static IEftRequestValidationActivity Create(PaymentType paymentType, EftRequestValidation eftValidationActivityRequest)
+        {
+            // Payment types without an entry get null, so callers must check for null before
+            // calling Execute.
+            return ValidationActivities.ContainsKey(paymentType)
+                       ? ValidationActivities[paymentType](eftValidationActivityRequest)
+                       : null;
+        }
+    }
+}

@@ -1,0 +1,28 @@
+using CyraVel.Activities.Support;
+using CyraVel.Activities.Support.DTO.Configuration;
+using CyraVel.Activities.Support.DTO.Eft;
+using System.Runtime.CompilerServices;
+
+namespace CyraVel.Activities.Eft.Requests.Validations
+{
+    /// <remarks>
+    /// The result of this activity is what decides if the tender will show up on the PLU screen or not
+    /// </remarks>
+    internal class RequestValidation : IEftRequestValidationActivity
+    {
+        /// <summary>
+        /// Contextual information for the validity check.
+        /// </summary>
+        public EftRequestValidation EftValidationActivityRequest { get; set; }
+
+        /// <summary>
+        /// Always returns true, so under the remark above every tender passes this check.
+        /// </summary>
+        public bool Execute()
+        {
+            var result = true;
+
+            return result;
+        }
+    }
+}

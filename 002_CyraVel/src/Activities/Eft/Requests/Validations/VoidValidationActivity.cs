@@ -1,0 +1,28 @@
+using CyraVel.Activities.Support;
+using CyraVel.Activities.Support.DTO.Eft;
+
+namespace CyraVel.Activities.Eft.Requests.Validations
+{
+    /// <summary>
+    /// Validation for VOID requests.
+    /// </summary>
+    public class VoidValidationActivity : IEftRequestValidationActivity
+    {
+        /// <summary>
+        /// Gets or sets the EFT activity request.
+        /// </summary>
+        /// <value>
+        /// The EFT activity request.
+        /// </value>
+        public EftRequestValidation EftValidationActivityRequest { get; set; }
+
+        /// <summary>
+        /// Executes this instance.
+        /// </summary>
+        public bool Execute()
+        {
+            // Always returns true and does not read the request.
+            return true;
+        }
+    }
+}

@@ -1,0 +1,53 @@
+using System;
+using CyraVel.Activities.Support;
+using CyraVel.Support.Services;
+
+using CyraVel.Services;
+using CyraVel.Activities.Support.Services;
+using CyraVel.Data.RMS.Repositories;
+
+namespace CyraVel.Activities.Eft.Service
+{
+    public class TrackSoftwareActivity : IVoidActivity
+    {
+        public string RegisterNumber { get; set; }
+        /// <summary>
+        /// RegisterNumber must be set before Execute runs. The call is posted through the
+        /// repository's invoke pipeline, with both guard callbacks always returning true.
+        /// </summary>
+        public void Execute()
+        {
+            
+            RegisterCall ca = new RegisterCall();
+            ca.RegisterNumber = RegisterNumber;
+            ca.Restclient = CyraVelRepository.CreateRestClient(Endpoint.TrackSoftwareActivity);
+
+            ca.Token = CyraVelRepository.GetToken();
+            
+            // The CyraVelRepository property has no setter call here, so it must be assigned
+            // before Execute runs.
+            CyraVelRepository.InvokeService<Object>(ca.Context,
+                          Constants.ExceptionLogHeader,
+                          GetGenericClient<GenericExceptionDTO<Object>>,
+                          ca, CanInvoke, VerifyCommunication, null);
+      }
+
+        private GenericExceptionDTO<Object> GetGenericClient<T>(object input)
+        {
+            RegisterCall call = (RegisterCall)input;
+            return call.Restclient.Post<GenericExceptionDTO<Object>>(Endpoint.TrackSoftware, call.Token, new { RegisterNumber = call.RegisterNumber });
+        }
+
+        private bool CanInvoke(RegisterCall a)
+        {
+            return true;
+        }
+
+        private bool VerifyCommunication(RegisterCall a)
+        {
+            return true;
+        }
+
+        private ICyraVelRepository CyraVelRepository { get; set; }
+    }
+}

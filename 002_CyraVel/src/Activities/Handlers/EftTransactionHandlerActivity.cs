@@ -1,0 +1,77 @@
+using Intuit.DataAccess.Entities.Membership;
+using Newtonsoft.Json;
+using RetailHero.POS.Core.Shared.Contracts.Models;
+using CyraVel.Activities.DeviceInteraction.Ingenico.Actions;
+using CyraVel.Activities.Hardware.PaymentCounter;
+using CyraVel.Activities.Helpers;
+using CyraVel.Activities.Membership.Sky;
+using CyraVel.Activities.Models.TransactionModels;
+using CyraVel.Activities.Support;
+using CyraVel.Activities.Support.DTO.Configuration;
+using CyraVel.Activities.Support.DTO.Eft;
+using CyraVel.Activities.Support.DTO.Hooks;
+using CyraVel.Activities.Support.Enums;
+using CyraVel.Activities.Support.Enums.Eft;
+using CyraVel.Activities.Support.Helpers;
+using CyraVel.Activities.Support.Interfaces;
+using CyraVel.Activities.Support.Models;
+using CyraVel.Activities.Support.Models.RmsEntities;
+using CyraVel.Activities.Support.Singleton;
+using CyraVel.Activities.Tenders.Sky;
+using CyraVel.Activities.Views;
+using CyraVel.Data.Database;
+using CyraVel.Data.Enums;
+using CyraVel.Data.Extensions;
+using CyraVel.Data.Models;
+using CyraVel.Data.Models.Enums;
+using CyraVel.Messages.Management.Sky.Request;
+using CyraVel.Messages.Management.Sky.Response;
+using CyraVel.Messages.Sky.Conversion;
+using CyraVel.Messages.Sky.ObjectModel;
+using CyraVel.Messages.Sky.ObjectModel.Account.Request;
+using CyraVel.Messages.Sky.ObjectModel.Application;
+using CyraVel.Messages.Sky.ObjectModel.Core.Request;
+using CyraVel.Messages.Sky.ObjectModel.Interchange.Request.UniversalPayment;
+using CyraVel.Messages.Sky.ObjectModel.Interchange.Response.UniversalPayment;
+using System.Collections.Generic;
+using System.Windows;
+
+namespace CyraVel.Activities.Handlers
+{
+    partial class EftTransactionHandlerActivity : CyraVel.Activities.Support.IResultActivity<CyraVel.Activities.Support.DTO.Eft.EftHandlerResult>
+    {
+
+
+        /// <summary>
+        /// Defaults to online, so until something sets it false the handler treats the connection
+        /// as reachable.
+        /// </summary>
+        public bool ConnectionIsOnline { get; set; } = true;
+        private LinkedList<byte[]> _Signatures = new LinkedList<byte[]>();
+        private LinkedList<string> _svfeIdentifiers = new LinkedList<string>();
+        private LinkedList<EftResult> EftResults = new LinkedList<EftResult>();
+        private LinkedList<ReceiptUnit> _receiptUnits = new LinkedList<ReceiptUnit>();
+        /// <summary>
+        /// Requests grouped by payment processor type; each processor key holds its own list of
+        /// pending requests.
+        /// </summary>
+        private Dictionary<PaymentProcessorType, List<EftRequest>> _eftProcessorQueue = new Dictionary<PaymentProcessorType, List<EftRequest>>();
+        /// <summary>
+        /// Set by the caller before Execute runs; the linked list keeps requests in the order they
+        /// were queued.
+        /// </summary>
+        public LinkedList<EftRequest> EftRequests { get; set; }
+
+        public ITransaction Transaction { get; set; }
+        public ITenderEntry TenderEntry { get; set; }
+        public LinkedList<ITenderEntry> TenderEntryCollection { get; set; }
+        /// <summary>
+        /// Runs the EFT processing and wraps its outcome in the result type the activity contract
+        /// requires.
+        /// </summary>
+        public EftHandlerResult Execute()
+        {
+            return _WrapResult(_ProcessEftTransaction());
+        }
+    }
+}

@@ -1,0 +1,30 @@
+namespace CyraVel.Activities.Hooks.Helpers
+{
+    using MICROS.DataAccess.LowLevel.Services;
+    using CyraVel.Activities.Support.Interfaces;
+    using CyraVel.Activities.Support.Services;
+
+    public class DetermineRmsOfflineActivity : IResultActivity<bool>
+    {
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        public bool Execute()
+        {
+            bool isOffline = false;
+
+            // The result comes straight from IsRmsOffline on the offline factory, so true means
+            // offline despite the method name.
+            isOffline = IsPrimaryServer();
+
+            return isOffline;
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private bool IsPrimaryServer()
+        {
+            var transactionDALFactory = TransactionFactoryService.TransactionFactory(TransactionServiceType.Offline);
+            bool isOffline = transactionDALFactory.IsRmsOffline();
+
+            return isOffline;
+        }
+    }
+}

@@ -1,0 +1,22 @@
+using CyraVel.Activities.Support;
+
+namespace CyraVel.Activities.Hooks
+{
+	/// <summary>
+	/// Wraps the hook activity given to the constructor, so it can be set up before that activity
+	/// runs.
+	/// </summary>
+	public class HookInitializationActivity : IHookActivity
+	{
+		private IHookActivity _hookActivity;
+
+		public bool Execute()
+		{
+			return true;
+		}
+
+		public HookInitializationActivity(IHookActivity hookActivity)
+		{
+		}
+	}
+}

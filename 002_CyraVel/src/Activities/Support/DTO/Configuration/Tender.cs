@@ -1,0 +1,60 @@
+using System;
+using System.ComponentModel;
+
+using CyraVel.Data;
+using CyraVel.Data.Enums;
+using CyraVel.Data.RMS.Models;
+
+namespace CyraVel.Activities.Support.DTO.Configuration
+{
+    /// <summary>
+    /// Transfer object for a configured payment tender. Any property added here must also be copied
+    /// in both SynchronizeEntity and the entity constructor, or it will be lost in one direction.
+    /// </summary>
+    public class Tender
+    {
+        #region Properties
+        public string Code { get; set; }
+        public int TenderId { get; set; } 
+        public TenderType Type { get; set; }
+        public int DisplayOrder { get; set; }
+        public string Description { get; set; }
+        #endregion
+
+        #region Methods
+        /// <summary>
+        /// Overwrites all five fields on the given entity and returns that same instance, so the
+        /// caller's tracked entity is updated in place. The entity must not be null.
+        /// </summary>
+        public TenderEntity SynchronizeEntity(TenderEntity tenderEntity)
+        {
+            tenderEntity.Code = Code;
+            tenderEntity.TenderId = TenderId;
+            tenderEntity.Type = Type;
+            tenderEntity.DisplayOrder = DisplayOrder;
+            tenderEntity.Description = Description;
+
+            return tenderEntity;
+        }
+        #endregion
+
+        #region Constructor
+        public Tender()
+        {
+        }
+
+        /// <summary>
+        /// Mirror of SynchronizeEntity. Keep the two field lists identical so a round trip
+        /// preserves every value.
+        /// </summary>
+        public Tender(TenderEntity tenderEntity)
+        {
+            Code = tenderEntity.Code;
+            TenderId = tenderEntity.TenderId;
+            Type = tenderEntity.Type;
+            DisplayOrder = tenderEntity.DisplayOrder;
+            Description = tenderEntity.Description;
+        }
+        #endregion
+    }
+}

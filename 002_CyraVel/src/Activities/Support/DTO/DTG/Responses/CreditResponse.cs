@@ -1,0 +1,58 @@
+using System;
+using CyraVel.Activities.Support.Enums;
+
+namespace CyraVel.Activities.Support.DTO.DTG.Responses
+{
+    /// <summary>
+    /// Typed view of CreditRawResponse, with card type, brand and entry method as enums and
+    /// expiration as a date.
+    /// </summary>
+    internal class CreditResponse
+    {
+        public string ResponseCode { get; set; }
+
+        public string ResponseDescription { get; set; }
+
+        public string TransactionId { get; set; }
+
+        public decimal Amount { get; set; }
+
+        public decimal TaxAmount { get; set; }
+
+        public decimal GratuityAmount { get; set; }
+
+        public decimal CardBalance { get; set; }
+
+        public DTGCardType CardType { get; set; }
+
+        public DTGCardBrand CardBrand { get; set; }
+
+        public string MaskedAccountNumber { get; set; }
+
+        /// <summary>
+        /// Nullable, so an unknown expiration can be held as null.
+        /// </summary>
+        public DateTime? Expiration { get; set; }
+
+        public DTGEntryMethod EntryMethod { get; set; }
+
+        public string CardholderName { get; set; }
+
+        public string ProcessorResponse { get; set; }
+
+        public string ApprovalCode { get; set; }
+
+        public string ReceiptId { get; set; }
+
+        public CreditResponse()
+        {
+        }
+
+        /// <summary>
+        /// Fields not set here keep their default values.
+        /// </summary>
+        public CreditResponse(CreditRawResponse rawResponse)
+        {
+        }
+    }
+}

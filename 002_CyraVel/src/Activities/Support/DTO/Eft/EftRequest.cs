@@ -1,0 +1,67 @@
+namespace CyraVel.Activities.Support.DTO.Eft
+{
+    using global::RetailHero.POS.Core.Shared.Contracts.Models;
+    using global::CyraVel.Activities.Support.DTO.Configuration;
+    using global::CyraVel.Data.Enums;
+    using global::CyraVel.Data.RMS.Models;
+    using Microsoft.PointOfService;
+    using System;
+
+    public class EftRequest
+    {
+        public Guid LookupId { get; set; }
+        public Guid TenderId { get; set; }
+        /// <summary>
+        /// Defaults describe a plain single credit sale with no tender or processor chosen until
+        /// set.
+        /// </summary>
+        public bool IsSplitTender { get; set; } = false;
+        public bool CanRequestManual { get; set; } = true;
+        public TenderType TenderType { get; set; } = TenderType.None;
+        public string TenderName { get; set; }
+        public decimal TenderedAmount { get; set; }
+        public PaymentType PaymentType { get; set; } = PaymentType.Credit;
+        public RequestType RequestType { get; set; } = RequestType.Sale;
+        public PaymentProcessorType PaymentProcessorType { get; set; } = PaymentProcessorType.None;
+        public ITransactionItem entry { get; set; }
+        public string OrderId { get; set; }
+        public bool IsFirstTender { get; set; } = false;
+        public decimal TipAmount { get; set; } = 0;
+        public string InvoiceNumber { get; set; }
+        public int CashierId { get; set; }
+        public int RegisterId { get; set; }
+        /// <summary>
+        /// Customer and parent-order values are read through Transaction on each access; with no
+        /// Transaction they give 0, null or RequestType.None.
+        /// </summary>
+        public int CustomerId { get => Transaction?.CustomerId ?? 0; }
+        public string CustomerAddress { get => Transaction?.CustomerAddress; }
+        public string CustomerPostalCode { get => Transaction?.CustomerPostalCode; }
+        public string CustomerName { get => Transaction?.CustomerName; }
+        public long ParentOrderId { get => Transaction?.ParentOrderId ?? 0; }
+        public string ParentReferenceId { get => Transaction?.ParentReferenceId; }
+        public RequestType ParentRequestType { get => Transaction?.ParentRequestType ?? RequestType.None; }
+        /// <summary>
+        /// True only once Tender has been assigned; it is not stored separately.
+        /// </summary>
+        public bool TenderIsDefined { get => Tender != null; }
+        public ITenderEntry Tender { get; set; }
+
+        /// <summary>
+        /// These flags only test for null, so an empty account number still counts as defined.
+        /// </summary>
+        public bool ParentCardDataIsDefined { get => this.ParentCardData != null; }
+        public bool ParentCardAccountNumberIsDefined { get => this.ParentCardAccountNumber != null; }
+
+        // card reader
+        public CardReadData ParentCardData { get; set; }
+        public string ParentCardAccountNumber { get; set; }
+
+        public bool ParentCyraVelEntityIsDefined { get => ParentCyraVelEntity != null; }
+        public CyraVelEntity ParentCyraVelEntity { get; set; }
+        /// <summary>
+        /// Setting or replacing Transaction changes every customer and parent getter above at once.
+        /// </summary>
+        public ITransaction Transaction { get; set; }
+    }
+}

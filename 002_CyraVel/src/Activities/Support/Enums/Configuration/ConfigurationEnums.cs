@@ -1,0 +1,37 @@
+namespace CyraVel.Activities.Support.Enums.Configuration
+{
+    /// <summary>
+    /// PreValued is zero, so an unset gift card type reads as PreValued.
+    /// </summary>
+    public enum GiftCardType
+    {
+        PreValued = 0,
+        OpenValued = 1,
+        Reload = 2,
+    }
+
+    public enum PhysicalDeviceType
+    {
+        Unknown = 0,
+        Ingenico = 1,
+    }
+
+    /// <summary>
+    /// Same name as the enum in the views namespace with different members.
+    /// </summary>
+    public enum SettingChangedEventType
+    {
+        Unknown = 0,
+        PhoneIn = 1,
+    }
+
+    public enum StoreAndForwardBehavior
+    {
+        /// <summary>
+        /// Ask is zero, so an unset behavior asks.
+        /// </summary>
+        Ask = 0,
+        Store = 1,
+        Reject = 2,
+    }
+}

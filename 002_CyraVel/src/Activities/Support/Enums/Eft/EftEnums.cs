@@ -1,0 +1,17 @@
+namespace CyraVel.Activities.Support.Enums.Eft
+{
+    public enum EftResultStatus
+    {
+        OK = 0,
+        Stop = 1,
+        Retry = 2,
+        Rollback = 3,
+        Partial = 4,
+    }
+
+    public enum TenderActivityResult
+    {
+        OK = 0,
+        Cancel = 1,
+    }
+}

@@ -1,0 +1,18 @@
+namespace CyraVel.Data.RMS.Models
+{
+    /// <summary>
+    /// Column names of the item table. Queries build their column lists from these strings, so
+    /// renaming a constant does not rename the column.
+    /// </summary>
+    public class ItemFieldNames
+    {
+        public const string Id = "ID";
+        public const string ItemLookupCode = "ItemLookupCode";
+        public const string Description = "Description";
+        public const string Price = "Price";
+        public const string Quantity = "Quantity";
+        public const string ItemType = "ItemType";
+        public const string PriceMustBeEntered = "PriceMustBeEntered";
+        public const string Inactive = "Inactive";
+    }
+}

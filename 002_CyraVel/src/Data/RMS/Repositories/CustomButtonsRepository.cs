@@ -1,0 +1,63 @@
+using System;
+using System.Linq;
+using System.Data.SqlClient;
+using CyraVel.DataAccess;
+using CyraVel.Data.RMS.Models;
+
+namespace CyraVel.Data.RMS.Repositories
+{
+	/// <summary>
+	/// Repository for CustomButtons rows, looked up by their command text.
+	/// </summary>
+	public class CustomButtonsRepository : RepositoryBase<CustomButtonsEntity>
+	{
+		/// <summary>
+		/// Only the first matching row is returned, or null if none match.
+		/// </summary>
+		public CustomButtonsEntity ByCommand(string buttonCommand)
+		{
+			var parameters = new { buttonCommand };
+
+			// Only the column is lower-cased, so a caller must pass the command in lower case for
+			// it to match.
+			var sql = 
+			@"SELECT *
+			FROM CustomButtons
+			WHERE lower(ButtonCommand) = @buttonCommand";
+
+			dynamic customButtonData = Repository.Query(sql, parameters).FirstOrDefault();
+
+			if (customButtonData != null)
+				return new CustomButtonsEntity(customButtonData);
+			else
+				return null;
+		}
+
+		/// <summary>
+		/// Builds a blank button with a fresh Guid, display order 0 and empty command text.
+		/// </summary>
+		protected override CustomButtonsEntity CreateNew()
+		{
+            dynamic parameters = new
+            {
+                customButtonsId         = Guid.NewGuid(),
+                displayOrder            = 0,
+                status                  = 0,
+                buttonDescription       = "Custom Buttons",
+                buttonCommand           = "",
+                backColor               = 0,
+                textColor               = 0,
+            };
+
+			// WHERE 1 = 0 never matches, so no stored button can come back.
+			var sql = 
+			@"SELECT *																																																	
+			FROM CustomButtons																												
+			WHERE 1 = 0";
+
+			dynamic newData = Repository.QuerySingle(sql, parameters);
+
+			return new CustomButtonsEntity(newData);
+		}
+	}
+}

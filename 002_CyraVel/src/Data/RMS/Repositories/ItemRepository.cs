@@ -1,0 +1,152 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Data.SqlClient;
+using RmsEntities = CyraVel.Data.RMS.Models;
+using System.Runtime.CompilerServices;
+using CyraVel.DataAccess;
+
+using CyraVel.Data.Enums;
+
+namespace CyraVel.Data.RMS.Repositories
+{
+	/// <summary> Repository class for retrieving multiple itemEntities and saving multiple itemEntities to the item. Contains all of the items available for sale such as gold, silver and platinum rungs etc. </summary>
+	public class ItemRepository : RepositoryBase<RmsEntities.ItemEntity>
+	{
+		#region Methods (9) 
+
+		// Public Methods (5) 
+		/// <summary> Retrieves a single RmsEntities.ItemEntity by using their LookupCode </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public RmsEntities.ItemEntity ByLookupCode(string lookupcode)
+		{
+			// Every matching row is read, but only the first is returned, in whatever order the
+			// server gives them.
+			string sql = "SELECT * From Item WHERE LookupCode = @LookupCode";
+			var collection = new List<RmsEntities.ItemEntity>();
+			using(var conn = CreateConnection())
+			using(var cmd = conn.CreateCommand())
+			{
+				cmd.CommandText = sql;
+				cmd.CommandType = CommandType.Text;
+
+				//parameters
+				Action<SqlParameterCollection> parameters = (p) =>
+				{
+					// A null code is sent as DBNull, and "= NULL" matches no row, so the method
+					// returns null.
+					p.Add ( new System.Data.SqlClient.SqlParameter("@LookupCode", SqlDbType.NVarChar) { Value = lookupcode ?? (object)DBNull.Value } );
+				};
+				parameters(cmd.Parameters);
+
+				using(IDataReader reader = cmd.ExecuteReader(CommandBehavior.CloseConnection))
+				{
+					while (reader.Read()) {
+						var item = new RmsEntities.ItemEntity(reader);
+						collection.Add(item);
+					}
+				}
+			}
+			// Returns null when there is no match, so callers must check for null.
+			return collection.Count == 0 ? null : collection[0];
+		}
+		
+		/// <summary> Retrieves a single RmsEntities.ItemEntity by using their LookupCode, Only Active Items </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public RmsEntities.ItemEntity ActiveByLookupCode(string lookupCode)
+		{
+			// Active > 0 leaves out items whose Active value is 0 or less.
+			string sql = "SELECT * From Item WHERE LookupCode = @LookupCode AND Active > 0";
+			var collection = new List<RmsEntities.ItemEntity>();
+			using(var conn = CreateConnection())
+			using(var cmd = conn.CreateCommand())
+			{
+				cmd.CommandText = sql;
+				cmd.CommandType = CommandType.Text;
+
+				//parameters
+				Action<SqlParameterCollection> parameters = (p) =>
+				{
+					p.Add ( new System.Data.SqlClient.SqlParameter("@LookupCode", SqlDbType.NVarChar) { Value = lookupCode ?? (object)DBNull.Value } );
+				};
+				parameters(cmd.Parameters);
+
+				using(IDataReader reader = cmd.ExecuteReader(CommandBehavior.CloseConnection))
+				{
+					while (reader.Read()) {
+						var item = new RmsEntities.ItemEntity(reader);
+						collection.Add(item);
+					}
+				}
+			}
+			return collection.Count == 0 ? null : collection[0];
+		}
+		
+		/// <summary> This is used to make sure the item.LookupCode being saved isn't already used </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public bool LookupCodeAlreadyExists(int excludeId, string lookupCode)
+		{
+			// ExecuteScalar gives the first column of the first row, so the result shows whether
+			// any row matched, not how many rows matched.
+			string sql = "SELECT * From Item WHERE Id != @ExcludeId AND LookupCode = @LookupCode";
+			object count = null;
+			using(var conn = CreateConnection())
+			using(var cmd = conn.CreateCommand())
+			{
+				cmd.CommandText = sql;
+				cmd.CommandType = CommandType.Text;
+
+				//parameters
+				Action<SqlParameterCollection> parameters = (p) =>
+				{
+					// Passing the edited item's own Id keeps that item from counting as a
+					// duplicate; passing 0 checks against every item.
+					p.Add ( new System.Data.SqlClient.SqlParameter("@ExcludeId", SqlDbType.Int) { Value = excludeId } );
+					p.Add ( new System.Data.SqlClient.SqlParameter("@LookupCode", SqlDbType.NVarChar) { Value = lookupCode ?? (object)DBNull.Value } );
+				};
+				parameters(cmd.Parameters);
+			   // With no matching row ExecuteScalar returns null, and Convert.ToInt32(null) gives
+			   // 0, so the method returns false.
+			   count = cmd.ExecuteScalar();
+			}
+			// A matching row whose first column is 0 also counts as no match here.
+			return Convert.ToInt32(count) == 0 ? false : true;
+
+		}
+		
+		/// <summary> This is used to check whether an active item with the given LookupCode and type exists </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public bool ActiveByLookupCodeAndTypeExists(string lookupCode, int itemType)
+		{
+			// Type is bracketed because it is a reserved word in T-SQL.
+			string sql = "SELECT * From Item WHERE LookupCode = @LookupCode AND [Type] = @ItemType AND Active > 0";
+			object count = null;
+			using(var conn = CreateConnection())
+			using(var cmd = conn.CreateCommand())
+			{
+				cmd.CommandText = sql;
+				cmd.CommandType = CommandType.Text;
+
+				//parameters
+				Action<SqlParameterCollection> parameters = (p) =>
+				{
+					p.Add ( new System.Data.SqlClient.SqlParameter("@LookupCode", SqlDbType.NVarChar) { Value = lookupCode ?? (object)DBNull.Value } );
+					p.Add ( new System.Data.SqlClient.SqlParameter("@ItemType", SqlDbType.Int) { Value = itemType } );
+				};
+				parameters(cmd.Parameters);
+			   count = cmd.ExecuteScalar();
+			}
+			// A null result from no matching row converts to 0 and gives false.
+			return Convert.ToInt32(count) == 0 ? false : true;
+		}
+		
+		// Protected Methods (1) 
+		/// <summary> There is no input to this, its just used to create a new instance of the proper entity type for the repository </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		protected override RmsEntities.ItemEntity CreateNew()
+		{
+			return new RmsEntities.ItemEntity();
+		}
+		#endregion Methods 
+	}
+}
