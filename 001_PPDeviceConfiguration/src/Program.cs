@@ -9,7 +9,7 @@ namespace PPDeviceConfiguration
         {
             string output;
             // LoadFile requires an absolute path.
-            var assembly = Assembly.LoadFile("C:\\ProgramData\\XpressLink2\\XpressLink2.dll");
+            var assembly = Assembly.LoadFile(args.Length > 0 ? args[0] : "C:\\ProgramData\\XpressLink2\\XpressLink2.dll");
             var type = assembly.GetType("XCharge.XpressLink2.XLEmv");
             var obj = Activator.CreateInstance(type);
             dynamic dyninstance = obj;
