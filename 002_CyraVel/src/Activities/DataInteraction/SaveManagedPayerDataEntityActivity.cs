@@ -29,8 +29,8 @@ namespace CyraVel.Activities.DataInteraction
                     new ManagedPayerDataEntity(
                         _eftRequest.TransactionType,
                         _eftRequest.TenderCode,
-                        _eftRequest.Amount,
-                        _eftRequest.Amount - _edgeLinkResult.BalanceAmount,
+                        _eftRequest.TenderedAmount,
+                        _eftRequest.TenderedAmount - _edgeLinkResult.BalanceAmount,
                         0,
                         _edgeLinkResult.SequenceNo);
                 var conversionEngine = ConversionEngine.GetInstance();

@@ -91,4 +91,42 @@ namespace CyraVel.Activities.Support
     {
         string Response { set; }
     }
+
+    /// <summary>
+    /// A step the POS runs at one of its hook points; true lets the POS go on.
+    /// </summary>
+    public interface IHookActivity
+    {
+        bool Execute();
+    }
+
+    /// <summary>
+    /// Processes one payment request with a payment processor and returns its result.
+    /// </summary>
+    public interface IEftResultActivity : IResultActivity<EftResult>
+    {
+        EftRequest EftRequest { get; set; }
+    }
+
+    public interface IFenrodexActivity : IResultActivity<FenrodexResult>
+    {
+    }
+
+    public interface IEdgeLinkActivity : IResultActivity<EdgeLinkResult>
+    {
+    }
+
+    /// <summary>
+    /// Marks an exchange with the HostPay web API; the concrete activity gives its result.
+    /// </summary>
+    public interface IHostPayActivity
+    {
+    }
+
+    /// <summary>
+    /// Marks an exchange with the DTG payment service; the concrete activity gives its result.
+    /// </summary>
+    public interface IDTGActivity
+    {
+    }
 }

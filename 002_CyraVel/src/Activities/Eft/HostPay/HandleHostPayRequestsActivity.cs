@@ -83,7 +83,7 @@ namespace CyraVel.Activities.Eft.HostPay
             if (hostPayPaymentResponse.IsSuccessful)
             {
                 cyraVelEntity = CreateCyraVelEntity();
-                cyraVelEntity.EftStatus = EftResultStatus.Ok;
+                cyraVelEntity.EftStatus = EftResultStatus.OK;
                 cyraVelEntity.HostPayOrderID = hostPayPaymentResponse.HostPayOrderId;
                 cyraVelEntity.EftAccountLastFour = hostPayPaymentResponse.HostPayLastFour;
                 cyraVelEntity.EftAccountToken = hostPayPaymentResponse.HostPayAccountToken;
@@ -149,14 +149,14 @@ namespace CyraVel.Activities.Eft.HostPay
                 CyraVelResponseCode = "-1",
                 PlugInTransactionAttemptId = EftRequest.TransactionId,
                 EftTransactionType = EftTransactionType.EftAccountInformation,
-                EftTransactionAmount = EftRequest.TransactionAmount,
+                EftTransactionAmount = EftRequest.TenderedAmount,
                 EftTransactionDate = DateTime.Now,
                 EftSystemTraceId = EftRequest.TransactionId,
                 HostPayLocalOrderId = EftRequest.TransactionId,
                 CardEaseLocalOrderId = EftRequest.TransactionId,
                 EftTerminalType = (EftTerminalType)(int)TerminalType.HostPay,
                 EftCardType = CreditDebitEbtCardType.NotSet,
-                EftStatus = EftResultStatus.Ok,
+                EftStatus = EftResultStatus.OK,
                 EftCaptureStatus = EftCaptureStatus.Captured
             };
         }

@@ -42,10 +42,10 @@ namespace CyraVel.Activities.Eft.HostPay
         private static IHostPayActivity CreateEbtSnapHostPayActivity(EftRequest eftActivityRequest)
         {
             var tenderInputMode     = eftActivityRequest.TenderInputMode;
-            var amount              = eftActivityRequest.TransactionAmount;
+            var amount              = eftActivityRequest.TenderedAmount;
             var orderId             = eftActivityRequest.TransactionId;
             var accountToken        = eftActivityRequest.HostPayAccountToken;
-            var postalCode          = eftActivityRequest.PostalCode;
+            var postalCode          = eftActivityRequest.CustomerPostalCode;
 
             var ebtSnapPayloadBuilder           = new EbtSnapPayloadBuilder();
             ebtSnapPayloadBuilder.EftRequest    = eftActivityRequest;
@@ -69,10 +69,10 @@ namespace CyraVel.Activities.Eft.HostPay
         private static IHostPayActivity CreateEbtCashHostPayActivity(EftRequest eftActivityRequest)
         {
             var tenderInputMode         = eftActivityRequest.TenderInputMode;
-            var transactionAmount       = eftActivityRequest.TransactionAmount;
+            var transactionAmount       = eftActivityRequest.TenderedAmount;
             var transactionId           = eftActivityRequest.TransactionId;
             var accountToken            = eftActivityRequest.HostPayAccountToken;
-            var postalCode              = eftActivityRequest.PostalCode;
+            var postalCode              = eftActivityRequest.CustomerPostalCode;
             var taxAmount               = eftActivityRequest.TaxAmount;
             var purchaseOrderNumber     = eftActivityRequest.PurchaseOrderNumber;
 

@@ -50,7 +50,7 @@ namespace CyraVel.Activities.Hooks.Helpers
             // Returns false only when the requested EFT amounts add up exactly to the negated sum
             // of the "CC" tender amounts. Requests of 10 and 15 against CC tenders of -10 and -15
             // give 25 on both sides and return false.
-            if (EftRequests.Sum(EftRequest => EftRequest.Amount) ==
+            if (EftRequests.Sum(EftRequest => EftRequest.TenderedAmount) ==
                 Transaction.TenderEntryCollection.Select(ITenderEntry => ITenderEntry).Where(ITenderEntry => ITenderEntry.Type == System.ComponentModel.TypeDescriptor.GetConverter(typeof(TenderType)).ConvertFromString("CC"))
                     .Sum(ITenderEntry => decimal.Negate(ITenderEntry.Amount)))
             {

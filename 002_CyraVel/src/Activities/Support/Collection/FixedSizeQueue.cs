@@ -21,33 +21,54 @@ namespace CyraVel.Activities.Support.Collection
         public int Size { 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return 0;
+                return size;
  }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             private set {
+                size = value;
  }
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public FixedSizeQueue(int size) {
+            Size = size;
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public void Enqueue(T obj) {
+            lock (syncObject)
+            {
+                q.Enqueue(obj);
+                // Past the capacity the oldest entries are dropped.
+                while (q.Count > size)
+                {
+                    q.Dequeue();
+                }
+            }
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public T Dequeue() {
-            return default(T);
+            lock (syncObject)
+            {
+                return q.Dequeue();
+            }
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public int Count() {
-            return 0;
+            lock (syncObject)
+            {
+                return q.Count;
+            }
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public void Clear() {
+            lock (syncObject)
+            {
+                q.Clear();
+            }
         }
     }
 }

@@ -45,11 +45,11 @@ namespace CyraVel.Activities.Support.Enums
         private DTGCardBrandLabel()
         {
             this.cardBrandToCardBinMap.Add(DTGCardBrand.Visa, "visa");
-            this.cardBrandToCardBinMap.Add(DTGCardBrand.MasterCard, "mastercard");
-            this.cardBrandToCardBinMap.Add(DTGCardBrand.AmEx, "amex");
-            this.cardBrandToCardBinMap.Add(DTGCardBrand.Diners, "diners");
+            this.cardBrandToCardBinMap.Add(DTGCardBrand.Mastercard, "mastercard");
+            this.cardBrandToCardBinMap.Add(DTGCardBrand.AmericanExpress, "amex");
+            this.cardBrandToCardBinMap.Add(DTGCardBrand.DinersClub, "diners");
             this.cardBrandToCardBinMap.Add(DTGCardBrand.Discover, "discover");
-            this.cardBrandToCardBinMap.Add(DTGCardBrand.JCB, "jcb");
+            this.cardBrandToCardBinMap.Add(DTGCardBrand.JapanCreditBureau, "jcb");
             this.cardBrandToCardBinMap.Add(DTGCardBrand.ChinaUnionPay, "unionpay");
 
             // Copies each brand name into the reverse map before the short codes are added, so
@@ -63,10 +63,10 @@ namespace CyraVel.Activities.Support.Enums
             this.cardLabelToCardBrandMap.Add("vs", DTGCardBrand.Visa);
             // Short codes share the case-insensitive map with the full names; a code equal to an
             // existing name would make Add throw.
-            this.cardLabelToCardBrandMap.Add("mc", DTGCardBrand.MasterCard);
-            this.cardLabelToCardBrandMap.Add("ax", DTGCardBrand.AmEx);
+            this.cardLabelToCardBrandMap.Add("mc", DTGCardBrand.Mastercard);
+            this.cardLabelToCardBrandMap.Add("ax", DTGCardBrand.AmericanExpress);
             // "cb" maps to Diners. JCB has no short code, so only "jcb" resolves to it.
-            this.cardLabelToCardBrandMap.Add("cb", DTGCardBrand.Diners);
+            this.cardLabelToCardBrandMap.Add("cb", DTGCardBrand.DinersClub);
             this.cardLabelToCardBrandMap.Add("ds", DTGCardBrand.Discover);
             this.cardLabelToCardBrandMap.Add("up", DTGCardBrand.ChinaUnionPay);
         }

@@ -111,11 +111,11 @@ namespace CyraVel.Activities.Support.Enums
         /// </summary>
         private Dictionary<int, DTGResponseCode> _values = new Dictionary<int, DTGResponseCode>() 
         { 
-            { 00000001, DTGResponseCode.Approved}, 
-            { 00000002, DTGResponseCode.Declined}, 
+            { 00000001, DTGResponseCode.Approval}, 
+            { 00000002, DTGResponseCode.Decline}, 
             { 00000003, DTGResponseCode.NeedsRetry}, 
             { 00000006, DTGResponseCode.Void},
-            { 00000000, DTGResponseCode.None}
+            { 00000000, DTGResponseCode.NotDefined}
         };
     }
 
@@ -309,10 +309,10 @@ namespace CyraVel.Activities.Support.Enums
         /// </summary>
         private Dictionary<DTGTrackCapability, string> _values = new Dictionary<DTGTrackCapability, string>() 
         { 
-            { DTGTrackCapability.Track1, "16"}, 
-            { DTGTrackCapability.Track2, "32" },
+            { DTGTrackCapability.TrackOne, "16"}, 
+            { DTGTrackCapability.TrackTwo, "32" },
             { DTGTrackCapability.Track3, "64" },
-            { DTGTrackCapability.Track1And2, "48" }, 
+            { DTGTrackCapability.Both, "48" }, 
             { DTGTrackCapability.Track1And3, "80" }, 
             { DTGTrackCapability.Track2And3, "96" }, 
             { DTGTrackCapability.Track1and2and3, "112" }, 

@@ -61,7 +61,7 @@ namespace CyraVel.Activities.Support.Enums
             { EdgeIndustryType.Auto, "AUTO_RENTAL"}, 
             { EdgeIndustryType.Fuel, "DINING_CHARGEBACK"}, 
             { EdgeIndustryType.Hotel, "HOTEL_CHARGEBACK"}, 
-            { EdgeIndustryType.MOTO, "MAIL_TELEPHONE_ORDER"}, 
+            { EdgeIndustryType.Moto, "MAIL_TELEPHONE_ORDER"}, 
             { EdgeIndustryType.POS, "PARTIAL_AUTH_POS"}, 
             { EdgeIndustryType.Retail, "RETAIL"}
         };
@@ -75,7 +75,7 @@ namespace CyraVel.Activities.Support.Enums
             { "AUTO_RENTAL", EdgeIndustryType.Auto}, 
             { "DINING_CHARGEBACK", EdgeIndustryType.Fuel}, 
             { "HOTEL_CHARGEBACK", EdgeIndustryType.Hotel}, 
-            { "MAIL_TELEPHONE_ORDER", EdgeIndustryType.MOTO}, 
+            { "MAIL_TELEPHONE_ORDER", EdgeIndustryType.Moto}, 
             { "PARTIAL_AUTH_POS",EdgeIndustryType.POS}, 
             { "RETAIL", EdgeIndustryType.Retail} 
         };

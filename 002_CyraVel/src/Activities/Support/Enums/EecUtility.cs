@@ -128,7 +128,7 @@ namespace CyraVel.Activities.Support.Enums
         /// </summary>
         private Dictionary<string, EECEBTType> _values = new Dictionary<string, EECEBTType>() 
         { 
-            { "C", EECEBTType.Cash}, 
+            { "C", EECEBTType.CashBenefit}, 
             { "E", EECEBTType.FoodStamp}, 
             { "L", EECEBTType.EBTDebitOrCredit}, 
             { "S", EECEBTType.EBTVoucher}, 
@@ -141,7 +141,7 @@ namespace CyraVel.Activities.Support.Enums
         /// </summary>
         private Dictionary<EECEBTType, string> _reverseValues = new Dictionary<EECEBTType, string>() 
         { 
-            { EECEBTType.Cash, "C"}, 
+            { EECEBTType.CashBenefit, "C"}, 
             { EECEBTType.FoodStamp, "E"},
             { EECEBTType.EBTDebitOrCredit, "L"},
             { EECEBTType.EBTVoucher, "S"},
@@ -151,7 +151,7 @@ namespace CyraVel.Activities.Support.Enums
     }
     /// <summary>
     /// Maps the two-letter card brand code from Edge to EECCardBrand. Unknown codes fall back to
-    /// Other.
+    /// Unknown.
     /// </summary>
     internal class EECCardBrandValue
     {
@@ -192,21 +192,21 @@ namespace CyraVel.Activities.Support.Enums
             if (_values.ContainsKey(eycCardBrandBytes))
                 return _values[eycCardBrandBytes];
 
-            return EECCardBrand.Other;
+            return EECCardBrand.Unknown;
         }
 
         private Dictionary<string, EECCardBrand> _values = new Dictionary<string, EECCardBrand>() 
         { 
-            { "AX", EECCardBrand.Amex}, 
+            { "AX", EECCardBrand.AmericanExpress}, 
             { "CB", EECCardBrand.CarteBlanche}, 
-            { "DC", EECCardBrand.DinersClub}, 
+            { "DC", EECCardBrand.Diners}, 
             { "DS", EECCardBrand.Discover}, 
             { "EP", EECCardBrand.EBTElectronicPayment}, 
             { "EW", EECCardBrand.EBTElectronicWic}, 
             { "GC", EECCardBrand.GiftCards}, 
             { "GS", EECCardBrand.GateGourmetGiftCard}, 
             { "JC", EECCardBrand.JCB}, 
-            { "MC", EECCardBrand.MasterCard}, 
+            { "MC", EECCardBrand.Mastercard}, 
             { "PC", EECCardBrand.PropCards}, 
             { "PW", EECCardBrand.POSWright}, 
             { "PZ", EECCardBrand.PrizeCardPrizeGame}, 

@@ -13,6 +13,7 @@ namespace CyraVel.Activities.Support.Enums
         DinersClub = 5,
         JapanCreditBureau = 6,
         PayPal = 7,
+        ChinaUnionPay = 8,
     }
 
     internal enum DTGCardType
@@ -22,6 +23,9 @@ namespace CyraVel.Activities.Support.Enums
         DebitCredit = 2,
         DebitATM = 3,
         FlexibleSpendingAccount = 4,
+        Chip = 5,
+        Magnetic = 6,
+        Prepaid = 7,
     }
 
     public enum DTGClientInteractionType
@@ -29,6 +33,9 @@ namespace CyraVel.Activities.Support.Enums
         NotDefined = 0,
         Transaction = 1,
         Reporting = 2,
+        InteractAway = 3,
+        InteractConnected = 4,
+        ReadOnly = 5,
     }
 
     internal enum DTGDuplicateMode
@@ -36,6 +43,9 @@ namespace CyraVel.Activities.Support.Enums
         NotDefined = 0,
         On = 1,
         Off = 2,
+        CheckByCard = 3,
+        CheckLTOP = 4,
+        NoCheck = 5,
     }
 
     internal enum DTGEntryMethod
@@ -45,6 +55,8 @@ namespace CyraVel.Activities.Support.Enums
         Swiped = 2,
         Inserted = 3,
         Contactless = 4,
+        Barcode = 5,
+        Manual = 6,
     }
 
     internal enum DTGPointOfSaleType
@@ -53,6 +65,9 @@ namespace CyraVel.Activities.Support.Enums
         PersonalComputer = 1,
         Terminal = 2,
         ElectronicCardReader = 3,
+        Standalone = 4,
+        Store = 5,
+        StoreManual = 6,
     }
 
     /// <summary>
@@ -77,6 +92,8 @@ namespace CyraVel.Activities.Support.Enums
         GatewayError = 14,
         ProcessorError = 15,
         AuthenticationError = 16,
+        NeedsRetry = 17,
+        Void = 18,
     }
 
     internal enum DTGTrackCapability
@@ -87,6 +104,10 @@ namespace CyraVel.Activities.Support.Enums
         TrackTwo = 3,
         Both = 4,
         Chip = 5,
+        Track1And3 = 6,
+        Track1and2and3 = 7,
+        Track2And3 = 8,
+        Track3 = 9,
     }
 
     internal enum DTGTransactionType
@@ -95,6 +116,16 @@ namespace CyraVel.Activities.Support.Enums
         CreditSale = 1,
         CreditReturn = 2,
         AliasLookup = 3,
+        Activation = 4,
+        Balance = 5,
+        FundLoad = 6,
+        PIN = 7,
+        Prepaid = 8,
+        Purchase = 9,
+        PurchaseReturn = 10,
+        Redemption = 11,
+        Reversal = 12,
+        Void = 13,
     }
 
     /// <summary>
@@ -119,6 +150,17 @@ namespace CyraVel.Activities.Support.Enums
         SearsCA = 13,
         Electron = 14,
         Unknown = 15,
+        EBTElectronicPayment = 16,
+        EBTElectronicWic = 17,
+        GateGourmetGiftCard = 18,
+        GiftCards = 19,
+        POSWright = 20,
+        PrizeCardPrizeGame = 21,
+        PropCards = 22,
+        RedNovaDebit = 23,
+        RedTransits = 24,
+        RedoTopupWebcash = 25,
+        RedotCardsPropertyIndependent = 26,
     }
 
     public enum EECCreditDebit
@@ -126,6 +168,7 @@ namespace CyraVel.Activities.Support.Enums
         NotDefined = 0,
         Debit = 1,
         Credit = 2,
+        CreditOnly = 3,
     }
 
     public enum EECEBTType
@@ -133,6 +176,9 @@ namespace CyraVel.Activities.Support.Enums
         NotDefined = 0,
         CashBenefit = 1,
         FoodStamp = 2,
+        EBTDebitOrCredit = 3,
+        EBTVoucher = 4,
+        Voucher = 5,
     }
 
     public enum EECEntryType
@@ -140,6 +186,12 @@ namespace CyraVel.Activities.Support.Enums
         NotDefined = 0,
         Swiped = 1,
         Chip = 2,
+        ChipDecline = 3,
+        ChipError = 4,
+        FallbackKeyed = 5,
+        FallbackSwiped = 6,
+        Keyed = 7,
+        WaveAndPay = 8,
     }
 
     /// <summary>
@@ -168,6 +220,7 @@ namespace CyraVel.Activities.Support.Enums
         ContactlessFallback = 20,
         MissingRequiredField = 100,
         ImproperDataFormat = 101,
+        OfflineApproved = 102,
     }
 
     internal enum EECTransactionType
@@ -202,6 +255,16 @@ namespace CyraVel.Activities.Support.Enums
         PinPadGetConfiguredDevice = 27,
         PinPadGetDeviceName = 28,
         AliasLookup = 29,
+        Check = 30,
+        Credit = 31,
+        IssueRewards = 32,
+        Refund = 33,
+        Reward = 34,
+        RewardManualSwipe = 35,
+        RewardRedeem = 36,
+        Sale = 37,
+        SaleWithManualSwipe = 38,
+        Void = 39,
     }
 
     public enum EdgeIndustryType
@@ -211,6 +274,10 @@ namespace CyraVel.Activities.Support.Enums
         Restaurant = 2,
         Moto = 3,
         ECommerce = 4,
+        Auto = 5,
+        Fuel = 6,
+        Hotel = 7,
+        POS = 8,
     }
 
     public enum HostPayAVSCode
@@ -529,6 +596,7 @@ namespace CyraVel.Activities.Support.Enums
         NotDefined = 0,
         ApplicationXml = 1,
         ApplicationFormUrlEncoded = 2,
+        JSON = 3,
     }
 
     internal enum PaygatewayResponseStatus
@@ -563,6 +631,8 @@ namespace CyraVel.Activities.Support.Enums
         DeviceManualEntry = 3,
         POSManualEntry = 4,
         POSManualEntryPhoneOrder = 5,
+        Manual = 6,
+        SwipedTrack = 7,
     }
 
     public enum TenderPaymentType
@@ -603,5 +673,12 @@ namespace CyraVel.Activities.Support.Enums
         Ingenico_ISC250 = 3,
         Ingenico_ICMP = 4,
         MagtekDynaPro = 5,
+        Attendant = 6,
+        HostPay = 7,
+        Ingenico = 8,
+        MagTek = 9,
+        Mobile = 10,
+        POSPADUsingIngenicoSpire = 11,
+        Pos = 12,
     }
 }

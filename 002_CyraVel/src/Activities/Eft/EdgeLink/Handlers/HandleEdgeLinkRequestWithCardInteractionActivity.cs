@@ -49,7 +49,7 @@ namespace CyraVel.Activities.Eft.EdgeLink.Handlers
 
         private decimal GetEftRequestAmount(EftRequest eftRequest, EdgeLinkResult edgeLinkResult)
         {
-            return eftRequest.Amount;
+            return eftRequest.TenderedAmount;
         }
 
         private EftResultStatus GetEftResultStatus(EdgeLinkResult edgeLinkResult, decimal eftRequestAmount)

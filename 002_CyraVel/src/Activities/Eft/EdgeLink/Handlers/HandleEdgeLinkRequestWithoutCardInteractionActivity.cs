@@ -31,7 +31,7 @@ namespace CyraVel.Activities.Eft.EdgeLink.Handlers
                     this.EftRequest.AuthorizationCode = edgeLinkResult.ApprovalNumber;
                     this.EftRequest.CardIssuer = edgeLinkResult.CardType;
                     this.EftRequest.DisplayMessage = edgeLinkResult.ResponseDisplay;
-                    this.EftRequest.Amount = this.EftRequest.Amount;
+                    this.EftRequest.TenderedAmount = this.EftRequest.TenderedAmount;
                     return this.EftRequest;
                 }
                 if (edgeLinkResult.ApprovalResponseText == "DECLINED" ||
@@ -49,7 +49,7 @@ namespace CyraVel.Activities.Eft.EdgeLink.Handlers
                     this.EftRequest.AuthorizationCode = null;
                     this.EftRequest.CardIssuer = null;
                     this.EftRequest.DisplayMessage = null;
-                    this.EftRequest.Amount = 0.00m;
+                    this.EftRequest.TenderedAmount = 0.00m;
                     return this.EftRequest;
                 }
                 this.EftRequest.LastRequest.Result = EftRequestResult.Failed;
@@ -72,7 +72,7 @@ namespace CyraVel.Activities.Eft.EdgeLink.Handlers
                 this.EftRequest.AuthorizationCode = null;
                 this.EftRequest.CardIssuer = null;
                 this.EftRequest.DisplayMessage = null;
-                this.EftRequest.Amount = 0.00m;
+                this.EftRequest.TenderedAmount = 0.00m;
                 return this.EftRequest;
             }
 
@@ -88,7 +88,7 @@ namespace CyraVel.Activities.Eft.EdgeLink.Handlers
             this.EftRequest.AuthorizationCode = edgeLinkResult.ApprovalNumber;
             this.EftRequest.CardIssuer = edgeLinkResult.CardType;
             this.EftRequest.DisplayMessage = edgeLinkResult.ResponseDisplay;
-            this.EftRequest.Amount = this.EftRequest.Amount;
+            this.EftRequest.TenderedAmount = this.EftRequest.TenderedAmount;
             return this.EftRequest;
         }
 

@@ -38,7 +38,7 @@ namespace CyraVel.Activities.Eft.Requests.Helpers
         public LinkedList<EftRequest> Execute()
         {
             // Create a dictionary that will let us look up gift cards by sku
-            giftCardActivationRedemption = Configuration.GiftCards.ToDictionary(e => e.Sku, e => e);
+            giftCardActivationRedemption = Configuration.GiftCards.ToDictionary(e => e.ItemLookupCode, e => e);
 
             // Make sure we have gift cards on the transaction.
             if (Transaction.Lines.FirstOrDefault(e => giftCardActivationRedemption.ContainsKey(e.ItemID)) != null)
@@ -48,7 +48,7 @@ namespace CyraVel.Activities.Eft.Requests.Helpers
                 // dictionary keys are unique.
                 giftCardsOnTransaction = new LinkedList<EftRequest>(giftCardActivationRedemption
                     .Where(e => Transaction.Lines
-                        .Any(x => x.ItemID == e.Value.Sku))
+                        .Any(x => x.ItemID == e.Value.ItemLookupCode))
                         .Select(e => e.Value).Select(x => new EftRequest
                             {
                                 GiftCard = x, EndorsementRequest = new EndorsementRequest()
@@ -82,7 +82,7 @@ namespace CyraVel.Activities.Eft.Requests.Helpers
                     {
                         // Create a reward transaction for these items.
                         requestAmount = Transaction.Lines
-                            .Where(e => e.ItemID == giftCardsRequest.GiftCard.Sku
+                            .Where(e => e.ItemID == giftCardsRequest.GiftCard.ItemLookupCode
                                 && e.Quantity < 0)
                             .Select(e => e.Quantity)
                             .Sum();

@@ -21,6 +21,17 @@ namespace CyraVel.Activities.Support.DTO.Configuration
         public string Description { get; set; }
         #endregion
 
+        #region Settings
+        /// <summary>The POS tender name the settings of this tender apply to.</summary>
+        public string Name { get; set; }
+        /// <summary>True hides the tender from the POS.</summary>
+        public bool Block { get; set; }
+        /// <summary>Comma-separated card groups (banks) the tender accepts.</summary>
+        public string CardGroup { get; set; }
+        public string MerchantId { get; set; }
+        public PaymentType PaymentType { get; set; }
+        #endregion
+
         #region Methods
         /// <summary>
         /// Overwrites all five fields on the given entity and returns that same instance, so the

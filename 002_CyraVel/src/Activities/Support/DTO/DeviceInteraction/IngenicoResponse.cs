@@ -1,5 +1,3 @@
-using CyraVel.Activities.Support.Parser;
-
 namespace CyraVel.Activities.Support.DTO.DeviceInteraction
 {
     /// <summary>

@@ -25,11 +25,15 @@ namespace CyraVel.Activities.Support.DTO.DirectFenrodex
         }
 
         /// <summary>
-        /// The Hashtable and prefix are not read, so objects built this way keep default codes,
-        /// null text, and a default timestamp.
+        /// Reads the result fields of a parsed reply; the prefix comes before each field name.
         /// </summary>
         internal FenrodexTransactionResponse(Hashtable hashin, string prefix)
         {
+            this.responseCode = Convert.ToInt32(hashin[prefix + "ResponseCode"] ?? 0);
+            this.secondaryResponseCode = Convert.ToInt32(hashin[prefix + "SecondaryResponseCode"] ?? 0);
+            this.responseCodeText = (string)hashin[prefix + "ResponseCodeText"];
+            this.retryRecommended = Convert.ToBoolean(hashin[prefix + "RetryRecommended"] ?? false);
+            this.timeStamp = Convert.ToDateTime(hashin[prefix + "TimeStamp"] ?? DateTime.MinValue, System.Globalization.CultureInfo.InvariantCulture);
         }
 
         internal FenrodexTransactionResponse(int responseCode, string responseCodeText, DateTime timeStamp, bool retryRecommended)

@@ -4,7 +4,7 @@ namespace CyraVel.Activities.Support.DTO.Eft
     using global::CyraVel.Activities.Support.DTO.Configuration;
     using global::CyraVel.Data.Enums;
     using global::CyraVel.Data.RMS.Models;
-    using Microsoft.PointOfService;
+    using global::CyraVel.Activities.Support.Enums;
     using System;
 
     public class EftRequest
@@ -40,7 +40,7 @@ namespace CyraVel.Activities.Support.DTO.Eft
         public string CustomerName { get => Transaction?.CustomerName; }
         public long ParentOrderId { get => Transaction?.ParentOrderId ?? 0; }
         public string ParentReferenceId { get => Transaction?.ParentReferenceId; }
-        public RequestType ParentRequestType { get => Transaction?.ParentRequestType ?? RequestType.None; }
+        public RequestType ParentRequestType { get => (RequestType?)Transaction?.ParentRequestType ?? RequestType.None; }
         /// <summary>
         /// True only once Tender has been assigned; it is not stored separately.
         /// </summary>
@@ -63,5 +63,32 @@ namespace CyraVel.Activities.Support.DTO.Eft
         /// Setting or replacing Transaction changes every customer and parent getter above at once.
         /// </summary>
         public ITransaction Transaction { get; set; }
+
+        // processor exchange
+        public string MerchantId { get; set; }
+        public string TerminalId { get; set; }
+        public string TransactionId { get; set; }
+        public string TenderCode { get; set; }
+        public decimal TaxAmount { get; set; }
+        public string PurchaseOrderNumber { get; set; }
+        public TerminalType TerminalType { get; set; }
+        public TenderInputType TenderInputMode { get; set; }
+        public string PlugInAccountNumber { get; set; }
+        public string HostPayAccountToken { get; set; }
+        public string EncryptedSP2Token { get; set; }
+        public GiftCard GiftCard { get; set; }
+
+        // reply of the processor, and the original transaction a dependent request refers to
+        public string AuthorizationCode { get; set; }
+        public string CardIssuer { get; set; }
+        public string DisplayMessage { get; set; }
+        public string ResponseCode { get; set; }
+        public string ResponseText { get; set; }
+        public string OriginalBatchNo { get; set; }
+        public string OriginalMerchantId { get; set; }
+        public string OriginalTransactionDate { get; set; }
+        public string OriginalTransactionTime { get; set; }
+        public string OriginalTransactionNo { get; set; }
+        public string OriginalTransactionSequenceNumber { get; set; }
     }
 }

@@ -8,12 +8,18 @@ namespace CyraVel.Activities.Support.Enums.Configuration
         PreValued = 0,
         OpenValued = 1,
         Reload = 2,
+        Activation = 3,
+        Custom = 4,
+        Redemption = 5,
+        Voucher = 6,
     }
 
     public enum PhysicalDeviceType
     {
         Unknown = 0,
         Ingenico = 1,
+        Datacap = 2,
+        HostPay = 3,
     }
 
     /// <summary>
@@ -33,5 +39,6 @@ namespace CyraVel.Activities.Support.Enums.Configuration
         Ask = 0,
         Store = 1,
         Reject = 2,
+        AlwaysForward = 3,
     }
 }

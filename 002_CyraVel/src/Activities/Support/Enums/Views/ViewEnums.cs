@@ -46,5 +46,6 @@ namespace CyraVel.Activities.Support.Enums.Views.ManagedPayerData
         UseExistingCard = 1,
         UseNewCard = 2,
         Cancel = 3,
+        Delete = 4,
     }
 }

@@ -28,7 +28,7 @@ namespace CyraVel.Activities.Eft.EdgeLink.Processors.Commands
             {
                 RequestID = GetElavonTransactionReference(EftRequest.TransactionNumber),
                 Amount = EftRequest.AmountToPay,
-                GratuityAmount = EftRequest.GratuityAmount,
+                GratuityAmount = EftRequest.TipAmount,
                 TransactionID = EftRequest.PaymentTransactionID,
             };
 

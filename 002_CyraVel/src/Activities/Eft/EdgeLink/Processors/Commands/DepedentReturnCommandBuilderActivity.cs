@@ -9,7 +9,7 @@ namespace CyraVel.Activities.Eft.EdgeLink.Processors.Commands
         {
             return new CommandBuilderResult()
             {
-                 Amount = this.FormatAmount(this.EftRequest.Amount),
+                 Amount = this.FormatAmount(this.EftRequest.TenderedAmount),
                  CommandName = "RETURN",
                  MerchantId = this.EftRequest.MerchantId,
                  OriginalMerchantId = this.EftRequest.OriginalMerchantId,
@@ -24,7 +24,7 @@ namespace CyraVel.Activities.Eft.EdgeLink.Processors.Commands
                  SubTotalAmount = "0.00",
                  TaxAmount = "0.00",
                  TipAmount = "0.00",
-                 TotalAmount = this.FormatAmount(this.EftRequest.Amount),
+                 TotalAmount = this.FormatAmount(this.EftRequest.TenderedAmount),
              };
         }
 

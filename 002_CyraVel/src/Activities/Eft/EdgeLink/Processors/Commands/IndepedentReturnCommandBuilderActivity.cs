@@ -12,7 +12,7 @@ namespace CyraVel.Activities.Eft.EdgeLink.Processors.Commands
         {
             var result= new CommandBuilderResult()
             {
-                 Amount = this.FormatAmount(this.EftRequest.Amount),
+                 Amount = this.FormatAmount(this.EftRequest.TenderedAmount),
                  CommandName = "RETURN",
                  MerchantId = this.EftRequest.MerchantId,
                  OriginalMerchantId = this.EftRequest.OriginalMerchantId,
@@ -28,7 +28,7 @@ namespace CyraVel.Activities.Eft.EdgeLink.Processors.Commands
                  SubTotalAmount = "0.00",
                  TaxAmount = "0.00",
                  TipAmount = "0.00",
-                 TotalAmount = this.FormatAmount(this.EftRequest.Amount)      
+                 TotalAmount = this.FormatAmount(this.EftRequest.TenderedAmount)      
             };
             if (this.UseManagedPayerData())
             {

@@ -10,7 +10,7 @@ namespace CyraVel.Activities.Eft.EdgeLink.Processors.Commands
             return new CommandBuilderResult()
             {
                  EdcType = "00",
-                 Amount = this.FormatAmount(this.EftRequest.Amount),
+                 Amount = this.FormatAmount(this.EftRequest.TenderedAmount),
                  CommandName = "MANAGED_PAYER_DATA",
                  MerchantId = this.EftRequest.MerchantId,
                  ManagedPayerData = this.BuildManagedPayerData(),

@@ -14,7 +14,7 @@ namespace CyraVel.Activities.Eft.EdgeLink.Processors.Commands
 
             var result= new CommandBuilderResult()
             {
-                 Amount = this.FormatAmount(this.EftRequest.Amount),
+                 Amount = this.FormatAmount(this.EftRequest.TenderedAmount),
                  CommandName = "SALE",
                  BatchNumber = this.EftRequest.LastRequest.BatchNo,
                  MerchantId = this.EftRequest.MerchantId,
@@ -28,9 +28,9 @@ namespace CyraVel.Activities.Eft.EdgeLink.Processors.Commands
                  UseTokenization = this.ShouldUseTokenization(),
                  EcommerceType = String.Empty,
                  TaxAmount = "0.00",
-                 SubTotalAmount = this.FormatAmount(this.EftRequest.Amount),
+                 SubTotalAmount = this.FormatAmount(this.EftRequest.TenderedAmount),
                  TipAmount="0.00",
-                 TotalAmount = this.FormatAmount(this.EftRequest.Amount),
+                 TotalAmount = this.FormatAmount(this.EftRequest.TenderedAmount),
                  EdcType = "01,02,03,04,07,12"   
             };
             if (this.UseManagedPayerData())

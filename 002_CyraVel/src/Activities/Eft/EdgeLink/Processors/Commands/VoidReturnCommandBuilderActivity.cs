@@ -11,7 +11,7 @@ namespace CyraVel.Activities.Eft.EdgeLink.Processors.Commands
               return new CommandBuilderResult()
               {
                    CommandName= "VOID",
-                   Amount = this.FormatAmount(this.EftRequest.Amount),
+                   Amount = this.FormatAmount(this.EftRequest.TenderedAmount),
                    MerchantId = this.EftRequest.MerchantId,
                    EcommerceType = String.Empty,
                    OriginalMerchantId = this.EftRequest.OriginalMerchantId,
@@ -23,8 +23,8 @@ namespace CyraVel.Activities.Eft.EdgeLink.Processors.Commands
                    ManagedPayerData = this.BuildManagedPayerData(),
                    TransactionNumber = this.EftRequest.LastRequest.TransactionNo,
                    UseTokenization = this.ShouldUseTokenization(),
-                   TotalAmount = this.FormatAmount(this.EftRequest.Amount),
-                   SubTotalAmount = this.FormatAmount(this.EftRequest.Amount),
+                   TotalAmount = this.FormatAmount(this.EftRequest.TenderedAmount),
+                   SubTotalAmount = this.FormatAmount(this.EftRequest.TenderedAmount),
                    TipAmount="0.00",
                    TaxAmount = "0.00",
                    EdcType = "01,03,05,06,12"

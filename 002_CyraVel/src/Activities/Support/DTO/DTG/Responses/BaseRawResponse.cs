@@ -1,3 +1,4 @@
+using System.IO;
 using System.Xml.Serialization;
 
 namespace CyraVel.Activities.Support.DTO.DTG.Responses
@@ -18,7 +19,11 @@ namespace CyraVel.Activities.Support.DTO.DTG.Responses
 
         public static T Deserialize(string xml)
         {
-            return null;
+            XmlSerializer serializer = new XmlSerializer(typeof(T));
+            using (StringReader reader = new StringReader(xml))
+            {
+                return (T)serializer.Deserialize(reader);
+            }
         }
     }
 }

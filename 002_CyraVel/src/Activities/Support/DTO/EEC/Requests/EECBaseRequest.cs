@@ -1,3 +1,4 @@
+using System.IO;
 using System.Xml.Serialization;
 
 namespace CyraVel.Activities.Support.DTO.EEC.Requests
@@ -20,7 +21,14 @@ namespace CyraVel.Activities.Support.DTO.EEC.Requests
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public string SerializeToXmlString()
 		{
-            return default(string);
+            // The runtime type gives the derived request's REQUEST root and elements.
+            XmlSerializer serializer = new XmlSerializer(this.GetType());
+            using (StringWriter textWriter = new StringWriter())
+            {
+                serializer.Serialize(textWriter, this);
+
+                return textWriter.ToString();
+            }
 		}
     }
 }

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using POS.Core.BusinessRules.Predicates;
 using CyraVel.Activities.Support.DTO.Eft;
 
 namespace CyraVel.Activities.Support.DTO.Hooks.Helpers

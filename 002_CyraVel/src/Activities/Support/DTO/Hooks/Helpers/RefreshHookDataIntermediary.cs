@@ -97,7 +97,7 @@ namespace CyraVel.Activities.Support.DTO.Hooks.Helpers
         {
             string returnString = null;
 
-            if (LineItemToDisplayQueue.Count > 0)
+            if (LineItemToDisplayQueue.Count() > 0)
             {
 
                 returnString = LineItemToDisplayQueue.Dequeue();
@@ -114,7 +114,7 @@ namespace CyraVel.Activities.Support.DTO.Hooks.Helpers
 
         public int DisplayQueueCount()
         {
-            return LineItemToDisplayQueue.Count;
+            return LineItemToDisplayQueue.Count();
         }
 
         /// <summary>

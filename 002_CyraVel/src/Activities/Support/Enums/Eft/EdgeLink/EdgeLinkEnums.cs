@@ -9,6 +9,9 @@ namespace CyraVel.Activities.Support.Enums.Eft.EdgeLink
         DinersClub = 4,
         Discover = 5,
         JCB = 6,
+        Credit = 7,
+        EPGift = 8,
+        Gift = 9,
     }
 
     public enum EdgeLinkProcessedTransactionType
@@ -27,6 +30,11 @@ namespace CyraVel.Activities.Support.Enums.Eft.EdgeLink
         EBTCashBenefit = 11,
         EBTReturn = 12,
         Alias = 13,
+        TransactionCompleted = 14,
+        TransactionDenied = 15,
+        TransactionInvalid = 16,
+        TransactionPending = 17,
+        TransactionVoided = 18,
     }
 
     /// <summary>
@@ -67,6 +75,9 @@ namespace CyraVel.Activities.Support.Enums.Eft.EdgeLink
         ProcessorError = 901,
         TransactionNotCompleted = -500,
         ExternalCancel = -600,
+        OfflineApproved = 902,
+        OfflineDeclined = 903,
+        Void = 904,
     }
 
     public enum EdgeLinkResultLabel
@@ -108,6 +119,8 @@ namespace CyraVel.Activities.Support.Enums.Eft.EdgeLink
         Receipt_MerchantId = 30,
         Receipt_TransactionId = 31,
         Receipt_TransactionDateTime = 32,
+        Success = 33,
+        XmlOrException = 34,
     }
 
     public enum EdgeLinkTransactionType
@@ -130,5 +143,10 @@ namespace CyraVel.Activities.Support.Enums.Eft.EdgeLink
         EbtCashBenefit = 15,
         EbtReturn = 16,
         EbtForce = 17,
+        ACTIVATION = 18,
+        BALANCE = 19,
+        FUND = 20,
+        PREPAID = 21,
+        REDEMPTION = 22,
     }
 }

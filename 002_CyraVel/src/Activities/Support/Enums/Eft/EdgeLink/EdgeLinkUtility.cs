@@ -125,10 +125,10 @@ namespace CyraVel.Activities.Support.Enums.Eft.EdgeLink
         /// </summary>
         private Dictionary<string, EdgeLinkResponseCode> _values = new Dictionary<string, EdgeLinkResponseCode>() 
         { 
-            { "0001", EdgeLinkResponseCode.Approved }, 
-            { "0002",  EdgeLinkResponseCode.Declined},
+            { "0001", EdgeLinkResponseCode.Approval }, 
+            { "0002",  EdgeLinkResponseCode.Decline},
             { "0006",  EdgeLinkResponseCode.Void},
-            { "0000",  EdgeLinkResponseCode.None}
+            { "0000",  EdgeLinkResponseCode.Unknown}
         };
 
     }
@@ -226,7 +226,7 @@ namespace CyraVel.Activities.Support.Enums.Eft.EdgeLink
             { EdgeLinkTransactionType.ACTIVATION, "3" },
             { EdgeLinkTransactionType.FUND, "4" }, 
             { EdgeLinkTransactionType.REDEMPTION, "5" }, 
-            { EdgeLinkTransactionType.VOID, "6" }
+            { EdgeLinkTransactionType.Void, "6" }
         };
 
         private Dictionary<string, EdgeLinkTransactionType> _values = new Dictionary<string, EdgeLinkTransactionType>() 
@@ -236,7 +236,7 @@ namespace CyraVel.Activities.Support.Enums.Eft.EdgeLink
             { "3", EdgeLinkTransactionType.ACTIVATION},
             { "4", EdgeLinkTransactionType.FUND}, 
             { "5", EdgeLinkTransactionType.REDEMPTION}, 
-            { "6", EdgeLinkTransactionType.VOID} 
+            { "6", EdgeLinkTransactionType.Void} 
         };
 
     }

@@ -12,19 +12,10 @@ namespace CyraVel.Activities.Support.DTO.EEC.Requests.Tender.Credit {
 
         /// <summary>
         /// Overrides the base member so this class decides the TRANSACTIONTYPE value sent with a
-        /// credit sale. The getter here returns null, and XmlSerializer omits a null string
-        /// element, so no TRANSACTIONTYPE element is written from this property.
+        /// credit sale.
         /// </summary>
         [System.Xml.Serialization.XmlElementAttribute("TRANSACTIONTYPE")]
-        public override string TransactionType {
-            [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            get {
-                return null;
-            }
-            [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            set {
-            }
-        }
+        public override string TransactionType { get; set; }
 
         private string allowDuplicates;
 
@@ -36,10 +27,11 @@ namespace CyraVel.Activities.Support.DTO.EEC.Requests.Tender.Credit {
         public string AllowDuplicates {
             [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return null;
+                return allowDuplicates;
             }
             [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set {
+                allowDuplicates = value;
             }
         }
 
@@ -49,10 +41,11 @@ namespace CyraVel.Activities.Support.DTO.EEC.Requests.Tender.Credit {
         public string PromptForSignature {
             [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return null;
+                return promptForSignature;
             }
             [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set {
+                promptForSignature = value;
             }
         }
 
@@ -62,10 +55,11 @@ namespace CyraVel.Activities.Support.DTO.EEC.Requests.Tender.Credit {
         public string DisplayCapturedSignature {
             [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return null;
+                return displayCapturedSignature;
             }
             [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set {
+                displayCapturedSignature = value;
             }
         }
 
@@ -75,10 +69,11 @@ namespace CyraVel.Activities.Support.DTO.EEC.Requests.Tender.Credit {
         public string Title {
             [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return null;
+                return title;
             }
             [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set {
+                title = value;
             }
         }
 
@@ -88,10 +83,11 @@ namespace CyraVel.Activities.Support.DTO.EEC.Requests.Tender.Credit {
         public string Alias {
             [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return null;
+                return alias;
             }
             [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set {
+                alias = value;
             }
         }
 
@@ -109,10 +105,11 @@ namespace CyraVel.Activities.Support.DTO.EEC.Requests.Tender.Credit {
         public decimal TaxAmount {
             [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return default(decimal);
+                return taxAmount;
             }
             [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set {
+                taxAmount = value;
             }
         }
 
@@ -126,10 +123,11 @@ namespace CyraVel.Activities.Support.DTO.EEC.Requests.Tender.Credit {
         public string PostalCode {
             [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return null;
+                return postalCode;
             }
             [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set {
+                postalCode = value;
             }
         }
 
@@ -139,10 +137,11 @@ namespace CyraVel.Activities.Support.DTO.EEC.Requests.Tender.Credit {
         public string Address {
             [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return null;
+                return address;
             }
             [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set {
+                address = value;
             }
         }
 
@@ -152,10 +151,11 @@ namespace CyraVel.Activities.Support.DTO.EEC.Requests.Tender.Credit {
         public string PurchaseOrderNumber {
             [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return null;
+                return purchaseOrderNumber;
             }
             [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set {
+                purchaseOrderNumber = value;
             }
         }
 
@@ -165,10 +165,11 @@ namespace CyraVel.Activities.Support.DTO.EEC.Requests.Tender.Credit {
         public string TipsSupport {
             [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return null;
+                return tipsSupport;
             }
             [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set {
+                tipsSupport = value;
             }
         }
 
@@ -182,10 +183,11 @@ namespace CyraVel.Activities.Support.DTO.EEC.Requests.Tender.Credit {
         public string InvoiceNumber {
             [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return null;
+                return invoiceNumber;
             }
             [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set {
+                invoiceNumber = value;
             }
         }
 
@@ -195,10 +197,11 @@ namespace CyraVel.Activities.Support.DTO.EEC.Requests.Tender.Credit {
         public string ReceiptCopyLabel {
             [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return null;
+                return receiptCopyLabel;
             }
             [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set {
+                receiptCopyLabel = value;
             }
         }
 
@@ -208,10 +211,11 @@ namespace CyraVel.Activities.Support.DTO.EEC.Requests.Tender.Credit {
         public string ReceiptAddress {
             [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return null;
+                return receiptAddress;
             }
             [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set {
+                receiptAddress = value;
             }
         }
 
@@ -221,10 +225,11 @@ namespace CyraVel.Activities.Support.DTO.EEC.Requests.Tender.Credit {
         public string PartialSupport {
             [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return null;
+                return partialSupport;
             }
             [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set {
+                partialSupport = value;
             }
         }
 

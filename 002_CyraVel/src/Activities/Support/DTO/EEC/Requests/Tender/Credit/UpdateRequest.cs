@@ -9,19 +9,8 @@ namespace CyraVel.Activities.Support.DTO.EEC.Requests.Tender.Credit {
     [System.Xml.Serialization.XmlRootAttribute("REQUEST")]
     public class UpdateRequest : TenderBaseRequest {
 
-        /// <summary>
-        /// The getter returns null, so no TRANSACTIONTYPE element is written from this override.
-        /// </summary>
         [System.Xml.Serialization.XmlElementAttribute("TRANSACTIONTYPE")]
-        public override string TransactionType {
-            [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            get {
-                return null;
-            }
-            [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            set {
-            }
-        }
+        public override string TransactionType { get; set; }
 
         private string transactionId;
 
@@ -29,10 +18,11 @@ namespace CyraVel.Activities.Support.DTO.EEC.Requests.Tender.Credit {
         public string TransactionId {
             [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return null;
+                return transactionId;
             }
             [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set {
+                transactionId = value;
             }
         }
 
@@ -47,10 +37,11 @@ namespace CyraVel.Activities.Support.DTO.EEC.Requests.Tender.Credit {
         public string Amount {
             [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return null;
+                return amount;
             }
             [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set {
+                amount = value;
             }
         }
 
@@ -64,10 +55,11 @@ namespace CyraVel.Activities.Support.DTO.EEC.Requests.Tender.Credit {
         public decimal Tip {
             [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return default(decimal);
+                return tip;
             }
             [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set {
+                tip = value;
             }
         }
 
@@ -77,10 +69,11 @@ namespace CyraVel.Activities.Support.DTO.EEC.Requests.Tender.Credit {
         public string InvoiceNumber {
             [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return null;
+                return invoiceNumber;
             }
             [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set {
+                invoiceNumber = value;
             }
         }
 

@@ -8,19 +8,8 @@ namespace CyraVel.Activities.Support.DTO.EEC.Requests.Tender.Credit {
     [System.Xml.Serialization.XmlRootAttribute("REQUEST")]
     public class VoidRequest : TenderBaseRequest {
 
-        /// <summary>
-        /// The getter returns null, so no TRANSACTIONTYPE element is written from this override.
-        /// </summary>
         [System.Xml.Serialization.XmlElementAttribute("TRANSACTIONTYPE")]
-        public override string TransactionType {
-            [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            get {
-                return null;
-            }
-            [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            set {
-            }
-        }
+        public override string TransactionType { get; set; }
 
         private string transactionId;
 
@@ -28,10 +17,11 @@ namespace CyraVel.Activities.Support.DTO.EEC.Requests.Tender.Credit {
         public string TransactionId {
             [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return null;
+                return transactionId;
             }
             [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set {
+                transactionId = value;
             }
         }
 
@@ -41,10 +31,11 @@ namespace CyraVel.Activities.Support.DTO.EEC.Requests.Tender.Credit {
         public string Alias {
             [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return null;
+                return alias;
             }
             [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set {
+                alias = value;
             }
         }
 

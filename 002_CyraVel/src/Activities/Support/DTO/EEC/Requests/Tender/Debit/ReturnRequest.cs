@@ -9,19 +9,8 @@ namespace CyraVel.Activities.Support.DTO.EEC.Requests.Tender.Debit {
     [System.Xml.Serialization.XmlRootAttribute("REQUEST")]
     public class ReturnRequest : TenderReturnBaseRequest {
 
-        /// <summary>
-        /// The getter returns null, so no TRANSACTIONTYPE element is written from this override.
-        /// </summary>
         [System.Xml.Serialization.XmlElementAttribute("TRANSACTIONTYPE")]
-        public override string TransactionType {
-            [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            get {
-                return null;
-            }
-            [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            set {
-            }
-        }
+        public override string TransactionType { get; set; }
 
         private string invoiceNumber;
 
@@ -29,10 +18,11 @@ namespace CyraVel.Activities.Support.DTO.EEC.Requests.Tender.Debit {
         public string InvoiceNumber {
             [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return null;
+                return invoiceNumber;
             }
             [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set {
+                invoiceNumber = value;
             }
         }
 

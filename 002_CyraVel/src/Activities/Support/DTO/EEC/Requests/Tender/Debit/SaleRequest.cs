@@ -9,19 +9,8 @@ namespace CyraVel.Activities.Support.DTO.EEC.Requests.Tender.Debit {
     [System.Xml.Serialization.XmlRootAttribute("REQUEST")]
     public class SaleRequest : TenderSaleBaseRequest {
 
-        /// <summary>
-        /// The getter returns null, so no TRANSACTIONTYPE element is written from this override.
-        /// </summary>
         [System.Xml.Serialization.XmlElementAttribute("TRANSACTIONTYPE")]
-        public override string TransactionType {
-            [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            get {
-                return null;
-            }
-            [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            set {
-            }
-        }
+        public override string TransactionType { get; set; }
 
         private decimal cashBackAmount;
 
@@ -33,10 +22,11 @@ namespace CyraVel.Activities.Support.DTO.EEC.Requests.Tender.Debit {
         public decimal CashBackAmount {
             [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return default(decimal);
+                return cashBackAmount;
             }
             [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set {
+                cashBackAmount = value;
             }
         }
 
@@ -46,10 +36,11 @@ namespace CyraVel.Activities.Support.DTO.EEC.Requests.Tender.Debit {
         public string InvoiceNumber {
             [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return null;
+                return invoiceNumber;
             }
             [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set {
+                invoiceNumber = value;
             }
         }
 
@@ -59,10 +50,11 @@ namespace CyraVel.Activities.Support.DTO.EEC.Requests.Tender.Debit {
         public string TipsSupport {
             [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return null;
+                return tipsSupport;
             }
             [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set {
+                tipsSupport = value;
             }
         }
 

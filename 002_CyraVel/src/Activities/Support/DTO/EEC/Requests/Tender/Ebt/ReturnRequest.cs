@@ -9,18 +9,7 @@ namespace CyraVel.Activities.Support.DTO.EEC.Requests.Tender.Ebt {
     [System.Xml.Serialization.XmlRootAttribute("REQUEST")]
     public class ReturnRequest : TenderReturnBaseRequest {
 
-        /// <summary>
-        /// The getter returns null, so no TRANSACTIONTYPE element is written from this override.
-        /// </summary>
         [System.Xml.Serialization.XmlElementAttribute("TRANSACTIONTYPE")]
-        public override string TransactionType {
-            [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            get {
-                return null;
-            }
-            [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            set {
-            }
-        }
+        public override string TransactionType { get; set; }
     }
 }

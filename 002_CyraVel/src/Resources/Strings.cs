@@ -1,0 +1,14 @@
+namespace CyraVel.Resources
+{
+    /// <summary>
+    /// Display texts of the configuration labels.
+    /// </summary>
+    internal static class Strings
+    {
+        internal static string Configuration_Constans_PhysicalDeviceType_Datacap => "Datacap";
+
+        internal static string Configuration_Constans_PhysicalDeviceType_HostPay => "HostPay";
+
+        internal static string StoreAndForwardBehavior_AlwaysForward => "Always Forward";
+    }
+}
