@@ -21,6 +21,8 @@ namespace LORDENIX.Payments.Configuration
         /// </summary>
         public Configuration(string type)
         {
+            RMSDatabase.RMSDatabaseType databaseType = (RMSDatabase.RMSDatabaseType)Enum.Parse(typeof(RMSDatabase.RMSDatabaseType), type, true);
+            DBConfiguration = databaseType == RMSDatabase.RMSDatabaseType.Headquarters ? RMSDatabase.Headquarters : RMSDatabase.Store;
         }
 
         /// <summary>
@@ -28,7 +30,7 @@ namespace LORDENIX.Payments.Configuration
         /// </summary>
         public string Server
         {
-            get { return null; }
+            get { return DBConfiguration.Server; }
         }
 
         /// <summary>
@@ -36,7 +38,7 @@ namespace LORDENIX.Payments.Configuration
         /// </summary>
         public string User
         {
-            get { return null; }
+            get { return DBConfiguration.User; }
         }
 
         /// <summary>
@@ -44,7 +46,7 @@ namespace LORDENIX.Payments.Configuration
         /// </summary>
         public string Password
         {
-            get { return null; }
+            get { return DBConfiguration.Password; }
         }
 
         /// <summary>
@@ -52,7 +54,7 @@ namespace LORDENIX.Payments.Configuration
         /// </summary>
         public string Database
         {
-            get { return null; }
+            get { return DBConfiguration.Database; }
         }
     }
 }

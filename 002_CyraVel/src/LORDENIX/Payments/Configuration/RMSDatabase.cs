@@ -64,6 +64,9 @@ namespace LORDENIX.Payments.Configuration {
 			// configured, and its Type child means the store is.
 			routePath = "Configuration/Database";
 
+			// A configuration saved by an earlier start is read here.
+			loadConfiguration();
+
 			canSave = false;
 		}
         #endregion
@@ -127,15 +130,15 @@ namespace LORDENIX.Payments.Configuration {
 
             // Save to the configuration
 			savedConfiguration.SelectSingleNode(routePath + "/Type")
-				.SelectSingleNode("Server").InnerText = dbVals.Server;
+				.SelectSingleNode("Server").InnerText = RMSDatabase.EncryptString(Convert.ToString(dbVals.Server));
 			// Every SelectSingleNode call here requires the Type node to exist, otherwise a
 			// NullReferenceException is thrown.
 			savedConfiguration.SelectSingleNode(routePath + "/Type")
 				.SelectSingleNode("Port").InnerText = Convert.ToString(dbVals.Port);
 			savedConfiguration.SelectSingleNode(routePath + "/Type")
 				.SelectSingleNode("OverridePort").InnerText = Convert.ToString(dbVals.OverridePort);
-			// User, password and database are written encrypted, while port and override flag are
-			// written as plain text.
+			// Server, user, password and database are written encrypted, while port and override
+			// flag are written as plain text.
 			savedConfiguration.SelectSingleNode(routePath + "/Type")
 				.SelectSingleNode("User").InnerText = RMSDatabase.EncryptString(Convert.ToString(dbVals.User));
             savedConfiguration.SelectSingleNode(routePath + "/Type")
@@ -188,7 +191,7 @@ namespace LORDENIX.Payments.Configuration {
 		/// <value>The port.</value>
 		public int Port {
 			get {
-				return readFromSqlBuilder(sqlBuilder => sqlBuilder.PortNumber);
+				return (int)readFromSqlBuilder(sqlBuilder => sqlBuilder.PortNumber);
 			}
 			set {
 				// Convert.ToUInt32 throws an OverflowException for a negative port.

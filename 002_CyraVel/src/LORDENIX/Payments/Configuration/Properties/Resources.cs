@@ -32,7 +32,10 @@ namespace LORDENIX.Payments.Configuration.Properties {
         [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
         internal static global::System.Resources.ResourceManager ResourceManager {
             get {
-                return null;
+                if (object.ReferenceEquals(resourceMan, null)) {
+                    resourceMan = new global::System.Resources.ResourceManager("LORDENIX.Payments.Configuration.Properties.Resources", typeof(Resources).Assembly);
+                }
+                return resourceMan;
             }
         }
         
@@ -43,9 +46,10 @@ namespace LORDENIX.Payments.Configuration.Properties {
         [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
         internal static global::System.Globalization.CultureInfo Culture {
             get {
-                return null;
+                return resourceCulture;
             }
             set {
+                resourceCulture = value;
             }
         }
         
@@ -53,9 +57,9 @@ namespace LORDENIX.Payments.Configuration.Properties {
         ///   Looks up a localized resource of type System.Drawing.Bitmap.
         /// </summary>
         internal static System.Drawing.Bitmap HQTitle {
-            // This is a bitmap resource looked up by the name HQTitle.
+            // The title art is not in the project: a blank bitmap of the title's size stands in.
             get {
-                return null;
+                return new System.Drawing.Bitmap(360, 60);
             }
         }
         
@@ -63,9 +67,9 @@ namespace LORDENIX.Payments.Configuration.Properties {
         ///   Looks up a localized resource of type System.Drawing.Bitmap.
         /// </summary>
         internal static System.Drawing.Bitmap StoreTitle {
-            // This is a bitmap resource looked up by the name StoreTitle.
+            // The title art is not in the project: a blank bitmap of the title's size stands in.
             get {
-                return null;
+                return new System.Drawing.Bitmap(360, 60);
             }
         }
     }
