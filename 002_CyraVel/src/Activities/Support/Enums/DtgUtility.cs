@@ -97,12 +97,12 @@ namespace CyraVel.Activities.Support.Enums
         public DTGResponseCode GetResponseCode(string value)
         {
             // The text is parsed as a number before the lookup, so padded forms such as "00000001"
-            // and "1" both land on Approved. Convert.ToInt32 returns 0 for null, which maps to
-            // None. Non-numeric text throws FormatException, and values past the int range throw
+            // and "1" both land on Approval. Convert.ToInt32 returns 0 for null, which maps to
+            // NotDefined. Non-numeric text throws FormatException, and values past the int range throw
             // OverflowException.
             int iValue = Convert.ToInt32(value);
             // Codes with no entry, for example 4 or 5, throw KeyNotFoundException instead of
-            // falling back to None.
+            // falling back to NotDefined.
             return _values[iValue];
         }
 

@@ -187,7 +187,7 @@ namespace CyraVel.Activities.Support.Enums
         public EECCardBrand GetCardBrand(string eycCardBrandBytes)
         {
             // Unlike the other tables, this one never throws for an unrecognised code: every
-            // unlisted string becomes Other. A null code still throws, because ContainsKey rejects
+            // unlisted string becomes Unknown. A null code still throws, because ContainsKey rejects
             // null.
             if (_values.ContainsKey(eycCardBrandBytes))
                 return _values[eycCardBrandBytes];

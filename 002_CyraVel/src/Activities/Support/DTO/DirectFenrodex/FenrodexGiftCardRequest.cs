@@ -60,7 +60,7 @@ namespace CyraVel.Activities.Support.DTO.DirectFenrodex
         /// </summary>
         static FenrodexGiftCardRequest()
         {
-            DefaultEncoding = Encoding.GetEncoding(3);
+            DefaultEncoding = Encoding.Default;
             RecordSeparator = ":::";
             NameSeparator = "_";
             ValueSeparator = ":";
