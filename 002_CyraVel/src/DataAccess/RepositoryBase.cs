@@ -30,30 +30,32 @@ namespace CyraVel.DataAccess
         public DatabaseTable PrimaryTable => _primaryTable;
 
         /// <summary>
-        /// The base implementation returns 0 until a derived repository overrides it.
+        /// The number of rows in the primary table.
         /// </summary>
         public virtual int Count()
         {
-            return 0;
+            return CountAll($"SELECT {CountProjection} FROM {PrimaryTable.TableName}", null);
         }
 
         /// <summary>
-        /// The base implementation returns the default value, which is null for a reference-type
-        /// model.
+        /// The stored row whose id field holds the given model's RecordId, or null when there is
+        /// none.
         /// </summary>
         public virtual TModel Get(TModel toGet)
         {
-            return default;
+            var placeholder = BuildPlaceholderName(toGet.IdFieldName);
+            return SelectFirstOrDefault($"SELECT {DefaultProjection} FROM {PrimaryTable.TableName} WHERE {PrimaryTable.TableName}.{toGet.IdFieldName} = @{placeholder}",
+                                        parameters => parameters.Add(new SqlParameter(placeholder, toGet.RecordId)));
         }
 
         public virtual IEnumerable<TModel> All()
         {
-            return default;
+            return AllWhere((JoinContainer[])null);
         }
 
         public virtual bool Exists(TModel exists)
         {
-            return default;
+            return Get(exists) != null;
         }
 
         public void SaveMany(IEnumerable<TModel> allToSave)
@@ -398,9 +400,7 @@ namespace CyraVel.DataAccess
 
         protected void DeleteWhere(WhereContainer where, Action<SqlParameterCollection> setArgsAction)
         {
-            // The projection passed is the table name, so the text starts with "SELECT <table>
-            // FROM ...". It is then run through ExecuteNonQuery in Delete.
-            var deleteCommand = BuildQuery(new string[] { PrimaryTable.TableName }, null, where, null, 0);
+            var deleteCommand = $"DELETE FROM {PrimaryTable.TableName} {BuildWhereClause(where)}";
             Delete(deleteCommand, setArgsAction);
         }
 
@@ -535,6 +535,14 @@ namespace CyraVel.DataAccess
         }
 
         protected string CountProjection => "COUNT(*)";
+
+        /// <summary>
+        /// A new connection to the store database, already open.
+        /// </summary>
+        protected static SqlConnection CreateConnection()
+        {
+            return Repository.OpenConnection();
+        }
 
         protected RepositoryBase(DatabaseTable primaryTable)
         {
