@@ -3,7 +3,8 @@ using System.ComponentModel;
 namespace CyraVel.Data.Enums
 {
     /// <summary>
-    /// Numbering differs from EdgeLinkAccountType (Visa is 4 here, 2 there); convert by name.
+    /// Numbering differs from EdgeLinkAccountType (Visa is 4 here, 2 there); convert by name. The
+    /// card members equal a card number's first digit; the other kinds start at 100.
     /// </summary>
     public enum PayerDataAccountType
     {
@@ -13,6 +14,14 @@ namespace CyraVel.Data.Enums
         Mastercard = 5,
         Discover = 6,
         JCB = 30,
+        Undefined = 100,
+        FleetManaged = 101,
+        Airline = 102,
+        FundedWalletCard = 103,
+        TieredCard = 104,
+        PetroleumFleetManagedCard = 105,
+        HealthCareCard = 106,
+        EFT = 107,
     }
 
     public enum PaymentProcessorType
@@ -80,10 +89,66 @@ namespace CyraVel.Data.Enums
         RemovePayer = 27,
     }
 
+    /// <summary>
+    /// Undefined is what CyraVelConfigurationTypeLabel gives for an unknown label.
+    /// </summary>
     public enum CyraVelConfigurationType
     {
         Unknown = 0,
         BaseFenrodexOrderId = 1,
+        POS = 2,
+        CheckGuarantee = 3,
+        CheckGuaranteeWithZipCode = 4,
+        Credit = 5,
+        CreditWithCvvChantToken = 6,
+        CreditWithCvvChant = 7,
+        CreditWithEmvChipCardNumber = 8,
+        CreditWithEmvChipCardNumberAndCardAcceptorData = 9,
+        CreditWithEmvChipCardNumberAndExpiration = 10,
+        CreditWithEmvChipCardNumberExpirationAndCardAcceptorData = 11,
+        CreditWithEmvChipCardNumberExpirationName = 12,
+        CreditWithEmvChipCardNumberExpirationTotalAmount = 13,
+        CreditWithEmvChipCardNumberExpirationTotalAmountAndCardAcceptorData = 14,
+        CreditWithEmvChipCardNumberExpirationTotalAmountName = 15,
+        CreditWithEmvChipCardNumberExpirationTotalAmountNameAndCardAcceptorData = 16,
+        CreditWithEmvChipCardNumberExpirationTotalAmountNameAndStreetAddress = 17,
+        CreditWithEmvChipCardNumberExpirationTotalAmountNameAndStreetAddressAndCardAcceptorData = 18,
+        CreditWithEmvChipCardNumberExpirationTotalAmountNameAndStreetAddressAndZipCode = 19,
+        CreditWithEmvChipCardNumberExpirationTotalAmountNameAndStreetAddressAndZipCodeAndCardAcceptorData = 20,
+        CreditWithEmvChipCardNumberExpirationTotalAmountNameAndZipCode = 21,
+        CreditWithEmvChipCardNumberExpirationTotalAmountNameAndZipCodeAndCardAcceptorData = 22,
+        CreditWithEmvChipCardNumberExpirationTotalAmountStreetAddress = 23,
+        CreditWithEmvChipCardNumberExpirationTotalAmountStreetAddressAndCardAcceptorData = 24,
+        CreditWithEmvChipCardNumberExpirationTotalAmountStreetAddressZipCode = 25,
+        CreditWithEmvChipCardNumberExpirationTotalAmountStreetAddressZipCodeAndCardAcceptorData = 26,
+        CreditWithEmvChipCardNumberExpirationTotalAmountZipCode = 27,
+        CreditWithEmvChipCardNumberExpirationTotalAmountZipCodeAndCardAcceptorData = 28,
+        CreditWithEmvChipCardNumberExpirationStreetAddress = 29,
+        CreditWithEmvChipCardNumberExpirationStreetAddressAndCardAcceptorData = 30,
+        CreditWithEmvChipCardNumberExpirationStreetAddressAndZipCode = 31,
+        CreditWithEmvChipCardNumberExpirationStreetAddressZipCodeAndCardAcceptorData = 32,
+        CreditWithEmvChipCardNumberExpirationZipCode = 33,
+        CreditWithEmvChipCardNumberExpirationZipCodeAndCardAcceptorData = 34,
+        CreditWithStreetAddress = 35,
+        CreditWithStreetAddressAndZipCode = 36,
+        CreditWithZipCode = 37,
+        FleetCard = 38,
+        PrivateLabel = 39,
+        Debit = 40,
+        EncryptionOnly = 41,
+        ValueAdded = 42,
+        MobileProvision = 43,
+        MobileProvisionWithPayment = 44,
+        MobileProvisionWithScan = 45,
+        MobilePayment = 46,
+        Stc = 47,
+        UniversalPayment = 48,
+        UniversalPayemntWithCashAmount = 49,
+        Barcode = 50,
+        MobileProvisionWithScanAndPayment = 51,
+        CreditWithEmvChipCardNumberExpirationTotalAmountNameAndStreetAddressAndZipCodeAndCardAcceptorTypeAndCvv2ChantTokenWithCvv = 52,
+        Undefined = 53,
+        None = 54,
     }
 
     public enum StoreAndForwardStatus
@@ -118,5 +183,25 @@ namespace CyraVel.Data.Enums
         StoreAccount = 4,
         [Description("Credit")]
         CreditOnly = 7,
+    }
+
+    public enum Managed_Payer_Data
+    {
+        None = 0,
+    }
+
+    public enum PickupTransmissionOption
+    {
+        Individual = 0,
+    }
+
+    public enum ByPassEmvFallBack
+    {
+        BypassEmv = 0,
+    }
+
+    public enum CCProcessor
+    {
+        Default = 0,
     }
 }

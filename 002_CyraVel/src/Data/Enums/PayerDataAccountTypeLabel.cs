@@ -25,11 +25,14 @@ namespace CyraVel.Data.Enums
         }
 
         /// <summary>
-        /// Returns the default value for every digit, so the argument never changes the result.
+        /// The card members' values equal their first digit (4 is Visa); any other digit gives
+        /// Unknown.
         /// </summary>
         public PayerDataAccountType GetTypeFromFirstDigit(int firstDigit)
         {
-            return default(PayerDataAccountType);
+            return firstDigit >= 0 && firstDigit <= 9 && System.Enum.IsDefined(typeof(PayerDataAccountType), firstDigit)
+                ? (PayerDataAccountType)firstDigit
+                : PayerDataAccountType.Unknown;
         }
 
         /// <summary>

@@ -90,7 +90,7 @@ namespace CyraVel.Data.Offline.Repositories
         {
             this.Run(delegate (SQLiteConnection connection)
             {
-                this.Connection.Delete<T>(toDelete);
+                connection.Delete(toDelete);
             });
         }
         /// <summary>
@@ -137,7 +137,7 @@ namespace CyraVel.Data.Offline.Repositories
         {
             // CreateTable adds missing tables and columns and leaves existing rows alone, so
             // calling it on every operation is harmless.
-            this.Connection.CreateTable<T>(CreateFlags.AutoIncrementPrimaryKey);
+            this.Connection.CreateTable<T>(CreateFlags.AutoIncPK);
         }
         protected string ConnectionString
         {

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using CyraVel.Data.RMS.Models;
 using CyraVel.Data.Enums;
 using CyraVel.Data.Offline.Models;
@@ -13,56 +14,69 @@ namespace CyraVel.Data.Offline.Repositories
     /// </summary>
     public class StoreAndForwardRepository : BaseOfflineRepository<StoreAndForwardEntity>, IStoreAndForwardRepository
     {
+        /// <summary>
+        /// Entries not yet processed: those pending and those in error.
+        /// </summary>
         public int CountUnProcessed()
         {
-            return 0;
+            return Connection.Table<StoreAndForwardEntity>().Count(entry => entry.Status != StoreAndForwardStatus.Processed);
         }
 
         public void ResetErrorsToPending()
         {
+            Run(connection => connection.Execute("UPDATE StoreAndForwardEntity SET Status = ? WHERE Status = ?", (int)StoreAndForwardStatus.Pending, (int)StoreAndForwardStatus.Error));
         }
 
         public void ClearProcessedRecords()
         {
+            Run(connection => connection.Table<StoreAndForwardEntity>().Delete(entry => entry.Status == StoreAndForwardStatus.Processed));
         }
 
+        /// <summary>
+        /// The oldest pending entry, or null.
+        /// </summary>
         public StoreAndForwardEntity FirstOrDefault()
         {
-            return null;
+            return QuerySingle(connection => connection.Table<StoreAndForwardEntity>().Where(entry => entry.Status == StoreAndForwardStatus.Pending).OrderBy(entry => entry.Id).FirstOrDefault());
         }
 
         public int CountByStatus(StoreAndForwardStatus status)
         {
-            return 0;
+            return Connection.Table<StoreAndForwardEntity>().Count(entry => entry.Status == status);
         }
 
+        /// <summary>
+        /// The tender id is kept as the Guid's 32 digits ("N" format).
+        /// </summary>
         public StoreAndForwardEntity ByTenderId(Guid tenderId)
         {
-            return null;
+            var tender = tenderId.ToString("N");
+            return QuerySingle(connection => connection.Table<StoreAndForwardEntity>().FirstOrDefault(entry => entry.TenderId == tender));
         }
 
         public bool ExistsForCyraVelEntityId(int cyraVelEntityId)
         {
-            return true;
+            return Connection.Table<StoreAndForwardEntity>().Any(entry => entry.CyraVelEntityId == cyraVelEntityId);
         }
 
         public StoreAndForwardEntity ByCyraVelEntityId(int cyraVelEntityId)
         {
-            return null;
+            return QuerySingle(connection => connection.Table<StoreAndForwardEntity>().FirstOrDefault(entry => entry.CyraVelEntityId == cyraVelEntityId));
         }
 
         public IEnumerable<StoreAndForwardEntity> ByStatus(StoreAndForwardStatus status)
         {
-            return null;
+            return Connection.Table<StoreAndForwardEntity>().Where(entry => entry.Status == status).OrderBy(entry => entry.Id).ToList();
         }
 
 	/// <summary>
-	/// Builds the queue table on construction, so every query method can assume it exists.
+	/// The queue is kept in the SQLite file connectionString names. Builds the queue table on construction, so every query method can assume it exists.
 	/// </summary>
 	public StoreAndForwardRepository(string connectionString) {
+		ConnectionString = connectionString;
 		// sqlite-net creates the table only if it is missing, so building a second repository
 		// keeps rows already queued.
-		Database.CreateTable<StoreAndForwardEntity>();
+		Connection.CreateTable<StoreAndForwardEntity>(CreateFlags.AutoIncPK);
 	}
     }
 }

@@ -16,15 +16,27 @@ namespace CyraVel.Data.RMS.Models
 
 		// Public Methods (5) 
 		
+		public CustomButtonsEntity()
+		{
+		}
+
+		public CustomButtonsEntity(IDataRecord record) : base(record)
+		{
+		}
+
 		/// <summary> Fill this entity from the db record </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected override void FillFromRecord(IDataRecord record)
 		{
-			// The body is empty, so loading a row leaves RecordData unfilled and the getters
-			// return their defaults.
 			try
 			{
-
+				Id = Field<int>(record, CustomButtonsFieldNames.Id);
+				Number = Field<int>(record, CustomButtonsFieldNames.Number);
+				Caption = Field<string>(record, CustomButtonsFieldNames.Caption);
+				Command = Field<string>(record, CustomButtonsFieldNames.Command);
+				Description = Field<string>(record, CustomButtonsFieldNames.Description);
+				Picture = Field<byte[]>(record, CustomButtonsFieldNames.Picture);
+				Style = Field<int>(record, CustomButtonsFieldNames.Style);
 			}catch(Exception e){
 				// Exceptions are only printed to the console and never rethrown.
 				Console.WriteLine(e.ToString());
@@ -43,8 +55,8 @@ namespace CyraVel.Data.RMS.Models
 				if(Caption == null)record["Caption"] = null;
 				else record["Caption"] = (string)Caption;
 
-				if(Command == null)record["Command"] = null;
-				else record["Command"] = (string)Command;
+				if(Command == null)record[CustomButtonsFieldNames.Command] = null;
+				else record[CustomButtonsFieldNames.Command] = (string)Command;
 
 				if(Description == null)record["Description"] = null;
 				else record["Description"] = (string)Description;

@@ -9,7 +9,7 @@ namespace CyraVel.Data.RMS.Models
         public const string Id = "ID";
         public const string Number = "Number";
         public const string Caption = "Caption";
-        public const string Command = "Command";
+        public const string Command = "ButtonCommand";
         public const string Description = "Description";
         public const string Picture = "Picture";
         public const string Style = "Style";

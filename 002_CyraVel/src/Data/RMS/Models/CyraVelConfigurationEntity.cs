@@ -16,15 +16,24 @@ namespace CyraVel.Data.RMS.Models
 
 		// Public Methods (4) 
 		
+		public CyraVelConfigurationEntity()
+		{
+		}
+
+		public CyraVelConfigurationEntity(IDataRecord record) : base(record)
+		{
+		}
+
 		/// <summary> Fill this entity from the db record </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected override void FillFromRecord(IDataRecord record)
 		{
-			// The body is empty, so nothing read from the database reaches RecordData through this
-			// method.
 			try
 			{
-
+				Id = Field<int>(record, CyraVelConfigurationFieldNames.Id);
+				Name = Field<string>(record, CyraVelConfigurationFieldNames.Name);
+				Type = Field<CyraVelConfigurationType>(record, CyraVelConfigurationFieldNames.Type);
+				Value = Field<string>(record, CyraVelConfigurationFieldNames.Value);
 			}catch(Exception e){
 				Console.WriteLine(e.ToString());
 			}
@@ -44,7 +53,7 @@ namespace CyraVel.Data.RMS.Models
 
 				// The enum is written as its int value, so an absent Type is stored as the member
 				// with value 0.
-				record["Type"] = (int)Type;
+				record[CyraVelConfigurationFieldNames.Type] = (int)Type;
 
 				if(Value == null)record["Value"] = null;
 				else record["Value"] = (string)Value;

@@ -8,7 +8,7 @@ namespace CyraVel.Data.RMS.Models
     {
         public const string Id = "Id";
         public const string Name = "Name";
-        public const string Type = "Type";
+        public const string Type = "CyraVelConfigurationType";
         public const string Value = "Value";
     }
 }

@@ -5,6 +5,8 @@ using System.Data;
 using CyraVel.Data.Enums;
 using Dapper;
 using CyraVel.DataAccess;
+using CyraVel.Data.Properties;
+using CyraVel.Data.Services;
 
 
 namespace CyraVel.Data.RMS.Models
@@ -17,13 +19,67 @@ namespace CyraVel.Data.RMS.Models
     {
         #region record persistence
 
+        public CyraVelEntity()
+        {
+        }
+
+        public CyraVelEntity(IDataRecord record) : base(record)
+        {
+        }
+
         protected override void FillFromRecord(IDataRecord record)
         {
+            Id = Field<int>(record, CyraVelFieldNames.Id);
+            OrderId = Field<int>(record, CyraVelFieldNames.OrderId);
+            ParentId = Field<int>(record, CyraVelFieldNames.ParentId);
+            AccountLastFour = Field<string>(record, CyraVelFieldNames.AccountLastFour);
+            Expiration = Field<DateTime?>(record, CyraVelFieldNames.Expiration);
+            RmsTenderEntryId = Field<Guid>(record, CyraVelFieldNames.RmsTenderEntryId);
+            RequestedAmount = Field<decimal>(record, CyraVelFieldNames.RequestedAmount);
+            AuthorizedAmount = Field<decimal>(record, CyraVelFieldNames.AuthorizedAmount);
+            ApprovalCode = Field<string>(record, CyraVelFieldNames.ApprovalCode);
+            ReferenceId = Field<string>(record, CyraVelFieldNames.ReferenceId);
+            RequestType = Field<RequestType>(record, CyraVelFieldNames.RequestType);
+            ManualReviewRequired = Field<bool>(record, CyraVelFieldNames.ManualReviewRequired);
+            Signature = Field<byte[]>(record, CyraVelFieldNames.Signature);
+            PayerData = Field<string>(record, CyraVelFieldNames.PayerData);
+            RecordTime = Field<DateTime>(record, CyraVelFieldNames.RecordTime);
+            CashierId = Field<int>(record, CyraVelFieldNames.CashierId);
+            Bin = Field<string>(record, CyraVelFieldNames.Bin);
+            TransactionNumber = Field<int>(record, CyraVelFieldNames.TransactionNumber);
+            PaymentProcessorType = Field<PaymentProcessorType>(record, CyraVelFieldNames.PaymentProcessorType);
+            Tip = Field<decimal>(record, CyraVelFieldNames.Tip);
+            Service = Field<string>(record, CyraVelFieldNames.Service);
+            InvoiceNumber = Field<string>(record, CyraVelFieldNames.InvoiceNumber);
+            GiftOrderId = Field<long>(record, CyraVelFieldNames.GiftOrderId);
+            RecordId = Id;
         }
 
         protected override void FillRecord(Dictionary<string, object> record)
         {
-               }
+            record[CyraVelFieldNames.OrderId] = OrderId;
+            record[CyraVelFieldNames.ParentId] = ParentId;
+            record[CyraVelFieldNames.AccountLastFour] = AccountLastFour;
+            record[CyraVelFieldNames.Expiration] = Expiration;
+            record[CyraVelFieldNames.RmsTenderEntryId] = RmsTenderEntryId;
+            record[CyraVelFieldNames.RequestedAmount] = RequestedAmount;
+            record[CyraVelFieldNames.AuthorizedAmount] = AuthorizedAmount;
+            record[CyraVelFieldNames.ApprovalCode] = ApprovalCode;
+            record[CyraVelFieldNames.ReferenceId] = ReferenceId;
+            record[CyraVelFieldNames.RequestType] = (int)RequestType;
+            record[CyraVelFieldNames.ManualReviewRequired] = ManualReviewRequired;
+            record[CyraVelFieldNames.Signature] = Signature;
+            record[CyraVelFieldNames.PayerData] = PayerData;
+            record[CyraVelFieldNames.RecordTime] = RecordTime;
+            record[CyraVelFieldNames.CashierId] = CashierId;
+            record[CyraVelFieldNames.Bin] = Bin;
+            record[CyraVelFieldNames.TransactionNumber] = TransactionNumber;
+            record[CyraVelFieldNames.PaymentProcessorType] = (int)PaymentProcessorType;
+            record[CyraVelFieldNames.Tip] = Tip;
+            record[CyraVelFieldNames.Service] = Service;
+            record[CyraVelFieldNames.InvoiceNumber] = InvoiceNumber;
+            record[CyraVelFieldNames.GiftOrderId] = GiftOrderId;
+        }
         #endregion
 
         #region persistence methods
@@ -33,7 +89,7 @@ namespace CyraVel.Data.RMS.Models
 
         public override string IdFieldName
         {
-            get { return ""; }
+            get { return CyraVelFieldNames.Id; }
         }
 
         #endregion
@@ -71,8 +127,35 @@ namespace CyraVel.Data.RMS.Models
         public string Service { get; set; }
         public string InvoiceNumber { get; set; }
 
+        /// <summary>
+        /// A new record (Id 0) is inserted, stamped with this terminal's TerminalID, and takes the
+        /// new row's Id; a stored one is updated.
+        /// </summary>
         public override void Save()
         {
+            using (var connection = CreateConnection())
+            {
+                RecordId = Id;
+                if (Id != 0)
+                {
+                    PerformUpdate(connection);
+                    return;
+                }
+
+                var record = new Dictionary<string, object>();
+                FillRecord(record);
+                using (var command = new SqlCommand(Resources.InsertCyraVelRecordSqlCommand, connection))
+                {
+                    foreach (var column in record)
+                    {
+                        command.Parameters.AddWithValue("@" + column.Key, column.Value ?? DBNull.Value);
+                    }
+
+                    command.Parameters.AddWithValue("@TerminalId", (object)ConfigurationDataService.Default.GetCyraVelConfiguration().TerminalID ?? DBNull.Value);
+                    Id = Convert.ToInt32(command.ExecuteScalar());
+                    RecordId = Id;
+                }
+            }
         }
 
        

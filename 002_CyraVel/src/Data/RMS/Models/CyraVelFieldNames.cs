@@ -9,15 +9,12 @@ namespace CyraVel.Data.RMS.Models
         public const string Id = "Id";
         public const string OrderId = "OrderID";
         public const string ParentId = "ParentID";
-        /// <summary>
-        /// The column is "Last4".
-        /// </summary>
-        public const string AccountLastFour = "Last4";
+        public const string AccountLastFour = "AccountLastFour";
         public const string Expiration = "Expiration";
         /// <summary>
-        /// Maps to "RMSTenderEntryGuid", the same column name used by the tips table.
+        /// Maps to "RMSTenderEntryId", the same column name used by the tips table.
         /// </summary>
-        public const string RmsTenderEntryId = "RMSTenderEntryGuid";
+        public const string RmsTenderEntryId = "RMSTenderEntryId";
         public const string RequestedAmount = "RequestedAmount";
 
         public const string AuthorizedAmount = "AuthorizedAmount";
@@ -25,9 +22,9 @@ namespace CyraVel.Data.RMS.Models
 
         public const string ReferenceId = "ReferenceID";
         /// <summary>
-        /// The request type is stored in a column named just "Type".
+        /// The request type is stored in the column "RequestedServiceType".
         /// </summary>
-        public const string RequestType = "Type";
+        public const string RequestType = "RequestedServiceType";
 
         public const string ManualReviewRequired = "ManualReviewRequired";
         public const string Signature = "Signature";

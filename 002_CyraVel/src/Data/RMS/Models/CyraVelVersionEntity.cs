@@ -14,13 +14,26 @@ namespace CyraVel.Data.RMS.Models
     {
         #region record persistence
 
+        public CyraVelVersionEntity()
+        {
+        }
+
+        public CyraVelVersionEntity(IDataRecord record) : base(record)
+        {
+        }
+
         protected override void FillFromRecord(IDataRecord record)
         {
+            Id = Field<int>(record, CyraVelVersionFieldNames.Id);
+            DatabaseVersion = Field<int>(record, CyraVelVersionFieldNames.DatabaseVersion);
+            UpgradedOn = Field<DateTime>(record, CyraVelVersionFieldNames.UpgradedOn);
+            RecordId = Id;
         }
 
         protected override void FillRecord(Dictionary<string, object> record)
         {
-
+            record[CyraVelVersionFieldNames.DatabaseVersion] = DatabaseVersion;
+            record[CyraVelVersionFieldNames.UpgradedOn] = UpgradedOn;
         }
         #endregion
 
@@ -30,7 +43,7 @@ namespace CyraVel.Data.RMS.Models
 
         public override string IdFieldName
         {
-            get { return ""; }
+            get { return CyraVelVersionFieldNames.Id; }
         }
 
         #endregion

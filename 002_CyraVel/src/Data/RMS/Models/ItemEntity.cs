@@ -9,16 +9,40 @@ namespace CyraVel.Data.RMS.Models
     /// </summary>
     public class ItemEntity : EntityBase<ItemEntity>
     {
+        public ItemEntity()
+        {
+        }
+
+        public ItemEntity(IDataRecord record) : base(record)
+        {
+        }
+
         protected override void FillFromRecord(IDataRecord record)
         {
+            Id = Field<int>(record, ItemFieldNames.Id);
+            ItemLookupCode = Field<string>(record, ItemFieldNames.ItemLookupCode);
+            Description = Field<string>(record, ItemFieldNames.Description);
+            Price = Field<decimal>(record, ItemFieldNames.Price);
+            ItemType = Field<int>(record, ItemFieldNames.ItemType);
+            Quantity = Field<double>(record, ItemFieldNames.Quantity);
+            PriceMustBeEntered = Field<bool>(record, ItemFieldNames.PriceMustBeEntered);
+            RecordId = Id;
+            Inactive = Field<int>(record, ItemFieldNames.Inactive) <= 0;
         }
 
         protected override void FillRecord(Dictionary<string, object> record)
         {
+            record[ItemFieldNames.ItemLookupCode] = ItemLookupCode;
+            record[ItemFieldNames.Description] = Description;
+            record[ItemFieldNames.Price] = Price;
+            record[ItemFieldNames.ItemType] = ItemType;
+            record[ItemFieldNames.Quantity] = Quantity;
+            record[ItemFieldNames.PriceMustBeEntered] = PriceMustBeEntered;
+            record[ItemFieldNames.Inactive] = Inactive ? 0 : 1;
         }
 
         public override object RecordId { get; set; }
-        public override string IdFieldName { get; }
+        public override string IdFieldName => ItemFieldNames.Id;
 
         public int Id { get; set; }
         public string ItemLookupCode { get; set; }

@@ -7,12 +7,15 @@ namespace CyraVel.Data.RMS.Models
     public class ItemFieldNames
     {
         public const string Id = "ID";
-        public const string ItemLookupCode = "ItemLookupCode";
+        public const string ItemLookupCode = "LookupCode";
         public const string Description = "Description";
         public const string Price = "Price";
         public const string Quantity = "Quantity";
-        public const string ItemType = "ItemType";
+        public const string ItemType = "Type";
         public const string PriceMustBeEntered = "PriceMustBeEntered";
-        public const string Inactive = "Inactive";
+        /// <summary>
+        /// The column is "Active", the opposite flag: an item is active while it holds more than 0.
+        /// </summary>
+        public const string Inactive = "Active";
     }
 }

@@ -16,15 +16,35 @@ namespace CyraVel.Data.RMS.Models
 
 		// Public Methods (4) 
 		
+		public ManagedPayerDataEntity()
+		{
+		}
+
+		public ManagedPayerDataEntity(IDataRecord record) : base(record)
+		{
+		}
+
 		/// <summary> Fill this entity from the db record </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected override void FillFromRecord(IDataRecord record)
 		{
-			// The body is empty, so reading a row puts nothing into RecordData here and every
-			// property getter falls back to its default until a value is set.
 			try
 			{
-
+				Id = Field<int>(record, ManagedPayerDataFieldNames.Id);
+				CustomerId = Field<int>(record, ManagedPayerDataFieldNames.CustomerId);
+				PayerData = Field<string>(record, ManagedPayerDataFieldNames.PayerData);
+				AccountLastFour = Field<string>(record, ManagedPayerDataFieldNames.LastFour);
+				AccountExpiration = Field<string>(record, ManagedPayerDataFieldNames.Expiration);
+				CardHolderName = Field<string>(record, ManagedPayerDataFieldNames.CardHolderName);
+				FirstDigits = Field<string>(record, ManagedPayerDataFieldNames.FirstDigits);
+				FirstDigit = Field<string>(record, ManagedPayerDataFieldNames.FirstDigit);
+				PaymentProcessorType = Field<PaymentProcessorType>(record, ManagedPayerDataFieldNames.PaymentProcessorType);
+				SecondaryId = Field<string>(record, ManagedPayerDataFieldNames.SecondaryId);
+				SecondaryIdType = Field<int>(record, ManagedPayerDataFieldNames.SecondaryIdType);
+				if(!string.IsNullOrEmpty(FirstDigit))
+				{
+					RecordData["AccountType"] = PayerDataAccountTypeLabel.Instance.GetTypeFromFirstDigit(FirstDigit);
+				}
 			}catch(Exception e){
 				// Any exception is written to the console and swallowed, so a caller never learns
 				// that filling failed.
@@ -43,11 +63,11 @@ namespace CyraVel.Data.RMS.Models
 			{
 				// A null string is stored as a plain null, not DBNull.Value, so whatever builds
 				// the command from this dictionary must handle a null value.
-				if(AccountLastFour == null)record["AccountLastFour"] = null;
-				else record["AccountLastFour"] = (string)AccountLastFour;
+				if(AccountLastFour == null)record[ManagedPayerDataFieldNames.LastFour] = null;
+				else record[ManagedPayerDataFieldNames.LastFour] = (string)AccountLastFour;
 
-				if(AccountExpiration == null)record["AccountExpiration"] = null;
-				else record["AccountExpiration"] = (string)AccountExpiration;
+				if(AccountExpiration == null)record[ManagedPayerDataFieldNames.Expiration] = null;
+				else record[ManagedPayerDataFieldNames.Expiration] = (string)AccountExpiration;
 
 				if(CardHolderName == null)record["CardHolderName"] = null;
 				else record["CardHolderName"] = (string)CardHolderName;
@@ -357,6 +377,20 @@ namespace CyraVel.Data.RMS.Models
 					return (PayerDataAccountType)(PayerDataAccountType)default(PayerDataAccountType);
 				}
 			}
+		}
+
+		/// <summary> Gets and sets the SecondaryId property </summary>
+		public string SecondaryId
+		{
+			get { return RecordData.ContainsKey("SecondaryId") ? RecordData["SecondaryId"] as string : null; }
+			set { RecordData["SecondaryId"] = value; }
+		}
+
+		/// <summary> Gets and sets the SecondaryIdType property </summary>
+		public int SecondaryIdType
+		{
+			get { return RecordData.ContainsKey("SecondaryIdType") ? (int)RecordData["SecondaryIdType"] : 0; }
+			set { RecordData["SecondaryIdType"] = value; }
 		}
 		#endregion Properties 
 	}

@@ -20,5 +20,7 @@ namespace CyraVel.Data.RMS.Models
         /// </summary>
         public const string FirstDigit = "FirstDigit";
         public const string PaymentProcessorType = "PaymentProcessorType";
+        public const string SecondaryId = "SecondaryId";
+        public const string SecondaryIdType = "SecondaryIdType";
     }
 }

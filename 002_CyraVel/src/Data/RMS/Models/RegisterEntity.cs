@@ -14,15 +14,23 @@ namespace CyraVel.Data.RMS.Models
 
 		// Public Methods (4) 
 		
+		public RegisterEntity()
+		{
+		}
+
+		public RegisterEntity(IDataRecord record) : base(record)
+		{
+		}
+
 		/// <summary> Fill this entity from the db record </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected override void FillFromRecord(IDataRecord record)
 		{
-			// The body is empty, so a loaded register has no values in RecordData until they are
-			// set.
 			try
 			{
-
+				Id = Field<int>(record, RegisterFieldNames.Id);
+				PrinterOneOptions = Field<int>(record, RegisterFieldNames.PrinterOneOptions);
+				PrinterTwoOptions = Field<int>(record, RegisterFieldNames.PrinterTwoOptions);
 			}catch(Exception e){
 				Console.WriteLine(e.ToString());
 			}
@@ -38,9 +46,9 @@ namespace CyraVel.Data.RMS.Models
 			try
 			{
 				// The int getter is never null, so an absent value is saved as 0, not NULL.
-				record["PrinterOneOptions"] = (int)PrinterOneOptions;
+				record[RegisterFieldNames.PrinterOneOptions] = (int)PrinterOneOptions;
 
-				record["PrinterTwoOptions"] = (int)PrinterTwoOptions;
+				record[RegisterFieldNames.PrinterTwoOptions] = (int)PrinterTwoOptions;
 			}catch(Exception e){
 				Console.WriteLine(e.ToString());
 			}

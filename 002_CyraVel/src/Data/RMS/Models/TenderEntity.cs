@@ -12,15 +12,39 @@ namespace CyraVel.Data.RMS.Models
     {
         #region record persistence
 
+        public TenderEntity()
+        {
+        }
+
+        public TenderEntity(IDataRecord record) : base(record)
+        {
+        }
+
         /// <summary>
         /// Fills this tender's typed fields from a database row.
         /// </summary>
         protected override void FillFromRecord(IDataRecord record)
         {
+            Id = Field<int>(record, TenderFieldNames.Id);
+            Description = Field<string>(record, TenderFieldNames.Description);
+            Code = Field<string>(record, TenderFieldNames.Code);
+            AdditionalDetailType = Field<TenderType>(record, TenderFieldNames.AdditionalDetailType);
+            DisplayOrder = Field<int>(record, TenderFieldNames.DisplayOrder);
+            AllowMultipleEntries = Field<bool>(record, TenderFieldNames.AllowMultipleEntries);
+            DoNotPopCashDrawer = Field<bool>(record, TenderFieldNames.DoNotPopCashDrawer);
+            PreventOverTendering = Field<bool>(record, TenderFieldNames.PreventOverTendering);
+            RecordId = Id;
         }
 
         protected override void FillRecord(Dictionary<string, object> record)
         {
+            record[TenderFieldNames.Description] = Description;
+            record[TenderFieldNames.Code] = Code;
+            record[TenderFieldNames.AdditionalDetailType] = (int)AdditionalDetailType;
+            record[TenderFieldNames.DisplayOrder] = DisplayOrder;
+            record[TenderFieldNames.AllowMultipleEntries] = AllowMultipleEntries;
+            record[TenderFieldNames.DoNotPopCashDrawer] = DoNotPopCashDrawer;
+            record[TenderFieldNames.PreventOverTendering] = PreventOverTendering;
         }
         #endregion
 
@@ -30,9 +54,8 @@ namespace CyraVel.Data.RMS.Models
 
         public override string IdFieldName
         {
-            // Tender rows are keyed by the Id column; renaming the key property means changing
-            // this string too.
-            get { return "Id"; }
+            // Tender rows are keyed by the TenderId column.
+            get { return TenderFieldNames.Id; }
         }
         #endregion
 

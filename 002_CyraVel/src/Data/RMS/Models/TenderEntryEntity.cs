@@ -11,15 +11,37 @@ namespace CyraVel.Data.RMS.Models
     {
         #region record persistence
 
+        public TenderEntryEntity()
+        {
+        }
+
+        public TenderEntryEntity(IDataRecord record) : base(record)
+        {
+            Description = Field<string>(record, TenderEntryFieldNames.Description);
+        }
+
         /// <summary>
         /// Fills this entry's typed fields from a database row.
         /// </summary>
         protected override void FillFromRecord(IDataRecord record)
         {
+            Id = Field<int>(record, TenderEntryFieldNames.Id);
+            TransactionNumber = Field<int>(record, TenderEntryFieldNames.TransactionNumber);
+            TenderId = Field<int>(record, TenderEntryFieldNames.TenderId);
+            Amount = Field<decimal>(record, TenderEntryFieldNames.Amount);
+            AccountHolder = Field<string>(record, TenderEntryFieldNames.AccountHolder);
+            AmountForeign = Field<decimal>(record, TenderEntryFieldNames.AmountForeign);
+            RecordId = Id;
         }
 
         protected override void FillRecord(Dictionary<string, object> record)
         {
+            record[TenderEntryFieldNames.TransactionNumber] = TransactionNumber;
+            record[TenderEntryFieldNames.TenderId] = TenderId;
+            record[TenderEntryFieldNames.Description] = Description;
+            record[TenderEntryFieldNames.Amount] = Amount;
+            record[TenderEntryFieldNames.AccountHolder] = AccountHolder;
+            record[TenderEntryFieldNames.AmountForeign] = AmountForeign;
         }
         #endregion
 

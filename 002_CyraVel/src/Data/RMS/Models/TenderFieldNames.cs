@@ -5,7 +5,7 @@ namespace CyraVel.Data.RMS.Models
     /// </summary>
     public class TenderFieldNames
     {
-        public const string Id = "ID";
+        public const string Id = "TenderId";
         public const string Description = "Description";
         public const string Code = "Code";
         public const string AdditionalDetailType = "AdditionalDetailType";

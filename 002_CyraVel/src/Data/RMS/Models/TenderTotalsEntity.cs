@@ -14,14 +14,25 @@ namespace CyraVel.Data.RMS.Models
 
 		// Public Methods (4) 
 		
+		public TenderTotalsEntity()
+		{
+		}
+
+		public TenderTotalsEntity(IDataRecord record) : base(record)
+		{
+		}
+
 		/// <summary> Fill this entity from the db record </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected override void FillFromRecord(IDataRecord record)
 		{
-			// The body is empty, so a loaded row leaves every amount at 0 until it is set.
 			try
 			{
-
+				Id = Field<int>(record, TenderTotalsFieldNames.Id);
+				BatchNumber = Field<int>(record, TenderTotalsFieldNames.BatchNumber);
+				TenderId = Field<int>(record, TenderTotalsFieldNames.TenderId);
+				Shift = Field<decimal>(record, TenderTotalsFieldNames.Shift);
+				ShiftForeign = Field<decimal>(record, TenderTotalsFieldNames.ShiftForeign);
 			}catch(Exception e){
 				Console.WriteLine(e.ToString());
 			}

@@ -14,14 +14,24 @@ namespace CyraVel.Data.RMS.Models
 
 		// Public Methods (4) 
 		
+		public TipsPaymentsEntity()
+		{
+		}
+
+		public TipsPaymentsEntity(IDataRecord record) : base(record)
+		{
+		}
+
 		/// <summary> Fill this entity from the db record </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected override void FillFromRecord(IDataRecord record)
 		{
-			// The body is empty, so nothing from the row goes into RecordData here.
 			try
 			{
-
+				Id = Field<int>(record, TipsPaymentsFieldNames.Id);
+				TransactionEntryId = Field<int>(record, TipsPaymentsFieldNames.TransactionEntryId);
+				TransactionNumber = Field<int>(record, TipsPaymentsFieldNames.TransactionNumber);
+				RmsTenderEntryId = Field<Guid>(record, TipsPaymentsFieldNames.RmsTenderEntryId);
 			}catch(Exception e){
 				Console.WriteLine(e.ToString());
 			}

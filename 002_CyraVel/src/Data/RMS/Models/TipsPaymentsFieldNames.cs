@@ -9,8 +9,8 @@ namespace CyraVel.Data.RMS.Models
         public const string TransactionEntryId = "TransactionEntryId";
         public const string TransactionNumber = "TransactionNumber";
         /// <summary>
-        /// The column is "RMSTenderEntryGuid", so it holds a GUID, not an integer id.
+        /// The column holds a GUID, not an integer id.
         /// </summary>
-        public const string RmsTenderEntryId = "RMSTenderEntryGuid";
+        public const string RmsTenderEntryId = "RMSTenderEntryId";
     }
 }

@@ -15,12 +15,48 @@ namespace CyraVel.Data.RMS.Models
     {
         #region record persistence
 
+        public TransactionEntity()
+        {
+        }
+
+        public TransactionEntity(IDataRecord record) : base(record)
+        {
+        }
+
         protected override void FillFromRecord(IDataRecord record)
         {
+            TransactionNumber = Field<int>(record, TransactionFieldNames.TransactionNumber);
+            StoreId = Field<int>(record, TransactionFieldNames.StoreId);
+            BatchNumber = Field<int>(record, TransactionFieldNames.BatchNumber);
+            RecordTime = Field<DateTime>(record, TransactionFieldNames.RecordTime);
+            CustomerId = Field<int>(record, TransactionFieldNames.CustomerId);
+            CashierId = Field<int>(record, TransactionFieldNames.CashierId);
+            Total = Field<decimal>(record, TransactionFieldNames.Total);
+            SalesTax = Field<decimal>(record, TransactionFieldNames.SalesTax);
+            ReferenceNumber = Field<string>(record, TransactionFieldNames.ReferenceNumber);
+            Status = Field<int>(record, TransactionFieldNames.Status);
+            ExchangeId = Field<int>(record, TransactionFieldNames.ExchangeId);
+            ChannelType = Field<int>(record, TransactionFieldNames.ChannelType);
+            RecallId = Field<int>(record, TransactionFieldNames.RecallId);
+            RecallType = Field<int>(record, TransactionFieldNames.RecallType);
+            RecordId = TransactionNumber;
         }
 
         protected override void FillRecord(Dictionary<string, object> record)
         {
+            record[TransactionFieldNames.StoreId] = StoreId;
+            record[TransactionFieldNames.BatchNumber] = BatchNumber;
+            record[TransactionFieldNames.RecordTime] = RecordTime;
+            record[TransactionFieldNames.CustomerId] = CustomerId;
+            record[TransactionFieldNames.CashierId] = CashierId;
+            record[TransactionFieldNames.Total] = Total;
+            record[TransactionFieldNames.SalesTax] = SalesTax;
+            record[TransactionFieldNames.ReferenceNumber] = ReferenceNumber;
+            record[TransactionFieldNames.Status] = Status;
+            record[TransactionFieldNames.ExchangeId] = ExchangeId;
+            record[TransactionFieldNames.ChannelType] = ChannelType;
+            record[TransactionFieldNames.RecallId] = RecallId;
+            record[TransactionFieldNames.RecallType] = RecallType;
         }
 
         #endregion

@@ -14,14 +14,30 @@ namespace CyraVel.Data.RMS.Models
 
 		// Public Methods (4) 
 		
+		public TransactionEntryEntity()
+		{
+		}
+
+		public TransactionEntryEntity(IDataRecord record) : base(record)
+		{
+		}
+
 		/// <summary> Fill this entity from the db record </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected override void FillFromRecord(IDataRecord record)
 		{
-			// The body is empty, so a loaded entry reads back its defaults until fields are set.
 			try
 			{
-
+				Id = Field<int>(record, TransactionEntryFieldNames.Id);
+				TransactionNumber = Field<int>(record, TransactionEntryFieldNames.TransactionNumber);
+				StoreId = Field<int>(record, TransactionEntryFieldNames.StoreId);
+				FullPrice = Field<decimal>(record, TransactionEntryFieldNames.FullPrice);
+				ItemId = Field<int>(record, TransactionEntryFieldNames.ItemId);
+				Price = Field<decimal>(record, TransactionEntryFieldNames.Price);
+				PriceSource = Field<short>(record, TransactionEntryFieldNames.PriceSource);
+				Quantity = Field<float>(record, TransactionEntryFieldNames.Quantity);
+				SalesRepId = Field<int>(record, TransactionEntryFieldNames.SalesRepId);
+				Comment = Field<string>(record, TransactionEntryFieldNames.Comment);
 			}catch(Exception e){
 				Console.WriteLine(e.ToString());
 			}

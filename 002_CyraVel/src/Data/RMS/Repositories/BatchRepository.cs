@@ -7,8 +7,12 @@ using CyraVel.Data.Enums;
 namespace CyraVel.Data.RMS.Repositories
 {
 	/// <summary> Repository class for retrieving multiple BatchEntities and saving multiple BatchEntities to the Batch. Keeps track of each "Batch" of transactions of the day, currently it is only used in the Tips. </summary>
-	public class BatchRepository : RepositoryBase<RmsEntities.BatchEntity>
+	public class BatchRepository : RepositoryBase<RmsEntities.BatchEntity>, IBatchRepository
 	{
+		public BatchRepository() : base(DatabaseTable.Batch)
+		{
+		}
+
 		#region Methods (1) 
 
 		// Protected Methods (1) 

@@ -9,8 +9,12 @@ using CyraVel.Data.Enums;
 namespace CyraVel.Data.RMS.Repositories
 {
 	/// <summary> Repository class for retrieving multiple ConfigurationEntities and saving multiple ConfigurationEntities to the Configuration. [No description found] </summary>
-	public class ConfigurationRepository : RepositoryBase<RmsEntities.ConfigurationEntity>
+	public class ConfigurationRepository : RepositoryBase<RmsEntities.ConfigurationEntity>, IConfigurationRepository
 	{
+		public ConfigurationRepository() : base(DatabaseTable.Configuration)
+		{
+		}
+
 		#region Methods (2) 
 
 		// Public Methods (1) 

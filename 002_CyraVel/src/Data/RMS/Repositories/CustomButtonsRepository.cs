@@ -3,14 +3,19 @@ using System.Linq;
 using System.Data.SqlClient;
 using CyraVel.DataAccess;
 using CyraVel.Data.RMS.Models;
+using CyraVel.Data.Properties;
 
 namespace CyraVel.Data.RMS.Repositories
 {
 	/// <summary>
 	/// Repository for CustomButtons rows, looked up by their command text.
 	/// </summary>
-	public class CustomButtonsRepository : RepositoryBase<CustomButtonsEntity>
+	public class CustomButtonsRepository : RepositoryBase<CustomButtonsEntity>, ICustomButtonsRepository
 	{
+		public CustomButtonsRepository() : base(DatabaseTable.CustomButtons)
+		{
+		}
+
 		/// <summary>
 		/// Only the first matching row is returned, or null if none match.
 		/// </summary>
@@ -31,6 +36,17 @@ namespace CyraVel.Data.RMS.Repositories
 				return new CustomButtonsEntity(customButtonData);
 			else
 				return null;
+		}
+
+		/// <summary>
+		/// Adds a button with the given caption, command and description.
+		/// </summary>
+		public void CreateNewCustomButton(CustomButtonsByPassCriteria customButton)
+		{
+			using (var connection = CreateConnection())
+			{
+				Repository.Execute(connection, Resources.InsertCustomButtonRecordSqlCommand, new { customButton.Caption, customButton.Command, customButton.Description });
+			}
 		}
 
 		/// <summary>

@@ -4,14 +4,19 @@ using System.Data.SqlClient;
 using CyraVel.DataAccess;
 using CyraVel.Data.RMS.Models;
 using CyraVel.Data.Enums;
+using CyraVelData = CyraVel.Data;
 
 namespace CyraVel.Data.RMS.Repositories
 {
     /// <summary>
     /// Repository for CyraVelConfiguration rows, each keyed by a configuration type.
     /// </summary>
-    public class CyraVelConfigurationRepository : RepositoryBase<CyraVelConfigurationEntity>
+    public class CyraVelConfigurationRepository : RepositoryBase<CyraVelConfigurationEntity>, ICyraVelConfigurationRepository
     {
+        public CyraVelConfigurationRepository() : base(DatabaseTable.CyraVelConfiguration)
+        {
+        }
+
         /// <summary>
         /// Returns the first row of the given type, or null if there is none.
         /// </summary>

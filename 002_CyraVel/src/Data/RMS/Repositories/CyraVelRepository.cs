@@ -2,21 +2,25 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Data.SqlClient;
-using Microsoft.PointOfService;
 using CyraVel.Data.Constants;
 using CyraVel.Data.Enums;
 using CyraVel.DataAccess;
 using CyraVel.Data.RMS.Models;
 using NWT.SharedLibrary.Logging;
 using CyraVel.Data.Services;
+using CyraVel.Data.RMS.Criteria;
 
 namespace CyraVel.Data.RMS.Repositories
 {
     /// <summary>
     /// Repository for cyravel payment-request rows.
     /// </summary>
-    public class CyraVelRepository : RepositoryBase<CyraVelEntity>
+    public class CyraVelRepository : RepositoryBase<CyraVelEntity>, ICyraVelRepository
     {
+        public CyraVelRepository() : base(DatabaseTable.CyraVel)
+        {
+        }
+
         /// <summary>
         /// OrderId is cast to INTEGER inside the query, so every stored OrderId must convert to an
         /// integer or the query fails.
@@ -155,7 +159,7 @@ namespace CyraVel.Data.RMS.Repositories
                         #region FIX FOR DATABASE CORRUPTION
                         // Several rows for one tender entry are resolved to one row through an
                         // OrderId and ByOrderId.
-                        var orderId = 0;
+                        var orderId = int.MaxValue;
                         if (dataItems.Count > 1)
                         {
                             foreach (var item in dataItems)
@@ -180,6 +184,22 @@ namespace CyraVel.Data.RMS.Repositories
                 LogUtility.LogError(ex);
             }
             return null;
+        }
+
+        /// <summary>
+        /// The first record that meets the criteria, or null.
+        /// </summary>
+        public CyraVelEntity Get(CyraVelCriteria criteria)
+        {
+            return FirstOrDefaultWhere(criteria.ToWhere(PrimaryTable), parameters => criteria.SetArguments(PrimaryTable, parameters));
+        }
+
+        /// <summary>
+        /// Every record that meets the criteria.
+        /// </summary>
+        public IEnumerable<CyraVelEntity> All(CyraVelCriteria criteria)
+        {
+            return AllWhere(criteria.ToWhere(PrimaryTable), parameters => criteria.SetArguments(PrimaryTable, parameters)).ToList();
         }
 
         /// <summary>

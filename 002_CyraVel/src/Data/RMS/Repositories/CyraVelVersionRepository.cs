@@ -13,6 +13,10 @@ namespace CyraVel.Data.RMS.Repositories
     /// </summary>
     public class CyraVelVersionRepository : RepositoryBase<CyraVelVersionEntity>
     {
+        public CyraVelVersionRepository() : base(DatabaseTable.CyraVelVersion)
+        {
+        }
+
 		/// <summary>
 		/// Builds a blank version entity with all four text fields null.
 		/// </summary>

@@ -11,8 +11,12 @@ using CyraVel.Data.Enums;
 namespace CyraVel.Data.RMS.Repositories
 {
 	/// <summary> Repository class for retrieving multiple itemEntities and saving multiple itemEntities to the item. Contains all of the items available for sale such as gold, silver and platinum rungs etc. </summary>
-	public class ItemRepository : RepositoryBase<RmsEntities.ItemEntity>
+	public class ItemRepository : RepositoryBase<RmsEntities.ItemEntity>, IItemRepository
 	{
+		public ItemRepository() : base(DatabaseTable.Item)
+		{
+		}
+
 		#region Methods (9) 
 
 		// Public Methods (5) 

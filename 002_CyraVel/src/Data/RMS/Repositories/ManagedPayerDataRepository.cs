@@ -2,6 +2,7 @@ using CyraVel.Data.RMS.Models;
 using CyraVel.Data.Enums;
 using CyraVel.DataAccess;
 using System.Collections.Generic;
+using System.Linq;
 using System.Data.SqlClient;
 
 namespace CyraVel.Data.RMS.Repositories
@@ -10,8 +11,12 @@ namespace CyraVel.Data.RMS.Repositories
     /// Repository for ManagedPayerData rows, which hold per-customer payer settings and secondary
     /// IDs.
     /// </summary>
-    public class ManagedPayerDataRepository : RepositoryBase<ManagedPayerDataEntity>
+    public class ManagedPayerDataRepository : RepositoryBase<ManagedPayerDataEntity>, IManagedPayerDataRepository
     {
+        public ManagedPayerDataRepository() : base(DatabaseTable.ManagedPayerData)
+        {
+        }
+
         /// <summary>
         /// Returns every ManagedPayerData row for the customer, in no set order because the query
         /// has no ORDER BY.
@@ -52,11 +57,11 @@ namespace CyraVel.Data.RMS.Repositories
                              AND  SecondaryId = @secondaryId 
                              AND  SecondaryIdType = @secondaryIdType";
 
-            // The result is only tested against null here; the row contents are not read.
-            dynamic parameterSecondaryData =
+            // Only whether a row matched is tested; the row contents are not read.
+            IEnumerable<dynamic> parameterSecondaryData =
                 Repository.Query(sql, parameters);
 
-            if (parameterSecondaryData != null)
+            if (parameterSecondaryData.Any())
             {
                 bCustomerFound = true;
             }

@@ -7,8 +7,12 @@ namespace CyraVel.Data.RMS.Repositories
     /// <summary>
     /// Repository for Register rows, used here only to build blank entities.
     /// </summary>
-    public class RegisterRepository : RepositoryBase<RegisterEntity>
+    public class RegisterRepository : RepositoryBase<RegisterEntity>, IRegisterRepository
     {
+        public RegisterRepository() : base(DatabaseTable.Register)
+        {
+        }
+
 		/// <summary>
 		/// A new register starts with batch number 0 and batch status 0.
 		/// </summary>

@@ -4,14 +4,19 @@ using System.Collections.Generic;
 using System.Data.SqlClient;
 using CyraVel.DataAccess;
 using CyraVel.Data.RMS.Models;
+using CyraVel.Data.RMS.Criteria;
 
 namespace CyraVel.Data.RMS.Repositories
 {
     /// <summary>
     /// Repository for TenderEntry rows, found by account holder, transaction or last four digits.
     /// </summary>
-    public class TenderEntryRepository : RepositoryBase<TenderEntryEntity>
+    public class TenderEntryRepository : RepositoryBase<TenderEntryEntity>, ITenderEntryRepository
     {
+        public TenderEntryRepository() : base(DatabaseTable.TenderEntry)
+        {
+        }
+
         /// <summary>
         /// Returns the first row for the holder, across all transactions, or null if none match.
         /// </summary>
@@ -90,6 +95,14 @@ namespace CyraVel.Data.RMS.Repositories
                 return new TenderEntryEntity(data);
             else
                 return null;
+        }
+
+        /// <summary>
+        /// The first record that meets the criteria, or null.
+        /// </summary>
+        public TenderEntryEntity Get(TenderEntryCriteria criteria)
+        {
+            return FirstOrDefaultWhere(criteria.ToWhere(PrimaryTable), parameters => criteria.SetArguments(PrimaryTable, parameters));
         }
 
 		/// <summary>

@@ -9,8 +9,12 @@ namespace CyraVel.Data.RMS.Repositories
     /// <summary>
     /// Repository for Tender rows, which set the tender types and their display order.
     /// </summary>
-    public class TenderRepository : RepositoryBase<TenderEntity>
+    public class TenderRepository : RepositoryBase<TenderEntity>, ITenderRepository
     {
+        public TenderRepository() : base(DatabaseTable.Tender)
+        {
+        }
+
         /// <summary>
         /// Returns tenders sorted by DisplayOrder instead of the base ordering.
         /// </summary>

@@ -8,8 +8,12 @@ namespace CyraVel.Data.RMS.Repositories
     /// <summary>
     /// Repository for TenderTotals rows, which hold batch totals for each tender.
     /// </summary>
-    public class TenderTotalsRepository : RepositoryBase<TenderTotalsEntity>
+    public class TenderTotalsRepository : RepositoryBase<TenderTotalsEntity>, ITenderTotalsRepository
     {
+        public TenderTotalsRepository() : base(DatabaseTable.TenderTotals)
+        {
+        }
+
         /// <summary>
         /// A batch should have one row per tender; only the first match is returned.
         /// </summary>

@@ -4,14 +4,19 @@ using System.Collections.Generic;
 using System.Data.SqlClient;
 using CyraVel.DataAccess;
 using CyraVel.Data.RMS.Models;
+using CyraVel.Data.RMS.Criteria;
 
 namespace CyraVel.Data.RMS.Repositories
 {
     /// <summary>
     /// Repository for TipsPayments rows, which are read only when Status is 1.
     /// </summary>
-    public class TipsPaymentsRepository : RepositoryBase<TipsPaymentsEntity>
+    public class TipsPaymentsRepository : RepositoryBase<TipsPaymentsEntity>, ITipsPaymentsRepository
     {
+        public TipsPaymentsRepository() : base(DatabaseTable.TipsPayments)
+        {
+        }
+
         /// <summary>
         /// The Guid is compared lower-cased on both sides, so the stored letter case does not
         /// matter.
@@ -93,6 +98,14 @@ namespace CyraVel.Data.RMS.Repositories
                 Console.WriteLine(ex);
             }
             return null;
+        }
+
+        /// <summary>
+        /// The first record that meets the criteria, or null.
+        /// </summary>
+        public TipsPaymentsEntity Get(TipsPaymentsCriteria criteria)
+        {
+            return FirstOrDefaultWhere(criteria.ToWhere(PrimaryTable), parameters => criteria.SetArguments(PrimaryTable, parameters));
         }
 
 		/// <summary>

@@ -8,8 +8,12 @@ namespace CyraVel.Data.RMS.Repositories
     /// <summary>
     /// Repository for TransactionEntry rows.
     /// </summary>
-    public class TransactionEntryRepository : RepositoryBase<TransactionEntryEntity>
+    public class TransactionEntryRepository : RepositoryBase<TransactionEntryEntity>, ITransactionEntryRepository
     {
+        public TransactionEntryRepository() : base(DatabaseTable.TransactionEntry)
+        {
+        }
+
         /// <summary>
         /// A transaction can have several entries; only the first one returned is used.
         /// </summary>

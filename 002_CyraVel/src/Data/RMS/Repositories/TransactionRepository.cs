@@ -9,8 +9,12 @@ namespace CyraVel.Data.RMS.Repositories
     /// <summary>
     /// Repository for Transactions rows.
     /// </summary>
-    public class TransactionRepository : RepositoryBase<TransactionEntity>
+    public class TransactionRepository : RepositoryBase<TransactionEntity>, ITransactionRepository
     {
+        public TransactionRepository() : base(DatabaseTable.Transaction)
+        {
+        }
+
         /// <summary>
         /// Reports whether any transaction names this number as the transaction it refunds.
         /// </summary>
