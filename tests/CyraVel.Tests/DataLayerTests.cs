@@ -1,0 +1,168 @@
+using System;
+using System.IO;
+using System.Linq;
+using CyraVel.Data.Enums;
+using CyraVel.Data.Offline.Models;
+using CyraVel.Data.Offline.Repositories;
+using CyraVel.Data.RMS.Models;
+using CyraVel.Data.RMS.Repositories;
+using CyraVel.Data.Services;
+using CyraVel.DataAccess;
+using CyraVel.DataAccess.Common;
+using Xunit;
+
+namespace CyraVel.Tests
+{
+    /// <summary>
+    /// Each test runs on a new stand-in store database made from the two table scripts.
+    /// </summary>
+    [Collection("Store database")]
+    public class DataLayerTests : IDisposable
+    {
+        private readonly string folder = Path.Combine(Path.GetTempPath(), "cyravel-" + Guid.NewGuid().ToString("N"));
+
+        public DataLayerTests()
+        {
+            Directory.CreateDirectory(folder);
+            Config.ConnectionString = $"Data Source={folder};Initial Catalog=Store.db";
+            ConfigurationDataService.Default.GetCyraVelConfiguration().TerminalID = "T1";
+            var root = AppDomain.CurrentDomain.BaseDirectory;
+            while (!File.Exists(Path.Combine(root, "Program.sln")))
+            {
+                root = Path.GetDirectoryName(root.TrimEnd(Path.DirectorySeparatorChar));
+            }
+
+            foreach (var script in new[] { "stubs/SqlServer/Store.sql", "002_CyraVel/sql/CyraVel.sql" })
+            {
+                Execute(File.ReadAllText(Path.Combine(root, script)));
+            }
+        }
+
+        public void Dispose()
+        {
+            Directory.Delete(folder, true);
+        }
+
+        [Fact]
+        public void CyraVelRecord_SavedThenFoundByOrderIdAndTenderEntryId()
+        {
+            var tenderEntryId = Guid.NewGuid();
+            var record = new CyraVelEntity { OrderId = 42, RmsTenderEntryId = tenderEntryId, AccountLastFour = "1234", RequestedAmount = 12.5m, RequestType = RequestType.Sale };
+            record.Save();
+
+            var repository = new CyraVelRepository();
+            var byOrder = repository.ByOrderId(42);
+            Assert.Equal(record.Id, byOrder.Id);
+            Assert.Equal(12.5m, byOrder.RequestedAmount);
+            Assert.Equal("1234", byOrder.AccountLastFour);
+            Assert.Equal(tenderEntryId, repository.ByRmsTenderEntryId(tenderEntryId).RmsTenderEntryId);
+            Assert.Equal(record.Id, repository.ByRmsTenderEntryIdAndRequestType(tenderEntryId, RequestType.Sale, "1234").Id);
+            Assert.Equal(42, repository.MaxOrderId());
+        }
+
+        [Fact]
+        public void CyraVelRecord_SeveralForOneTenderEntry_ResolvedToTheLowestOrderId()
+        {
+            var tenderEntryId = Guid.NewGuid();
+            new CyraVelEntity { OrderId = 8, RmsTenderEntryId = tenderEntryId }.Save();
+            new CyraVelEntity { OrderId = 5, RmsTenderEntryId = tenderEntryId }.Save();
+
+            Assert.Equal(5, new CyraVelRepository().ByRmsTenderEntryId(tenderEntryId).OrderId);
+        }
+
+        [Fact]
+        public void Tenders_ListedInDisplayOrder_AndDuplicateCodeFound()
+        {
+            Execute("INSERT INTO Tender (Description, Code, DisplayOrder) VALUES ('Visa', 'VI', 2), ('Cash', 'CA', 1), ('Gift', 'GC', 3)");
+            var repository = new TenderRepository();
+
+            Assert.Equal(new[] { "Cash", "Visa", "Gift" }, repository.All().Select(tender => tender.Description));
+            var visa = repository.ByCode("VI");
+            Assert.False(repository.CodeAlreadyExists(visa.Id, "VI"));
+            Assert.True(repository.CodeAlreadyExists(visa.Id, "CA"));
+
+            repository.CreateSpotForUpdatedDisplayOrder(2);
+            Assert.Equal(new[] { 1, 2, 3 }, repository.All().Select(tender => tender.DisplayOrder));
+        }
+
+        [Fact]
+        public void Item_FoundByLookupCode_InactiveLeftOutOfActiveLookup()
+        {
+            Execute("INSERT INTO Item (LookupCode, Description, Price, Type, Active) VALUES ('TIP', 'Tip', 0, 5, 0)");
+            var repository = new ItemRepository();
+
+            var item = repository.ByLookupCode("TIP");
+            Assert.Equal("Tip", item.Description);
+            Assert.True(item.Inactive);
+            Assert.Null(repository.ActiveByLookupCode("TIP"));
+            Assert.True(repository.LookupCodeAlreadyExists(0, "TIP"));
+            Assert.False(repository.LookupCodeAlreadyExists(item.Id, "TIP"));
+        }
+
+        [Fact]
+        public void TipData_FoundByTenderEntryAndTransaction()
+        {
+            var tenderEntryId = Guid.NewGuid();
+            Execute($"INSERT INTO TipsPayments (TransactionEntryId, TransactionNumber, RMSTenderEntryId, Status) VALUES (3, 77, '{tenderEntryId.ToString().ToUpperInvariant()}', 1)");
+            Execute("INSERT INTO TenderEntry (TransactionNumber, TenderID, Description, Amount, AccountNumberLastFour) VALUES (77, 2, 'Visa', 20, '4321')");
+
+            var tip = new TipsPaymentsRepository().ByRmsTenderEntryId(tenderEntryId);
+            Assert.Equal(3, tip.TransactionEntryId);
+            Assert.Equal(tenderEntryId, tip.RmsTenderEntryId);
+            Assert.Single(new TipsPaymentsRepository().ByTransactionNumber(77));
+            Assert.Equal(20m, new TenderEntryRepository().ByTransactionNumberAndAccountLastFour(77, "4321").Amount);
+        }
+
+        [Fact]
+        public void Configuration_ReadThroughStoredProcedure()
+        {
+            Assert.Equal("Store", new ConfigurationRepository().Get().StoreName);
+        }
+
+        [Fact]
+        public void CustomButton_CreatedThenFoundByCommand()
+        {
+            var repository = new CustomButtonsRepository();
+            repository.CreateNewCustomButton(new CustomButtonsByPassCriteria { Caption = "Tips", Command = "EXEC CYRAVEL \"TIPS\"", Description = "Tips" });
+
+            var button = repository.ByCommand("exec cyravel \"tips\"");
+            Assert.Equal("Tips", button.Caption);
+            Assert.Equal(1, button.Number);
+        }
+
+        [Fact]
+        public void CardsOnFile_ListedByCustomer()
+        {
+            Execute("INSERT INTO ManagedPayerData (CustomerId, Last4, FirstDigit) VALUES (7, '1111', '4'), (7, '2222', '5'), (8, '3333', '4')");
+
+            var cards = new ManagedPayerDataRepository().ByCustomerId(7).ToList();
+            Assert.Equal(new[] { "1111", "2222" }, cards.Select(card => card.AccountLastFour));
+            Assert.Equal(PayerDataAccountType.Visa, cards[0].AccountType);
+        }
+
+        [Fact]
+        public void OfflineQueue_CountsResetsAndClears()
+        {
+            var repository = new StoreAndForwardRepository(Path.Combine(folder, "Offline.db"));
+            repository.Insert(new StoreAndForwardEntity { CyraVelEntityId = 1, Status = StoreAndForwardStatus.Pending });
+            repository.Insert(new StoreAndForwardEntity { CyraVelEntityId = 2, Status = StoreAndForwardStatus.Error });
+            repository.Insert(new StoreAndForwardEntity { CyraVelEntityId = 3, Status = StoreAndForwardStatus.Processed });
+
+            Assert.Equal(2, repository.CountUnProcessed());
+            Assert.Equal(2, repository.ByStatus(StoreAndForwardStatus.Error).Single().CyraVelEntityId);
+            repository.ResetErrorsToPending();
+            Assert.Equal(2, repository.CountByStatus(StoreAndForwardStatus.Pending));
+            repository.ClearProcessedRecords();
+            Assert.Equal(2, repository.Count());
+            Assert.False(repository.ExistsForCyraVelEntityId(3));
+        }
+
+        private static void Execute(string sql)
+        {
+            using (var connection = Repository.OpenConnection())
+            {
+                Repository.Execute(connection, sql, null);
+            }
+        }
+    }
+}
