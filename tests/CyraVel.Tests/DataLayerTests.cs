@@ -4,6 +4,7 @@ using System.Linq;
 using CyraVel.Data.Enums;
 using CyraVel.Data.Offline.Models;
 using CyraVel.Data.Offline.Repositories;
+using CyraVel.Data.RMS.Criteria;
 using CyraVel.Data.RMS.Models;
 using CyraVel.Data.RMS.Repositories;
 using CyraVel.Data.Services;
@@ -58,6 +59,8 @@ namespace CyraVel.Tests
             Assert.Equal(tenderEntryId, repository.ByRmsTenderEntryId(tenderEntryId).RmsTenderEntryId);
             Assert.Equal(record.Id, repository.ByRmsTenderEntryIdAndRequestType(tenderEntryId, RequestType.Sale, "1234").Id);
             Assert.Equal(42, repository.MaxOrderId());
+            Assert.Equal(record.Id, repository.Get(new CyraVelCriteria { RequestType = { Equals = (int)RequestType.Sale } }).Id);
+            Assert.Null(repository.Get(new CyraVelCriteria { RequestType = { Equals = (int)RequestType.Return } }));
         }
 
         [Fact]
