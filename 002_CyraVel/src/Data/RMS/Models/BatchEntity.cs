@@ -5,7 +5,7 @@ using System.Data;
 namespace CyraVel.Data.RMS.Models
 {
     /// <summary>
-    /// Batch totals entity; fill methods leave fields as they are.
+    /// Batch totals entity, filled from and saved to its row.
     /// </summary>
     public class BatchEntity : EntityBase<BatchEntity>
     {

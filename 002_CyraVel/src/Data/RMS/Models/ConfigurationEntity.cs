@@ -5,7 +5,7 @@ using System.Data;
 namespace CyraVel.Data.RMS.Models
 {
     /// <summary>
-    /// Store configuration entity; fill methods leave fields as they are.
+    /// Store configuration entity, filled from and saved to its row.
     /// </summary>
     public class ConfigurationEntity : EntityBase<ConfigurationEntity>
     {

@@ -6,7 +6,7 @@ using System.Data;
 namespace CyraVel.Data.RMS.Models
 {
     /// <summary>
-    /// Daily sales entity; fill methods leave fields as they are.
+    /// Daily sales entity, filled from and saved to its row.
     /// </summary>
     public class DailySalesEntity : EntityBase<DailySalesEntity>
     {

@@ -5,7 +5,7 @@ using System.Data;
 namespace CyraVel.Data.RMS.Models
 {
     /// <summary>
-    /// Item entity; fill methods leave fields as they are.
+    /// Item entity, filled from and saved to its row.
     /// </summary>
     public class ItemEntity : EntityBase<ItemEntity>
     {
