@@ -2,7 +2,6 @@ namespace CyraVel.Activities.Support.Enums.Configuration
 {
     using System;
     using System.Collections.Generic;
-    using CyraVel.Resources;
 
     public class PhysicalDeviceTypeLabel
     {

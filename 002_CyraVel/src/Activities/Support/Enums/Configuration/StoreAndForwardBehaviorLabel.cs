@@ -1,7 +1,6 @@
 namespace CyraVel.Activities.Support.Enums.Configuration
 {
     using System.Collections.Generic;
-    using CyraVel.Resources;
 
     /// <summary>
     /// Maps offline store-and-forward behaviours to display labels; there is no reverse lookup from

@@ -1,4 +1,4 @@
-namespace CyraVel.Resources
+namespace CyraVel.Activities.Support.Enums.Configuration
 {
     /// <summary>
     /// Display texts of the configuration labels.
