@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using CyraVel.Activities.Support.DTO.DirectFenrodex;
+using CyraVel.Activities.Support.DTO.Eft.EdgeLink;
 using CyraVel.Activities.Support.Enums;
 using CyraVel.Activities.Support.Enums.Eft.EdgeLink;
 using Xunit;
@@ -9,6 +11,36 @@ namespace CyraVel.Tests
 {
     public class SupportRulesTests
     {
+        [Fact]
+        public void EdgeLinkResult_ReadsTheExtendedEntryDataOfAnApprovedReply()
+        {
+            var fields = new Dictionary<EECResult, string>
+            {
+                { EECResult.AccountNumberIndex, "************1111" }, { EECResult.ExpirationDateIndex, "0927" },
+                { EECResult.ApprovalCodeIndex, "AB1234" }, { EECResult.AccountTypeIndex, "8" },
+                { EECResult.ApproveAmountIndex, "12.50" }, { EECResult.EntryTypeIndex, "2" },
+                { EECResult.ResultIndex, "0" }, { EECResult.OfflineFlagIndex, "N" }
+            };
+            var values = Enumerable.Range(0, 35).Select(i => fields.TryGetValue((EECResult)i, out var v) ? v : "").ToArray();
+            var header = string.Concat(values.Select(v => v.Length.ToString("D4")));
+            var reply = "3~SALE~result~" + header + "~" + new string(' ', 668) + string.Concat(values) + "~75.00";
+
+            var result = EdgeLinkResult.Create(reply, new CommandBuilderResult { Command = "SALE" });
+
+            Assert.Equal("************1111", result.AccountNumber);
+            Assert.Equal(9, result.ExpirationMonth);
+            Assert.Equal(27, result.ExpirationYear);
+            Assert.Equal("AB1234", result.ApprovalCode);
+            Assert.Equal(EdgeLinkAccountType.Visa, result.AccountType);
+            Assert.Equal(12.50m, result.ApprovedAmount);
+            Assert.Equal(EECEntryType.Chip, result.EntryType);
+            Assert.Equal(75.00m, result.Balance);
+
+            var declined = EdgeLinkResult.Create("1~Declined by issuer", new CommandBuilderResult { Command = "SALE" });
+            Assert.Equal(EdgeLinkResponseCode.Decline, declined.Status);
+            Assert.Equal("Declined by issuer", declined.ResponseDescription);
+        }
+
         [Fact]
         public void EdgeLinkCodeMaps_TranslateTheProcessorsTexts()
         {

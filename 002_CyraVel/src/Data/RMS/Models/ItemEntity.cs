@@ -57,5 +57,26 @@ namespace CyraVel.Data.RMS.Models
         /// </summary>
         public bool PriceMustBeEntered { get; set; } = true;
         public bool Inactive { get; set; } = true;
+
+        /// <summary>
+        /// Item settings the gift card setup gives a new gift card item; the item table has no
+        /// columns for them.
+        /// </summary>
+        public int ItemDataTypeId { get; set; }
+        public string FullName { get; set; }
+        public int FunctionFlags1 { get; set; }
+        public bool NegativeFlag { get; set; }
+        public bool OnFileFlag { get; set; }
+        public System.DateTime LastModified { get; set; }
+        public bool Required1 { get; set; }
+        public bool Required2 { get; set; }
+        public bool Required3 { get; set; }
+        public int POSDefinedFlag1 { get; set; }
+        public int FiscalArea { get; set; }
+        public int FiscalGroup { get; set; }
+        public bool Print1OnReceipt { get; set; }
+        public bool RecallItem { get; set; }
+        public decimal MinimumAmount { get; set; }
+        public decimal MaximumAmount { get; set; }
     }
 }

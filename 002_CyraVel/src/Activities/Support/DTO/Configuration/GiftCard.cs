@@ -85,24 +85,24 @@ namespace CyraVel.Activities.Support.DTO.Configuration
         {
             if (itemEntity == null)
             {
-                var repository = new ItemEntityRepository();
+                var repository = new ItemRepository();
                 // The lookup code is the match key, so a code that already exists reuses that item
                 // and no duplicate is created.
-                var hasData = repository.EntityData.Any(model => model.ItemLookupCode == this.ItemLookupCode);
+                var hasData = repository.All().Any(model => model.ItemLookupCode == this.ItemLookupCode);
                 if (!hasData)
                 {
                     // The new ItemId is one above the current highest, or 1 when the table is
                     // empty; for example, a highest ItemId of 41 gives 42.
                     var highItemId = 1;
-                    if (repository.EntityData.Any())
-                        highItemId = (from m in repository.EntityData select m.ItemId).Max() + 1;
+                    if (repository.All().Any())
+                        highItemId = (from m in repository.All() select m.Id).Max() + 1;
                     var model = new ItemEntity()
                     {
-                        ItemTypeId = itemTypeId,
+                        ItemType = itemTypeId,
                         ItemDataTypeId = itemDataTypeId,
-                        ItemId = highItemId,
+                        Id = highItemId,
                         ItemLookupCode = itemLookupCode,
-                        OpenItemFlag = true,
+                        PriceMustBeEntered = true,
                         Description = description,
                         FullName = $"GiftCard # {itemLookupCode}",
                         FunctionFlags1 = 0,
@@ -120,16 +120,16 @@ namespace CyraVel.Activities.Support.DTO.Configuration
                         MinimumAmount = 5.00m,
                         MaximumAmount = 500.00m
                     };
-                    repository.Save(model);
+                    model.Save();
                     // The generated id is copied back so that later calls on a non-null entity
                     // write the same ItemId.
-                    this.ItemId = model.ItemId;
+                    this.ItemId = model.Id;
                 }
                 else
                 {
-                    var existingEntity = repository.EntityData.First(model => model.ItemLookupCode ==
+                    var existingEntity = repository.All().First(model => model.ItemLookupCode ==
                                                                               this.ItemLookupCode);
-                    this.ItemId = existingEntity.ItemId;
+                    this.ItemId = existingEntity.Id;
                 }
                 // This branch always returns null, because itemEntity is null here; the outcome is
                 // recorded only in this.ItemId.
@@ -142,8 +142,8 @@ namespace CyraVel.Activities.Support.DTO.Configuration
             itemEntity.FullName = $"GiftCard # {itemLookupCode}";
             // ItemId is written from this object, so it must already be set, for example by an
             // earlier call with null.
-            itemEntity.ItemId = itemId;
-            itemEntity.OpenItemFlag = true;
+            itemEntity.Id = itemId;
+            itemEntity.PriceMustBeEntered = true;
             return itemEntity;
         }
     }

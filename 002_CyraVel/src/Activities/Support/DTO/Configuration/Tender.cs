@@ -40,8 +40,8 @@ namespace CyraVel.Activities.Support.DTO.Configuration
         public TenderEntity SynchronizeEntity(TenderEntity tenderEntity)
         {
             tenderEntity.Code = Code;
-            tenderEntity.TenderId = TenderId;
-            tenderEntity.Type = Type;
+            tenderEntity.Id = TenderId;
+            tenderEntity.AdditionalDetailType = Type;
             tenderEntity.DisplayOrder = DisplayOrder;
             tenderEntity.Description = Description;
 
@@ -61,8 +61,8 @@ namespace CyraVel.Activities.Support.DTO.Configuration
         public Tender(TenderEntity tenderEntity)
         {
             Code = tenderEntity.Code;
-            TenderId = tenderEntity.TenderId;
-            Type = tenderEntity.Type;
+            TenderId = tenderEntity.Id;
+            Type = tenderEntity.AdditionalDetailType;
             DisplayOrder = tenderEntity.DisplayOrder;
             Description = tenderEntity.Description;
         }

@@ -17,12 +17,12 @@ namespace CyraVel.Activities.Support.DTO.Eft
         /// </summary>
         public bool IsSplitTender { get; set; } = false;
         public bool CanRequestManual { get; set; } = true;
-        public TenderType TenderType { get; set; } = TenderType.None;
+        public TenderType TenderType { get; set; } = TenderType.Not_Configured;
         public string TenderName { get; set; }
         public decimal TenderedAmount { get; set; }
-        public PaymentType PaymentType { get; set; } = PaymentType.Credit;
+        public PaymentType PaymentType { get; set; } = PaymentType.Sale;
         public RequestType RequestType { get; set; } = RequestType.Sale;
-        public PaymentProcessorType PaymentProcessorType { get; set; } = PaymentProcessorType.None;
+        public PaymentProcessorType PaymentProcessorType { get; set; } = PaymentProcessorType.Unknown;
         public ITransactionItem entry { get; set; }
         public string OrderId { get; set; }
         public bool IsFirstTender { get; set; } = false;
@@ -32,7 +32,7 @@ namespace CyraVel.Activities.Support.DTO.Eft
         public int RegisterId { get; set; }
         /// <summary>
         /// Customer and parent-order values are read through Transaction on each access; with no
-        /// Transaction they give 0, null or RequestType.None.
+        /// Transaction they give 0, null or RequestType.Undefined.
         /// </summary>
         public int CustomerId { get => Transaction?.CustomerId ?? 0; }
         public string CustomerAddress { get => Transaction?.CustomerAddress; }
@@ -40,7 +40,7 @@ namespace CyraVel.Activities.Support.DTO.Eft
         public string CustomerName { get => Transaction?.CustomerName; }
         public long ParentOrderId { get => Transaction?.ParentOrderId ?? 0; }
         public string ParentReferenceId { get => Transaction?.ParentReferenceId; }
-        public RequestType ParentRequestType { get => (RequestType?)Transaction?.ParentRequestType ?? RequestType.None; }
+        public RequestType ParentRequestType { get => (RequestType?)Transaction?.ParentRequestType ?? RequestType.Undefined; }
         /// <summary>
         /// True only once Tender has been assigned; it is not stored separately.
         /// </summary>

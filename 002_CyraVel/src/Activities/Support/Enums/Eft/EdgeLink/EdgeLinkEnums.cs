@@ -149,4 +149,37 @@ namespace CyraVel.Activities.Support.Enums.Eft.EdgeLink
         PREPAID = 21,
         REDEMPTION = 22,
     }
+
+    /// <summary>
+    /// Positions of the fields in the EFT extended entry data of an EdgeLink reply; the header
+    /// holds 35 lengths, and the positions past the last one here are not read.
+    /// </summary>
+    public enum EECResult
+    {
+        AccountNumberIndex = 0,
+        ExpirationDateIndex = 1,
+        ApprovalCodeIndex = 2,
+        AccountTypeIndex = 3,
+        EntryLegendIndex = 4,
+        EntryMethodIndex = 5,
+        CardHolderNameIndex = 6,
+        TerminalVerificationResultsIndex = 7,
+        ApplicationIdentifierIndex = 8,
+        AvsOrCvvResultIndex = 9,
+        AuthorizationResponseCodeIndex = 10,
+        ApproveAmountIndex = 11,
+        ApplicationPreferredNameIndex = 12,
+        ApplicationCryptoProgramIndex = 13,
+        ApplicatonTransactionCounterIndex = 14,
+        TransactionStatusInformationIndex = 15,
+        TransactionReferenceNumberIndex = 16,
+        ValidationCodeIndex = 17,
+        MerchantIdIndex = 18,
+        TransactionIdIndex = 19,
+        TransactionDateTimeIndex = 20,
+        EntryTypeIndex = 21,
+        XCTransactionIdIndex = 22,
+        ResultIndex = 23,
+        OfflineFlagIndex = 24,
+    }
 }
