@@ -50,9 +50,9 @@ namespace CyraVel.Activities.DataInteraction
             if (data.AccountType == PayerDataAccountType.None)
                 return data;
 
-            data.AccountNumberKey = EdgeLinkResult.MaskedPan;
+            data.AccountNumberKey = EdgeLinkResult.AccountNumber;
             data.ExpirationDate = EdgeLinkResult.Expiration;
-            data.CardHolderName = EdgeLinkResult.NameOnCard;
+            data.CardHolderName = EdgeLinkResult.CardHolderName;
 
             switch (data.AccountType)
             {
@@ -60,13 +60,13 @@ namespace CyraVel.Activities.DataInteraction
                     data.AidKey = EdgeLinkResult.CardType;
                     // The name on card with stars stripped, passed through Fixed(8), becomes the
                     // phone key.
-                    data.PhoneKey = ReplaceStarQuote(EdgeLinkResult.NameOnCard).Fixed(8);
+                    data.PhoneKey = ReplaceStarQuote(EdgeLinkResult.CardHolderName).Fixed(8);
                     break;
                 case PayerDataAccountType.Aid:
                     data.AidKey = EdgeLinkResult.CardType;
                     break;
                 case PayerDataAccountType.Phone:
-                    data.PhoneKey = ReplaceStarQuote(EdgeLinkResult.NameOnCard).Fixed(8);
+                    data.PhoneKey = ReplaceStarQuote(EdgeLinkResult.CardHolderName).Fixed(8);
                     break;
             }
 

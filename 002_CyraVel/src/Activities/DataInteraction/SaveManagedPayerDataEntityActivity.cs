@@ -30,7 +30,7 @@ namespace CyraVel.Activities.DataInteraction
                         _eftRequest.TransactionType,
                         _eftRequest.TenderCode,
                         _eftRequest.TenderedAmount,
-                        _eftRequest.TenderedAmount - _edgeLinkResult.BalanceAmount,
+                        _eftRequest.TenderedAmount - _edgeLinkResult.Balance,
                         0,
                         _edgeLinkResult.SequenceNo);
                 var conversionEngine = ConversionEngine.GetInstance();

@@ -19,7 +19,7 @@ namespace CyraVel.Activities.Eft.Service
         {
             
             RegisterCall ca = new RegisterCall();
-            ca.RegisterNumber = RegisterNumber;
+            ca.Number = RegisterNumber;
             ca.Restclient = CyraVelRepository.CreateRestClient(Endpoint.TrackSoftwareActivity);
 
             ca.Token = CyraVelRepository.GetToken();
@@ -35,7 +35,7 @@ namespace CyraVel.Activities.Eft.Service
         private GenericExceptionDTO<Object> GetGenericClient<T>(object input)
         {
             RegisterCall call = (RegisterCall)input;
-            return call.Restclient.Post<GenericExceptionDTO<Object>>(Endpoint.TrackSoftware, call.Token, new { RegisterNumber = call.RegisterNumber });
+            return call.Restclient.Post<GenericExceptionDTO<Object>>(Endpoint.TrackSoftware, call.Token, new { RegisterNumber = call.Number });
         }
 
         private bool CanInvoke(RegisterCall a)

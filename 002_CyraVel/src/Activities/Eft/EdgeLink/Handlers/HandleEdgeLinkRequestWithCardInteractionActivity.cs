@@ -69,7 +69,7 @@ namespace CyraVel.Activities.Eft.EdgeLink.Handlers
             {
                 // In a split tender a balance below the requested amount makes it a part approval,
                 // e.g. balance 30 on a request of 50.
-                eftResultStatus = edgeLinkResult.BalanceAmount >= eftRequestAmount ?
+                eftResultStatus = edgeLinkResult.Balance >= eftRequestAmount ?
                     EftResultStatus.Approved : EftResultStatus.ApprovedPart;
             }
 
@@ -95,7 +95,7 @@ namespace CyraVel.Activities.Eft.EdgeLink.Handlers
         private EftResult BuildAndGetEftResult(EdgeLinkResult edgeLinkResult, EftResultStatus eftResultStatus)
         {
             var eftResult = GetEFtResultBaseOnTerminalType(edgeLinkResult);
-            eftResult.ResultStatus = eftResultStatus;
+            eftResult.Status = eftResultStatus;
 
             return eftResult;
         }
@@ -118,7 +118,7 @@ namespace CyraVel.Activities.Eft.EdgeLink.Handlers
             // With no request type the result counts as approved when the balance covers the
             // amount; a purchase needs the authorised amount to equal it exactly.
             var isApproved1 = requestType == RequestType.None
-                                              && edgeLinkResult.BalanceAmount >= eftRequestAmount;
+                                              && edgeLinkResult.Balance >= eftRequestAmount;
 
             var isApproved2 = requestType == RequestType.Purchase
                               && edgeLinkResult.AuthorisationInfo.AmountAuthorised == eftRequestAmount;

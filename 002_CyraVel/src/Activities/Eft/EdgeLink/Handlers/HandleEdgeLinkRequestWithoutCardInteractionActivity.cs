@@ -28,7 +28,7 @@ namespace CyraVel.Activities.Eft.EdgeLink.Handlers
                     this.EftRequest.OriginalTransactionTime = edgeLinkResult.OriginalTransactionTime;
                     this.EftRequest.ResponseCode = edgeLinkResult.ApprovalResponseCode;                
                     this.EftRequest.ResponseText = edgeLinkResult.ResponseDisplay;
-                    this.EftRequest.AuthorizationCode = edgeLinkResult.ApprovalNumber;
+                    this.EftRequest.AuthorizationCode = edgeLinkResult.ApprovalCode;
                     this.EftRequest.CardIssuer = edgeLinkResult.CardType;
                     this.EftRequest.DisplayMessage = edgeLinkResult.ResponseDisplay;
                     this.EftRequest.TenderedAmount = this.EftRequest.TenderedAmount;
@@ -85,7 +85,7 @@ namespace CyraVel.Activities.Eft.EdgeLink.Handlers
             this.EftRequest.OriginalTransactionTime = edgeLinkResult.OriginalTransactionTime;  
             this.EftRequest.ResponseCode = edgeLinkResult.ApprovalResponseCode;            
             this.EftRequest.ResponseText = edgeLinkResult.ResponseDisplay;
-            this.EftRequest.AuthorizationCode = edgeLinkResult.ApprovalNumber;
+            this.EftRequest.AuthorizationCode = edgeLinkResult.ApprovalCode;
             this.EftRequest.CardIssuer = edgeLinkResult.CardType;
             this.EftRequest.DisplayMessage = edgeLinkResult.ResponseDisplay;
             this.EftRequest.TenderedAmount = this.EftRequest.TenderedAmount;

@@ -152,6 +152,24 @@ namespace CyraVel.Activities.Support.DTO.Eft
 			set;
 		}
 
+		/// <summary>
+		/// 1 when the request was processed (stored for forwarding included).
+		/// </summary>
+		public int ProcessResult
+		{
+			get;
+			set;
+		}
+
+		/// <summary>
+		/// False when the processor could not be reached and the payment was stored for forwarding.
+		/// </summary>
+		public bool IsOnline
+		{
+			get;
+			set;
+		}
+
 		public EftResult()
 		{
 		}

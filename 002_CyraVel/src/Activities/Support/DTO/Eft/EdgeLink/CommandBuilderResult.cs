@@ -17,5 +17,28 @@ namespace CyraVel.Activities.Support.DTO.Eft.EdgeLink
         public ManagedPayerDataEntity SelectedManagedPayerDataEntity { get; set; }
         public EdgeLinkProcessedTransactionType ProcessedActionType { get; set; }
         public decimal Amount { get; set; }
+
+        // the command's parameters, as EdgeLink PC takes them
+        public string CommandName { get; set; }
+        public string MerchantId { get; set; }
+        public string TerminalId { get; set; }
+        public string BatchNumber { get; set; }
+        public string TransactionNumber { get; set; }
+        public string OriginalMerchantId { get; set; }
+        public string OriginalTransactionNumber { get; set; }
+        public string OriginalTransactionDate { get; set; }
+        public string OriginalBatchNumber { get; set; }
+        public string OriginalTransactionSn { get; set; }
+        public string DepedentReturn { get; set; }
+        public bool UseTokenization { get; set; }
+        public string EcommerceType { get; set; }
+        public string EdcType { get; set; }
+        public string TaxAmount { get; set; }
+        public string SubTotalAmount { get; set; }
+        public string TipAmount { get; set; }
+        public string TotalAmount { get; set; }
+        public string ManagedPayerData { get; set; }
+        public bool RequiresCustomerSignature { get; set; }
+        public bool RequiresMerchantSignature { get; set; }
     }
 }

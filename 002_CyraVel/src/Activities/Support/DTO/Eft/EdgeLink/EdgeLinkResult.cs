@@ -54,6 +54,18 @@ namespace CyraVel.Activities.Support.DTO.Eft.EdgeLink
         public bool NoSignatureRequired { get; set; }
         public string ResponseDescription { get; set; }
 
+        // the command the reply answers, and the original transaction a dependent command refers to
+        public string CommandName { get; set; }
+        public string CardType { get; set; }
+        public string Expiration { get; set; }
+        public string SubTotalAmount { get; set; }
+        public string OriginalMerchantId { get; set; }
+        public string OriginalTransactionNumber { get; set; }
+        public string OriginalTransactionDate { get; set; }
+        public string OriginalTransactionTime { get; set; }
+        public string OriginalBatchNumber { get; set; }
+        public string OriginalTransactionSn { get; set; }
+
         /// <summary>
         /// Parses a '~'-delimited reply; throws if the first part is not an integer or the expected
         /// parts after "result" are missing.
