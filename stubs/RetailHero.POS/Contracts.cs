@@ -42,6 +42,7 @@ namespace RetailHero.POS.Core.Shared.Contracts.Models
     public interface ITenderEntry
     {
         string Name { get; }
+        TenderType Type { get; }
         decimal Amount { get; }
     }
 
@@ -132,6 +133,7 @@ namespace RetailHero.POS.Core.Shared.Contracts.Models
     public class TenderEntry : ITenderEntry
     {
         public string Name { get; set; }
+        public TenderType Type { get; set; }
         public decimal Amount { get; set; }
     }
 
@@ -163,6 +165,13 @@ namespace RetailHero.POS.Core.Shared.Enumerations
         TenderExchange,
         PaidIn,
         PaidOut
+    }
+
+    /// <summary>The kind of a tender entry; CC is a card tender.</summary>
+    public enum TenderType
+    {
+        Cash,
+        CC
     }
 
     public enum RecallType

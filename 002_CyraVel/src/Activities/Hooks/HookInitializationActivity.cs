@@ -12,11 +12,12 @@ namespace CyraVel.Activities.Hooks
 
 		public bool Execute()
 		{
-			return true;
+			return _hookActivity.Execute();
 		}
 
 		public HookInitializationActivity(IHookActivity hookActivity)
 		{
+			_hookActivity = hookActivity;
 		}
 	}
 }

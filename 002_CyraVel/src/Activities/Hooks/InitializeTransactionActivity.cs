@@ -1,7 +1,9 @@
+using System;
 using RetailHero.POS.Core.Shared.Contracts.Models;
-using RetailHero.POS.Core.Shared.Contracts.RMS;
 using CyraVel.Activities.Support;
-using CyraVel.Core.Services.Helper.Extensions;
+using CyraVel.Configuration;
+using CyraVel.Data.Offline.Models;
+using CyraVel.Data.Offline.Repositories;
 
 namespace CyraVel.Activities.Hooks
 {
@@ -19,6 +21,22 @@ namespace CyraVel.Activities.Hooks
 		/// </summary>
 		public bool Execute()
 		{
+			var repository = new TransactionCacheRepository(CyraVelConfiguration.OfflineDatabasePath);
+			var entry = repository.ByTransactionNumber(Transaction.TransactionNumber)
+				?? new TransactionCacheEntity { TransactionNumber = Transaction.TransactionNumber };
+			entry.IsCommitted = false;
+			entry.LastPollTicks = DateTime.UtcNow.Ticks;
+			entry.TransactionType = Transaction.TransactionType.ToString();
+
+			if (entry.Id == 0)
+			{
+				repository.Insert(entry);
+			}
+			else
+			{
+				repository.Update(entry);
+			}
+
 			return true;
 		}
 	}

@@ -1,18 +1,12 @@
-using RetailHero.POS.Core.Shared;
+using System;
+using System.Linq;
+using System.Text;
 using RetailHero.POS.Core.Shared.Contracts.Models;
+using CyraVel.Activities.DeviceInteraction.OPOS;
 using CyraVel.Activities.Hooks.Helpers;
 using CyraVel.Activities.Support;
-using CyraVel.Activities.Support.DTO.Data;
 using CyraVel.Activities.Support.DTO.Hooks.Helpers;
-using CyraVel.Core.Device.Definitions.Definitions.SecurePay;
-using CyraVel.Core.Device.Definitions.Definitions.Signature;
-using CyraVel.Core.Services.Helper.Extensions;
-using CyraVel.Core.Services.RestClient;
-using CyraVel.Core.Services.Support.ErrorService;
-using CyraVel.Core.Services.Support.FileService;
-using CyraVel.Core.State;
-using CyraVel.Data.Configurations.Cache;
-using CyraVel.Data.RMS.Repositories.Contextual;
+using CyraVel.Configuration;
 
 namespace CyraVel.Activities.Hooks
 {
@@ -28,13 +22,38 @@ namespace CyraVel.Activities.Hooks
 
 		private ITransaction transaction;
 
+		private string _signatureFilePath;
+		private string _transactionEntryComment;
+
+		/// <summary>
+		/// Writes a collected signature to its file and records it on the transaction entry, then
+		/// prints the receipts not printed yet. True lets the POS go on.
+		/// </summary>
 		public bool Execute()
 		{
+			if (HasBeenCollectedSignature())
+			{
+				var signatureWriterResult = WriteSignatureToFile();
+				if (signatureWriterResult != null && signatureWriterResult.WroteSignatureToFile)
+				{
+					_signatureFilePath = signatureWriterResult.FilePath;
+					InitialseTransactionEntryCommentWithSignatureDetails();
+				}
+				HookDataIntermediary.Instance.BitMapVariable = null;
+			}
+
+			if (!HasBeenPrintedReceipt())
+			{
+				PrintReceipt();
+			}
+
 			return true;
 		}
 
 		private void InitialseTransactionEntryCommentWithSignatureDetails()
 		{
+			_transactionEntryComment = "Signature: " + _signatureFilePath;
+			InsertOrUpdateTransactionEntrycomment();
 		}
 
 		/// <summary>
@@ -42,10 +61,25 @@ namespace CyraVel.Activities.Hooks
 		/// </summary>
 		public void UpdateTransactionEntryComment(int postId, string comment)
 		{
+			var transactionEntry = TransactionEntryRepository.Get(new CyraVel.Data.RMS.Models.TransactionEntryEntity { Id = postId });
+			if (transactionEntry == null)
+			{
+				return;
+			}
+			transactionEntry.Comment = comment;
+			transactionEntry.Save();
 		}
 
+		/// <summary>
+		/// The comment goes on the transaction's entry; a transaction without one gets none.
+		/// </summary>
 		private void InsertOrUpdateTransactionEntrycomment()
 		{
+			var transactionEntry = TransactionEntryRepository.ByTransactionNumber(Transaction.TransactionNumber);
+			if (transactionEntry != null)
+			{
+				UpdateTransactionEntryComment(transactionEntry.Id, _transactionEntryComment);
+			}
 		}
 
 
@@ -55,17 +89,63 @@ namespace CyraVel.Activities.Hooks
 		/// </summary>
 		private bool HasBeenCollectedSignature()
 		{
-			return true;
+			var signatures = HookDataIntermediary.Instance.BitMapVariable;
+			return signatures != null && signatures.Any(signature => signature != null && signature.Length > 0);
 		}
 
 		private bool HasBeenPrintedReceipt()
 		{
-			return true;
+			var chitReceipts = HookDataIntermediary.Instance.ChitReceipts;
+			return chitReceipts == null || chitReceipts.TransactionNumber != Transaction.TransactionNumber;
 		}
 
 		private SignatureWriterResult WriteSignatureToFile()
 		{
-			return null;
+			var signatureWriterActivity = new SignatureWriterActivity
+			{
+				SignatureWriterRequest = new SignatureWriterRequest
+				{
+					Signatures = HookDataIntermediary.Instance.BitMapVariable,
+					TransactionNumber = Transaction.TransactionNumber
+				},
+				EftHandlerResult = HookDataIntermediary.Instance.EftHandlerResult
+			};
+
+			return signatureWriterActivity.Execute();
+		}
+
+		/// <summary>
+		/// Prints the transaction's receipt units, the card receipts and the signature record on
+		/// the configured OPOS printer, then clears them.
+		/// </summary>
+		private void PrintReceipt()
+		{
+			var receipt = new StringBuilder();
+			receipt.AppendLine("Transaction " + Transaction.TransactionNumber);
+			foreach (var receiptUnit in HookDataIntermediary.Instance.ChitReceipts.ReceiptUnits ?? new Support.DTO.Hooks.ReceiptUnit[0])
+			{
+				receipt.AppendLine(string.Format("{0}{1} {2:0.00}", receiptUnit.IsGift ? "Gift card " : "", receiptUnit.SplitCardHolderInfo, receiptUnit.TenderAmount));
+			}
+			var cardReceipts = HookDataIntermediary.Instance.EftHandlerResult?.CardReceipts;
+			if (cardReceipts != null)
+			{
+				foreach (var cardReceipt in cardReceipts)
+				{
+					receipt.AppendLine(cardReceipt);
+				}
+			}
+			if (_transactionEntryComment != null)
+			{
+				receipt.AppendLine(_transactionEntryComment);
+			}
+
+			var printer = new OPOSPrintChit(CyraVelConfiguration.OposPrinterName) { Transaction = Transaction };
+			if (printer.OPOSPrinterFound())
+			{
+				printer.OpenClaimPOSPrinter();
+				printer.PrintChit(receipt.ToString());
+			}
+			HookDataIntermediary.Instance.ClearChitReceipts();
 		}
 
 		/// <summary>
@@ -74,7 +154,7 @@ namespace CyraVel.Activities.Hooks
 		/// </summary>
 		private double GetDeviceTimeoutInSeconds()
 		{
-			return 0;
+			return CyraVelConfiguration.RequestTimeoutMilliseconds / 1000.0;
 		}
 	}
 }

@@ -1,7 +1,7 @@
+using CyraVel.Activities.Hooks.Helpers;
+using CyraVel.Activities.LineDisplay;
 using CyraVel.Activities.Support;
-using CyraVel.Core.Device.Definitions.Definitions.Display;
-using CyraVel.Core.Device.Definitions.Definitions.SecurePay;
-using CyraVel.Core.Device.Definitions.Definitions.Signature;
+using CyraVel.Activities.Support.DTO.Hooks.Helpers;
 
 namespace CyraVel.Activities.Hooks
 {
@@ -11,7 +11,24 @@ namespace CyraVel.Activities.Hooks
 	public class RefreshDisplayActivity : IHookActivity
 	{
 		public bool Execute()
-		{			
+		{
+			var intermediary = RefreshHookDataIntermediary.Instance;
+			if (!intermediary.NewItemAdded)
+			{
+				return true;
+			}
+
+			new InitializeLineDisplayActivity().Execute();
+
+			var lines = new System.Collections.Generic.List<string>();
+			string line;
+			while ((line = intermediary.RemoveDisplayItem()) != null)
+			{
+				lines.Add(line);
+			}
+			CustomerLineDisplay.Show(lines);
+			intermediary.NewItemAdded = false;
+
 			return true;
 		}
 	}

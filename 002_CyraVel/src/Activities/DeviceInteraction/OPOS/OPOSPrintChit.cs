@@ -2,7 +2,6 @@ using System;
 using Microsoft.PointOfService;
 using RetailHero.POS.Core.Shared.Contracts.Models;
 
-using CyraVel.Activities.Messaging;
 
 namespace CyraVel.Activities.DeviceInteraction.OPOS
 {
@@ -32,7 +31,7 @@ namespace CyraVel.Activities.DeviceInteraction.OPOS
         /// <returns>bool</returns>
         public bool OPOSPrinterFound()
         {
-            return true;
+            return new PosExplorer().GetDevice(DeviceType.PosPrinter, _myPrinterName) != null;
         }
 
         /// <summary>

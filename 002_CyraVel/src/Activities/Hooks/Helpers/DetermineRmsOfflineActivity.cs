@@ -1,7 +1,6 @@
 namespace CyraVel.Activities.Hooks.Helpers
 {
-    using MICROS.DataAccess.LowLevel.Services;
-    using CyraVel.Activities.Support.Interfaces;
+    using CyraVel.Activities.Support;
     using CyraVel.Activities.Support.Services;
 
     public class DetermineRmsOfflineActivity : IResultActivity<bool>

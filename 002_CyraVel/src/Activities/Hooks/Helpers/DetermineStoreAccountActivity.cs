@@ -1,17 +1,15 @@
 namespace CyraVel.Activities.Hooks.Helpers
 {
     using CyraVel.Activities.Support;
-    using CyraVel.Activities.Support.DTO.Eft;
-    using CyraVel.Activities.Support.Interfaces;
     using RetailHero.POS.Core.Shared.Contracts.Models;
-    using CyraVel.Activities.Support.Helpers;
     using System.Collections.Generic;
     using System.Linq;
     using CyraVel.Activities.Support.DTO.Configuration;
+    using CyraVel.Configuration;
 
     public class DetermineStoreAccountActivity : IResultActivity<bool>
     {
-        private LinkedList<Tender> _Configuration;
+        private LinkedList<Tender> _Configuration = CyraVelConfiguration.Tenders;
         private ITransaction _Transaction;
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

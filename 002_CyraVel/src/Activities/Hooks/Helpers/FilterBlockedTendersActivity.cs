@@ -1,29 +1,19 @@
 namespace CyraVel.Activities.Hooks.Helpers
 {
     using CyraVel.Activities.Support;
-    using CyraVel.Activities.Support.DTO.Eft;
-    using CyraVel.Activities.Support.Interfaces;
     using RetailHero.POS.Core.Shared.Contracts.Models;
-    using CyraVel.Activities.Support.Helpers;
     using System.Collections.Generic;
     using System.Linq;
     using System.Collections.ObjectModel;
-    using System;
-    using System.Windows;
-    using RetailHero.Infrastructure.Configuration;
-    using CyraVel.Activities.Support.Services;
-    using CyraVel.Activities.Support.DataAccess;
-    using Microsoft.PointOfService;
-    using MICROS.DataAccess.LowLevel.Services;
-    using CyraVel.Activities.Support.Exceptions;
     using CyraVel.Activities.Support.DTO.Configuration;
+    using CyraVel.Configuration;
 
     public class FilterBlockedTendersActivity : IResultActivity<LinkedList<ITenderEntry>>
     {
         bool _ShowBuiltInTenderTypes;
         private ObservableCollection<ITenderEntry> _TenderEntryCollection;
         private Dictionary<string, string> _Configuration;
-        private LinkedList<Tender> _TenderConfiguration;
+        private LinkedList<Tender> _TenderConfiguration = CyraVelConfiguration.Tenders;
         private ITransaction _Transaction;
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

@@ -1,21 +1,19 @@
-using CyraVel.Activities.Helpers.Converters;
 using CyraVel.Activities.LineDisplay;
 using CyraVel.Activities.Support;
-using CyraVel.Activities.Support.DTO.Configuration;
-using CyraVel.Activities.Support.Singleton;
-using CyraVel.Data.Database;
-using CyraVel.Services.Invocation;
-using CyraVel.Services.InvocationModels;
 
 namespace CyraVel.Activities.Hooks.Helpers
 {
     /// <summary>
-    /// Execute does nothing; running this activity has no effect.
+    /// Opens the customer line display, unless it is open already.
     /// </summary>
     public class InitializeLineDisplayActivity : IVoidActivity
     {
         public void Execute()
         {
+            if (!CustomerLineDisplay.IsOpen)
+            {
+                CustomerLineDisplay.Open();
+            }
         }
     }
 }

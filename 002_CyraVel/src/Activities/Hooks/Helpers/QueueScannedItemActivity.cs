@@ -1,22 +1,23 @@
 using CyraVel.Activities.Support;
+using CyraVel.Activities.Support.DTO.Hooks.Helpers;
 using CyraVel.Activities.Support.Models;
-using CyraVel.Data.Database;
-using CyraVel.Services.Invocation;
-using CyraVel.Services.InvocationModels;
-using CyraVel.UIManagement.Actions;
-using CyraVel.UIManagement.Constants;
-using CyraVel.UIManagement.Models;
-using CyraVel.Utilities;
 using System;
 
 namespace CyraVel.Activities.Hooks.Helpers
 {
     public class QueueScannedItemActivity : IResultActivity<bool>
     {
+        /// <summary>
+        /// Queues the scanned line, its description and amount, for the next display refresh.
+        /// </summary>
         public bool Execute()
         {
-            // Always returns false.
-            return default;
+            var intermediary = RefreshHookDataIntermediary.Instance;
+            intermediary.AddDisplayItem(string.Format("{0} {1:0.00}", TransactionEntryDisplayItem.Description, CurrentEntryAmount));
+            intermediary.DisplayLineCounter++;
+            intermediary.NewItemAdded = true;
+
+            return true;
         }
 
         private string DetermineCurrentEntryAmout(string priceString, string decimalSeparator)

@@ -1,23 +1,17 @@
-using System.Data.SqlTypes;
 using System.Drawing;
+using System.Drawing.Imaging;
+using System.IO;
 using System.Linq;
-using RetailHero.POS.Core.Shared.Contracts.Models;
 using CyraVel.Activities.Support;
-using CyraVel.Activities.Support.DTO;
-using CyraVel.Activities.Support.DTO.Configuration;
 using CyraVel.Activities.Support.DTO.Eft;
 using CyraVel.Activities.Support.DTO.Hooks.Helpers;
-using CyraVel.Core.Services.Helper.Extensions;
-using CyraVel.Data.RMS.Extensions;
-using CyraVel.Data.RMS.Repositories.Contextual;
+using CyraVel.Configuration;
 
 namespace CyraVel.Activities.Hooks.Helpers
 {
 	/// <summary>
 	/// Retrieves the signature value from the collected peripheral, retrievs the png(.net Image)
-	/// and converts it to bitmap and then byte[] and then saves it to a file (return the path)
-	/// 
-	/// At the end, sends a http request to save to sqlite3 for printing
+	/// and converts it to bitmap and then saves it to a file in the signature folder (return the path)
 	/// </summary>
 	public class SignatureWriterActivity : IResultActivity<SignatureWriterResult>
 	{
@@ -42,13 +36,38 @@ namespace CyraVel.Activities.Hooks.Helpers
 		/// for a null result.
 		/// </summary>
 		protected virtual SignatureWriterResult CreateBitMapSignature()
-		{			
-			return null;
+		{
+			var writerResult = new SignatureWriterResult();
+			var accountNumber = EftHandlerResult?.EftResult?.FirstOrDefault()?.CardAccountNumber;
+			foreach (var signature in SignatureWriterRequest.Signatures.Where(signature => signature != null && signature.Length > 0))
+			{
+				writerResult.FilePath = SaveBitmap(ToBitmap(signature), accountNumber);
+				writerResult.WroteSignatureToFile = true;
+			}
+			return writerResult;
 		}
 
+		/// <summary>
+		/// The captured image (PNG or any format GDI+ reads) as a bitmap of the receipt's size.
+		/// </summary>
+		protected Bitmap ToBitmap(byte[] signature)
+		{
+			using (var stream = new MemoryStream(signature))
+			using (var image = new Bitmap(stream))
+			{
+				return ReSizeTheImage(image);
+			}
+		}
+
+		/// <summary>
+		/// Scales the image down to the printable width of a receipt, keeping its proportions.
+		/// </summary>
 		internal Bitmap ReSizeTheImage(Bitmap bitmap)
 		{
-			return null;
+			const int receiptWidth = 300;
+			var width = System.Math.Min(bitmap.Width, receiptWidth);
+			var height = System.Math.Max(1, bitmap.Height * width / bitmap.Width);
+			return new Bitmap(bitmap, new Size(width, height));
 		}
 
 		/// <summary>
@@ -57,7 +76,25 @@ namespace CyraVel.Activities.Hooks.Helpers
 		/// </summary>
 		protected virtual string SaveBitmap(Bitmap image, string accountNumber)
 		{
-			return null;
+			var fileName = SignatureWriterRequest.SignatureFileName
+				?? string.Format("{0}_{1}_{2}.bmp", SignatureWriterRequest.TransactionNumber, SignatureWriterRequest.Register, LastFour(accountNumber));
+			return SaveBitmapAs(image, fileName);
+		}
+
+		protected static string SaveBitmapAs(Bitmap image, string fileName)
+		{
+			Directory.CreateDirectory(CyraVelConfiguration.SignatureFolder);
+			var path = Path.Combine(CyraVelConfiguration.SignatureFolder, fileName);
+			using (image)
+			{
+				image.Save(path, ImageFormat.Bmp);
+			}
+			return path;
+		}
+
+		protected static string LastFour(string accountNumber)
+		{
+			return string.IsNullOrEmpty(accountNumber) || accountNumber.Length < 4 ? "0000" : accountNumber.Substring(accountNumber.Length - 4);
 		}
 	}
 }

@@ -1,10 +1,9 @@
 using System.Drawing;
+using System.Linq;
 using RetailHero.POS.Core.Shared.Contracts.Models;
 using CyraVel.Activities.Support;
 using CyraVel.Activities.Support.DTO.Eft;
 using CyraVel.Activities.Support.DTO.Hooks.Helpers;
-using CyraVel.Core.Services.Helper.Converters;
-using CyraVel.Core.Services.Helper.Extensions;
 
 namespace CyraVel.Activities.Hooks.Helpers
 {
@@ -29,12 +28,21 @@ namespace CyraVel.Activities.Hooks.Helpers
 		/// </summary>
 		protected override SignatureWriterResult CreateBitMapSignature()
 		{
-			return null;
+			var writerResult = new SignatureWriterResult();
+			foreach (var eftResult in EftHandlerResult.EftResult.Where(eftResult => eftResult.Signature != null && eftResult.Signature.Length > 0))
+			{
+				writerResult.FilePath = SaveBitmap(ToBitmap(eftResult.Signature), eftResult.CardAccountNumber);
+				writerResult.WroteSignatureToFile = true;
+			}
+			return writerResult;
 		}
 
+		/// <summary>
+		/// One file per split tender, named by the transaction and the tender's card.
+		/// </summary>
 		protected override string SaveBitmap(Bitmap image, string accountNumber)
 		{
-			return null;
+			return SaveBitmapAs(image, string.Format("{0}_{1}.bmp", Transaction.TransactionNumber, LastFour(accountNumber)));
 		}
 	}
 }

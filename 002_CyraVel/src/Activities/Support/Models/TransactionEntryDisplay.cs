@@ -5,5 +5,6 @@ namespace CyraVel.Activities.Support.Models
     /// </summary>
     public class TransactionEntryDisplay
     {
+        public string Description { get; set; }
     }
 }
