@@ -1,0 +1,119 @@
+using System.Collections.Generic;
+using System.Data.SqlClient;
+using RetailHero.POS.Core.Shared.Contracts.Models;
+using CyraVel.Activities.Hooks;
+using CyraVel.Activities.Hooks.Helpers;
+using CyraVel.Activities.Support.DTO.Eft;
+using CyraVel.Activities.Support.Models;
+using CyraVel.Configuration;
+using CyraVel.DataAccess.Common;
+using LORDENIX.Payments.Configuration;
+using LORDENIX.Payments.DatabaseSetup;
+
+namespace CyraVel.Activities.Support
+{
+    /// <summary>
+    /// The plug-in's start, which the POS loads: Start reads the settings and opens the store
+    /// database, and the POS calls one method per hook point and custom button command.
+    /// </summary>
+    public class ApplicationController
+    {
+        private static ApplicationController _instance;
+
+        private readonly ActivityFactory _activityFactory = new ActivityFactory();
+        private readonly CoreDataModel _coreDataModel = new CoreDataModel();
+
+        public static ApplicationController GetInstance()
+        {
+            return _instance ?? (_instance = new ApplicationController());
+        }
+
+        public ActivityFactory GetActivityFactory()
+        {
+            return _activityFactory;
+        }
+
+        public CoreDataModel GetCoreDataModel()
+        {
+            return _coreDataModel;
+        }
+
+        /// <summary>
+        /// Loads the plug-in's settings and opens the store database, whose settings the database
+        /// setup form asks for when none are saved; the repositories then work on that database.
+        /// </summary>
+        public void Start()
+        {
+            RMSDatabase.DatabaseSettingsNeeded -= DatabaseSetupHandler.DatabaseSettingsNeeded;
+            RMSDatabase.DatabaseSettingsNeeded += DatabaseSetupHandler.DatabaseSettingsNeeded;
+            CyraVelConfiguration.LoadConfiguration();
+
+            var store = RMSDatabase.Store;
+            store.Open();
+            Config.ConnectionString = ((SqlConnection)store).ConnectionString;
+        }
+
+        /// <summary>
+        /// Transaction start hook.
+        /// </summary>
+        public bool TransactionStarted(ITransaction transaction)
+        {
+            return new HookInitializationActivity(new InitializeTransactionActivity { Transaction = transaction }).Execute();
+        }
+
+        /// <summary>
+        /// Receipt hook.
+        /// </summary>
+        public bool PrintReceipt(ITransaction transaction)
+        {
+            return new HookInitializationActivity(_activityFactory.BuildPrintReceiptActivity(transaction)).Execute();
+        }
+
+        /// <summary>
+        /// Customer display hook, for a scanned item.
+        /// </summary>
+        public bool ItemScanned(string description, decimal amount)
+        {
+            new QueueScannedItemActivity
+            {
+                TransactionEntryDisplayItem = new TransactionEntryDisplay { Description = description },
+                CurrentEntryAmount = amount
+            }.Execute();
+
+            return new HookInitializationActivity(new RefreshDisplayActivity()).Execute();
+        }
+
+        /// <summary>
+        /// Tender check: the transaction's tenders without the blocked ones.
+        /// </summary>
+        public LinkedList<ITenderEntry> FilterBlockedTenders(ITransaction transaction)
+        {
+            return new FilterBlockedTendersActivity { Transaction = transaction, TenderEntryCollection = transaction.TenderEntryCollection }.Execute();
+        }
+
+        /// <summary>
+        /// Tender check: whether the transaction's bank is a connected store account.
+        /// </summary>
+        public bool IsStoreAccount(ITransaction transaction)
+        {
+            return new DetermineStoreAccountActivity { Transaction = transaction }.Execute();
+        }
+
+        /// <summary>
+        /// Tender check for a dependent return: true when the card requests do not add up to the
+        /// returned card tenders.
+        /// </summary>
+        public bool DependentReturnMismatch(ITransaction transaction, LinkedList<EftRequest> eftRequests)
+        {
+            return new DependentReturnVerificationActivity { Transaction = transaction, EftRequests = eftRequests }.Execute();
+        }
+
+        /// <summary>
+        /// Tender check: whether the store database is offline.
+        /// </summary>
+        public bool IsRmsOffline()
+        {
+            return new DetermineRmsOfflineActivity().Execute();
+        }
+    }
+}
