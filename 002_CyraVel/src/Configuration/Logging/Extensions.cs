@@ -1,21 +1,24 @@
 using System;
+using System.Diagnostics;
 
 namespace CyraVel.Configuration.Logging
 {
 	public static class Extensions
 	{
 		/// <summary>
-		/// This extension has an empty body, so calling it has no effect.
+		/// Writes the exception to the application's trace as an error.
 		/// </summary>
 		public static void Log(this Exception ex)
 		{
+			Trace.TraceError(ex.ToString());
 		}
 
 		/// <summary>
-		/// FunctionSource is accepted but not used, because the body is empty.
+		/// Writes the exception to the application's trace as an error, after the function it came from.
 		/// </summary>
 		public static void Log(this Exception ex, string FunctionSource)
 		{
+			Trace.TraceError("{0}: {1}", FunctionSource, ex);
 		}
 	}
 }
