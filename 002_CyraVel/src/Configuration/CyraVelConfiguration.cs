@@ -3,224 +3,415 @@ namespace CyraVel.Configuration
 	using System;
 	using System.IO;
 	using System.Xml;
+	using System.Linq;
+	using System.Text;
+	using System.ComponentModel;
 	using System.Collections.Generic;
+	using System.Runtime.CompilerServices;
+	using System.Security.Cryptography;
 
 	using CyraVel.Activities.Support.DTO.Configuration;
 	using CyraVel.Activities.Support.Enums.Configuration;
+	using CyraVel.Configuration.Logging;
+	using CyraVel.Data.Enums;
 
 	using LORDENIX.Payments.Configuration;
-	using NWT.CustomControls.Utils;
 
+	/// <summary>
+	/// The plug-in's settings, kept in the settings file CyraVel.xml beside the database settings:
+	/// the values under Configuration/Settings (one element a setting, named after its property,
+	/// the secret ones encrypted), the tenders under Configuration/Tenders and the gift cards under
+	/// Configuration/GiftCards.
+	/// </summary>
 	public static class CyraVelConfiguration
 	{
 		#region Configuration File Manipulation
 
 		/// <summary>
-		/// This is never assigned in the shown code, so it stays null. Code that builds a path from
-		/// it must handle null.
+		/// The settings file, CyraVel.xml in the machine-wide application data folder.
 		/// </summary>
 		private static string configurationFilePath;
 
 		/// <summary>
-		/// NoInlining keeps the static constructor, and every member below, from being inlined by
-		/// the JIT. Each call stays a real call and shows up in stack traces under its own name.
+		/// The settings as their invariant text, by property name; a setting that is not here has
+		/// its type's default.
+		/// </summary>
+		private static Dictionary<string, string> settingValues = new Dictionary<string, string>();
+
+		/// <summary>
+		/// The settings kept encrypted in the file.
+		/// </summary>
+		private static readonly string[] secretSettings =
+		{
+			"OverridePasswordHash", "HostPayMerchantToken", "FenrodexMerchantToken", "SmtpUser", "SmtpPassword",
+			"EdgeLinkUsername", "EdgeLinkPassword", "XpressLinkWebID", "XpressLinkTerminalID", "XpressLinkAuthKey",
+			"XpressLinkWebID2", "XpressLinkTerminalID2", "XpressLinkAuthKey2"
+		};
+
+		/// <summary>
+		/// Reads the settings once per AppDomain, before the first member access.
 		/// </summary>
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		static CyraVelConfiguration()
 		{
-			// The static constructor runs once per AppDomain, before the first member access. Its
-			// result is discarded here, and LoadConfiguration always returns true, so a failed
-			// load could not surface from this point. If the constructor ever throws, every later
-			// access to the class fails with TypeInitializationException.
+			configurationFilePath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), "CyraVel.xml");
 			LoadConfiguration();
 		}
 
+		/// <summary>
+		/// Reads the settings, the tenders and the gift cards from the settings file; without a file
+		/// what is loaded stays.
+		/// </summary>
+		/// <returns>Whether the file was read.</returns>
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public static bool LoadConfiguration()
 		{
-			// This always reports success and reads nothing. Every getter below therefore returns
-			// its fixed default, no matter what file exists on disk.
-			return true;
+			if (!File.Exists(configurationFilePath))
+			{
+				return false;
+			}
+			try
+			{
+				XmlDocument configurationDoc = new XmlDocument();
+				configurationDoc.Load(configurationFilePath);
+				RijndaelSimple crypto = new RijndaelSimple();
+
+				Dictionary<string, string> values = new Dictionary<string, string>();
+				foreach (XmlNode node in configurationDoc.SelectNodes("Configuration/Settings/*"))
+				{
+					values[node.Name] = secretSettings.Contains(node.Name) ? crypto.Decrypt(node.InnerText) : node.InnerText;
+				}
+
+				LinkedList<Tender> tenderList = new LinkedList<Tender>();
+				foreach (XmlNode node in configurationDoc.SelectNodes("Configuration/Tenders/Tender"))
+				{
+					tenderList.AddLast(new Tender
+					{
+						Name = ReadValue<string>(node, "Name"),
+						Type = ReadValue<TenderType>(node, "Type"),
+						Block = ReadValue<bool>(node, "Block"),
+						CardGroup = ReadValue<string>(node, "CardGroup"),
+						MerchantId = ReadValue<string>(node, "MerchantId"),
+						PaymentType = ReadValue<PaymentType>(node, "PaymentType")
+					});
+				}
+
+				LinkedList<GiftCard> giftCardList = new LinkedList<GiftCard>();
+				foreach (XmlNode node in configurationDoc.SelectNodes("Configuration/GiftCards/GiftCard"))
+				{
+					giftCardList.AddLast(new GiftCard
+					{
+						ItemId = ReadValue<int>(node, "ItemId"),
+						Value = ReadValue<decimal>(node, "Value"),
+						Type = ReadValue<GiftCardType>(node, "Type"),
+						Description = ReadValue<string>(node, "Description"),
+						ItemLookupCode = ReadValue<string>(node, "ItemLookupCode")
+					});
+				}
+
+				settingValues = values;
+				tenders = tenderList;
+				giftCards = giftCardList;
+				return true;
+			}
+			catch (Exception ex)
+			{
+				ex.Log("CyraVelConfiguration.LoadConfiguration");
+				return false;
+			}
 		}
 
+		/// <summary>
+		/// Writes the settings, the tenders and the gift cards into the settings file, keeping what
+		/// else the file holds (the database settings).
+		/// </summary>
+		/// <returns>Whether the file was written.</returns>
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public static bool SaveConfiguration()
 		{
-			// This always reports success and writes nothing. Values assigned through the setters
-			// are not kept and are not written anywhere.
-			return true;
+			try
+			{
+				XmlDocument configurationDoc = new XmlDocument();
+				if (File.Exists(configurationFilePath))
+				{
+					configurationDoc.Load(configurationFilePath);
+				}
+				else
+				{
+					configurationDoc.AppendChild(configurationDoc.CreateElement("Configuration"));
+				}
+				XmlNode root = configurationDoc.SelectSingleNode("Configuration");
+				foreach (XmlNode node in root.SelectNodes("Settings|Tenders|GiftCards").Cast<XmlNode>().ToList())
+				{
+					root.RemoveChild(node);
+				}
+
+				XmlNode settingsNode = root.AppendChild(configurationDoc.CreateElement("Settings"));
+				foreach (KeyValuePair<string, string> setting in settingValues)
+				{
+					AppendValue(settingsNode, setting.Key, setting.Value);
+				}
+
+				XmlNode tendersNode = root.AppendChild(configurationDoc.CreateElement("Tenders"));
+				foreach (Tender tender in Tenders)
+				{
+					XmlNode node = tendersNode.AppendChild(configurationDoc.CreateElement("Tender"));
+					AppendValue(node, "Name", tender.Name);
+					AppendValue(node, "Type", tender.Type);
+					AppendValue(node, "Block", tender.Block);
+					AppendValue(node, "CardGroup", tender.CardGroup);
+					AppendValue(node, "MerchantId", tender.MerchantId);
+					AppendValue(node, "PaymentType", tender.PaymentType);
+				}
+
+				XmlNode giftCardsNode = root.AppendChild(configurationDoc.CreateElement("GiftCards"));
+				foreach (GiftCard giftCard in GiftCards)
+				{
+					XmlNode node = giftCardsNode.AppendChild(configurationDoc.CreateElement("GiftCard"));
+					AppendValue(node, "ItemId", giftCard.ItemId);
+					AppendValue(node, "Value", giftCard.Value);
+					AppendValue(node, "Type", giftCard.Type);
+					AppendValue(node, "Description", giftCard.Description);
+					AppendValue(node, "ItemLookupCode", giftCard.ItemLookupCode);
+				}
+
+				EncryptNodes(configurationDoc, new RijndaelSimple());
+				configurationDoc.Save(configurationFilePath);
+				return true;
+			}
+			catch (Exception ex)
+			{
+				ex.Log("CyraVelConfiguration.SaveConfiguration");
+				return false;
+			}
+		}
+
+		/// <summary>
+		/// Gives a setting from its stored text, or its type's default when it is not set.
+		/// </summary>
+		private static T Get<T>([CallerMemberName] string name = null)
+		{
+			string text;
+			return settingValues.TryGetValue(name, out text) ? FromText<T>(text) : default(T);
+		}
+
+		/// <summary>
+		/// Keeps a setting as its invariant text; null clears it.
+		/// </summary>
+		private static void Set<T>(T value, [CallerMemberName] string name = null)
+		{
+			if (value == null)
+			{
+				settingValues.Remove(name);
+				return;
+			}
+			settingValues[name] = TypeDescriptor.GetConverter(value.GetType()).ConvertToInvariantString(value);
+		}
+
+		private static T FromText<T>(string text)
+		{
+			return (T)TypeDescriptor.GetConverter(typeof(T)).ConvertFromInvariantString(text);
+		}
+
+		/// <summary>
+		/// Gives the value of the named child element, or the type's default without one.
+		/// </summary>
+		private static T ReadValue<T>(XmlNode node, string name)
+		{
+			XmlNode valueNode = node.SelectSingleNode(name);
+			return valueNode == null ? default(T) : FromText<T>(valueNode.InnerText);
+		}
+
+		/// <summary>
+		/// Appends a child element holding the value as invariant text; a null value is left out.
+		/// </summary>
+		private static XmlNode AppendValue(XmlNode node, string name, object value)
+		{
+			if (value == null)
+			{
+				return null;
+			}
+			XmlElement element = node.OwnerDocument.CreateElement(name);
+			element.InnerText = TypeDescriptor.GetConverter(value.GetType()).ConvertToInvariantString(value);
+			return node.AppendChild(element);
 		}
 
 		#endregion
 
+		/// <summary>
+		/// Whether the password matches the stored override password hash.
+		/// </summary>
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public static bool CheckOverridePassword(string password)
 		{
-			// Any input gives true, including null and the empty string. Callers that gate an
-			// override on this result will always let it through.
-			return true;
+			return PasswordIsValid() && HashPassword(password ?? string.Empty) == GetPasswordHash();
 		}
 
+		/// <summary>
+		/// Whether an override password is set.
+		/// </summary>
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public static bool PasswordIsValid()
 		{
-			// This always returns true, whether or not any password hash is stored.
-			return true;
+			return !string.IsNullOrEmpty(GetPasswordHash());
 		}
 
+		/// <summary>
+		/// Sets the override password and saves the settings.
+		/// </summary>
+		/// <returns>Whether the settings were saved.</returns>
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		private static bool SetPassword(string password)
 		{
-			// This always returns true and stores nothing. A later GetPasswordHash call still
-			// returns null.
-			return true;
+			SetOverridePasswordHash(password);
+			return SaveConfiguration();
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		private static string GetPasswordHash()
 		{
-			// This always returns null. A caller that compares a hash to this value must handle
-			// null before calling string methods on it.
-			return null;
+			return Get<string>(nameof(OverridePasswordHash));
 		}
 
 		/// <summary>
-		/// The body is empty, so the password passed in is discarded. OverridePasswordHash still
-		/// returns null afterwards.
+		/// Keeps the hash of the password, not the password, as OverridePasswordHash.
 		/// </summary>
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		private static void SetOverridePasswordHash(string password)
 		{
+			Set(password == null ? null : HashPassword(password), nameof(OverridePasswordHash));
 		}
 
+		/// <summary>
+		/// The SHA-256 hash of the password's UTF-8 bytes, in base 64.
+		/// </summary>
+		private static string HashPassword(string password)
+		{
+			using (SHA256 sha = SHA256.Create())
+			{
+				return Convert.ToBase64String(sha.ComputeHash(Encoding.UTF8.GetBytes(password)));
+			}
+		}
+
+		/// <summary>
+		/// Encrypts the secret settings' values in the document about to be saved.
+		/// </summary>
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		private static void EncryptNodes(XmlDocument configurationDoc, RijndaelSimple crypto)
 		{
+			foreach (string name in secretSettings)
+			{
+				XmlNode node = configurationDoc.SelectSingleNode("Configuration/Settings/" + name);
+				if (node != null)
+				{
+					node.InnerText = crypto.Encrypt(node.InnerText);
+				}
+			}
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		private static void SetHostPayMerchantToken(string token)
 		{
+			Set(token, nameof(HostPayMerchantToken));
 		}
 
 		#region Properties
 
-		/// <summary>
-		/// This backing field is never read by the Tenders property, which returns null on its own.
-		/// A value stored here would not be visible through the property.
-		/// </summary>
-		private static LinkedList<Tender> tenders = null;
+		private static LinkedList<Tender> tenders = new LinkedList<Tender>();
 
 		/// <summary>
-		/// The getter returns null, not an empty list. Enumerating the result without a null check
-		/// throws NullReferenceException. The setter discards its value.
+		/// The configured tenders.
 		/// </summary>
 		public static LinkedList<Tender> Tenders
 		{
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get
 			{
-				return null;
+				return tenders;
 			}
 
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			set
 			{
+				tenders = value;
 			}
 		}
 
 		/// <summary>
-		/// This returns null, not an empty sequence. A LINQ call or a foreach over it throws, so
-		/// callers need a null check or a "?? Enumerable.Empty" fallback.
+		/// The configured card tenders: credit/debit, credit only and debit.
 		/// </summary>
 		public static IEnumerable<Tender> CreditTenders
 		{
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get
 			{
-				return null;
+				return Tenders.Where(tender => tender.Type == TenderType.Credit || tender.Type == TenderType.CreditOnly || tender.Type == TenderType.Debit);
 			}
 		}
 
-		/// <summary>
-		/// This returns null, not an empty sequence. It has the same null handling requirement as
-		/// CreditTenders.
-		/// </summary>
 		public static IEnumerable<Tender> StoreAccountTenders
 		{
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get
 			{
-				return null;
+				return Tenders.Where(tender => tender.Type == TenderType.StoreAccount);
 			}
 		}
 
-		/// <summary>
-		/// This returns null, not an empty sequence. It has the same null handling requirement as
-		/// CreditTenders.
-		/// </summary>
 		public static IEnumerable<Tender> GiftTenders
 		{
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get
 			{
-				return null;
+				return Tenders.Where(tender => tender.Type == TenderType.GiftCard);
 			}
 		}
 		
-		/// <summary>
-		/// Like the tenders field, this is not read by its property and stays null.
-		/// </summary>
-		private static LinkedList<GiftCard> giftCards = null;
+		private static LinkedList<GiftCard> giftCards = new LinkedList<GiftCard>();
 
 		/// <summary>
-		/// The getter returns null and the setter discards its value. Adding to the result throws.
+		/// The configured gift card items.
 		/// </summary>
 		public static LinkedList<GiftCard> GiftCards
 		{
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get
 			{
-				return null;
+				return giftCards;
 			}
 
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			set
 			{
+				giftCards = value;
 			}
 		}
 
-		/// <summary>
-		/// The getter returns null, so switch or compare logic on it must allow a null processor
-		/// name.
-		/// </summary>
 		public static string PaymentProcessor
 		{
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get
 			{
-				return null;
+				return Get<string>();
 			}
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			set
 			{
+				Set(value);
 			}
 		}
 		
-		/// <summary>
-		/// This reads as true even right after it is assigned false. The same holds for every bool
-		/// setting below, because each setter discards its value.
-		/// </summary>
 		public static bool DependentOnly
 		{
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get
 			{
-				return true;
+				return Get<bool>();
 			}
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			set
 			{
+				Set(value);
 			}
 		}
 
@@ -229,11 +420,12 @@ namespace CyraVel.Configuration
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get
 			{
-				return null;
+				return Get<string>();
 			}
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			set
 			{
+				Set(value);
 			}
 		}
 
@@ -242,11 +434,12 @@ namespace CyraVel.Configuration
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get
 			{
-				return true;
+				return Get<bool>();
 			}
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			set
 			{
+				Set(value);
 			}
 		}
 
@@ -255,43 +448,43 @@ namespace CyraVel.Configuration
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get
 			{
-				return true;
+				return Get<bool>();
 			}
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			set
 			{
+				Set(value);
 			}
 		}
 
-		/// <summary>
-		/// BlockOtherTenders is always true here.
-		/// </summary>
 		public static bool BlockOtherTenders
 		{
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get
 			{
-				return true;
+				return Get<bool>();
 			}
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			set
 			{
+				Set(value);
 			}
 		}
 
 		/// <summary>
-		/// This returns null. It agrees with GetPasswordHash, which also returns null.
+		/// The hash of the override password; a password assigned here is kept as its hash.
 		/// </summary>
 		public static string OverridePasswordHash
 		{
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get
 			{
-				return null;
+				return GetPasswordHash();
 			}
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			set
 			{
+				SetOverridePasswordHash(value);
 			}
 		}
 
@@ -300,11 +493,12 @@ namespace CyraVel.Configuration
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get
 			{
-				return null;
+				return Get<string>();
 			}
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			set
 			{
+				SetHostPayMerchantToken(value);
 			}
 		}
 		
@@ -313,11 +507,12 @@ namespace CyraVel.Configuration
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get
 			{
-				return true;
+				return Get<bool>();
 			}
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			set
 			{
+				Set(value);
 			}
 		}
 		
@@ -326,11 +521,12 @@ namespace CyraVel.Configuration
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get
 			{
-				return 0;
+				return Get<int>();
 			}
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			set
 			{
+				Set(value);
 			}
 		}
 
@@ -339,11 +535,12 @@ namespace CyraVel.Configuration
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get
 			{
-				return true;
+				return Get<bool>();
 			}
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			set
 			{
+				Set(value);
 			}
 		}
 		
@@ -352,79 +549,77 @@ namespace CyraVel.Configuration
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get
 			{
-				return true;
+				return Get<bool>();
 			}
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			set
 			{
+				Set(value);
 			}
 		}
 
 		/// <summary>
-		/// This returns default(StoreAndForwardBehavior), the enum member whose value is zero, or
-		/// the bare value zero if no member has it.
+		/// Unset, this is Ask.
 		/// </summary>
 		public static StoreAndForwardBehavior StoreAndForwardAction
 		{
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get
 			{
-				return default(StoreAndForwardBehavior);
+				return Get<StoreAndForwardBehavior>();
 			}
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			set
 			{
+				Set(value);
 			}
 		}
 
 		/// <summary>
-		/// Null here means no separate action is set for large store-and-forward amounts.
-		/// LargeSnFMinimum is null as well, so there is no threshold to compare an amount against.
+		/// Null means no separate action is set for large store-and-forward amounts.
 		/// </summary>
 		public static StoreAndForwardBehavior? LargeSnFAction
 		{
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get
 			{
-				return null;
+				return Get<StoreAndForwardBehavior?>();
 			}
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			set
 			{
+				Set(value);
 			}
 		}
 
 		/// <summary>
-		/// This is null, not zero. A comparison such as "amount &gt;= LargeSnFMinimum" evaluates to
-		/// false whenever the threshold is null, so no amount counts as large.
+		/// Null means no threshold, so no amount counts as large.
 		/// </summary>
 		public static Nullable<decimal> LargeSnFMinimum
 		{
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get
 			{
-				return null;
+				return Get<Nullable<decimal>>();
 			}
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			set
 			{
+				Set(value);
 			}
 		}
 
-		/// <summary>
-		/// The check is reported as enabled while InvalidSnFBin is null, so code that uses the BIN
-		/// must handle null.
-		/// </summary>
 		public static bool EnableSnFBinValidation
 		{
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get
 			{
-				return true;
+				return Get<bool>();
 			}
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			set
 			{
+				Set(value);
 			}
 		}
 
@@ -433,27 +628,26 @@ namespace CyraVel.Configuration
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get
 			{
-				return null;
+				return Get<string>();
 			}
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			set
 			{
+				Set(value);
 			}
 		}
 
-		/// <summary>
-		/// This is null, so Path.Combine or a file open built on it throws ArgumentNullException.
-		/// </summary>
 		public static string OfflineDatabasePath
 		{
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get
 			{
-				return null;
+				return Get<string>();
 			}
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			set
 			{
+				Set(value);
 			}
 		}
 
@@ -462,11 +656,12 @@ namespace CyraVel.Configuration
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get
 			{
-				return true;
+				return Get<bool>();
 			}
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			set
 			{
+				Set(value);
 			}
 		}
 
@@ -475,62 +670,54 @@ namespace CyraVel.Configuration
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get
 			{
-				return true;
+				return Get<bool>();
 			}
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			set
 			{
+				Set(value);
 			}
 		}
 
-		/// <summary>
-		/// A retry count of zero means a loop that runs "RetryCount" times makes no retries.
-		/// </summary>
 		public static int RetryCount
 		{
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get
 			{
-				return 0;
+				return Get<int>();
 			}
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			set
 			{
+				Set(value);
 			}
 		}
 
-		/// <summary>
-		/// A timeout of zero milliseconds is passed through as it stands. Some APIs treat zero as
-		/// "fail immediately" rather than "no limit", so callers should check before using it.
-		/// </summary>
 		public static int RequestTimeoutMilliseconds
 		{
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get
 			{
-				return 0;
+				return Get<int>();
 			}
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			set
 			{
+				Set(value);
 			}
 		}
 
-		/// <summary>
-		/// EmailNotifications and SmtpEnableSSL are true while the server, user, password and both
-		/// addresses are null. Code that sends mail must check these values first, or constructing
-		/// the message will throw.
-		/// </summary>
 		public static string SmtpServer
 		{
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get
 			{
-				return null;
+				return Get<string>();
 			}
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			set
 			{
+				Set(value);
 			}
 		}
 
@@ -539,11 +726,12 @@ namespace CyraVel.Configuration
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get
 			{
-				return true;
+				return Get<bool>();
 			}
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			set
 			{
+				Set(value);
 			}
 		}
 
@@ -552,11 +740,12 @@ namespace CyraVel.Configuration
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get
 			{
-				return null;
+				return Get<string>();
 			}
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			set
 			{
+				Set(value);
 			}
 		}
 
@@ -565,11 +754,12 @@ namespace CyraVel.Configuration
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get
 			{
-				return null;
+				return Get<string>();
 			}
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			set
 			{
+				Set(value);
 			}
 		}
 
@@ -578,11 +768,12 @@ namespace CyraVel.Configuration
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get
 			{
-				return null;
+				return Get<string>();
 			}
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			set
 			{
+				Set(value);
 			}
 		}
 
@@ -591,11 +782,12 @@ namespace CyraVel.Configuration
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get
 			{
-				return null;
+				return Get<string>();
 			}
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			set
 			{
+				Set(value);
 			}
 		}
 
@@ -604,11 +796,12 @@ namespace CyraVel.Configuration
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get
 			{
-				return true;
+				return Get<bool>();
 			}
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			set
 			{
+				Set(value);
 			}
 		}
 
@@ -617,11 +810,12 @@ namespace CyraVel.Configuration
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get
 			{
-				return true;
+				return Get<bool>();
 			}
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			set
 			{
+				Set(value);
 			}
 		}
 
@@ -630,11 +824,12 @@ namespace CyraVel.Configuration
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get
 			{
-				return null;
+				return Get<string>();
 			}
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			set
 			{
+				Set(value);
 			}
 		}
 		
@@ -643,11 +838,12 @@ namespace CyraVel.Configuration
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get
 			{
-				return true;
+				return Get<bool>();
 			}
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			set
 			{
+				Set(value);
 			}
 		}
 		
@@ -656,11 +852,12 @@ namespace CyraVel.Configuration
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get
 			{
-				return true;
+				return Get<bool>();
 			}
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			set
 			{
+				Set(value);
 			}
 		}
 
@@ -669,27 +866,26 @@ namespace CyraVel.Configuration
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get
 			{
-				return true;
+				return Get<bool>();
 			}
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			set
 			{
+				Set(value);
 			}
 		}
 
-		/// <summary>
-		/// These integer settings all return zero and drop any value assigned to them.
-		/// </summary>
 		public static int StoreAndForwardVariable
 		{
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get
 			{
-				return 0;
+				return Get<int>();
 			}
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			set
 			{
+				Set(value);
 			}
 		}
 
@@ -698,11 +894,12 @@ namespace CyraVel.Configuration
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get
 			{
-				return 0;
+				return Get<int>();
 			}
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			set
 			{
+				Set(value);
 			}
 		}
 
@@ -711,11 +908,12 @@ namespace CyraVel.Configuration
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get
 			{
-				return 0;
+				return Get<int>();
 			}
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			set
 			{
+				Set(value);
 			}
 		}
 
@@ -724,11 +922,12 @@ namespace CyraVel.Configuration
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get
 			{
-				return 0;
+				return Get<int>();
 			}
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			set
 			{
+				Set(value);
 			}
 		}
 
@@ -737,44 +936,40 @@ namespace CyraVel.Configuration
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get
 			{
-				return 0;
+				return Get<int>();
 			}
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			set
 			{
+				Set(value);
 			}
 		}
 
-		/// <summary>
-		/// Zero is returned. A popup timed with this value would close at once or never start a
-		/// timer, depending on the caller.
-		/// </summary>
 		public static int PopupDisplayTime
 		{
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get
 			{
-				return 0;
+				return Get<int>();
 			}
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			set
 			{
+				Set(value);
 			}
 		}
 
-		/// <summary>
-		/// With a minimum of zero, every positive amount meets the threshold for signature capture.
-		/// </summary>
 		public static decimal SignatureCaptureMinimum
 		{
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get
 			{
-				return 0M;
+				return Get<decimal>();
 			}
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			set
 			{
+				Set(value);
 			}
 		}
 
@@ -783,11 +978,12 @@ namespace CyraVel.Configuration
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get
 			{
-				return true;
+				return Get<bool>();
 			}
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			set
 			{
+				Set(value);
 			}
 		}
 
@@ -796,28 +992,26 @@ namespace CyraVel.Configuration
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get
 			{
-				return true;
+				return Get<bool>();
 			}
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			set
 			{
+				Set(value);
 			}
 		}
 
-		/// <summary>
-		/// TipsEnabled is true while TipLine and TipCode are null, so tip handling must allow null
-		/// codes.
-		/// </summary>
 		public static string TipLine
 		{
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get
 			{
-				return null;
+				return Get<string>();
 			}
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			set
 			{
+				Set(value);
 			}
 		}
 
@@ -826,11 +1020,12 @@ namespace CyraVel.Configuration
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get
 			{
-				return null;
+				return Get<string>();
 			}
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			set
 			{
+				Set(value);
 			}
 		}
 
@@ -839,11 +1034,12 @@ namespace CyraVel.Configuration
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get
 			{
-				return true;
+				return Get<bool>();
 			}
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			set
 			{
+				Set(value);
 			}
 		}
 
@@ -852,11 +1048,12 @@ namespace CyraVel.Configuration
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get
 			{
-				return true;
+				return Get<bool>();
 			}
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			set
 			{
+				Set(value);
 			}
 		}
 
@@ -865,28 +1062,26 @@ namespace CyraVel.Configuration
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get
 			{
-				return null;
+				return Get<string>();
 			}
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			set
 			{
+				Set(value);
 			}
 		}
 
-		/// <summary>
-		/// All gateway credentials and the connection URL return null. Any client built from them
-		/// needs null checks before use.
-		/// </summary>
 		public static string EdgeLinkUsername
 		{
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get
 			{
-				return null;
+				return Get<string>();
 			}
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			set
 			{
+				Set(value);
 			}
 		}
 
@@ -895,11 +1090,12 @@ namespace CyraVel.Configuration
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get
 			{
-				return null;
+				return Get<string>();
 			}
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			set
 			{
+				Set(value);
 			}
 		}
 
@@ -908,11 +1104,12 @@ namespace CyraVel.Configuration
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get
 			{
-				return null;
+				return Get<string>();
 			}
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			set
 			{
+				Set(value);
 			}
 		}
 
@@ -921,11 +1118,12 @@ namespace CyraVel.Configuration
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get
 			{
-				return null;
+				return Get<string>();
 			}
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			set
 			{
+				Set(value);
 			}
 		}
 
@@ -934,11 +1132,12 @@ namespace CyraVel.Configuration
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get
 			{
-				return null;
+				return Get<string>();
 			}
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			set
 			{
+				Set(value);
 			}
 		}
 
@@ -947,28 +1146,29 @@ namespace CyraVel.Configuration
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get
 			{
-				return null;
+				return Get<string>();
 			}
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			set
 			{
+				Set(value);
 			}
 		}
 
 		/// <summary>
-		/// The "2" set pairs with EnableDualMerchant, which is true. Like the first set, these
-		/// values are null.
+		/// The second merchant's credentials, used with EnableDualMerchant.
 		/// </summary>
 		public static string XpressLinkWebID2
 		{
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get
 			{
-				return null;
+				return Get<string>();
 			}
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			set
 			{
+				Set(value);
 			}
 		}
 
@@ -977,11 +1177,12 @@ namespace CyraVel.Configuration
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get
 			{
-				return null;
+				return Get<string>();
 			}
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			set
 			{
+				Set(value);
 			}
 		}
 
@@ -990,28 +1191,26 @@ namespace CyraVel.Configuration
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get
 			{
-				return null;
+				return Get<string>();
 			}
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			set
 			{
+				Set(value);
 			}
 		}
 
-		/// <summary>
-		/// This returns the zero value of PhysicalDeviceType, and the serial port name below is
-		/// null. Opening a port with a null name throws ArgumentNullException.
-		/// </summary>
 		public static PhysicalDeviceType PhysicalDeviceType
 		{
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get
 			{
-				return default(PhysicalDeviceType);
+				return Get<PhysicalDeviceType>();
 			}
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			set
 			{
+				Set(value);
 			}
 		}
 
@@ -1020,11 +1219,12 @@ namespace CyraVel.Configuration
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get
 			{
-				return null;
+				return Get<string>();
 			}
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			set
 			{
+				Set(value);
 			}
 		}
 
@@ -1033,11 +1233,12 @@ namespace CyraVel.Configuration
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get
 			{
-				return true;
+				return Get<bool>();
 			}
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			set
 			{
+				Set(value);
 			}
 		}
 
@@ -1046,11 +1247,12 @@ namespace CyraVel.Configuration
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get
 			{
-				return true;
+				return Get<bool>();
 			}
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			set
 			{
+				Set(value);
 			}
 		}
 
@@ -1059,11 +1261,12 @@ namespace CyraVel.Configuration
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get
 			{
-				return null;
+				return Get<string>();
 			}
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			set
 			{
+				Set(value);
 			}
 		}
 
@@ -1072,28 +1275,26 @@ namespace CyraVel.Configuration
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get
 			{
-				return null;
+				return Get<string>();
 			}
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			set
 			{
+				Set(value);
 			}
 		}
 
-		/// <summary>
-		/// DisableStoreAndForward and AutoProcessStoreAndForward both read as true at the same
-		/// time. Callers must decide which setting takes precedence.
-		/// </summary>
 		public static bool DisableStoreAndForward
 		{
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get
 			{
-				return true;
+				return Get<bool>();
 			}
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			set
 			{
+				Set(value);
 			}
 		}
 
@@ -1102,11 +1303,12 @@ namespace CyraVel.Configuration
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get
 			{
-				return true;
+				return Get<bool>();
 			}
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			set
 			{
+				Set(value);
 			}
 		}
 
@@ -1115,11 +1317,12 @@ namespace CyraVel.Configuration
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get
 			{
-				return true;
+				return Get<bool>();
 			}
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			set
 			{
+				Set(value);
 			}
 		}
 
@@ -1128,11 +1331,12 @@ namespace CyraVel.Configuration
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get
 			{
-				return true;
+				return Get<bool>();
 			}
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			set
 			{
+				Set(value);
 			}
 		}
 
@@ -1141,11 +1345,12 @@ namespace CyraVel.Configuration
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get
 			{
-				return true;
+				return Get<bool>();
 			}
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			set
 			{
+				Set(value);
 			}
 		}
 
@@ -1154,11 +1359,12 @@ namespace CyraVel.Configuration
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get
 			{
-				return true;
+				return Get<bool>();
 			}
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			set
 			{
+				Set(value);
 			}
 		}
 
