@@ -18,7 +18,13 @@ namespace CyraVel.Tests
         {
             using (var file = new SettingsFileBackup("CyraVel.xml"))
             {
+                // No settings in memory either, as at a first start on a new register.
+                foreach (string field in new[] { "savedConfiguration", "store" })
+                {
+                    typeof(RMSDatabase).GetField(field, System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic).SetValue(null, null);
+                }
                 Application.Idle += TypeValuesAndPressOk;
+                RMSDatabase.DatabaseSettingsNeeded -= DatabaseSetupHandler.DatabaseSettingsNeeded;
                 RMSDatabase.DatabaseSettingsNeeded += DatabaseSetupHandler.DatabaseSettingsNeeded;
                 try
                 {

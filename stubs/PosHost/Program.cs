@@ -1,0 +1,62 @@
+// The example POS host: it does the POS's part and no more. It prepares its store in a folder,
+// starts the plug-in, and calls its hook methods in the POS's order for the sale in a transaction
+// file, printing what each returned and what it wrote.
+using System;
+using System.IO;
+using System.Linq;
+using CyraVel.Activities.Support;
+using CyraVel.Activities.Support.DTO.Hooks;
+using CyraVel.Activities.Support.DTO.Hooks.Helpers;
+using CyraVel.Configuration;
+using CyraVel.Data.Offline.Repositories;
+using CyraVel.Data.RMS.Repositories;
+
+namespace PosHost
+{
+    public static class Program
+    {
+        public static int Main(string[] args)
+        {
+            if (args.Length != 2)
+            {
+                Console.Error.WriteLine("usage: PosHost.exe <store folder> <transaction file>");
+                return 2;
+            }
+
+            var folder = Path.GetFullPath(args[0]);
+            Store.Prepare(folder);
+            var sale = Sale.Read(args[1]);
+            var transaction = sale.Transaction;
+            var plugIn = ApplicationController.GetInstance();
+            plugIn.Start();
+
+            Console.WriteLine("transaction start: " + plugIn.TransactionStarted(transaction));
+            var cached = new TransactionCacheRepository(CyraVelConfiguration.OfflineDatabasePath).ByTransactionNumber(transaction.TransactionNumber);
+            Console.WriteLine($"  cache: transaction {cached.TransactionNumber}, committed {cached.IsCommitted}, type {cached.TransactionType}, ticks {cached.LastPollTicks}");
+
+            foreach (var line in sale.Items)
+            {
+                Console.WriteLine($"customer display ({line.Description}): " + plugIn.ItemScanned(line.Description, line.Price * (decimal)line.Item.Quantity));
+            }
+            Console.WriteLine("  line display shows:");
+            Console.Write(File.ReadAllText(Path.Combine(folder, Store.LineDisplayName + ".txt")));
+
+            Console.WriteLine("tenders offered: " + string.Join(", ", plugIn.FilterBlockedTenders(transaction).Select(tender => tender.Name)));
+            Console.WriteLine("store account: " + plugIn.IsStoreAccount(transaction));
+            Console.WriteLine("store database offline: " + plugIn.IsRmsOffline());
+
+            sale.Record();
+            HookDataIntermediary.Instance.BitMapVariable = new[] { sale.SignatureImage() }.ToList();
+            HookDataIntermediary.Instance.ChitReceipts = new ChitReceipts
+            {
+                TransactionNumber = transaction.TransactionNumber,
+                ReceiptUnits = transaction.TenderEntryCollection.Select(tender => new ReceiptUnit { TenderAmount = tender.Amount, SplitCardHolderInfo = tender.Name }).ToList()
+            };
+            Console.WriteLine("receipt: " + plugIn.PrintReceipt(transaction));
+            Console.WriteLine("  transaction entry comment: " + new TransactionEntryRepository().ByTransactionNumber(transaction.TransactionNumber).Comment);
+            Console.WriteLine("  printed:");
+            Console.Write(File.ReadAllText(Path.Combine(folder, CyraVelConfiguration.OposPrinterName + ".txt")));
+            return 0;
+        }
+    }
+}

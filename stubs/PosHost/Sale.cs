@@ -1,0 +1,95 @@
+// Part of the example POS host: a sale read from a small text file (see sample/transaction.txt),
+// and what the POS records of it in its own tables.
+using System.Collections.Generic;
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using CyraVel.Data.RMS.Models;
+using RetailHero.POS.Core.Shared.Contracts.Models;
+using RetailHero.POS.Core.Shared.Enumerations;
+
+namespace PosHost
+{
+    public class Sale
+    {
+        public Transaction Transaction { get; } = new Transaction();
+
+        public List<(TransactionItem Item, string Description, decimal Price)> Items { get; } = new List<(TransactionItem, string, decimal)>();
+
+        public string Signature { get; private set; }
+
+        public static Sale Read(string path)
+        {
+            var sale = new Sale();
+            foreach (var line in File.ReadAllLines(path).Where(line => line.Trim().Length > 0 && !line.StartsWith("#")))
+            {
+                var words = line.Split(' ');
+                var rest = string.Join(" ", words.Skip(1));
+                switch (words[0])
+                {
+                    case "number":
+                        sale.Transaction.TransactionNumber = int.Parse(rest);
+                        break;
+                    case "bank":
+                        sale.Transaction.Name = rest;
+                        break;
+                    case "item":
+                        var item = new TransactionItem { ItemID = words[1], Quantity = double.Parse(words[2], CultureInfo.InvariantCulture) };
+                        var price = decimal.Parse(words.Last(), CultureInfo.InvariantCulture);
+                        sale.Items.Add((item, string.Join(" ", words.Skip(3).Take(words.Length - 4)), price));
+                        sale.Transaction.Items.Add(item);
+                        sale.Transaction.TransactionTotal += price * (decimal)item.Quantity;
+                        break;
+                    case "tender":
+                        sale.Transaction.TenderEntryCollection.Add(new TenderEntry
+                        {
+                            Name = words[1],
+                            Type = (TenderType)System.Enum.Parse(typeof(TenderType), words[2]),
+                            Amount = decimal.Parse(words[3], CultureInfo.InvariantCulture)
+                        });
+                        break;
+                    case "signature":
+                        sale.Signature = rest;
+                        break;
+                }
+            }
+            return sale;
+        }
+
+        /// <summary>
+        /// The POS's transaction entries of the sale, one per item, in the store database.
+        /// </summary>
+        public void Record()
+        {
+            foreach (var line in Items)
+            {
+                new TransactionEntryEntity
+                {
+                    TransactionNumber = Transaction.TransactionNumber,
+                    FullPrice = line.Price,
+                    Price = line.Price,
+                    Quantity = (float)line.Item.Quantity
+                }.Save();
+            }
+        }
+
+        /// <summary>
+        /// The signature as the PIN pad hands it over: the customer's writing as a PNG image.
+        /// </summary>
+        public byte[] SignatureImage()
+        {
+            using (var bitmap = new Bitmap(400, 100))
+            using (var graphics = Graphics.FromImage(bitmap))
+            using (var font = new Font(FontFamily.GenericSerif, 28, FontStyle.Italic))
+            using (var stream = new MemoryStream())
+            {
+                graphics.Clear(Color.White);
+                graphics.DrawString(Signature, font, Brushes.Black, 10, 25);
+                bitmap.Save(stream, ImageFormat.Png);
+                return stream.ToArray();
+            }
+        }
+    }
+}

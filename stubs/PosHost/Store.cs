@@ -1,0 +1,73 @@
+// Part of the example POS host: the store the POS keeps, made in one folder: its SQL Server
+// stand-in database from the two table scripts, the plug-in's settings, and its devices.
+using System;
+using System.IO;
+using System.Linq;
+using CyraVel.Activities.Support.DTO.Configuration;
+using CyraVel.Configuration;
+using CyraVel.DataAccess;
+using CyraVel.DataAccess.Common;
+using LORDENIX.Payments.Configuration;
+using Microsoft.PointOfService;
+
+namespace PosHost
+{
+    public static class Store
+    {
+        public const string LineDisplayName = "Line Display";
+
+        /// <summary>
+        /// Makes the folder's store database when there is none, saves the database and plug-in
+        /// settings (from the folder's settings.txt), and installs the printer and line display.
+        /// </summary>
+        public static void Prepare(string folder)
+        {
+            Directory.CreateDirectory(folder);
+            Config.ConnectionString = $"Data Source={folder};Initial Catalog=Store.db";
+            if (!File.Exists(Path.Combine(folder, "Store.db")))
+            {
+                using (var connection = Repository.OpenConnection())
+                {
+                    foreach (var script in new[] { "Store.sql", "CyraVel.sql" })
+                    {
+                        Repository.Execute(connection, File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "sql", script)), null);
+                    }
+                }
+            }
+
+            RMSDatabase.createDatabase(new DatabaseSettingsNeededEventArgs
+            {
+                TypeNeeded = RMSDatabase.RMSDatabaseType.Store,
+                Server = folder,
+                Database = "Store.db",
+                User = "",
+                Password = "",
+                Entered = true
+            });
+            RMSDatabase.Reload();
+
+            CyraVelConfiguration.SignatureFolder = Path.Combine(folder, "Signatures");
+            CyraVelConfiguration.OfflineDatabasePath = Path.Combine(folder, "Offline.db");
+            CyraVelConfiguration.Tenders.Clear();
+            foreach (var line in File.ReadAllLines(Path.Combine(folder, "settings.txt")).Where(line => line.Contains("=") && !line.StartsWith("#")))
+            {
+                var name = line.Substring(0, line.IndexOf('=')).Trim();
+                var value = line.Substring(line.IndexOf('=') + 1).Trim();
+                if (name == "Tender")
+                {
+                    var parts = value.Split(';').Select(part => part.Trim()).ToArray();
+                    CyraVelConfiguration.Tenders.AddLast(new Tender { Name = parts[0], Block = bool.Parse(parts[1]), CardGroup = parts[2] });
+                    continue;
+                }
+                var property = typeof(CyraVelConfiguration).GetProperty(name);
+                property.SetValue(null, Convert.ChangeType(value, property.PropertyType));
+            }
+            CyraVelConfiguration.SaveConfiguration();
+
+            PosExplorer.OutputFolder = folder;
+            PosExplorer.Devices.Clear();
+            PosExplorer.Devices.Add(new DeviceInfo(DeviceType.PosPrinter, CyraVelConfiguration.OposPrinterName));
+            PosExplorer.Devices.Add(new DeviceInfo(DeviceType.LineDisplay, LineDisplayName));
+        }
+    }
+}
