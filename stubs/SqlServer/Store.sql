@@ -29,7 +29,8 @@ CREATE TABLE CustomButtons (
     ButtonCommand nvarchar(255) NULL,
     Description nvarchar(255) NULL,
     Picture image NULL,
-    Style int NOT NULL DEFAULT 0
+    Style int NOT NULL DEFAULT 0,
+    LastUpdated datetime NULL
 );
 
 CREATE TABLE DailySales (
@@ -67,7 +68,8 @@ CREATE TABLE Tender (
     AllowMultipleEntries bit NOT NULL DEFAULT 0,
     DoNotPopCashDrawer bit NOT NULL DEFAULT 0,
     PreventOverTendering bit NOT NULL DEFAULT 0,
-    MaximumAmount money NOT NULL DEFAULT 0
+    MaximumAmount money NOT NULL DEFAULT 0,
+    Method nvarchar(10) NULL
 );
 
 CREATE TABLE TenderEntry (

@@ -17,6 +17,7 @@ namespace CyraVel.DataAccess
         bool Exists(TModel exists);
         void SaveMany(IEnumerable<TModel> allToSave);
         void DeleteMany(IEnumerable<TModel> allToDelete);
+        void UpdateEntity(System.Func<TModel, bool> predicate, System.Action<TModel> update);
         void ConnectAndRun(System.Action<SqlConnection> action);
         TModel ConnectAndRun(System.Func<SqlConnection, TModel> func);
 

@@ -92,6 +92,17 @@ namespace CyraVel.DataAccess
             });
         }
 
+        /// <summary>
+        /// Applies the update to every stored row that matches the predicate and saves them
+        /// together.
+        /// </summary>
+        public void UpdateEntity(Func<TModel, bool> predicate, Action<TModel> update)
+        {
+            var matches = All().Where(predicate).ToList();
+            matches.ForEach(update);
+            SaveMany(matches);
+        }
+
         public void ConnectAndRun(Action<SqlConnection> action)
         {
             using (var connection = ConnectToDatabase())

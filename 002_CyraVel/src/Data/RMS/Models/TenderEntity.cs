@@ -33,6 +33,7 @@ namespace CyraVel.Data.RMS.Models
             AllowMultipleEntries = Field<bool>(record, TenderFieldNames.AllowMultipleEntries);
             DoNotPopCashDrawer = Field<bool>(record, TenderFieldNames.DoNotPopCashDrawer);
             PreventOverTendering = Field<bool>(record, TenderFieldNames.PreventOverTendering);
+            Method = Field<string>(record, TenderFieldNames.Method);
             RecordId = Id;
         }
 
@@ -45,6 +46,7 @@ namespace CyraVel.Data.RMS.Models
             record[TenderFieldNames.AllowMultipleEntries] = AllowMultipleEntries;
             record[TenderFieldNames.DoNotPopCashDrawer] = DoNotPopCashDrawer;
             record[TenderFieldNames.PreventOverTendering] = PreventOverTendering;
+            record[TenderFieldNames.Method] = Method;
         }
         #endregion
 
@@ -70,5 +72,9 @@ namespace CyraVel.Data.RMS.Models
         public bool AllowMultipleEntries { get; set; }
         public bool DoNotPopCashDrawer { get; set; }
         public bool PreventOverTendering { get; set; }
+        /// <summary>
+        /// The tender's payment method code; "LC" marks a tender that has no card.
+        /// </summary>
+        public string Method { get; set; }
     }
 }

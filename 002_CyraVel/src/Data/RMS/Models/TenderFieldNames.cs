@@ -14,5 +14,6 @@ namespace CyraVel.Data.RMS.Models
         public const string DoNotPopCashDrawer = "DoNotPopCashDrawer";
         public const string PreventOverTendering = "PreventOverTendering";
         public const string MaximumAmount = "MaximumAmount";
+        public const string Method = "Method";
     }
 }

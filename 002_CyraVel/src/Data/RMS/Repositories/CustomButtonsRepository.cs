@@ -50,6 +50,17 @@ namespace CyraVel.Data.RMS.Repositories
 		}
 
 		/// <summary>
+		/// Gives the button with the command a new caption, stamped with the modification time.
+		/// </summary>
+		public void UpdateCustomButtonCaption(string command, string caption, DateTime modificationDateTime)
+		{
+			using (var connection = CreateConnection())
+			{
+				Repository.Execute(connection, Resources.UpdateCustomButtonCaptionFormattedSqlCommand, new { Command = command, Caption = caption, LastUpdated = modificationDateTime });
+			}
+		}
+
+		/// <summary>
 		/// Builds a blank button with a fresh Guid, display order 0 and empty command text.
 		/// </summary>
 		protected override CustomButtonsEntity CreateNew()

@@ -144,6 +144,15 @@ namespace CyraVel.Data.RMS.Repositories
 			return Convert.ToInt32(count) == 0 ? false : true;
 		}
 		
+		/// <summary> Creates the active tip item, whose price is entered at sale, with the label as its LookupCode and Description, unless an item already has that LookupCode </summary>
+		public void CreateTipItem(string label)
+		{
+			if (LookupCodeAlreadyExists(0, label))
+				return;
+
+			new RmsEntities.ItemEntity { ItemLookupCode = label, Description = label, PriceMustBeEntered = true, Inactive = false }.Save();
+		}
+
 		// Protected Methods (1) 
 		/// <summary> There is no input to this, its just used to create a new instance of the proper entity type for the repository </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]

@@ -21,6 +21,7 @@ namespace CyraVel.Data.RMS.Repositories
     {
         CustomButtonsEntity ByCommand(string buttonCommand);
         void CreateNewCustomButton(CustomButtonsByPassCriteria customButton);
+        void UpdateCustomButtonCaption(string command, string caption, DateTime modificationDateTime);
     }
 
     public interface ICyraVelConfigurationRepository : IRepositoryBase<CyraVelConfigurationEntity>
@@ -51,6 +52,7 @@ namespace CyraVel.Data.RMS.Repositories
         ItemEntity ActiveByLookupCode(string lookupCode);
         bool LookupCodeAlreadyExists(int excludeId, string lookupCode);
         bool ActiveByLookupCodeAndTypeExists(string lookupCode, int itemType);
+        void CreateTipItem(string label);
     }
 
     public interface IManagedPayerDataRepository : IRepositoryBase<ManagedPayerDataEntity>
@@ -80,6 +82,7 @@ namespace CyraVel.Data.RMS.Repositories
         bool DescriptionAlreadyExists(int excludeId, string description);
         bool DisplayOrderAlreadyExists(int excludeId, int displayOrder);
         void CreateSpotForUpdatedDisplayOrder(int displayOrder);
+        IEnumerable<TenderEntity> GetCardEntities();
     }
 
     public interface ITenderTotalsRepository : IRepositoryBase<TenderTotalsEntity>

@@ -2,6 +2,7 @@ using System.Linq;
 using System.Collections.Generic;
 using System.Data.SqlClient;
 using CyraVel.DataAccess;
+using CyraVel.Data.Enums;
 using CyraVel.Data.RMS.Models;
 
 namespace CyraVel.Data.RMS.Repositories
@@ -28,6 +29,22 @@ namespace CyraVel.Data.RMS.Repositories
             order by DisplayOrder";
 
             // Select is lazy, so entities are built only as the caller enumerates them.
+            return Repository.Query(sql, parameters).Select(x => new TenderEntity(x));
+        }
+
+        /// <summary>
+        /// The card tenders (credit/debit, credit only and debit), in display order.
+        /// </summary>
+        public IEnumerable<TenderEntity> GetCardEntities()
+        {
+            var parameters = new { credit = (int)TenderType.Credit, creditOnly = (int)TenderType.CreditOnly, debit = (int)TenderType.Debit };
+
+            string sql =
+            @"SELECT *
+            FROM Tender
+            WHERE AdditionalDetailType IN (@credit, @creditOnly, @debit)
+            order by DisplayOrder";
+
             return Repository.Query(sql, parameters).Select(x => new TenderEntity(x));
         }
 
