@@ -9,6 +9,8 @@ namespace CyraVel.Activities.Configuration {
 		public string Command { get; set; }
 		public string Description { get; set; }
 		
+		public ICustomButtonsRepository CustomButtonsRepository { get; set; }
+		
 		public void Execute() {
 			// Passes the values to the repository unchanged; no validation happens here.
 			var dataTransfer = new DataTransfer() {

@@ -1,6 +1,6 @@
 using CyraVel.Activities.Support;
 using CyraVel.Activities.Support.DTO.Configuration;
-using CyraVel.Data.RMS;
+using CyraVel.Data.RMS.Models;
 using CyraVel.Data.RMS.Repositories;
 
 namespace CyraVel.Activities.Configuration
@@ -15,17 +15,9 @@ namespace CyraVel.Activities.Configuration
 
         public void Execute()
         {
-            // Matches only rows flagged as gift cards, so an item number belonging to an ordinary
-            // item updates nothing.
-            ItemRepository.UpdateEntity(e => (e.IsGiftCard == true) && (e.Itemnr == _giftCardItem.ItemNumber), update =>
-            {
-                update.IsSoldable = _giftCardItem.IsSoldable;
-                update.GiftCardSalesItem = _giftCardItem.ItemType;
-                update.Material = _giftCardItem.Material;
-                update.TillItemDesc = _giftCardItem.TillItemDescription;
-                update.CAProhibit = _giftCardItem.CAProhibit;
-                update.CAAgeProhibit = _giftCardItem.CAAgeProhibit;
-            });
+            // Matches only gift card items (created as electronic items), so an item number
+            // belonging to an ordinary item updates nothing.
+            ItemRepository.UpdateEntity(e => (e.ItemType == (int)ItemType.Electronic) && (e.Id == _giftCardItem.ItemId), update => _giftCardItem.SynchronizeEntity(update));
 
             // Runs after the update so the cache reloads the saved values rather than the old
             // ones.

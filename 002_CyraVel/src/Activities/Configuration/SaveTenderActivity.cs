@@ -1,12 +1,11 @@
 using CyraVel.Activities.Support;
 using CyraVel.Activities.Support.DTO.Configuration;
-using CyraVel.Data.RMS;
 using CyraVel.Data.RMS.Repositories;
 
 namespace CyraVel.Activities.Configuration
 {
     /// <summary>
-    /// Copies the editable tender fields onto the stored tender keyed by its EOD tender id, then
+    /// Copies the editable tender fields onto the stored tender keyed by its tender id, then
     /// refreshes the activity cache.
     /// </summary>
     public class SaveTenderActivity : IVoidActivity
@@ -15,18 +14,9 @@ namespace CyraVel.Activities.Configuration
 
         public void Execute()
         {
-            // The EOD tender id is the match key and is not itself written, so changing it here
-            // cannot move the edit onto another row.
-            TenderRepository.UpdateEntity(e => e.EodTenderId == _tender.EOD_TenderID,
-                           update =>
-                           {
-                               update.Label = _tender.Label;
-                               update.TransactionCode = _tender.TransactionCode;
-                               update.Reference = _tender.Reference;
-                               update.SafeDrop = _tender.SafeDrop;
-                               update.Method = _tender.Method;
-                               update.TenderCategory = _tender.TenderCategory;
-                           });
+            // The tender id is the match key and is written back unchanged, so the edit cannot
+            // move onto another row.
+            TenderRepository.UpdateEntity(e => e.Id == _tender.TenderId, update => _tender.SynchronizeEntity(update));
 
             // Must follow the update, or the cache would keep serving the previous tender
             // settings.

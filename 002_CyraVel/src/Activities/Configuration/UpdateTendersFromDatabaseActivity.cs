@@ -1,33 +1,33 @@
 using CyraVel.Activities.Support;
 using CyraVel.Activities.Support.DTO.Configuration;
-using CyraVel.Data.RMS;
+using CyraVel.Configuration;
 using CyraVel.Data.RMS.Models;
 using CyraVel.Data.RMS.Repositories;
-using System;
+using System.Collections.Generic;
 using System.Linq;
 
 namespace CyraVel.Activities.Configuration
 {
     /// <summary>
-    /// Loads all tenders and card records, links each to its partner by EOD tender id, applies the
+    /// Loads all tenders and card records, links each to its partner by tender id, applies the
     /// per-tender rules and publishes the list to the configuration.
     /// </summary>
     public class UpdateTendersFromDatabaseActivity : IVoidActivity
     {
         public void Execute()
         {
-            var tenders = TenderRepository.GetEntities().Select(Convert).ToList();
+            var tenders = TenderRepository.All().Select(Convert).ToList();
             var cards = TenderRepository.GetCardEntities().Select(Convert).ToList();
 
             // Links run in both directions, so either side can reach the other; a tender with no
             // card gets a null CreditCard.
-            tenders.ForEach(t => t.CreditCard = cards.FirstOrDefault(c => c.EodTenderid == t.EOD_TenderID));
-            cards.ForEach(c => c.EftTender = tenders.FirstOrDefault(t => t.EOD_TenderID == c.EodTenderid));
+            tenders.ForEach(t => t.CreditCard = cards.FirstOrDefault(c => c.TenderId == t.TenderId));
+            cards.ForEach(c => c.EftTender = tenders.FirstOrDefault(t => t.TenderId == c.TenderId));
 
             // Has to follow the linking, since the callback reads CreditCard and EftTender.
             tenders.ForEach(Callback);
 
-            Configuration.Tenders = tenders;
+            CyraVelConfiguration.Tenders = new LinkedList<Tender>(tenders);
         }
 
         private static Tender Convert(TenderEntity tenderEntity)
@@ -45,15 +45,15 @@ namespace CyraVel.Activities.Configuration
                 // EFT tender.
                 if (tender.CreditCard.TLOG == 1)
                 {
-                    tender.Bank = tender.CreditCard.BankNumber;
+                    tender.CardGroup = tender.CreditCard.BankNumber;
 
-                    tender.EftTender.TransactionCode = tender.TransactionCode;
+                    tender.EftTender.Code = tender.Code;
 
                 }
 
                 if (tender.CreditCard.IsEftDevice && tender.CreditCard.SupportsEft)
                 {
-                    tender.EftTender.TransactionCode = tender.TransactionCode;
+                    tender.EftTender.Code = tender.Code;
                 }
             }
         }

@@ -19,6 +19,8 @@ namespace CyraVel.Activities.Support.DTO.Configuration
         public TenderType Type { get; set; }
         public int DisplayOrder { get; set; }
         public string Description { get; set; }
+        /// <summary>The payment method code; "LC" marks a tender that has no card.</summary>
+        public string Method { get; set; }
         #endregion
 
         #region Settings
@@ -32,9 +34,23 @@ namespace CyraVel.Activities.Support.DTO.Configuration
         public PaymentType PaymentType { get; set; }
         #endregion
 
+        #region Card
+        /// <summary>The tender's card record, linked when the tenders are loaded from the database.</summary>
+        public Tender CreditCard { get; set; }
+        /// <summary>The card record's tender, linked when the tenders are loaded from the database.</summary>
+        public Tender EftTender { get; set; }
+        /// <summary>
+        /// The card record's settings; the store's tender table has no columns for them.
+        /// </summary>
+        public int TLOG { get; set; }
+        public string BankNumber { get; set; }
+        public bool IsEftDevice { get; set; }
+        public bool SupportsEft { get; set; }
+        #endregion
+
         #region Methods
         /// <summary>
-        /// Overwrites all five fields on the given entity and returns that same instance, so the
+        /// Overwrites all six fields on the given entity and returns that same instance, so the
         /// caller's tracked entity is updated in place. The entity must not be null.
         /// </summary>
         public TenderEntity SynchronizeEntity(TenderEntity tenderEntity)
@@ -44,6 +60,7 @@ namespace CyraVel.Activities.Support.DTO.Configuration
             tenderEntity.AdditionalDetailType = Type;
             tenderEntity.DisplayOrder = DisplayOrder;
             tenderEntity.Description = Description;
+            tenderEntity.Method = Method;
 
             return tenderEntity;
         }
@@ -65,6 +82,7 @@ namespace CyraVel.Activities.Support.DTO.Configuration
             Type = tenderEntity.AdditionalDetailType;
             DisplayOrder = tenderEntity.DisplayOrder;
             Description = tenderEntity.Description;
+            Method = tenderEntity.Method;
         }
         #endregion
     }
