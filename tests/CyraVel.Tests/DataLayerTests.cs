@@ -7,43 +7,13 @@ using CyraVel.Data.Offline.Repositories;
 using CyraVel.Data.RMS.Criteria;
 using CyraVel.Data.RMS.Models;
 using CyraVel.Data.RMS.Repositories;
-using CyraVel.Data.Services;
-using CyraVel.DataAccess;
-using CyraVel.DataAccess.Common;
 using Xunit;
 
 namespace CyraVel.Tests
 {
-    /// <summary>
-    /// Each test runs on a new stand-in store database made from the two table scripts.
-    /// </summary>
     [Collection("Store database")]
-    public class DataLayerTests : IDisposable
+    public class DataLayerTests : FreshStoreDatabase
     {
-        private readonly string folder = Path.Combine(Path.GetTempPath(), "cyravel-" + Guid.NewGuid().ToString("N"));
-
-        public DataLayerTests()
-        {
-            Directory.CreateDirectory(folder);
-            Config.ConnectionString = $"Data Source={folder};Initial Catalog=Store.db";
-            ConfigurationDataService.Default.GetCyraVelConfiguration().TerminalID = "T1";
-            var root = AppDomain.CurrentDomain.BaseDirectory;
-            while (!File.Exists(Path.Combine(root, "Program.sln")))
-            {
-                root = Path.GetDirectoryName(root.TrimEnd(Path.DirectorySeparatorChar));
-            }
-
-            foreach (var script in new[] { "stubs/SqlServer/Store.sql", "002_CyraVel/sql/CyraVel.sql" })
-            {
-                Execute(File.ReadAllText(Path.Combine(root, script)));
-            }
-        }
-
-        public void Dispose()
-        {
-            Directory.Delete(folder, true);
-        }
-
         [Fact]
         public void CyraVelRecord_SavedThenFoundByOrderIdAndTenderEntryId()
         {
@@ -158,14 +128,6 @@ namespace CyraVel.Tests
             repository.ClearProcessedRecords();
             Assert.Equal(2, repository.Count());
             Assert.False(repository.ExistsForCyraVelEntityId(3));
-        }
-
-        private static void Execute(string sql)
-        {
-            using (var connection = Repository.OpenConnection())
-            {
-                Repository.Execute(connection, sql, null);
-            }
         }
     }
 }
