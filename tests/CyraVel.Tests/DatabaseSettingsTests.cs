@@ -50,6 +50,37 @@ namespace CyraVel.Tests
             }
         }
 
+        [Fact]
+        public void SetupFormTest_WithAFolderThatHoldsNoDatabase_ReportsFailure()
+        {
+            string shown = null;
+            EventHandler readAndClose = (sender, e) =>
+            {
+                Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(open => open.Controls.Find("messageLabel", true).Any());
+                if (box != null)
+                {
+                    shown = box.Controls.Find("messageLabel", true)[0].Text;
+                    box.Close();
+                }
+            };
+            using (var form = new DatabaseSetupForm(RMSDatabase.RMSDatabaseType.Store))
+            {
+                form.Show();
+                form.Controls.Find("serverBox", true)[0].Text = Path.Combine(Path.GetTempPath(), "cyravel-" + Guid.NewGuid().ToString("N"));
+                form.Controls.Find("databaseBox", true)[0].Text = "Store.db";
+                Application.Idle += readAndClose;
+                try
+                {
+                    ((Button)form.Controls.Find("Test", true)[0]).PerformClick();
+                }
+                finally
+                {
+                    Application.Idle -= readAndClose;
+                }
+            }
+            Assert.StartsWith("The connection to the database failed", shown);
+        }
+
         static void TypeValuesAndPressOk(object sender, EventArgs e)
         {
             Form form = Application.OpenForms.Cast<Form>().FirstOrDefault(open => open.Name == "DatabaseSetupForm" && open.Visible);
