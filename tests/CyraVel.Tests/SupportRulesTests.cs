@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using CyraVel.Activities.Support.DTO.DirectFenrodex;
+using CyraVel.Activities.Support.DTO.DTG.Responses;
 using CyraVel.Activities.Support.DTO.Eft.EdgeLink;
 using CyraVel.Activities.Support.Enums;
 using CyraVel.Activities.Support.Enums.Eft.EdgeLink;
@@ -69,6 +70,16 @@ namespace CyraVel.Tests
             Assert.Equal(DTGResponseCode.NeedsRetry, DTGResponseCodeValue.Instance.GetResponseCode("3"));
             Assert.Throws<KeyNotFoundException>(() => DTGResponseCodeValue.Instance.GetResponseCode("4"));
             Assert.Equal("48", DTGTrackCapabilityValue.Instance.GetProcessableTracks(DTGTrackCapability.Both));
+
+            var reply = CreditRawResponse.Deserialize("<GatewayResponse><ResponseCode>00000001</ResponseCode><TransactionID>T9</TransactionID>"
+                + "<Amount>12.50</Amount><CardType>J</CardType><CardBrand>mc</CardBrand><ExpDate>0927</ExpDate><EntryMethod>S</EntryMethod></GatewayResponse>");
+            var typed = new CreditResponse(reply);
+            Assert.Equal("T9", typed.TransactionId);
+            Assert.Equal(12.50m, typed.Amount);
+            Assert.Equal(DTGCardType.Chip, typed.CardType);
+            Assert.Equal(DTGCardBrand.Mastercard, typed.CardBrand);
+            Assert.Equal(new DateTime(2027, 9, 1), typed.Expiration);
+            Assert.Equal(DTGEntryMethod.Swiped, typed.EntryMethod);
         }
 
         [Fact]

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using CyraVel.Activities.Support.Enums;
 
 namespace CyraVel.Activities.Support.DTO.DTG.Responses
@@ -49,10 +50,28 @@ namespace CyraVel.Activities.Support.DTO.DTG.Responses
         }
 
         /// <summary>
-        /// Fields not set here keep their default values.
+        /// Reads the gateway's codes into their enums and its MMYY expiration into a date (null
+        /// when it is not one); a code outside the tables throws.
         /// </summary>
         public CreditResponse(CreditRawResponse rawResponse)
         {
+            ResponseCode = rawResponse.ResponseCode;
+            ResponseDescription = rawResponse.ResponseDescription;
+            TransactionId = rawResponse.TransactionId;
+            Amount = rawResponse.Amount;
+            TaxAmount = rawResponse.TaxAmount;
+            GratuityAmount = rawResponse.GratuityAmount;
+            CardBalance = rawResponse.CardBalance;
+            CardType = DTGCardTypeValue.Instance.GetCardType(rawResponse.CardType);
+            CardBrand = DTGCardBrandLabel.Instance.GetCardBrand(rawResponse.CardBrand);
+            MaskedAccountNumber = rawResponse.MaskedAccountNumber;
+            DateTime expiration;
+            Expiration = DateTime.TryParseExact(rawResponse.ExpirationDate, "MMyy", CultureInfo.InvariantCulture, DateTimeStyles.None, out expiration) ? expiration : (DateTime?)null;
+            EntryMethod = DTGEntryMethodValue.Instance.GetEntryMethod(rawResponse.EntryMethod);
+            CardholderName = rawResponse.CardholderName;
+            ProcessorResponse = rawResponse.ProcessorResponse;
+            ApprovalCode = rawResponse.ApprovalCode;
+            ReceiptId = rawResponse.ReceiptId;
         }
     }
 }
