@@ -1,4 +1,3 @@
-using System;
 using System.Linq;
 using System.Text;
 using RetailHero.POS.Core.Shared.Contracts.Models;
