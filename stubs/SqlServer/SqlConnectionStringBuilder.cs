@@ -6,13 +6,11 @@ using System.Globalization;
 namespace System.Data.SqlClient
 {
     /// <summary>
-    /// Reads and writes the connection string keys the plug-in uses. The port is kept, as SQL Server
+    /// Reads and writes the connection string keys the plug-in uses. A port stands, as SQL Server
     /// keeps it, after a comma in the Data Source.
     /// </summary>
     public sealed class SqlConnectionStringBuilder : DbConnectionStringBuilder
     {
-        private const uint DefaultPortNumber = 1433;
-
         public SqlConnectionStringBuilder()
         {
         }
@@ -44,22 +42,6 @@ namespace System.Data.SqlClient
         {
             get { return Read("Password"); }
             set { this["Password"] = value; }
-        }
-
-        /// <summary>
-        /// The port after the comma in the Data Source, or 1433 when none is given.
-        /// </summary>
-        public uint PortNumber
-        {
-            get
-            {
-                var parts = DataSource.Split(',');
-                return parts.Length > 1 ? uint.Parse(parts[1].Trim(), CultureInfo.InvariantCulture) : DefaultPortNumber;
-            }
-            set
-            {
-                DataSource = DataSource.Split(',')[0].Trim() + "," + value.ToString(CultureInfo.InvariantCulture);
-            }
         }
 
         private string Read(string keyword)
