@@ -55,29 +55,10 @@ namespace Microsoft.PointOfService
         {
             if (device == null)
             {
-                throw new PosControlException("No device given.", ErrorCode.NoExist);
+                throw new InvalidOperationException("No device given.");
             }
             return device.Type == DeviceType.PosPrinter ? (PosDevice)new PosPrinter(device) : new LineDisplay(device);
         }
-    }
-
-    public enum ErrorCode
-    {
-        NoExist,
-        Closed,
-        NotClaimed,
-        Disabled
-    }
-
-    public class PosControlException : Exception
-    {
-        public PosControlException(string message, ErrorCode errorCode)
-            : base(message)
-        {
-            ErrorCode = errorCode;
-        }
-
-        public ErrorCode ErrorCode { get; }
     }
 
     /// <summary>
@@ -106,7 +87,7 @@ namespace Microsoft.PointOfService
         {
             if (!opened)
             {
-                throw new PosControlException("The device is not open.", ErrorCode.Closed);
+                throw new InvalidOperationException("The device is not open.");
             }
             claimed = true;
         }
@@ -122,11 +103,11 @@ namespace Microsoft.PointOfService
         {
             if (!claimed)
             {
-                throw new PosControlException("The device is not claimed.", ErrorCode.NotClaimed);
+                throw new InvalidOperationException("The device is not claimed.");
             }
             if (!DeviceEnabled)
             {
-                throw new PosControlException("The device is not enabled.", ErrorCode.Disabled);
+                throw new InvalidOperationException("The device is not enabled.");
             }
             File.AppendAllText(Path.Combine(PosExplorer.OutputFolder, Device.ServiceObjectName + ".txt"), text);
         }
