@@ -1,12 +1,12 @@
 // The example POS host: it does the POS's part and no more. It prepares its store in a folder,
 // starts the plug-in, and calls its hook methods in the POS's order for the sale in a transaction
-// file, printing what each returned and what it wrote.
+// file, printing what each returned and what it wrote: the sale's card tender is paid at the
+// terminal before the receipt.
 using System;
 using System.IO;
 using System.Linq;
 using CyraVel.Activities.Support;
-using CyraVel.Activities.Support.DTO.Hooks;
-using CyraVel.Activities.Support.DTO.Hooks.Helpers;
+using CyraVel.Activities.Support.Enums.Eft;
 using CyraVel.Configuration;
 using CyraVel.Data.Offline.Repositories;
 using CyraVel.Data.RMS.Repositories;
@@ -45,13 +45,26 @@ namespace PosHost
             Console.WriteLine("store account: " + plugIn.IsStoreAccount(transaction));
             Console.WriteLine("store database offline: " + plugIn.IsRmsOffline());
 
-            sale.Record();
-            HookDataIntermediary.Instance.BitMapVariable = new[] { sale.SignatureImage() }.ToList();
-            HookDataIntermediary.Instance.ChitReceipts = new ChitReceipts
+            sale.SwipeCard(CyraVelConfiguration.EdgeLinkPcPath);
+            var payment = plugIn.TenderTransaction(transaction);
+            Console.WriteLine("tender: " + payment.Status);
+            foreach (var result in payment.EftResult)
             {
-                TransactionNumber = transaction.TransactionNumber,
-                ReceiptUnits = transaction.TenderEntryCollection.Select(tender => new ReceiptUnit { TenderAmount = tender.Amount, SplitCardHolderInfo = tender.Name }).ToList()
-            };
+                Console.WriteLine($"  {result.TenderName} {result.TenderedAmount:0.00}: {result.Status} ({result.ResponseText}), approval code {result.ApprovalCode}, reference {result.ReferenceId}");
+            }
+            foreach (var row in new CyraVelRepository().All().Where(row => row.TransactionNumber == transaction.TransactionNumber))
+            {
+                Console.WriteLine($"  CyraVel row {row.Id}: {row.RequestType} {row.AuthorizedAmount:0.00} of {row.RequestedAmount:0.00} on card {row.AccountLastFour} expiring {row.Expiration:MM/yy}, approval code {row.ApprovalCode}, processor {row.PaymentProcessorType}");
+            }
+
+            if (payment.Status != EftResultStatus.OK && payment.Status != EftResultStatus.Partial)
+            {
+                plugIn.ClearCancelledTenders(transaction, payment);
+                Console.WriteLine("  declined: the tenders are cleared (" + transaction.TenderEntryCollection.Count + " left) and no receipt is printed");
+                return 1;
+            }
+
+            sale.Record();
             Console.WriteLine("receipt: " + plugIn.PrintReceipt(transaction));
             Console.WriteLine("  transaction entry comment: " + new TransactionEntryRepository().ByTransactionNumber(transaction.TransactionNumber).Comment);
             Console.WriteLine("  printed:");

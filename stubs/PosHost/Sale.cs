@@ -18,7 +18,12 @@ namespace PosHost
 
         public List<(TransactionItem Item, string Description, decimal Price)> Items { get; } = new List<(TransactionItem, string, decimal)>();
 
-        public string Signature { get; private set; }
+        /// <summary>
+        /// The card swiped at the terminal: its number, its expiration (MMYY) and the cardholder's name.
+        /// </summary>
+        public string Card { get; private set; }
+
+        public string CardholderName => Card?.Split(new[] { ' ' }, 3)[2];
 
         public static Sale Read(string path)
         {
@@ -50,8 +55,8 @@ namespace PosHost
                             Amount = decimal.Parse(words[3], CultureInfo.InvariantCulture)
                         });
                         break;
-                    case "signature":
-                        sale.Signature = rest;
+                    case "card":
+                        sale.Card = rest;
                         break;
                 }
             }
@@ -76,7 +81,16 @@ namespace PosHost
         }
 
         /// <summary>
-        /// The signature as the PIN pad hands it over: the customer's writing as a PNG image.
+        /// Swipes the sale's card at the payment terminal: the EdgeLink PC stand-in beside the
+        /// configured EdgeLink PC program reads it from card.txt.
+        /// </summary>
+        public void SwipeCard(string edgeLinkPcPath)
+        {
+            File.WriteAllText(Path.Combine(Path.GetDirectoryName(edgeLinkPcPath), "card.txt"), Card);
+        }
+
+        /// <summary>
+        /// The signature as the PIN pad hands it over: the cardholder's writing as a PNG image.
         /// </summary>
         public byte[] SignatureImage()
         {
@@ -86,7 +100,7 @@ namespace PosHost
             using (var stream = new MemoryStream())
             {
                 graphics.Clear(Color.White);
-                graphics.DrawString(Signature, font, Brushes.Black, 10, 25);
+                graphics.DrawString(CardholderName, font, Brushes.Black, 10, 25);
                 bitmap.Save(stream, ImageFormat.Png);
                 return stream.ToArray();
             }

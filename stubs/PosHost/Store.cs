@@ -5,6 +5,7 @@ using System.IO;
 using System.Linq;
 using CyraVel.Activities.Support.DTO.Configuration;
 using CyraVel.Configuration;
+using CyraVel.Data.Enums;
 using CyraVel.DataAccess;
 using CyraVel.DataAccess.Common;
 using LORDENIX.Payments.Configuration;
@@ -48,6 +49,7 @@ namespace PosHost
 
             CyraVelConfiguration.SignatureFolder = Path.Combine(folder, "Signatures");
             CyraVelConfiguration.OfflineDatabasePath = Path.Combine(folder, "Offline.db");
+            CyraVelConfiguration.EdgeLinkPcPath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "EdgeLinkPC.exe");
             CyraVelConfiguration.Tenders.Clear();
             foreach (var line in File.ReadAllLines(Path.Combine(folder, "settings.txt")).Where(line => line.Contains("=") && !line.StartsWith("#")))
             {
@@ -56,11 +58,11 @@ namespace PosHost
                 if (name == "Tender")
                 {
                     var parts = value.Split(';').Select(part => part.Trim()).ToArray();
-                    CyraVelConfiguration.Tenders.AddLast(new Tender { Name = parts[0], Block = bool.Parse(parts[1]), CardGroup = parts[2] });
+                    CyraVelConfiguration.Tenders.AddLast(new Tender { Name = parts[0], Block = bool.Parse(parts[1]), CardGroup = parts[2], Type = (TenderType)Enum.Parse(typeof(TenderType), parts[3]) });
                     continue;
                 }
                 var property = typeof(CyraVelConfiguration).GetProperty(name);
-                property.SetValue(null, Convert.ChangeType(value, property.PropertyType));
+                property.SetValue(null, property.PropertyType.IsEnum ? Enum.Parse(property.PropertyType, value) : Convert.ChangeType(value, property.PropertyType));
             }
             CyraVelConfiguration.SaveConfiguration();
 

@@ -44,6 +44,10 @@ namespace RetailHero.POS.Core.Shared.Contracts.Models
         string Name { get; }
         TenderType Type { get; }
         decimal Amount { get; }
+        /// <summary>Pending until the transaction the entry is on is committed.</summary>
+        TenderState Status { get; }
+        /// <summary>The card of a card tender as the POS keeps it, encrypted.</summary>
+        string EncryptedCardData { get; }
     }
 
     public interface ITransactionItem
@@ -135,6 +139,8 @@ namespace RetailHero.POS.Core.Shared.Contracts.Models
         public string Name { get; set; }
         public TenderType Type { get; set; }
         public decimal Amount { get; set; }
+        public TenderState Status { get; set; } = TenderState.Pending;
+        public string EncryptedCardData { get; set; }
     }
 
     public class TransactionItem : ITransactionItem
@@ -172,6 +178,12 @@ namespace RetailHero.POS.Core.Shared.Enumerations
     {
         Cash,
         CC
+    }
+
+    public enum TenderState
+    {
+        Pending,
+        Committed
     }
 
     public enum RecallType

@@ -20,19 +20,19 @@ using Xunit;
 namespace CyraVel.Tests
 {
     /// <summary>
-    /// The hooks as the example host calls them, on the sample store and sale in a new folder.
+    /// The sample store and sale in a new folder, prepared as the example host prepares them, and
+    /// the plug-in started.
     /// </summary>
-    [Collection("Settings files")]
-    public class HookTests : IDisposable
+    public abstract class SampleStore : IDisposable
     {
         private readonly SettingsFileBackup settings = new SettingsFileBackup("CyraVel.xml");
-        private readonly string folder = Path.Combine(Path.GetTempPath(), "cyravel-" + Guid.NewGuid().ToString("N"));
-        private readonly ApplicationController plugIn = ApplicationController.GetInstance();
-        private readonly Sale sale;
+        protected readonly string folder = Path.Combine(Path.GetTempPath(), "cyravel-" + Guid.NewGuid().ToString("N"));
+        protected readonly string sample = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "sample");
+        protected readonly ApplicationController plugIn = ApplicationController.GetInstance();
+        protected readonly Sale sale;
 
-        public HookTests()
+        protected SampleStore()
         {
-            var sample = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "sample");
             Directory.CreateDirectory(folder);
             File.Copy(Path.Combine(sample, "settings.txt"), Path.Combine(folder, "settings.txt"));
             Store.Prepare(folder);
@@ -45,7 +45,14 @@ namespace CyraVel.Tests
             settings.Dispose();
             Directory.Delete(folder, true);
         }
+    }
 
+    /// <summary>
+    /// The hooks as the example host calls them, on the sample store and sale in a new folder.
+    /// </summary>
+    [Collection("Settings files")]
+    public class HookTests : SampleStore
+    {
         [Fact]
         public void TransactionStart_MarksTheTransactionUncommittedInTheCache()
         {

@@ -1368,6 +1368,24 @@ namespace CyraVel.Configuration
 			}
 		}
 
+		/// <summary>
+		/// The EdgeLink PC program the card payments are run through; without one, EdgeLink PC is
+		/// looked for in its default install folder.
+		/// </summary>
+		public static string EdgeLinkPcPath
+		{
+			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+			get
+			{
+				return Get<string>();
+			}
+			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+			set
+			{
+				Set(value);
+			}
+		}
+
 		#endregion
 	}
 }

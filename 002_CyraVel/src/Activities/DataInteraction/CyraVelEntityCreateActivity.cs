@@ -5,7 +5,6 @@ using CyraVel.Activities.Support.DTO.Eft;
 using CyraVel.Activities.Support.Extensions;
 using CyraVel.Data.Enums;
 using CyraVel.Data.RMS.Models;
-using CyraVel.Activities.Support.Utility;
 using System.Linq;
 
 namespace CyraVel.Activities.DataInteraction

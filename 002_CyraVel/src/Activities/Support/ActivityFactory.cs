@@ -1,5 +1,6 @@
 using RetailHero.POS.Core.Shared.Contracts.Models;
 using CyraVel.Activities.DataInteraction;
+using CyraVel.Activities.Eft.EdgeLink.Processors;
 using CyraVel.Activities.Hooks;
 using CyraVel.Data.RMS.Repositories;
 
@@ -18,6 +19,11 @@ namespace CyraVel.Activities.Support
         public RemoveManagedPayerDataFromDatabaseActivity BuildRemoveManagedPayerDataFromDatabaseActivity()
         {
             return new RemoveManagedPayerDataFromDatabaseActivity { ManagedPayerDataRepository = new ManagedPayerDataRepository() };
+        }
+
+        public EdgeLinkRequestActivity BuildHandleEdgeLinkRequestActivity()
+        {
+            return new EdgeLinkRequestActivity();
         }
 
         public PrintReceiptActivity BuildPrintReceiptActivity(ITransaction transaction)

@@ -1,8 +1,13 @@
 using System.Collections.Generic;
 using System.Data.SqlClient;
+using System.Linq;
 using RetailHero.POS.Core.Shared.Contracts.Models;
+using RetailHero.POS.Core.Shared.Enumerations;
+using CyraVel.Activities.Eft.Requests;
+using CyraVel.Activities.Handlers;
 using CyraVel.Activities.Hooks;
 using CyraVel.Activities.Hooks.Helpers;
+using CyraVel.Activities.Support.DTO.Configuration;
 using CyraVel.Activities.Support.DTO.Eft;
 using CyraVel.Activities.Support.Models;
 using CyraVel.Configuration;
@@ -114,6 +119,69 @@ namespace CyraVel.Activities.Support
         public bool IsRmsOffline()
         {
             return new DetermineRmsOfflineActivity().Execute();
+        }
+
+        /// <summary>
+        /// Tender point: the transaction's card tenders become payment requests on their configured
+        /// tenders and run through their processors; the outcome is also left for the receipt hook.
+        /// </summary>
+        public EftHandlerResult TenderTransaction(ITransaction transaction)
+        {
+            var connectionIsOnline = true;
+            var cardTenderEntries = new LinkedList<ITenderEntry>(transaction.TenderEntryCollection.Where(tenderEntry => tenderEntry.Type == TenderType.CC));
+            var eftRequests = new LinkedList<EftRequest>();
+            foreach (var tenderEntry in cardTenderEntries)
+            {
+                var conversion = new EftRequestConversionActivity
+                {
+                    Transaction = transaction,
+                    TenderEntry = tenderEntry,
+                    TenderEntryCollection = new LinkedList<ITenderEntry>(new[] { tenderEntry }),
+                    ConnectionIsOnline = connectionIsOnline,
+                    Tenders = new LinkedList<Tender>(CyraVelConfiguration.Tenders.Where(tender => tender.Name == tenderEntry.Name))
+                };
+                foreach (var eftRequest in conversion.Execute())
+                {
+                    eftRequests.AddLast(eftRequest);
+                }
+            }
+
+            return new EftTransactionHandlerActivity
+            {
+                Transaction = transaction,
+                TenderEntryCollection = cardTenderEntries,
+                EftRequests = eftRequests,
+                ConnectionIsOnline = connectionIsOnline
+            }.Execute();
+        }
+
+        /// <summary>
+        /// Tender check after a stopped tender: a cancelled return's card refunds are reversed, and
+        /// the transaction's tenders are cleared.
+        /// </summary>
+        public void ClearCancelledTenders(ITransaction transaction, EftHandlerResult eftHandlerResult)
+        {
+            new ClearCancelledTendersActivity { Transaction = transaction, EftHandlerResult = eftHandlerResult }.Execute();
+        }
+
+        /// <summary>
+        /// Tender check when the POS takes the card tenders back: the approved payments are
+        /// reversed, and the ones reversed are given back to be removed from the sale.
+        /// </summary>
+        public LinkedList<EftResult> RollbackSuccessfulTenders(IEnumerable<EftResult> eftResults)
+        {
+            return new RollbackSuccessfulTendersActivity { EftResults = eftResults }.Execute();
+        }
+
+        /// <summary>
+        /// Tender check before a void: false while the voided transaction's payments still wait
+        /// in the store-and-forward queue.
+        /// </summary>
+        public bool IsOnlineForVoid(ITransaction transaction)
+        {
+            var activity = new HandleStoreAndForwardEntriesActivity { Transaction = transaction };
+            activity.Execute();
+            return activity.OnlineForRmsTransaction;
         }
     }
 }

@@ -6,7 +6,7 @@ namespace CyraVel.Activities.Support
     /// <summary>
     /// Makes a value of one type from a value of another: an enumeration value by its name, an
     /// object through the target's constructor that takes the source, or else by copying the
-    /// properties both types have under the same name.
+    /// properties both types have under the same name (a value also into its nullable form).
     /// </summary>
     public static class Refract
     {
@@ -27,7 +27,7 @@ namespace CyraVel.Activities.Support
             foreach (var property in typeof(TDst).GetProperties().Where(property => property.CanWrite))
             {
                 var sourceProperty = typeof(TSrc).GetProperty(property.Name);
-                if (sourceProperty != null && sourceProperty.CanRead && property.PropertyType.IsAssignableFrom(sourceProperty.PropertyType))
+                if (sourceProperty != null && sourceProperty.CanRead && (property.PropertyType.IsAssignableFrom(sourceProperty.PropertyType) || Nullable.GetUnderlyingType(property.PropertyType) == sourceProperty.PropertyType))
                 {
                     property.SetValue(target, sourceProperty.GetValue(source));
                 }

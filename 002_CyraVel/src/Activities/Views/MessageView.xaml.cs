@@ -1,7 +1,9 @@
 using System;
 using System.Windows;
 using System.Windows.Media;
+using CyraVel.Activities.Support.Enums.Views;
 using CyraVel.Activities.Views.Models;
+using CyraVel.Configuration;
 using System.Windows.Threading;
 using FirstFloor.ModernUI.Windows.Controls;
 
@@ -56,11 +58,10 @@ namespace CyraVel.Activities.Views
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void AcceptButton_Click(object sender, RoutedEventArgs e)
         {
-            // The password is checked only when the view model requires one, using exact,
-            // case-sensitive string equality. A mismatch shows a message and leaves the dialog
-            // open.
-            if (this.viewModel.RequiresPassword
-                && PasswordTextBox.Password != this.viewModel.Password)
+            // The password is checked only when the view model requires one, against the override
+            // password of the settings. A mismatch shows a message and leaves the dialog open.
+            if (this.viewModel.RequirePassword
+                && !CyraVelConfiguration.CheckOverridePassword(PasswordTextBox.Password))
             {
                 ModernDialog.ShowMessage("Password required to override", "Password Required", System.Windows.MessageBoxButton.OK);
             }
@@ -121,7 +122,7 @@ namespace CyraVel.Activities.Views
                 MessageTextBlock.Text = messageViewModel.Message;
                 CancelButton.Content = System.Configuration.ConfigurationManager.AppSettings["MessageViewCancelText"]; 
                 AcceptButton.Content =  System.Configuration.ConfigurationManager.AppSettings["MessageViewAcceptText"]; 
-                AmountLabel.Content = messageViewModel.Amont;
+                AmountLabel.Content = messageViewModel.Amount;
 
                 // The countdown runs only if this key exists. Its value is the tick interval in
                 // whole seconds, and a non-numeric value throws FormatException here.

@@ -24,6 +24,24 @@ namespace CyraVel.Data.Enums
         EFT = 107,
     }
 
+    /// <summary>
+    /// The magnetic tracks of a card that were read; a swiped card gives track 2.
+    /// </summary>
+    public enum MagneticTransInformationTracks
+    {
+        None = 0,
+        Track2 = 2,
+    }
+
+    /// <summary>
+    /// The kind of account behind a card.
+    /// </summary>
+    public enum AccountType
+    {
+        Credit = 0,
+        Debit = 1,
+    }
+
     public enum PaymentProcessorType
     {
         /// <summary>
@@ -53,6 +71,10 @@ namespace CyraVel.Data.Enums
         GiftCashOut = 12,
         GiftIssue = 13,
         GiftVoid = 14,
+        Debit = 15,
+        EbtSnap = 16,
+        EbtCash = 17,
+        StoreAndForward = 18,
     }
 
     public enum RequestType

@@ -108,7 +108,7 @@ namespace CyraVel.Activities.Eft.HostPay
             else if (hostPayPaymentResponse.IsBusy && !hostPayPaymentResponse.IsBalanceInquiry)
             {
                 cyraVelEntity = CreateCyraVelEntity();
-                cyraVelEntity.EftStatus = EftResultStatus.Busy;
+                cyraVelEntity.EftStatus = EftResultStatus.Retry;
                 cyraVelEntity.EftResponseCode = hostPayPaymentResponse.HostPayCode;
                 cyraVelEntity.HostPayOrderID = hostPayPaymentResponse.HostPayOrderId;
                 cyraVelEntity.EftTransactionDate = hostPayPaymentResponse.HostPayReceivedTimeStamp;
@@ -122,7 +122,7 @@ namespace CyraVel.Activities.Eft.HostPay
             else
             {
                 cyraVelEntity = CreateCyraVelEntity();
-                cyraVelEntity.EftStatus = EftResultStatus.Failed;
+                cyraVelEntity.EftStatus = EftResultStatus.Stop;
                 cyraVelEntity.EftResponseCode = hostPayPaymentResponse.HostPayCode;
                 cyraVelEntity.HostPayOrderID = hostPayPaymentResponse.HostPayOrderId;  // (Issue #3655) Returning additional host pay data to IRS for XML logging.
                 cyraVelEntity.EftTransactionDate = hostPayPaymentResponse.HostPayReceivedTimeStamp;

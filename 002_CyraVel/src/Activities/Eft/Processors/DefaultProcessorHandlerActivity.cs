@@ -1,5 +1,6 @@
 using CyraVel.Activities.Support;
 using CyraVel.Activities.Support.DTO.Eft;
+using CyraVel.Activities.Support.Enums.Eft;
 
 namespace CyraVel.Activities.Eft.Processors
 {
@@ -10,6 +11,14 @@ namespace CyraVel.Activities.Eft.Processors
     {
         public EftRequest EftRequest { get; set; }
 
-        public EftResult Execute() => null;
+        /// <summary>
+        /// The request is not processed, and the tender stops.
+        /// </summary>
+        public EftResult Execute() => new EftResult
+        {
+            RequestLookupId = EftRequest.LookupId,
+            Status = EftResultStatus.Stop,
+            ResponseText = "No payment processor takes this tender."
+        };
     }
 }

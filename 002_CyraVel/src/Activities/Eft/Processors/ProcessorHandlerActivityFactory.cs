@@ -4,7 +4,7 @@ using System.Collections.Generic;
 using CyraVel.Activities.Support;
 using CyraVel.Activities.Support.DTO.Eft;
 using CyraVel.Data.Enums;
-using CyraVel.Activities.Eft.Fenrodex.Processors;
+using CyraVel.Activities.Eft.EdgeLink.Handlers;
 
 namespace CyraVel.Activities.Eft.Processors
 {
@@ -16,16 +16,13 @@ namespace CyraVel.Activities.Eft.Processors
         /// </summary>
         static Dictionary<PaymentProcessorType, Func<EftRequest, IEftResultActivity>> _Processors = new Dictionary<PaymentProcessorType, Func<EftRequest, IEftResultActivity>>
         {
-            {  PaymentProcessorType.EftFenrodexDraft, x => new EftFenrodexDraftHandlerActivity { EftRequest = x } },
-            {  PaymentProcessorType.EftFenrodexOnline, x => new FenrodexEftProcessorHandlerActivity { EftRequest = x } },
-            {  PaymentProcessorType.EftFenrodexStandalone, x => new FenrodexEftStandaloneHandlerActivity { EftRequest = x } },
-            {  PaymentProcessorType.EftFenrodexPartParOnly, x => new EftFenrodexPartParOnlyHandlerActivity { EftRequest = x } },
-            {  PaymentProcessorType.None, x => new DefaultProcessorHandlerActivity { EftRequest = x } },
+            {  PaymentProcessorType.EdgeLinkPC, x => new HandleEdgeLinkRequestWithoutCardInteractionActivity { EftRequest = x } },
+            {  PaymentProcessorType.Unknown, x => new DefaultProcessorHandlerActivity { EftRequest = x } },
         };
 
         /// <summary>
         /// An unmapped processor type throws KeyNotFoundException instead of falling back to the
-        /// default handler. Only PaymentProcessorType.None reaches DefaultProcessorHandlerActivity.
+        /// default handler. Only PaymentProcessorType.Unknown reaches DefaultProcessorHandlerActivity.
         /// The request is passed on without being read, so a null one is not rejected here.
         /// </summary>
         public static IEftResultActivity Create(PaymentProcessorType paymentProcessorType, EftRequest eftRequest) => _Processors[paymentProcessorType](eftRequest);

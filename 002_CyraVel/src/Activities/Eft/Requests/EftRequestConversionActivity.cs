@@ -9,6 +9,7 @@ using CyraVel.Activities.Support.DTO.Eft;
 using CyraVel.Data.Enums;
 using Tender = CyraVel.Activities.Support.DTO.Configuration.Tender;
 using RetailHero.POS.Core.Shared.Contracts.Models;
+using RetailHero.POS.Core.Shared.Enumerations;
 
 namespace CyraVel.Activities.Eft.Requests
 {

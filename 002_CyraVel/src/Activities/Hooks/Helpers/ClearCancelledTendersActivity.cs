@@ -1,13 +1,13 @@
 namespace CyraVel.Activities.Hooks.Helpers
 {
-    using MICROS.DataAccess.LowLevel.Services;
-    using Microsoft.PointOfService;
-    using RetailHero.Infrastructure.Configuration;
     using RetailHero.POS.Core.Shared.Contracts.Models;
     using CyraVel.Activities.Support;
     using CyraVel.Activities.Support.DTO.Eft;
-    using CyraVel.Activities.Support.Interfaces;
+    using CyraVel.Activities.Support.Enums.Eft;
     using CyraVel.Activities.Support.Process;
+    using CyraVel.Data.Enums;
+    using RetailHero.POS.Core.Shared.Enumerations;
+    using TenderType = CyraVel.Data.Enums.TenderType;
     using System;
     using System.Linq;
 
@@ -29,25 +29,24 @@ namespace CyraVel.Activities.Hooks.Helpers
 
         private bool FillCollection()
         {
-            // Only a responded EFT result is matched against the tenders; any other status returns
+            // Only a stopped EFT result is matched against the tenders; any other status returns
             // early and Execute still clears the collection afterwards.
-            if (EftHandlerResult.Status != StatusValue.Responded)
+            if (EftHandlerResult.Status != EftResultStatus.Stop)
                 return true;
 
-            // First() throws when no pending "CC" tender exists, and the cast throws if any entry
-            // in the collection is not a TenderEntity.
-            CyraVel.Data.RMS.Models.TenderEntity Tender = 
-                 Transaction.TenderEntryCollection.Select(ITenderEntry => (CyraVel.Data.RMS.Models.TenderEntity)ITenderEntry)
-                .Where(TenderEntity => TenderEntity.Type.ToString().ToUpper()
+            // First() throws when no pending "CC" tender exists.
+            ITenderEntry Tender = 
+                 Transaction.TenderEntryCollection
+                .Where(TenderEntry => TenderEntry.Type.ToString().ToUpper()
                      .Equals("CC") == true &&
-                     TenderEntity.Status == CyraVel.Data.RMS.Models.TenderEntity.TenderState.PENDING)
-                .Select(TenderEntity => TenderEntity).First();
+                     TenderEntry.Status == TenderState.Pending)
+                .Select(TenderEntry => TenderEntry).First();
 
             // A credit-card result matches when its requested amount is the negation of the
             // pending tender's, for example a tender of -25.00 matches a result of 25.00.
-            EftResult[] hisResult = EftHandlerResult.TenderResult
-                .Where(EftResult => EftResult.Type == TenderType.CreditCard &&
-                    EftResult.RequestedAmount == decimal.Negate(Tender.RequestedAmount))
+            EftResult[] hisResult = EftHandlerResult.EftResult
+                .Where(EftResult => (EftResult.TenderType == TenderType.Credit || EftResult.TenderType == TenderType.CreditOnly) &&
+                    EftResult.TenderedAmount == decimal.Negate(Tender.Amount))
                 .Select(EftResult => EftResult).ToArray();
 
             if(hisResult.Count() == 0)
@@ -57,11 +56,11 @@ namespace CyraVel.Activities.Hooks.Helpers
                 return true;
             }
 
-            // The card data is read from the first TenderEntity in the collection, which need not
+            // The card data is read from the first card tender in the collection, which need not
             // be the pending tender found above.
-            var myCard = ((CyraVel.Data.RMS.Models.TenderEntity)Transaction.TenderEntryCollection
-                .Where(ITenderEntry => ITenderEntry is CyraVel.Data.RMS.Models.TenderEntity)
-                .Select(TenderEntity => TenderEntity).First()).EncryptedCardData;
+            var myCard = Transaction.TenderEntryCollection
+                .Where(TenderEntry => TenderEntry.EncryptedCardData != null)
+                .Select(TenderEntry => TenderEntry.EncryptedCardData).FirstOrDefault();
 
             // Only the constructor runs here; the instance is never used again.
             ReturnProcess process = new ReturnProcess(Transaction, EftHandlerResult, myCard);

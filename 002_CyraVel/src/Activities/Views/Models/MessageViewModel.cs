@@ -191,6 +191,16 @@ namespace CyraVel.Activities.Views.Models
             set { this._amount = value; this.PropertyRaised("Amount"); }
         }
 
+        /// <summary>
+        /// True when the prompt offers to take more than the amount due, with a countdown.
+        /// </summary>
+        public bool AllowOverTender { get; set; }
+
+        /// <summary>
+        /// How the prompt was closed; None until the cashier answers.
+        /// </summary>
+        public MessageResult Result { get; set; }
+
 
         private void SetForegroundColor()
         {

@@ -44,6 +44,16 @@ namespace CyraVel.Data.RMS.Repositories
         }
 
         /// <summary>
+        /// Returns the address stored for the named entry in CyraVelServices, or null without one.
+        /// </summary>
+        public string ServiceCall(string name)
+        {
+            var sql = "SELECT value FROM CyraVelServices WHERE name = @name";
+
+            return Repository.ExecuteScalar<string>(sql, new { name });
+        }
+
+        /// <summary>
         /// Only rows with Actioncode 1 are matched.
         /// </summary>
         public CyraVelEntity ByOrderId(int orderId)

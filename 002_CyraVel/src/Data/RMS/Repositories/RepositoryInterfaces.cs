@@ -33,6 +33,7 @@ namespace CyraVel.Data.RMS.Repositories
     {
         int MaxOrderId();
         string ServiceCall();
+        string ServiceCall(string name);
         CyraVelEntity ByOrderId(int orderId);
         CyraVelEntity ByRmsTenderEntryIdAndRequestType(Guid rmsTenderEntryId, RequestType requestType, string lastFour);
         CyraVelEntity ByRmsTenderEntryId(Guid rmsTenderEntryId);
@@ -72,6 +73,8 @@ namespace CyraVel.Data.RMS.Repositories
         TenderEntryEntity ByTransactionNumberAndAccountHolder(int transactionNumber, string accountHolder);
         TenderEntryEntity ByTransactionNumberAndAccountLastFour(int transactionNumber, string accountLastFour);
         TenderEntryEntity Get(TenderEntryCriteria criteria);
+        IEnumerable<TenderEntryEntity> GetTenderEntriesByPaymentMethodTypeMagneticTransInfoTracksAccountTypeCredit(string paymentMethodType, MagneticTransInformationTracks tracks, AccountType accountType);
+        IEnumerable<TenderEntryEntity> GetTenderEntriesByPaymentMethodTypeMagneticTransInfoTracksAccountTypeDebit(string paymentMethodType, MagneticTransInformationTracks tracks, AccountType accountType);
     }
 
     public interface ITenderRepository : IRepositoryBase<TenderEntity>

@@ -3,6 +3,7 @@ using System.Linq;
 using System.Collections.Generic;
 using System.Data.SqlClient;
 using CyraVel.DataAccess;
+using CyraVel.Data.Enums;
 using CyraVel.Data.RMS.Models;
 using CyraVel.Data.RMS.Criteria;
 
@@ -103,6 +104,49 @@ namespace CyraVel.Data.RMS.Repositories
         public TenderEntryEntity Get(TenderEntryCriteria criteria)
         {
             return FirstOrDefaultWhere(criteria.ToWhere(PrimaryTable), parameters => criteria.SetArguments(PrimaryTable, parameters));
+        }
+
+        /// <summary>
+        /// The entries taken on the tender whose cards were credit cards; with track 2 only the
+        /// swiped ones, which carry the card's last four digits.
+        /// </summary>
+        public IEnumerable<TenderEntryEntity> GetTenderEntriesByPaymentMethodTypeMagneticTransInfoTracksAccountTypeCredit(string paymentMethodType, MagneticTransInformationTracks tracks, AccountType accountType)
+        {
+            return ByPaymentMethodTypeTracksAccountType(paymentMethodType, tracks, accountType);
+        }
+
+        /// <summary>
+        /// The entries taken on the tender whose cards were debit cards; with track 2 only the
+        /// swiped ones.
+        /// </summary>
+        public IEnumerable<TenderEntryEntity> GetTenderEntriesByPaymentMethodTypeMagneticTransInfoTracksAccountTypeDebit(string paymentMethodType, MagneticTransInformationTracks tracks, AccountType accountType)
+        {
+            return ByPaymentMethodTypeTracksAccountType(paymentMethodType, tracks, accountType);
+        }
+
+        /// <summary>
+        /// A credit account is taken on a credit/debit or credit only tender, a debit account on a
+        /// credit/debit or debit tender.
+        /// </summary>
+        private IEnumerable<TenderEntryEntity> ByPaymentMethodTypeTracksAccountType(string paymentMethodType, MagneticTransInformationTracks tracks, AccountType accountType)
+        {
+            var parameters = new
+            {
+                paymentMethodType,
+                swipedOnly = tracks == MagneticTransInformationTracks.Track2,
+                creditDebit = (int)TenderType.Credit,
+                accountTender = (int)(accountType == AccountType.Credit ? TenderType.CreditOnly : TenderType.Debit)
+            };
+
+            var sql =
+            @"SELECT TenderEntry.*
+            FROM TenderEntry
+            INNER JOIN Tender ON Tender.TenderId = TenderEntry.TenderID
+            WHERE TenderEntry.Description = @paymentMethodType AND
+                  Tender.AdditionalDetailType IN (@creditDebit, @accountTender) AND
+                  (@swipedOnly = 0 OR TenderEntry.AccountNumberLastFour IS NOT NULL)";
+
+            return Repository.Query<TenderEntryEntity>(sql, parameters);
         }
 
 		/// <summary>

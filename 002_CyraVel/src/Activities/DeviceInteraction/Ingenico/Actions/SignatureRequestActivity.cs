@@ -1,8 +1,8 @@
 using CyraVel.Activities.Support;
-using CyraVel.Activities.Support.Enums;
+using CyraVel.Activities.Support.DTO.Eft.EdgeLink;
 using CyraVel.Activities.Support.EEC.Requests;
+using CyraVel.Activities.Support.Enums;
 using CyraVel.Activities.Support.DTO.EEC.Responses.PinPad;
-using CyraVel.Activities.Support.DTO.EEC.Requests.Data;
 using System;
 using System.Linq;
 
@@ -21,9 +21,9 @@ namespace CyraVel.Activities.DeviceInteraction.Ingenico.Actions
                 case TerminalType.Ingenico:
                     // Both branches send the same "25" argument, but MagTek uses the visibility
                     // request type.
-                    return RequestIngenicoSignature();
+                    return SignatureData = RequestIngenicoSignature();
                 case TerminalType.MagTek:
-                    return RequestMagTekSignature();
+                    return SignatureData = RequestMagTekSignature();
             }
             throw new Exception("Not supported card reader type. Please check, if card reader connection is properly configured");
         }
@@ -70,7 +70,26 @@ namespace CyraVel.Activities.DeviceInteraction.Ingenico.Actions
         }
 
         #region Properties
-        public TerminalType CurrentTerminalType { get; set; }
+        /// <summary>
+        /// Starts as the register's terminal type.
+        /// </summary>
+        public TerminalType CurrentTerminalType { get; set; } = TerminalTypeChecker.Instance.CurrentTerminalType;
+        /// <summary>
+        /// The signature the pad gave, once Execute has run.
+        /// </summary>
+        public byte[] SignatureData { get; set; }
+        /// <summary>
+        /// The signature format the command asks for.
+        /// </summary>
+        public string SignatureMode { get; set; }
+        /// <summary>
+        /// The payment the signature is for.
+        /// </summary>
+        public EdgeLinkResult PaymentInfo { get; set; }
+        /// <summary>
+        /// True for the customer's signature, false for the merchant's.
+        /// </summary>
+        public bool CustSignMode { get; set; }
         #endregion
     }
     public class signatureEventArgs : EventArgs

@@ -25,7 +25,7 @@ namespace CyraVel.Activities.Eft.EdgeLink.Handlers
             }
 
             Log.LogDebugMessage("Message", string.Format("POS Request: RequestType - {0}, TenderCode - {1}",
-                _eftRequest.TransactionType,
+                _eftRequest.RequestType,
                 _eftRequest.TenderCode));
             
             var activity =
@@ -34,7 +34,7 @@ namespace CyraVel.Activities.Eft.EdgeLink.Handlers
             var edgeLinkResult = activity.Execute();
             
             Log.LogDebugMessage("Message", string.Format("ResponseCode: {0}",
-                edgeLinkResult.ResponseCode));
+                edgeLinkResult.Status));
             
             return Refract.Create<EdgeLinkResult, EftResult>(edgeLinkResult);
         }

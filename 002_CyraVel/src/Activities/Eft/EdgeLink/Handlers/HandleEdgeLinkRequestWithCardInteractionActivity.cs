@@ -20,14 +20,14 @@ namespace CyraVel.Activities.Eft.EdgeLink.Handlers
         public EftResult Execute()
         {
             Log.LogDebugMessage("Message", string.Format("POS Request: RequestType - {0}, TenderCode - {1}",
-                _eftRequest.TransactionType,
+                _eftRequest.RequestType,
                 _eftRequest.TenderCode));
 
             var activity = ApplicationController.GetInstance().GetActivityFactory().BuildHandleEdgeLinkRequestActivity();
             activity.EftRequest = _eftRequest;
             var edgeLinkResult = activity.Execute();
             Log.LogDebugMessage("Message", string.Format("ResponseCode: {0}",
-                edgeLinkResult.ResponseCode));
+                edgeLinkResult.Status));
 
             var eftRequestAmount = GetEftRequestAmount(_eftRequest, edgeLinkResult);
             var eftResultStatus = GetEftResultStatus(edgeLinkResult, eftRequestAmount);
@@ -44,7 +44,7 @@ namespace CyraVel.Activities.Eft.EdgeLink.Handlers
 
         private RequestType GetRequestType(EdgeLinkResult edgeLinkResult)
         {
-            return Refract.Create<EftRequestType, RequestType>(edgeLinkResult.RequestType);
+            return Refract.Create<RequestType, RequestType>(edgeLinkResult.RequestType);
         }
 
         private decimal GetEftRequestAmount(EftRequest eftRequest, EdgeLinkResult edgeLinkResult)
@@ -58,19 +58,19 @@ namespace CyraVel.Activities.Eft.EdgeLink.Handlers
 
             if (IsApproved(edgeLinkResult))
             {
-                eftResultStatus = Refract.Create<EdgeLink.Authorisation.EdgeLinkAuthorisationStatus, EftResultStatus>(edgeLinkResult.AuthorisationStatus);
+                eftResultStatus = Refract.Create<EftResultStatus, EftResultStatus>(edgeLinkResult.AuthorisationStatus);
             }
 
             // Outside a split tender the status stays as mapped; a partial approval is decided
             // only for split tenders.
             if (!IsSplitTender) return eftResultStatus;
 
-            if (eftResultStatus == EftResultStatus.Approved)
+            if (eftResultStatus == EftResultStatus.OK)
             {
                 // In a split tender a balance below the requested amount makes it a part approval,
                 // e.g. balance 30 on a request of 50.
                 eftResultStatus = edgeLinkResult.Balance >= eftRequestAmount ?
-                    EftResultStatus.Approved : EftResultStatus.ApprovedPart;
+                    EftResultStatus.OK : EftResultStatus.Partial;
             }
 
             return eftResultStatus;
@@ -81,7 +81,7 @@ namespace CyraVel.Activities.Eft.EdgeLink.Handlers
             if (GetTerminalType() == TerminalType.Pos)
             {
                 // Encrypted card data is kept for later use only on POS-type terminals.
-                EftResultInfoService.EncryptedCardData = edgeLinkResult.EncryptedCardData;
+                EftResultInfoService.EncryptedCardData = edgeLinkResult.XCAccountId;
             }
 
             return ConvertToEftResult(edgeLinkResult);
@@ -102,7 +102,7 @@ namespace CyraVel.Activities.Eft.EdgeLink.Handlers
 
         private TerminalType GetTerminalType()
         {
-            return EftTenderInfoService.EftDevice.TerminalType;
+            return TerminalTypeChecker.Instance.CurrentTerminalType;
         }
 
         private string GetDccEnabled()
@@ -117,11 +117,11 @@ namespace CyraVel.Activities.Eft.EdgeLink.Handlers
 
             // With no request type the result counts as approved when the balance covers the
             // amount; a purchase needs the authorised amount to equal it exactly.
-            var isApproved1 = requestType == RequestType.None
+            var isApproved1 = requestType == RequestType.Undefined
                                               && edgeLinkResult.Balance >= eftRequestAmount;
 
-            var isApproved2 = requestType == RequestType.Purchase
-                              && edgeLinkResult.AuthorisationInfo.AmountAuthorised == eftRequestAmount;
+            var isApproved2 = requestType == RequestType.Sale
+                              && edgeLinkResult.ApprovedAmount == eftRequestAmount;
 
             return isApproved1 || isApproved2;
         }
@@ -136,6 +136,7 @@ namespace CyraVel.Activities.Eft.EdgeLink.Handlers
             set
             {
                 _eftRequest = value;
+                _isSplitTender = value.IsSplitTender;
             }
         }
 

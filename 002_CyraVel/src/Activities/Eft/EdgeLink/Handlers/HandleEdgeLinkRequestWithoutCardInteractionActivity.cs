@@ -2,6 +2,7 @@ using CyraVel.Activities.Eft.EdgeLink.Processors;
 using CyraVel.Activities.Support;
 using CyraVel.Activities.Support.DTO.Eft;
 using CyraVel.Activities.Support.DTO.Eft.EdgeLink;
+using CyraVel.Activities.Support.Enums.Eft;
 
 namespace CyraVel.Activities.Eft.EdgeLink.Handlers
 {
@@ -9,24 +10,28 @@ namespace CyraVel.Activities.Eft.EdgeLink.Handlers
     {
         public EftResult Execute()
         {
-            var result = EdgeLinkActivityFactory.Create(this.EftRequest).Execute();
-            return HandleExecutionResult(result);
+            var activity = ApplicationController.GetInstance().GetActivityFactory().BuildHandleEdgeLinkRequestActivity();
+            activity.EftRequest = this.EftRequest;
+            var result = activity.Execute();
+            var eftResult = Refract.Create<EdgeLinkResult, EftResult>(result);
+            eftResult.ResponseText = result.ResponseDisplay;
+            eftResult.Status = HandleExecutionResult(result).LastRequest.Result;
+            return eftResult;
         }
-        private EftResult HandleExecutionResult(EdgeLinkResult edgeLinkResult)
+        private EftRequest HandleExecutionResult(EdgeLinkResult edgeLinkResult)
         {
-            if((edgeLinkResult.OriginalRequest.PaymentType == Data.Enums.PaymentType.Credit ||
-                edgeLinkResult.OriginalRequest.PaymentType == Data.Enums.PaymentType.ETS))
+            if(edgeLinkResult.OriginalRequest.PaymentType == Data.Enums.PaymentType.Sale)
             { 
                 if (edgeLinkResult.ApprovalResponseText == "APPROVED")
                 {
-                    this.EftRequest.LastRequest.Result = EftRequestResult.Success;
+                    this.EftRequest.LastRequest.Result = EftResultStatus.OK;
                     this.EftRequest.OriginalTransactionSequenceNumber = edgeLinkResult.OriginalTransactionSn;
                     this.EftRequest.OriginalMerchantId = edgeLinkResult.OriginalMerchantId;
                     this.EftRequest.OriginalTransactionNo = edgeLinkResult.OriginalTransactionNumber;
                     this.EftRequest.OriginalTransactionDate = edgeLinkResult.OriginalTransactionDate;
                     this.EftRequest.OriginalBatchNo = edgeLinkResult.OriginalBatchNumber;
                     this.EftRequest.OriginalTransactionTime = edgeLinkResult.OriginalTransactionTime;
-                    this.EftRequest.ResponseCode = edgeLinkResult.ApprovalResponseCode;                
+                    this.EftRequest.ResponseCode = edgeLinkResult.AuthorizationResponseCode;                
                     this.EftRequest.ResponseText = edgeLinkResult.ResponseDisplay;
                     this.EftRequest.AuthorizationCode = edgeLinkResult.ApprovalCode;
                     this.EftRequest.CardIssuer = edgeLinkResult.CardType;
@@ -38,7 +43,7 @@ namespace CyraVel.Activities.Eft.EdgeLink.Handlers
                     edgeLinkResult.ApprovalResponseText == "APPROVED PARTIAL" ||
                     edgeLinkResult.ApprovalResponseText == "REFERRAL")
                 {
-                    this.EftRequest.LastRequest.Result = EftRequestResult.Failed;
+                    this.EftRequest.LastRequest.Result = EftResultStatus.Stop;
                     this.EftRequest.OriginalTransactionSequenceNumber = 0;
                     this.EftRequest.OriginalMerchantId = null;
                     this.EftRequest.OriginalTransactionNo = null;
@@ -52,7 +57,7 @@ namespace CyraVel.Activities.Eft.EdgeLink.Handlers
                     this.EftRequest.TenderedAmount = 0.00m;
                     return this.EftRequest;
                 }
-                this.EftRequest.LastRequest.Result = EftRequestResult.Failed;
+                this.EftRequest.LastRequest.Result = EftResultStatus.Stop;
                 this.EftRequest.OriginalTransactionTime = null;
                 return this.EftRequest;
             }
@@ -61,7 +66,7 @@ namespace CyraVel.Activities.Eft.EdgeLink.Handlers
                 edgeLinkResult.ApprovalResponseText == "APPROVED PARTIAL" ||
                 edgeLinkResult.ApprovalResponseText == "REFERRAL")
             {
-                this.EftRequest.LastRequest.Result = EftRequestResult.Failed;
+                this.EftRequest.LastRequest.Result = EftResultStatus.Stop;
                 this.EftRequest.OriginalTransactionSequenceNumber = 0;
                 this.EftRequest.OriginalMerchantId = null;
                 this.EftRequest.OriginalTransactionNo = null;
@@ -76,14 +81,14 @@ namespace CyraVel.Activities.Eft.EdgeLink.Handlers
                 return this.EftRequest;
             }
 
-            this.EftRequest.LastRequest.Result = EftRequestResult.Success;
+            this.EftRequest.LastRequest.Result = EftResultStatus.OK;
             this.EftRequest.OriginalTransactionSequenceNumber = edgeLinkResult.OriginalTransactionSn;
             this.EftRequest.OriginalMerchantId = edgeLinkResult.OriginalMerchantId;
             this.EftRequest.OriginalTransactionNo = edgeLinkResult.OriginalTransactionNumber;
             this.EftRequest.OriginalTransactionDate = edgeLinkResult.OriginalTransactionDate;
             this.EftRequest.OriginalBatchNo = edgeLinkResult.OriginalBatchNumber;
             this.EftRequest.OriginalTransactionTime = edgeLinkResult.OriginalTransactionTime;  
-            this.EftRequest.ResponseCode = edgeLinkResult.ApprovalResponseCode;            
+            this.EftRequest.ResponseCode = edgeLinkResult.AuthorizationResponseCode;            
             this.EftRequest.ResponseText = edgeLinkResult.ResponseDisplay;
             this.EftRequest.AuthorizationCode = edgeLinkResult.ApprovalCode;
             this.EftRequest.CardIssuer = edgeLinkResult.CardType;

@@ -12,12 +12,11 @@ namespace CyraVel.Activities.Eft.EdgeLink.Processors
     {
         private static Dictionary<PaymentType,Func<EftRequest,IEdgeLinkActivity>> ActivityFactories = new Dictionary<PaymentType, Func<EftRequest, IEdgeLinkActivity>>()
         {
-            { PaymentType.Credit,request=>new Actions.EdgeLinkActivity(){CommandBuilders=new IEdgeLinkCommandBuilderActivity[]{new SaleCommandBuilderActivity(){ EftRequest = request },new ManagedPayerDataCommandBuilderActivity() { EftRequest = request }}} },
+            { PaymentType.Sale,request=>new Actions.EdgeLinkActivity(){CommandBuilders=new IEdgeLinkCommandBuilderActivity[]{new SaleCommandBuilderActivity(){ EftRequest = request },new ManagedPayerDataCommandBuilderActivity() { EftRequest = request }}} },
             { PaymentType.Debit, request => new EdgeLinkActivity(){CommandBuilders=new IEdgeLinkCommandBuilderActivity[]{new SaleCommandBuilderActivity(){ EftRequest = request },new ManagedPayerDataCommandBuilderActivity() { EftRequest = request }} } },
-            { PaymentType.EBT, request => new EdgeLinkActivity(){CommandBuilders=new IEdgeLinkCommandBuilderActivity[]{new SaleCommandBuilderActivity(){ CreditOrDebit = Support.Enums.EECCreditDebit.Debit, EftRequest = request },new ManagedPayerDataCommandBuilderActivity() { EftRequest = request } }}  },
-            { PaymentType.IndependentRefund, request => new EdgeLinkActivity(){ CommandBuilders = new IEdgeLinkCommandBuilderActivity[]{ new IndepedentReturnCommandBuilderActivity() { EftRequest = request },new ManagedPayerDataCommandBuilderActivity() { EftRequest = request } } }  },
-            { PaymentType.DependentRefund, request => new EdgeLinkActivity(){ CommandBuilders = new IEdgeLinkCommandBuilderActivity[]{ new DepedentReturnCommandBuilderActivity() { EftRequest = request } } } },
-            { PaymentType.EMVPadReader, request => new DefaultEdgeLinkActivity()},
+            { PaymentType.EbtSnap, request => new EdgeLinkActivity(){CommandBuilders=new IEdgeLinkCommandBuilderActivity[]{new SaleCommandBuilderActivity(){ CreditOrDebit = Support.Enums.EECCreditDebit.Debit, EftRequest = request },new ManagedPayerDataCommandBuilderActivity() { EftRequest = request } }}  },
+            { PaymentType.IndependentReturn, request => new EdgeLinkActivity(){ CommandBuilders = new IEdgeLinkCommandBuilderActivity[]{ new IndepedentReturnCommandBuilderActivity() { EftRequest = request },new ManagedPayerDataCommandBuilderActivity() { EftRequest = request } } }  },
+            { PaymentType.DependentReturn, request => new EdgeLinkActivity(){ CommandBuilders = new IEdgeLinkCommandBuilderActivity[]{ new DepedentReturnCommandBuilderActivity() { EftRequest = request } } } },
         };
 
         public static IEdgeLinkActivity Create(EftRequest eftRequest)

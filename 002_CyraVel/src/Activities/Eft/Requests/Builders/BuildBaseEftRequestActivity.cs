@@ -1,8 +1,13 @@
+using System;
+using System.Linq;
 using RetailHero.POS.Core.Shared.Contracts.Models;
+using CyraVel.Activities.Common.BuildTender;
+using CyraVel.Activities.Eft.Requests.Helpers;
 using CyraVel.Activities.Support;
 using CyraVel.Activities.Support.DTO.Configuration;
 using CyraVel.Activities.Support.DTO.Eft;
-using CyraVel.Activities.Support.Factories;
+using CyraVel.Configuration;
+using CyraVel.Data.Enums;
 
 namespace CyraVel.Activities.Eft.Requests.Builders
 {
@@ -16,8 +21,71 @@ namespace CyraVel.Activities.Eft.Requests.Builders
         public ITransaction Transaction { get; set; }
         public ITenderEntry RmsTender { get; set; }
 
-        public EftRequest Execute() => null;
+        /// <summary>
+        /// An offline request goes to the store-and-forward queue instead of the processor.
+        /// </summary>
+        public bool ConnectionIsOnline { get; set; }
 
-        bool ShouldDisplayTipSelection(EftRequest r) => true;
+        private EftRequest _eftRequest = new EftRequest();
+
+        /// <summary>
+        /// Starts the given request from the tender entry, on the configured tender of the same
+        /// name, and finishes it.
+        /// </summary>
+        public EftRequest Execute(EftRequest eftRequest, ITenderEntry rmsTender)
+        {
+            _eftRequest = eftRequest;
+            RmsTender = rmsTender;
+            Transaction = Transaction ?? eftRequest.Transaction;
+            TenderCode = TenderCode ?? CyraVelConfiguration.Tenders.FirstOrDefault(tender => tender.Name == rmsTender.Name);
+            return Execute();
+        }
+
+        public EftRequest Execute()
+        {
+            var eftRequest = _eftRequest;
+            eftRequest.LookupId = Guid.NewGuid();
+            eftRequest.Transaction = Transaction;
+            eftRequest.Tender = RmsTender;
+            eftRequest.TenderName = RmsTender.Name;
+            eftRequest.TenderType = TenderCode?.Type ?? TenderType.Not_Configured;
+            eftRequest.RequestType = RequestTypeOf(eftRequest.PaymentType, eftRequest.TenderType);
+            eftRequest.InvoiceNumber = Transaction.TransactionNumber.ToString();
+            eftRequest.TransactionId = eftRequest.LookupId.ToString("N");
+            eftRequest.LastRequest.TransactionNo = eftRequest.InvoiceNumber;
+            eftRequest.RetryCount = CyraVelConfiguration.RetryCount;
+            eftRequest.PaymentMethodDescriptor = new PaymentMethodDescriptor { PaymentMethodType = RmsTender.Name };
+            eftRequest.RequestedAmounts[RequestedAmountType.TransactionAmount] = Math.Abs(RmsTender.Amount);
+            eftRequest.TenderedAmount = Math.Abs(RmsTender.Amount);
+            eftRequest.PaymentProcessorType = ConnectionIsOnline
+                ? new DeterminePaymentProcessorTypeActivity { EftRequest = eftRequest }.Execute()
+                : PaymentProcessorType.StoreAndForward;
+
+            return EftRequestBuilderActivityFactory.Create(eftRequest).Execute();
+        }
+
+        /// <summary>
+        /// The request type a payment type asks the processor for; a debit tender's card is run as
+        /// debit.
+        /// </summary>
+        private static RequestType RequestTypeOf(PaymentType paymentType, TenderType tenderType)
+        {
+            var debit = paymentType == PaymentType.Debit || tenderType == TenderType.Debit;
+            switch (paymentType)
+            {
+                case PaymentType.IndependentReturn:
+                case PaymentType.DependentReturn:
+                    return debit ? RequestType.DebitRefund : RequestType.Return;
+                case PaymentType.Void:
+                    return debit ? RequestType.VoidDebitPurchase : RequestType.VoidSale;
+                default:
+                    return debit ? RequestType.DebitPurchase : RequestType.Sale;
+            }
+        }
+
+        /// <summary>
+        /// Tips are offered on credit sales when the settings enable them.
+        /// </summary>
+        bool ShouldDisplayTipSelection(EftRequest r) => CyraVelConfiguration.TipsEnabled && r.PaymentType == PaymentType.Sale;
     }
 }

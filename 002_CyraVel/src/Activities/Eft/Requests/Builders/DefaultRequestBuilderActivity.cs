@@ -1,6 +1,5 @@
 using RetailHero.POS.Core.Shared.Contracts.Models;
 using CyraVel.Activities.Support;
-using CyraVel.Activities.Support.Device.Printer;
 using CyraVel.Activities.Support.DTO.Configuration;
 using CyraVel.Activities.Support.DTO.Eft;
 using CyraVel.Data.Enums;
@@ -13,6 +12,9 @@ namespace CyraVel.Activities.Eft.Requests.Builders
     public class DefaultRequestBuilderActivity : IEftRequestFinisherActivity
     {
         public EftRequest EftRequest { get; set; }
-        public EftRequest Execute() => null;
+        /// <summary>
+        /// The request as the base builder started it.
+        /// </summary>
+        public EftRequest Execute() => EftRequest;
     }
 }

@@ -1,3 +1,5 @@
+using CyraVel.Activities.Common.BuildTender;
+using CyraVel.Activities.Common.PaymentSpecific;
 using CyraVel.Activities.Support;
 using CyraVel.Activities.Support.DTO.Configuration;
 using CyraVel.Activities.Support.DTO.Eft;
@@ -12,6 +14,17 @@ namespace CyraVel.Activities.Eft.Requests.Builders
     public class DependentReturnRequestBuilderActivity : IEftRequestFinisherActivity
     {
         public EftRequest EftRequest { get; set; }
-        public EftRequest Execute() => null;
+        /// <summary>
+        /// The card is refunded the return's amount without its sign.
+        /// </summary>
+        public EftRequest Execute()
+        {
+            var buildActivity = new BuildTenderActivity();
+            buildActivity.SubPaymentActivities.Add(new CreditSaleAmountFinisherActivity());
+            buildActivity.ExecuteNonBlocking(new ITenderController[] { new CreditTenderController(EftRequest.AgentDisplayMessage == DisplayMessage.CTroutd,
+                                                     EftRequest.InvoiceNumber, EftRequest.Tender, EftRequest.RetryCount) }, EftRequest.RequestedAmounts, EftRequest);
+
+            return EftRequest;
+        }
     }
 }

@@ -11,35 +11,22 @@ namespace CyraVel.Activities.Eft.Requests.Builders
     public static class EftRequestBuilderActivityFactory
     {
         /// <summary>
-        /// Maps each payment type to the builder that finishes its request. Several types share a
-        /// builder: credit and prepaid debit sales reuse the sale builder, and prepaid debit
-        /// reversal reuses the void builder.
+        /// Maps each payment type to the builder that finishes its request. Credit and debit sales
+        /// share the sale builder.
         /// </summary>
         private static readonly Dictionary<PaymentType, Func<EftRequest, IEftRequestFinisherActivity>> FactoryMethod =
             new Dictionary<PaymentType, Func<EftRequest, IEftRequestFinisherActivity>>
             {
-                {PaymentType.Sale, request => new SaleRequestBuilderActivity { EftRequest = request }},
+                {PaymentType.Sale, request => new SaleRequestBuilderActivity { EftRequest = request, TenderEntryRepository = new TenderEntryRepository() }},
                 {PaymentType.Void, request => new VoidRequestBuilderActivity { EftRequest = request }},
                 {
                     PaymentType.IndependentReturn,
                     request => new IndependentReturnRequestBuilderActivity { EftRequest = request }
                 },
-                {PaymentType.CreditSale, request => new SaleRequestBuilderActivity { EftRequest = request }},
+                {PaymentType.DependentReturn, request => new DependentReturnRequestBuilderActivity { EftRequest = request }},
                 {
-                    PaymentType.GiftCardRedeemSale,
-                    request => new GiftRedeemBuilderActivity { EftRequest = request }
-                },
-                {
-                    PaymentType.GiftCardReturn,
-                    request => new GiftReturnBuilderActivity { EftRequest = request }
-                },
-                {
-                    PaymentType.PrepaidDebitCardSale,
-                    request => new SaleRequestBuilderActivity { EftRequest = request }
-                },
-                {
-                    PaymentType.PrepaidDebitCardReversal,
-                    request => new VoidRequestBuilderActivity { EftRequest = request }
+                    PaymentType.Debit,
+                    request => new SaleRequestBuilderActivity { EftRequest = request, TenderEntryRepository = new TenderEntryRepository() }
                 }
             };
 

@@ -1,10 +1,8 @@
 using CyraVel.Activities.Common.BuildTender;
-using CyraVel.Activities.Common.Helper;
 using CyraVel.Activities.Common.PaymentSpecific;
 using CyraVel.Activities.Eft.Requests.Helpers;
 using CyraVel.Activities.Support;
 using CyraVel.Activities.Support.DTO.Eft;
-using CyraVel.Audit;
 using CyraVel.Data.Enums;
 
 namespace CyraVel.Activities.Eft.Requests.Builders
@@ -24,7 +22,7 @@ namespace CyraVel.Activities.Eft.Requests.Builders
             budteActivity.SubPaymentActivities.Add(new KeyedInPaymentMediaWithRewardBalanceRequirementCheckActivity(EftRequest.PaymentMethod == PaymentMethod.Keyed, EftRequest));
             // The controller's flag is true only when the agent display message is CTroutd.
             budteActivity.ExecuteNonBlocking(new ITenderController[] { new CreditTenderController(EftRequest.AgentDisplayMessage == DisplayMessage.CTroutd,
-                                                     EftRequest.InvoiceNumber.ToString(), EftRequest.TenderEntry, EftRequest.RetryCount) }, EftRequest.RequestedAmounts, EftRequest);
+                                                     EftRequest.InvoiceNumber.ToString(), EftRequest.Tender, EftRequest.RetryCount) }, EftRequest.RequestedAmounts, EftRequest);
 
             return EftRequest;
         }

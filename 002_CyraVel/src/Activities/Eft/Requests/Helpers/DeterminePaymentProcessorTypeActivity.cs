@@ -1,5 +1,7 @@
 using CyraVel.Activities.Support;
 using CyraVel.Activities.Support.DTO.Eft;
+using System;
+using CyraVel.Configuration;
 using CyraVel.Data;
 using System.Runtime.CompilerServices;
 
@@ -21,8 +23,29 @@ namespace CyraVel.Activities.Eft.Requests.Helpers
         /// <returns></returns>
         public Data.Enums.PaymentProcessorType Execute()
         {
-            // The processor type is always the enum's default value, whatever EftRequest holds.
-            Data.Enums.PaymentProcessorType response = default(Data.Enums.PaymentProcessorType);
+            // Gift cards go to the gift card processor; every other payment to the processor the
+            // settings name, or to none when they name no known one.
+            Data.Enums.PaymentProcessorType response;
+            switch (EftRequest.PaymentType)
+            {
+                case Data.Enums.PaymentType.GiftRedeem:
+                case Data.Enums.PaymentType.GiftReturn:
+                case Data.Enums.PaymentType.GiftActivate:
+                case Data.Enums.PaymentType.GiftReload:
+                case Data.Enums.PaymentType.ReverseGift:
+                case Data.Enums.PaymentType.BalanceCheck:
+                case Data.Enums.PaymentType.GiftCashOut:
+                case Data.Enums.PaymentType.GiftIssue:
+                case Data.Enums.PaymentType.GiftVoid:
+                    response = Data.Enums.PaymentProcessorType.Fenrodex;
+                    break;
+                default:
+                    if (!Enum.TryParse(CyraVelConfiguration.PaymentProcessor, out response))
+                    {
+                        response = Data.Enums.PaymentProcessorType.Unknown;
+                    }
+                    break;
+            }
 
             return response;
         }

@@ -28,12 +28,26 @@ namespace CyraVel.Activities.Eft.Requests.Helpers
         public RecallType RecallType { get; set; }
 
         /// <summary>
-        /// Returns the enum's default payment type for every input. TenderCode, EftRequest,
-        /// RmsTender and RecallType are not read.
+        /// A void voids; a return refunds, depending on its original sale when it names one; a
+        /// sale takes the payment type configured for the tender, a credit sale when none is.
         /// </summary>
         public Data.Enums.PaymentType Execute()
         {
-            Data.Enums.PaymentType response = default(Data.Enums.PaymentType);
+            var transaction = EftRequest.Transaction;
+            Data.Enums.PaymentType response;
+
+            if (transaction.IsVoidTransaction)
+            {
+                response = Data.Enums.PaymentType.Void;
+            }
+            else if (transaction.IsRefundTransaction || RmsTender.Amount < 0)
+            {
+                response = transaction.OriginalTransactionId != 0 ? Data.Enums.PaymentType.DependentReturn : Data.Enums.PaymentType.IndependentReturn;
+            }
+            else
+            {
+                response = EftRequest.PaymentType == Data.Enums.PaymentType.Unknown ? Data.Enums.PaymentType.Sale : EftRequest.PaymentType;
+            }
 
             return response;
         }

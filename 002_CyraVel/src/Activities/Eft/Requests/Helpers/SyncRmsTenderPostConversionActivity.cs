@@ -1,6 +1,7 @@
 using RetailHero.POS.Core.Shared.Contracts.Models;
 using CyraVel.Activities.Support;
 using CyraVel.Activities.Support.DTO.Eft;
+using System.Linq;
 using System.Runtime.CompilerServices;
 
 namespace CyraVel.Activities.Eft.Requests.Helpers
@@ -22,12 +23,34 @@ namespace CyraVel.Activities.Eft.Requests.Helpers
         public EftRequest EftRequest { get; set; }
 
         /// <summary>
-        /// Returns null for any Tender and EftRequest. Callers that assign the result therefore
-        /// replace their tender with null.
+        /// The POS tender the request is taken on: the transaction's entry of the same name, which
+        /// the POS switched to after the card was scanned, or the given tender when there is none.
         /// </summary>
         public ITenderEntry Execute()
         {
-            return null;
+            var transaction = Transaction ?? EftRequest?.Transaction;
+            return transaction?.TenderEntryCollection.LastOrDefault(entry => entry.Name == Tender.Name) ?? Tender;
+        }
+
+        /// <summary>
+        /// The tender entry to check, as the conversion gives it.
+        /// </summary>
+        public ITenderEntry TenderEntry
+        {
+            set { Tender = value; }
+        }
+
+        public ITransaction Transaction { get; set; }
+
+        /// <summary>
+        /// Puts the synced tender on the request.
+        /// </summary>
+        public EftRequest Execute(EftRequest eftRequest)
+        {
+            EftRequest = eftRequest;
+            eftRequest.Tender = Execute();
+            eftRequest.TenderName = eftRequest.Tender.Name;
+            return eftRequest;
         }
     }
 }

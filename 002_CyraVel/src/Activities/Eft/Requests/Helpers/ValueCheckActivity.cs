@@ -13,7 +13,7 @@ namespace CyraVel.Activities.Eft.Requests.Helpers
         private string value;
 
         /// <summary>
-        /// The value is stored but does not affect the result.
+        /// The value is checked when Execute runs.
         /// </summary>
         public ValueCheckActivity(string value)
         {
@@ -21,11 +21,11 @@ namespace CyraVel.Activities.Eft.Requests.Helpers
         }
 
         /// <summary>
-        /// Always returns true, whatever value was passed in.
+        /// True when a value was given: not null, empty or only white space.
         /// </summary>
         public bool Execute()
         {
-            return true;
+            return !string.IsNullOrWhiteSpace(value);
         }
     }
 }

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using CyraVel.Data.Enums;
-using CyraVel.Activities.Eft.Cancel;
 using CyraVel.Activities.Support;
 using CyraVel.Activities.Support.DTO.Eft;
 
@@ -17,15 +16,15 @@ namespace CyraVel.Activities.Eft.Requests.Validations
         private static readonly Dictionary<PaymentType, Func<EftRequestValidation, IEftRequestValidationActivity>> ValidationActivities =
             new Dictionary<PaymentType, Func<EftRequestValidation, IEftRequestValidationActivity>>
             {
-                {PaymentType.SALE, a => new SaleValidationActivity {EftValidationActivityRequest = a}},
-                {PaymentType.VOID, a => new VoidValidationActivity {EftValidationActivityRequest = a}},
-                {PaymentType.GIFT_REDEEM, a => new GiftRedeemValidationActivity {EftValidationActivityRequest = a}},
-                {PaymentType.GIFT_RETURN, a => new GiftReturnValidationActivity {EftValidationActivityRequest = a}},
-                {PaymentType.INDEPENDENT_RETURN, a => new IndependentReturnValidationActivity {EftValidationActivityRequest = a}},
-                {PaymentType.ISSUE, a => new GiftRedeemValidationActivity {EftValidationActivityRequest = a}},
-                {PaymentType.FUND_GIFTCARD, a => new GiftRedeemValidationActivity {EftValidationActivityRequest = a}},
+                {PaymentType.Sale, a => new SaleValidationActivity {EftValidationActivityRequest = a}},
+                {PaymentType.Void, a => new VoidValidationActivity {EftValidationActivityRequest = a}},
+                {PaymentType.GiftRedeem, a => new GiftRedeemValidationActivity {EftValidationActivityRequest = a}},
+                {PaymentType.GiftReturn, a => new GiftReturnValidationActivity {EftValidationActivityRequest = a}},
+                {PaymentType.IndependentReturn, a => new IndependentReturnValidationActivity {EftValidationActivityRequest = a}},
+                {PaymentType.GiftIssue, a => new GiftRedeemValidationActivity {EftValidationActivityRequest = a}},
+                {PaymentType.GiftReload, a => new GiftRedeemValidationActivity {EftValidationActivityRequest = a}},
                 {
-                    PaymentType.EFT_STORE_AND_FORWARD_REQUEST,
+                    PaymentType.StoreAndForward,
                     a => new StoreAndForwardValidationActivity{EftValidationActivityRequest = a}
                 }
             };

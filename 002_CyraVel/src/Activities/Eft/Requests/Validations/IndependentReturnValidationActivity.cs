@@ -1,5 +1,7 @@
 using CyraVel.Activities.Support;
 using CyraVel.Activities.Support.DTO.Eft;
+using CyraVel.Configuration;
+using CyraVel.Data.Enums;
 
 namespace CyraVel.Activities.Eft.Requests.Validations
 {
@@ -17,11 +19,17 @@ namespace CyraVel.Activities.Eft.Requests.Validations
         public EftRequestValidation EftValidationActivityRequest { get; set; }
 
         /// <summary>
-        /// Always returns true and does not read the request.
+        /// A return without its original sale gives money back on a configured tender, unless the
+        /// settings take dependent returns only; a debit card is refunded only where the settings
+        /// enable debit returns.
         /// </summary>
         public bool Execute()
         {
-			return  true;
+			var request = EftValidationActivityRequest;
+			return !CyraVelConfiguration.DependentOnly
+				&& request.Tender.Amount < 0
+				&& request.CreditCodeTender != null
+				&& (request.CreditCodeTender.Type != TenderType.Debit || CyraVelConfiguration.EnableDebitReturn);
         }
     }
 }

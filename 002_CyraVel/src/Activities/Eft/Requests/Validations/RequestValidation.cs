@@ -16,11 +16,11 @@ namespace CyraVel.Activities.Eft.Requests.Validations
         public EftRequestValidation EftValidationActivityRequest { get; set; }
 
         /// <summary>
-        /// Always returns true, so under the remark above every tender passes this check.
+        /// A configured tender shows unless it is blocked.
         /// </summary>
         public bool Execute()
         {
-            var result = true;
+            var result = EftValidationActivityRequest.CreditCodeTender != null && !EftValidationActivityRequest.CreditCodeTender.Block;
 
             return result;
         }

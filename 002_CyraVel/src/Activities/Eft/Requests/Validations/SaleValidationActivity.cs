@@ -21,8 +21,13 @@ namespace CyraVel.Activities.Eft.Requests.Validations
         /// </summary>
         public bool Execute()
         {
-			// Always returns true and does not read the request.
-			return  true;
+			// A sale charges a positive amount, no more than the transaction's total, on a
+			// configured tender that is not blocked.
+			var request = EftValidationActivityRequest;
+			return request.Tender.Amount > 0
+				&& request.Tender.Amount <= request.Transaction.TransactionTotal
+				&& request.CreditCodeTender != null
+				&& !request.CreditCodeTender.Block;
         }
 
         /// <summary>

@@ -21,8 +21,9 @@ namespace CyraVel.Activities.Eft.Requests.Validations
         /// </summary>
         public bool Execute()
         {
-            // Always returns true and does not read the request.
-            return true;
+            // Only a void transaction voids, on a configured tender.
+            return EftValidationActivityRequest.Transaction.IsVoidTransaction
+                && EftValidationActivityRequest.CreditCodeTender != null;
         }
     }
 }

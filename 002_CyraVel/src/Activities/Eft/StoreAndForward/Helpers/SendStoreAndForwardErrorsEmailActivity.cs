@@ -37,7 +37,7 @@ namespace CyraVel.Activities.Eft.StoreAndForward.Helpers
             var tenderType = RequestType.CreditAccount.ToString();
             foreach (var tr in successTransactions)
             {
-                UpdateTransactionStatus(tr, EftResultStatus.Approved, tenderType);
+                UpdateTransactionStatus(tr, EftResultStatus.OK, tenderType);
             }
 
             foreach (var tr in errorTransactions)

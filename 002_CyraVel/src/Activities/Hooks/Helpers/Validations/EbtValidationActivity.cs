@@ -3,11 +3,7 @@ using System.Linq;
 using RetailHero.POS.Core.Shared.Contracts.Models;
 using CyraVel.Activities.Support;
 using CyraVel.Activities.Support.DTO.Eft;
-using CyraVel.Activities.Views;
-using CyraVel.Core.Device.Definitions.Definitions.SecurePay;
-using CyraVel.Core.Services.Helper.Extensions;
 using CyraVel.Data.Enums;
-using CyraVel.Data.RMS.Repositories.Contextual;
 
 namespace CyraVel.Activities.Hooks.Helpers.Validations
 {
@@ -28,14 +24,29 @@ namespace CyraVel.Activities.Hooks.Helpers.Validations
 
 		public EbtValidationActivity(ITransaction transaction)
 		{
+			Transaction = transaction;
 		}
 
 		/// <summary>
-		/// True means the requests pass this check and the group may go on. False stops the group.
+		/// True means the requests pass this check and the group may go on. False stops the group:
+		/// an EBT payment needs the processor online, and together the EBT payments may not exceed
+		/// the transaction's total.
 		/// </summary>
 		public bool Execute()
 		{
-			return true;
+			var ebtRequests = EftRequests.Where(IsEbt).ToList();
+			if (!ebtRequests.Any())
+			{
+				return true;
+			}
+
+			return ConnectionIsOnline && ebtRequests.Sum(eftRequest => eftRequest.TenderedAmount) <= Transaction.TransactionTotal;
+		}
+
+		private static bool IsEbt(EftRequest eftRequest)
+		{
+			return eftRequest.PaymentType == PaymentType.EbtSnap || eftRequest.PaymentType == PaymentType.EbtCash
+				|| eftRequest.TenderType == TenderType.FoodStamp || eftRequest.TenderType == TenderType.CashBenefit;
 		}
 	}
 }

@@ -1,11 +1,8 @@
 using System.Collections.Generic;
+using System.Linq;
 using RetailHero.POS.Core.Shared.Contracts.Models;
 using CyraVel.Activities.Support;
 using CyraVel.Activities.Support.DTO.Eft;
-using CyraVel.Activities.Views;
-using CyraVel.Core.Services.Hardware.ErrorService;
-using CyraVel.Core.Services.Helper.Extensions;
-using CyraVel.Data.RMS.Repositories.Contextual;
 
 namespace CyraVel.Activities.Hooks.Helpers.Validations
 {
@@ -29,13 +26,36 @@ namespace CyraVel.Activities.Hooks.Helpers.Validations
 
 		public EftRequestGroupValidationActivity(ITransaction transaction)
 		{
+			Transaction = transaction;
+			eftRequestGroupValidationActivities = new List<IEftRequestGroupValidationActivity>
+			{
+				new EbtValidationActivity(transaction),
+				new GiftValidationActivity(transaction),
+				new MerchantTenderValidationActivity(transaction)
+			};
 		}
 
 		/// <summary>
-		/// True only if the group as a whole lets the requests go ahead.
+		/// True only if the group as a whole lets the requests go ahead: every request was built
+		/// from its tender (one that failed its own validation was not), and every check passes.
 		/// </summary>
 		public bool Execute()
 		{
+			if (!EftRequests.All(eftRequest => eftRequest.TenderIsDefined))
+			{
+				return false;
+			}
+
+			foreach (var validation in eftRequestGroupValidationActivities)
+			{
+				validation.EftRequests = EftRequests;
+				validation.ConnectionIsOnline = ConnectionIsOnline;
+				if (!validation.Execute())
+				{
+					return false;
+				}
+			}
+
 			return true;
 		}
 

@@ -1,12 +1,10 @@
 using System.Collections.Generic;
+using System.Linq;
 using RetailHero.POS.Core.Shared.Contracts.Models;
 using CyraVel.Activities.Support;
 using CyraVel.Activities.Support.DTO.Eft;
-using CyraVel.Activities.Views;
-using CyraVel.Core.Device.Definitions.Definitions.SecurePay;
-using CyraVel.Core.Services.Helper.Extensions;
+using CyraVel.Configuration;
 using CyraVel.Data.Enums;
-using CyraVel.Data.RMS.Repositories.Contextual;
 
 namespace CyraVel.Activities.Hooks.Helpers.Validations
 {
@@ -32,16 +30,34 @@ namespace CyraVel.Activities.Hooks.Helpers.Validations
 		/// </summary>
 		public GiftValidationActivity(ITransaction transaction)
 		{
+			Transaction = transaction;
 		}
 
+		/// <summary>
+		/// Gift card payments need gift cards enabled in the settings and the processor online,
+		/// and may not pay more than the items.
+		/// </summary>
 		public bool Execute()
 		{
-			return true;
+			if (!EftRequests.Any(IsGift))
+			{
+				return true;
+			}
+
+			return CyraVelConfiguration.GiftCardsEnabled && ConnectionIsOnline && OnIsGreaterThanItemSubtotal();
 		}
 
+		/// <summary>
+		/// True while the gift card redemptions are no greater than the items' subtotal.
+		/// </summary>
 		private bool OnIsGreaterThanItemSubtotal()
 		{
-			return true;
+			return EftRequests.Where(eftRequest => eftRequest.PaymentType == PaymentType.GiftRedeem).Sum(eftRequest => eftRequest.TenderedAmount) <= Transaction.TransactionTotal;
+		}
+
+		private static bool IsGift(EftRequest eftRequest)
+		{
+			return eftRequest.PaymentProcessorType == PaymentProcessorType.Fenrodex || eftRequest.TenderType == TenderType.GiftCard;
 		}
 
 		

@@ -1,8 +1,9 @@
 using System.Collections.Generic;
+using System.Linq;
 using RetailHero.POS.Core.Shared.Contracts.Models;
 using CyraVel.Activities.Support;
 using CyraVel.Activities.Support.DTO.Eft;
-using CyraVel.Activities.Views;
+using CyraVel.Configuration;
 using CyraVel.Data.Enums;
 
 namespace CyraVel.Activities.Hooks.Helpers.Validations
@@ -26,34 +27,60 @@ namespace CyraVel.Activities.Hooks.Helpers.Validations
 
 		public MerchantTenderValidationActivity(ITransaction transaction)
 		{
+			Transaction = transaction;
 		}
 
 		/// <summary>
 		/// True lets the requests go on to the device. False stops the group before any
-		/// authorisation is sent.
+		/// authorisation is sent. Only the second merchant's tender is checked, where the settings
+		/// enable dual merchants.
 		/// </summary>
 		public bool Execute()
 		{
-			return true;
+			if (!CyraVelConfiguration.EnableDualMerchant || !MerchantRequests().Any())
+			{
+				return true;
+			}
+
+			return OnCheckValidateUnderFloorLimit() && OnCheckValidateOverFloorLimit() && OnCheckValidateValueTender();
 		}
 
 		/// <summary>
 		/// The under-limit and over-limit checks are separate, so a tender is judged by which side
-		/// of the floor limit it falls on.
+		/// of the floor limit it falls on: under it, the merchant's payment may be approved offline.
 		/// </summary>
 		private bool OnCheckValidateUnderFloorLimit()
 		{
-			return true;
+			return ConnectionIsOnline || MerchantRequests().All(eftRequest => eftRequest.TenderedAmount < FloorLimit());
 		}
 
+		/// <summary>
+		/// Over the floor limit, the merchant's payment is the only card payment of the transaction.
+		/// </summary>
 		private bool OnCheckValidateOverFloorLimit()
 		{
-			return true;
+			return !MerchantRequests().Any(eftRequest => eftRequest.TenderedAmount >= FloorLimit()) || EftRequests.Count == 1;
 		}
 
+		/// <summary>
+		/// The merchant's tender takes cards only: no gift card is paid on it.
+		/// </summary>
 		private bool OnCheckValidateValueTender()
 		{
-			return true;
+			return MerchantRequests().All(eftRequest => eftRequest.TenderType != TenderType.GiftCard);
+		}
+
+		private IEnumerable<EftRequest> MerchantRequests()
+		{
+			return EftRequests.Where(eftRequest => eftRequest.TenderName == CyraVelConfiguration.MerchantTenderName);
+		}
+
+		/// <summary>
+		/// The largest amount approved offline, from the store-and-forward settings.
+		/// </summary>
+		private static decimal FloorLimit()
+		{
+			return CyraVelConfiguration.LargeSnFMinimum ?? decimal.MaxValue;
 		}
 	}
 }

@@ -5,7 +5,9 @@ namespace CyraVel.Activities.Support.DTO.Eft
     using global::CyraVel.Data.Enums;
     using global::CyraVel.Data.RMS.Models;
     using global::CyraVel.Activities.Support.Enums;
+    using global::CyraVel.Activities.Common.BuildTender;
     using System;
+    using System.Collections.Generic;
 
     public class EftRequest
     {
@@ -89,6 +91,26 @@ namespace CyraVel.Activities.Support.DTO.Eft
         public string OriginalTransactionDate { get; set; }
         public string OriginalTransactionTime { get; set; }
         public string OriginalTransactionNo { get; set; }
-        public string OriginalTransactionSequenceNumber { get; set; }
+        public int OriginalTransactionSequenceNumber { get; set; }
+
+        // request building
+        public PaymentMethod PaymentMethod { get; set; }
+        public PaymentMethodDescriptor PaymentMethodDescriptor { get; set; }
+        public Dictionary<RequestedAmountType, decimal?> RequestedAmounts { get; } = new Dictionary<RequestedAmountType, decimal?> { { RequestedAmountType.TransactionAmount, null } };
+        public DisplayMessage AgentDisplayMessage { get; set; }
+        public int RetryCount { get; set; }
+        /// <summary>
+        /// The processor exchange this request last made: the transaction and batch it ran under
+        /// and how it ended.
+        /// </summary>
+        public LastEftRequest LastRequest { get; set; } = new LastEftRequest();
+
+        // merchant
+        /// <summary>
+        /// The POS tender type the payment goes to; 1 is the default cash tender.
+        /// </summary>
+        public int SelectedMerchantTenderTypeId { get; set; }
+        public string CustomMerchantName { get; set; }
+        public MerchantNamesInfo MerchantName { get; set; }
     }
 }

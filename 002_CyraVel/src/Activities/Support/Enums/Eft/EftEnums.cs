@@ -7,12 +7,8 @@ namespace CyraVel.Activities.Support.Enums.Eft
         Retry = 2,
         Rollback = 3,
         Partial = 4,
-        Approved = 5,
-        ApprovedPart = 6,
-        Busy = 7,
-        Failed = 8,
-        None = 9,
-        NotProcessed = 10,
+        None = 5,
+        NotProcessed = 6,
     }
 
     public enum TenderActivityResult

@@ -17,6 +17,13 @@ namespace CyraVel.Activities.Support.Enums.Views
         ContinueCancelWORollbackTransaction = 12,
     }
 
+    public enum MessageResult
+    {
+        None = 0,
+        OK = 1,
+        Cancel = 2,
+    }
+
     public enum MessageViewIcon
     {
         Message = 0,

@@ -1,6 +1,6 @@
 using CyraVel.Activities.Support;
 using CyraVel.Activities.Support.DTO.Eft.EdgeLink;
-using CyraVel.Enums;
+using CyraVel.Activities.Support.Enums.Eft.EdgeLink;
 
 namespace CyraVel.Activities.Eft.EdgeLink.Processors.Actions
 {
@@ -10,7 +10,7 @@ namespace CyraVel.Activities.Eft.EdgeLink.Processors.Actions
         {
             return new EdgeLinkResult()
             {
-                 State = EdgeLinkResultStatus.Successful
+                 Status = EdgeLinkResponseCode.Success
             };
         }
     }

@@ -1,7 +1,9 @@
 using CyraVel.Activities.Support;
 using CyraVel.Activities.Support.DTO.Eft.EdgeLink;
-using CyraVel.Activities.Support.DTO.Eft.EdgeLink.Responses;
+using System.Linq;
 using CyraVel.Activities.Support.Enums;
+using CyraVel.Configuration;
+using CyraVel.Data.Enums;
 
 namespace CyraVel.Activities.Eft.EdgeLink.Processors.Actions
 {
@@ -12,18 +14,25 @@ namespace CyraVel.Activities.Eft.EdgeLink.Processors.Actions
     public class DetermineCreditDebitActivity : IResultActivity<EECCreditDebit>
     {
         /// <summary>
-        /// Always reports CreditOnly, whatever the card or port.
+        /// Credit or debit when the settings configure a tender that takes debit cards, credit
+        /// only otherwise.
         /// </summary>
         public EECCreditDebit Execute()
         {
-            return EECCreditDebit.CreditOnly;
+            return CreditOrDebit();
         }
 
-        protected EECCreditDebit CreditOrDebit() => EECCreditDebit.CreditOnly;
+        protected EECCreditDebit CreditOrDebit() => CyraVelConfiguration.CreditTenders.Any(tender => tender.Type == TenderType.Credit || tender.Type == TenderType.Debit)
+            ? EECCreditDebit.Debit : EECCreditDebit.CreditOnly;
 
+        /// <summary>
+        /// The number of the PIN pad's serial port, as in COM3; 0 when none is set.
+        /// </summary>
         protected int GetPortNumber()
         {
-            return 0;
+            int portNumber;
+            var portName = CyraVelConfiguration.PhysicalDeviceSerialPortName ?? string.Empty;
+            return int.TryParse(new string(portName.Where(char.IsDigit).ToArray()), out portNumber) ? portNumber : 0;
         }
     }
 }

@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using CyraVel.Activities.DeviceInteraction.Ingenico.Actions;
 using CyraVel.Activities.Support;
 using CyraVel.Activities.Support.DTO.Eft.EdgeLink;
@@ -23,6 +24,7 @@ namespace CyraVel.Activities.Eft.EdgeLink.Processors.Actions
         }
         private EdgeLinkResult HandleCommandBuilder(IEdgeLinkCommandBuilderActivity commandBuilder, EdgeLinkResult previousResult)
         {
+            commandBuilder.OutputFileName = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".txt");
             var comand = commandBuilder.Execute();
            
             if (previousResult.XML == null)

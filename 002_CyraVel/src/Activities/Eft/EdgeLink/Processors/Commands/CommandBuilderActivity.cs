@@ -5,9 +5,8 @@ using CyraVel.Activities.Support.DTO.Eft;
 using CyraVel.Activities.Support.DTO.Eft.EdgeLink;
 using CyraVel.Activities.Support.DTO.Eft.Helpers;
 using CyraVel.Activities.Support.Enums.Eft;
-using CyraVel.Activities.Support.Enums.EdgeLink;
-using CyraVel.Activities.Support.DTO.Enums.Eft.PassThru;
-using CyraVel.Activities.Support.Helpers.Eft.EdgeLink;
+using CyraVel.Activities.Support.Enums.Views.ManagedPayerData;
+using CyraVel.Configuration;
 using CyraVel.Data.Enums;
 using System.Linq;
 
@@ -28,6 +27,44 @@ namespace CyraVel.Activities.Eft.EdgeLink.Processors.Commands
         public abstract CommandBuilderResult Execute();
 
         /// <summary>
+        /// An amount as EdgeLink PC takes it: two decimals, a point, no sign.
+        /// </summary>
+        protected string FormatAmount(decimal amount)
+        {
+            return System.Math.Abs(amount).ToString("0.00", System.Globalization.CultureInfo.InvariantCulture);
+        }
+
+        /// <summary>
+        /// Cards are kept as tokens when cards on file are enabled in the settings.
+        /// </summary>
+        protected bool ShouldUseTokenization()
+        {
+            return CyraVelConfiguration.ManagedPayerDataEnabled;
+        }
+
+        /// <summary>
+        /// A command parameter taken from the settings, as text.
+        /// </summary>
+        protected string GetParameter(string name)
+        {
+            switch (name)
+            {
+                case "UseMangedPayerData":
+                    return CyraVelConfiguration.ManagedPayerDataEnabled.ToString();
+                default:
+                    throw new System.ArgumentException("Unknown EdgeLink command parameter: " + name, nameof(name));
+            }
+        }
+
+        /// <summary>
+        /// A flag as EdgeLink PC takes it: 1 or 0.
+        /// </summary>
+        protected string Value01(bool value)
+        {
+            return value ? "1" : "0";
+        }
+
+        /// <summary>
         /// Option 1 means a managed payer matched the customer and amount range; 0 means no match
         /// and no prompt.
         /// </summary>
@@ -41,7 +78,7 @@ namespace CyraVel.Activities.Eft.EdgeLink.Processors.Commands
                 //Check if Merchant Payment 
                 //Set Initially to option to avoid prompt if Merchant Name is empty
                 result = new ManagedPayerDataSelectionResult();
-                result.selectedOption = 0;
+                result.SelectionAction = ManagedPayerDataSelectionAction.Unknown;
 
                 byte merchantCount = 0;
                 // Retries the same scan up to MaxMerchantRelationAttempts times; the data does not
@@ -55,7 +92,7 @@ namespace CyraVel.Activities.Eft.EdgeLink.Processors.Commands
                             MerchantLane.Instance.Merchant.ManagedPayerDataRelation[i].minAmount <= MerchantLane.Instance.Merchant.PaymentDetails.TransactionAmount &&
                             MerchantLane.Instance.Merchant.ManagedPayerDataRelation[i].maxAmount >= MerchantLane.Instance.Merchant.PaymentDetails.TransactionAmount)
                         {
-                            result.selectedOption = 1;
+                            result.SelectionAction = ManagedPayerDataSelectionAction.UseExistingCard;
                             // Index i from the relation array is used straight on ManagedPayers
                             // and MerchantNames, so all three must stay in the same order and have
                             // the same length.
@@ -73,12 +110,12 @@ namespace CyraVel.Activities.Eft.EdgeLink.Processors.Commands
                         }
                     }
                     merchantCount++;//Keep track of count
-                } while (result.selectedOption != 1 && merchantCount < MerchantLane.Instance.Merchant.MaxMerchantRelationAttempts);
+                } while (result.SelectionAction != ManagedPayerDataSelectionAction.UseExistingCard && merchantCount < MerchantLane.Instance.Merchant.MaxMerchantRelationAttempts);
             }
             else
             {
                 result = new ManagedPayerDataSelectionResult();
-                result.selectedOption = 0;
+                result.SelectionAction = ManagedPayerDataSelectionAction.Unknown;
             }
 
             return result;
@@ -86,8 +123,8 @@ namespace CyraVel.Activities.Eft.EdgeLink.Processors.Commands
 
         protected bool TransactionIsDebit(RequestType eftActivityRequestType)
         {
-            if(eftActivityRequestType == RequestType.DEBIT ||
-                eftActivityRequestType == RequestType.DEBIT_REFUND)
+            if(eftActivityRequestType == RequestType.DebitPurchase ||
+                eftActivityRequestType == RequestType.DebitRefund)
             {
                 return true;
             }
@@ -116,8 +153,8 @@ namespace CyraVel.Activities.Eft.EdgeLink.Processors.Commands
 
         protected string SerializeEECRequest(EftRequest eftRequest, TenderBaseRequest rcmRequest)
         {
-            rcmRequest.data.operationType = eftRequest.requestType;
-            rcmRequest.data.cardSource = eftRequest.cardDataSource;
+            rcmRequest.data.operationType = eftRequest.RequestType.ToString();
+            rcmRequest.data.cardSource = eftRequest.TenderInputMode.ToString();
             rcmRequest.data.merchantName = eftRequest.CustomMerchantName;
             rcmRequest.data.jsonMerchantName = eftRequest.CustomMerchantName;
 

@@ -10,6 +10,7 @@ namespace CyraVel.Activities.Eft.EdgeLink.Processors.Commands
             return new CommandBuilderResult()
             {
                  Amount = this.FormatAmount(this.EftRequest.TenderedAmount),
+                 OutputFileName = this.OutputFileName,
                  CommandName = "RETURN",
                  MerchantId = this.EftRequest.MerchantId,
                  OriginalMerchantId = this.EftRequest.OriginalMerchantId,

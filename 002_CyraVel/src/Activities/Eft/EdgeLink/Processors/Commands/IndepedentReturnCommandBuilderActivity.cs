@@ -1,6 +1,7 @@
 using System;
 using System.Linq;
 using System.Text;
+using CyraVel.Activities.Common.BuildTender;
 using CyraVel.Activities.Support.DTO.Eft;
 using CyraVel.Activities.Support.DTO.Eft.EdgeLink;
 
@@ -13,6 +14,7 @@ namespace CyraVel.Activities.Eft.EdgeLink.Processors.Commands
             var result= new CommandBuilderResult()
             {
                  Amount = this.FormatAmount(this.EftRequest.TenderedAmount),
+                 OutputFileName = this.OutputFileName,
                  CommandName = "RETURN",
                  MerchantId = this.EftRequest.MerchantId,
                  OriginalMerchantId = this.EftRequest.OriginalMerchantId,
@@ -45,9 +47,9 @@ namespace CyraVel.Activities.Eft.EdgeLink.Processors.Commands
         {
             var DataBuilder= new StringBuilder();
             DataBuilder.Append(
-                $"<AVSStreet>{System.Security.SecurityElement.Escape(this.EftRequest.CardHolderData.Address.AddressLine1) ?? default(String)}</AVSStreet>" +
-                $"<AVSZip>{System.Security.SecurityElement.Escape(this.EftRequest.CardHolderData.Address.PostalCode) ?? default(String)}</AVSZip>" +
-                $"<CardPresent>{this.Value01(this.EftRequest.CardHolderData.IsCardPresent)}</CardPresent>"
+                $"<AVSStreet>{System.Security.SecurityElement.Escape(this.EftRequest.CustomerAddress) ?? default(String)}</AVSStreet>" +
+                $"<AVSZip>{System.Security.SecurityElement.Escape(this.EftRequest.CustomerPostalCode) ?? default(String)}</AVSZip>" +
+                $"<CardPresent>{this.Value01(this.EftRequest.PaymentMethod != PaymentMethod.Keyed)}</CardPresent>"
                 );
 
             return DataBuilder.ToString();

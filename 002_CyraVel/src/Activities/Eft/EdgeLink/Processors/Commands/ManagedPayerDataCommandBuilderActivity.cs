@@ -11,6 +11,7 @@ namespace CyraVel.Activities.Eft.EdgeLink.Processors.Commands
             {
                  EdcType = "00",
                  Amount = this.FormatAmount(this.EftRequest.TenderedAmount),
+                 OutputFileName = this.OutputFileName,
                  CommandName = "MANAGED_PAYER_DATA",
                  MerchantId = this.EftRequest.MerchantId,
                  ManagedPayerData = this.BuildManagedPayerData(),

@@ -12,6 +12,7 @@ namespace CyraVel.Activities.Eft.EdgeLink.Processors.Commands
               {
                    CommandName= "VOID",
                    Amount = this.FormatAmount(this.EftRequest.TenderedAmount),
+                   OutputFileName = this.OutputFileName,
                    MerchantId = this.EftRequest.MerchantId,
                    EcommerceType = String.Empty,
                    OriginalMerchantId = this.EftRequest.OriginalMerchantId,

@@ -25,13 +25,10 @@ namespace CyraVel.Activities.Eft.EdgeLink.Processors.Helpers
         {
             switch (this.EftRequest.PaymentType)
             {
-                case Data.Enums.PaymentType.Credit:
-                case Data.Enums.PaymentType.EBT:
-                case Data.Enums.PaymentType.DependentRefund:
+                case Data.Enums.PaymentType.Sale:
+                case Data.Enums.PaymentType.EbtSnap:
+                case Data.Enums.PaymentType.DependentReturn:
                 case Data.Enums.PaymentType.Debit:
-                case Data.Enums.PaymentType.ETS:
-                case Data.Enums.PaymentType.EMVPadReader:
-                case Data.Enums.PaymentType.EMVPadReaderVoid:            
                 case Data.Enums.PaymentType.Void:
                      return false;
                 default :

@@ -1,15 +1,17 @@
 using CyraVel.Activities.Support;
 using CyraVel.Activities.Support.DTO.Eft.EdgeLink;
-using CyraVel.Activities.Support.DTO.Eft.EdgeLink.Responses;
 using System;
-using CyraVel.Data.Constants;
+using System.Text;
+using CyraVel.Activities.Properties;
 using CyraVel.Data.Enums;
-using CyraVel.Data.ExceptionLogs.Entities;
-using CyraVel.Data.ExceptionLogs.Repositories;
-using CyraVel.Support.Extensions;
+using CyraVel.Configuration.Logging;
 
 namespace CyraVel.Activities.Eft.EdgeLink.Processors.Helpers
 {
+    /// <summary>
+    /// The customer's card receipt of an EdgeLink payment, all but its total: the card, how it was
+    /// entered, the approval, the processor's transaction id and the chip's details.
+    /// </summary>
     public class EdgeLinkAllButTotallReceiptBuilderActivity : IResultActivity<string>
     {
         public TenderType RequestTenderType { get; set; }
@@ -19,9 +21,9 @@ namespace CyraVel.Activities.Eft.EdgeLink.Processors.Helpers
         {
             // Only credit and debit tenders produce a receipt. Any other tender returns null
             // rather than an empty string.
-            if (RequestTenderType == TenderType.CreditCard || RequestTenderType == TenderType.DebitCard)
+            if (RequestTenderType == TenderType.Credit || RequestTenderType == TenderType.CreditOnly || RequestTenderType == TenderType.Debit)
             {
-                return RequestTenderType == TenderType.CreditCard ? CreditReceiptCustomer() : DebitReceiptCustomer();
+                return RequestTenderType != TenderType.Debit ? CreditReceiptCustomer() : DebitReceiptCustomer();
             }
             else
             {
@@ -33,23 +35,47 @@ namespace CyraVel.Activities.Eft.EdgeLink.Processors.Helpers
         {
             try
             {
-                // The credit receipt is a fixed single-quoted JSON-like string, not built from
-                // EdgeLinkResult.
-                return "{'Clerk':'1','Invoice':'1','Tran_type':'SALE','Refnum':'34261940','Ref#':'34261940','Acct num':'************0015','Card type':'V','Expiry date':'1254','Entry#':'MM','Customer# (COIN)':'*-999999888'}";
+                // A credit receipt names the cardholder as well.
+                var receipt = new StringBuilder(ReceiptLines());
+                AppendLine(receipt, Resources.CardHolderNameFormattedReceiptHeaderText, EdgeLinkResult.CardHolderName);
+                return receipt.ToString();
             }
             catch (Exception ex)
             {
-                Data.Logging.LogExceptionDetails.Execute(ex, nameof(EdgeLinkAllButTotallReceiptBuilderActivity));
+                ex.Log(nameof(EdgeLinkAllButTotallReceiptBuilderActivity));
                 return string.Empty;
             }
         }
 
-        /// <summary>
-        /// Debit receipts are always empty.
-        /// </summary>
         private string DebitReceiptCustomer()
         {
-            return string.Empty;
+            return ReceiptLines();
+        }
+
+        private string ReceiptLines()
+        {
+            var accountNumber = EdgeLinkResult.AccountNumber ?? string.Empty;
+            var receipt = new StringBuilder();
+            AppendLine(receipt, Resources.CardTypeFormattedReceiptHeaderText, EdgeLinkResult.CardType);
+            AppendLine(receipt, Resources.LastFourFormattedReceiptHeaderText, accountNumber.Length >= 4 ? accountNumber.Substring(accountNumber.Length - 4) : null);
+            AppendLine(receipt, Resources.EntryMethodReceiptFormattedText, EdgeLinkResult.EntryMethod);
+            AppendLine(receipt, Resources.ApprovalCodeFormattedReceiptHeaderText, EdgeLinkResult.ApprovalCode);
+            AppendLine(receipt, Resources.TransactionIdFormattedReceiptText, EdgeLinkResult.TransactionId);
+            AppendLine(receipt, Resources.AppPreferredNameReceiptFormattedText, EdgeLinkResult.ApplicationPreferredName);
+            AppendLine(receipt, Resources.AppIdentifierReceiptFormattedText, EdgeLinkResult.ApplicationIdentifier);
+            AppendLine(receipt, Resources.TerminalVRReceiptFormattedText, EdgeLinkResult.TerminalVerificationResults);
+            return receipt.ToString();
+        }
+
+        /// <summary>
+        /// A line is printed only for a value the reply carries.
+        /// </summary>
+        private static void AppendLine(StringBuilder receipt, string format, string value)
+        {
+            if (!string.IsNullOrWhiteSpace(value))
+            {
+                receipt.AppendLine(string.Format(format, value.Trim()));
+            }
         }
     }
 }

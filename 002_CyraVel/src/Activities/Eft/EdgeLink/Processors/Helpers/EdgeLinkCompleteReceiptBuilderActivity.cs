@@ -1,3 +1,5 @@
+using System.Globalization;
+using CyraVel.Activities.Properties;
 using CyraVel.Activities.Support;
 using CyraVel.Activities.Support.DTO.Eft.EdgeLink;
 using CyraVel.Data.Enums;
@@ -13,9 +15,19 @@ namespace CyraVel.Activities.Eft.EdgeLink.Processors.Helpers
 
         public EdgeLinkResult EdgeLinkResult { get; set; }
 
+        /// <summary>
+        /// The card receipt with the approved amount as its total; a tender without a card receipt
+        /// gives null.
+        /// </summary>
         public string Execute()
         {
-            return null;
+            var receipt = new EdgeLinkAllButTotallReceiptBuilderActivity { RequestTenderType = RequestTenderType, EdgeLinkResult = EdgeLinkResult }.Execute();
+            if (receipt == null)
+            {
+                return null;
+            }
+
+            return receipt + string.Format(CultureInfo.InvariantCulture, Resources.ApprovedAmountFormattedReceiptText, EdgeLinkResult.ApprovedAmount);
         }
     }
 }

@@ -16,7 +16,7 @@ namespace CyraVel.Activities.Support.DTO.Eft.EdgeLink
         public TenderActivityResult Result { get; set; }
         public ManagedPayerDataEntity SelectedManagedPayerDataEntity { get; set; }
         public EdgeLinkProcessedTransactionType ProcessedActionType { get; set; }
-        public decimal Amount { get; set; }
+        public string Amount { get; set; }
 
         // the command's parameters, as EdgeLink PC takes them
         public string CommandName { get; set; }
@@ -28,7 +28,7 @@ namespace CyraVel.Activities.Support.DTO.Eft.EdgeLink
         public string OriginalTransactionNumber { get; set; }
         public string OriginalTransactionDate { get; set; }
         public string OriginalBatchNumber { get; set; }
-        public string OriginalTransactionSn { get; set; }
+        public int OriginalTransactionSn { get; set; }
         public string DepedentReturn { get; set; }
         public bool UseTokenization { get; set; }
         public string EcommerceType { get; set; }
@@ -40,5 +40,10 @@ namespace CyraVel.Activities.Support.DTO.Eft.EdgeLink
         public string ManagedPayerData { get; set; }
         public bool RequiresCustomerSignature { get; set; }
         public bool RequiresMerchantSignature { get; set; }
+        public string SignatureFormat { get; set; }
+        /// <summary>
+        /// The file EdgeLink PC writes its reply to.
+        /// </summary>
+        public string OutputFileName { get; set; }
     }
 }

@@ -1,6 +1,7 @@
 using System;
 using System.Linq;
 
+using CyraVel.Data.Enums;
 using CyraVel.Data.RMS.Models;
 using CyraVel.Activities.Support.DTO.Eft.EdgeLink;
 using CyraVel.Activities.Support.Enums;
@@ -64,7 +65,30 @@ namespace CyraVel.Activities.Support.DTO.Eft.EdgeLink
         public string OriginalTransactionDate { get; set; }
         public string OriginalTransactionTime { get; set; }
         public string OriginalBatchNumber { get; set; }
-        public string OriginalTransactionSn { get; set; }
+        public int OriginalTransactionSn { get; set; }
+
+        // the outcome as the EdgeLink exchange reads it from the reply
+        /// <summary>
+        /// APPROVED, DECLINED, APPROVED PARTIAL or REFERRAL; a command not sent yet reads REFERRAL.
+        /// </summary>
+        public string ApprovalResponseText { get; set; }
+        public EftResultStatus AuthorisationStatus { get; set; }
+        public RequestType RequestType { get; set; }
+        public string ResponseDisplay { get; set; }
+        /// <summary>
+        /// The raw reply; null until a command has been exchanged.
+        /// </summary>
+        public string XML { get; set; }
+        public EftRequest OriginalRequest { get; set; }
+        public GiftCardRedemption GiftCardRedemption { get; set; } = new GiftCardRedemption();
+        public string CardReceipt { get; set; }
+
+        /// <summary>
+        /// The processor's id of the transaction, which a later refund or void names.
+        /// </summary>
+        public string ReferenceId => TransactionId;
+
+        public string CardAccountNumber => AccountNumber;
 
         /// <summary>
         /// Parses a '~'-delimited reply; throws if the first part is not an integer or the expected

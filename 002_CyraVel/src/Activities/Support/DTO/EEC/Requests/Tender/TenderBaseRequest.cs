@@ -36,5 +36,21 @@ namespace CyraVel.Activities.Support.DTO.EEC.Requests.Tender
         /// </summary>
         [XmlIgnore]
         public bool SuppressUserInterfaceSpecified { get; set; } = true;
+
+        /// <summary>
+        /// The request as the PIN pad service takes it in JSON; it is not part of the XML.
+        /// </summary>
+        [XmlIgnore]
+        public TenderRequestData data { get; } = new TenderRequestData();
+    }
+
+    public class TenderRequestData
+    {
+        public string operationType { get; set; }
+        public string cardSource { get; set; }
+        public string merchantName { get; set; }
+        public string jsonMerchantName { get; set; }
+        public string merchantNameTerminalRealTime { get; set; }
+        public string merchantNameReceiptRealTime { get; set; }
     }
 }

@@ -1,0 +1,126 @@
+using System.IO;
+using System.Linq;
+using CyraVel.Activities.Eft.EdgeLink.Processors.Commands;
+using CyraVel.Activities.Support.DTO.Eft;
+using CyraVel.Activities.Support.DTO.Hooks.Helpers;
+using CyraVel.Activities.Support.Enums.Eft;
+using CyraVel.Configuration;
+using CyraVel.Data.Enums;
+using CyraVel.Data.RMS.Repositories;
+using PosHost;
+using RetailHero.POS.Core.Shared.Contracts.Models;
+using Xunit;
+using PosTenderType = RetailHero.POS.Core.Shared.Enumerations.TenderType;
+
+namespace CyraVel.Tests
+{
+    /// <summary>
+    /// Card payments tendered through the start, as the example host tenders them, with the
+    /// EdgeLink PC stand-in at the terminal.
+    /// </summary>
+    [Collection("Settings files")]
+    public class PaymentTests : SampleStore
+    {
+        private EftHandlerResult Tender(Sale tenderedSale)
+        {
+            tenderedSale.SwipeCard(CyraVelConfiguration.EdgeLinkPcPath);
+            return plugIn.TenderTransaction(tenderedSale.Transaction);
+        }
+
+        [Fact]
+        public void CardSale_ApprovedAtTheTerminalIsRecordedAndPrinted()
+        {
+            var payment = Tender(sale);
+
+            Assert.Equal(EftResultStatus.OK, payment.Status);
+            var result = payment.EftResult.Single();
+            Assert.Equal(19.00m, result.ApprovedAmount);
+            Assert.Matches("^[0-9A-F]{6}$", result.ApprovalCode);
+            var row = new CyraVelRepository().All().Single(entity => entity.TransactionNumber == 1001);
+            Assert.Equal(result.ApprovalCode, row.ApprovalCode);
+            Assert.Equal("1111", row.AccountLastFour);
+            Assert.Equal(19.00m, row.AuthorizedAmount);
+            Assert.Equal(RequestType.Sale, row.RequestType);
+            Assert.Equal(PaymentProcessorType.EdgeLinkPC, row.PaymentProcessorType);
+
+            sale.Record();
+            Assert.True(plugIn.PrintReceipt(sale.Transaction));
+            var printed = File.ReadAllText(Path.Combine(folder, "O.P.O.S. Printer.txt"));
+            Assert.Contains("PA501 19.00", printed);
+            Assert.Contains("Account: ************1111", printed);
+            Assert.Contains("Approval Code: " + result.ApprovalCode, printed);
+        }
+
+        [Fact]
+        public void CardSale_OverTheCardsLimitIsDeclinedAndNothingIsRecorded()
+        {
+            var payment = Tender(Sale.Read(Path.Combine(sample, "declined.txt")));
+
+            Assert.Equal(EftResultStatus.Stop, payment.Status);
+            Assert.StartsWith("DECLINED", payment.EftResult.Single().ResponseText);
+            Assert.Empty(new CyraVelRepository().All());
+            Assert.Empty(HookDataIntermediary.Instance.ChitReceipts.ReceiptUnits);
+        }
+
+        [Fact]
+        public void SaleValidation_RefusesAnAmountOverTheTotalAndABlockedTender()
+        {
+            ((TenderEntry)sale.Transaction.TenderEntryCollection[0]).Amount = 25.00m;
+            Assert.Equal(EftResultStatus.Stop, Tender(sale).Status);
+
+            ((TenderEntry)sale.Transaction.TenderEntryCollection[0]).Amount = 19.00m;
+            CyraVelConfiguration.Tenders.First().Block = true;
+            Assert.Equal(EftResultStatus.Stop, Tender(sale).Status);
+
+            Assert.Empty(new CyraVelRepository().All());
+        }
+
+        [Fact]
+        public void ProcessorChoice_FollowsThePaymentProcessorSetting()
+        {
+            CyraVelConfiguration.PaymentProcessor = null;
+
+            var payment = Tender(sale);
+
+            Assert.Equal(EftResultStatus.Stop, payment.Status);
+            Assert.Equal(PaymentProcessorType.Unknown, payment.EftResult.Single().PaymentProcessorType);
+            Assert.Empty(new CyraVelRepository().All());
+        }
+
+        [Fact]
+        public void SaleCommand_CarriesTheRequestAndTheCardholderOnlyWithCardsOnFile()
+        {
+            var request = new EftRequest { TenderedAmount = 19.5m, MerchantId = "M1", Transaction = sale.Transaction };
+            request.LastRequest.TransactionNo = "1001";
+            sale.Transaction.CustomerAddress = "1 Main St";
+
+            var command = new SaleCommandBuilderActivity { EftRequest = request }.Execute();
+
+            Assert.Equal("SALE", command.CommandName);
+            Assert.Equal("19.50", command.TotalAmount);
+            Assert.Equal("1001", command.TransactionNumber);
+            Assert.Equal("M1", command.MerchantId);
+            Assert.Null(command.ManagedPayerData);
+
+            CyraVelConfiguration.ManagedPayerDataEnabled = true;
+            command = new SaleCommandBuilderActivity { EftRequest = request }.Execute();
+            CyraVelConfiguration.ManagedPayerDataEnabled = false;
+
+            Assert.True(command.UseTokenization);
+            Assert.StartsWith("<AVSStreet>1 Main St</AVSStreet>", command.ManagedPayerData);
+            Assert.EndsWith("<CardPresent>1</CardPresent>", command.ManagedPayerData);
+        }
+
+        [Fact]
+        public void CancelledTender_IsClearedFromTheTransaction()
+        {
+            var payment = Tender(Sale.Read(Path.Combine(sample, "declined.txt")));
+            var declined = new Transaction { TransactionNumber = 1002 };
+            declined.TenderEntryCollection.Add(new TenderEntry { Name = "PA501", Type = PosTenderType.CC, Amount = 750.00m });
+
+            plugIn.ClearCancelledTenders(declined, payment);
+
+            Assert.Empty(declined.TenderEntryCollection);
+        }
+    }
+}
