@@ -25,6 +25,7 @@ CREATE TABLE CyraVel (
     Service nvarchar(50) NULL,
     InvoiceNumber nvarchar(50) NULL,
     GiftOrderId bigint NOT NULL DEFAULT 0,
+    ManagedPayerDataId int NULL,
     ReportAmount money NOT NULL DEFAULT 0,
     ActionCode int NOT NULL DEFAULT 1,
     TerminalId nvarchar(50) NULL

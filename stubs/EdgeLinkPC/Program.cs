@@ -2,7 +2,11 @@
 // The plug-in runs it with the transaction as "/NAME:value" arguments; it writes its reply, '~'
 // delimited, to the file named by /OUTPUTFILE. The card swiped at the terminal is read from
 // card.txt beside the program ("number MMYY name"), and each approved transaction is kept in
-// approved.txt beside it. Rules: a SALE is approved up to 500.00 and declined above.
+// approved.txt beside it. Rules: a SALE (on the swiped card, or on the card on file its payer data
+// names) is approved up to 500.00 and declined above; a RETURN of an original sale approved here is
+// approved up to what is left of the sale's amount, one without its sale up to 200.00; a VOID of
+// an approved transaction not voided yet is approved; MANAGED_PAYER_DATA records the card its payer
+// data names.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -10,12 +14,15 @@ using System.IO;
 using System.Linq;
 using System.Security.Cryptography;
 using System.Text;
+using System.Text.RegularExpressions;
 
 namespace EdgeLinkPC
 {
     public static class Program
     {
         private const decimal SaleLimit = 500.00m;
+
+        private const decimal IndependentReturnLimit = 200.00m;
 
         private static readonly string Folder = AppDomain.CurrentDomain.BaseDirectory;
 
@@ -37,37 +44,70 @@ namespace EdgeLinkPC
         private static string Reply(IDictionary<string, string> parameters)
         {
             var transactionType = Value(parameters, "TRANSACTIONTYPE");
-            if (transactionType != "SALE")
+            var amount = decimal.Parse(Value(parameters, "TOTALAMOUNT") ?? Value(parameters, "AMOUNT") ?? "0", CultureInfo.InvariantCulture);
+            var approved = Approved();
+            string[] card;
+            switch (transactionType)
             {
-                return "901~Transaction type " + transactionType + " is not supported";
-            }
+                case "SALE":
+                    card = SavedCard(parameters) ?? ReadCard();
+                    if (card == null)
+                    {
+                        return "-500~No card was presented at the terminal";
+                    }
+                    return amount > SaleLimit
+                        ? Declined(Text(amount) + " is over the card's limit")
+                        : Approve(parameters, transactionType, amount, card, "-");
 
-            var card = ReadCard();
-            if (card == null)
-            {
-                return "-500~No card was presented at the terminal";
-            }
+                case "RETURN":
+                    if (Value(parameters, "DEPENDENTRETURN") != "1")
+                    {
+                        card = ReadCard();
+                        if (card == null)
+                        {
+                            return "-500~No card was presented at the terminal";
+                        }
+                        return amount > IndependentReturnLimit
+                            ? Declined(Text(amount) + " is over the limit of a refund without its sale")
+                            : Approve(parameters, transactionType, amount, card, "-");
+                    }
+                    var sale = approved.FirstOrDefault(line => line[0] == Value(parameters, "ORIGINALTRANSACTIONNUMBER") && line[1] == "SALE");
+                    if (sale == null || Voided(approved, sale[0]))
+                    {
+                        return Declined("the original sale " + Value(parameters, "ORIGINALTRANSACTIONNUMBER") + " was not approved here");
+                    }
+                    var refunded = approved.Where(line => line[1] == "RETURN" && line[6] == sale[0] && !Voided(approved, line[0])).Sum(line => decimal.Parse(line[2], CultureInfo.InvariantCulture));
+                    return amount + refunded > decimal.Parse(sale[2], CultureInfo.InvariantCulture)
+                        ? Declined("the refunds are over the original sale's amount")
+                        : Approve(parameters, transactionType, amount, CardOf(sale), sale[0]);
 
-            var amount = decimal.Parse(Value(parameters, "TOTALAMOUNT") ?? Value(parameters, "AMOUNT"), CultureInfo.InvariantCulture);
-            if (amount > SaleLimit)
-            {
-                return "1~DECLINED: " + amount.ToString("0.00", CultureInfo.InvariantCulture) + " is over the card's limit";
-            }
+                case "VOID":
+                    var original = approved.FirstOrDefault(line => line[0] == Value(parameters, "ORIGINALTRANSACTIONNUMBER") && line[1] != "VOID");
+                    if (original == null || Voided(approved, original[0]))
+                    {
+                        return Declined("transaction " + Value(parameters, "ORIGINALTRANSACTIONNUMBER") + " cannot be voided");
+                    }
+                    return Approve(parameters, transactionType, decimal.Parse(original[2], CultureInfo.InvariantCulture), CardOf(original), original[0]);
 
-            return Approve(parameters, transactionType, amount, card);
+                case "MANAGED_PAYER_DATA":
+                    card = SavedCard(parameters);
+                    return card == null ? Declined("no payer data was given") : Approve(parameters, transactionType, amount, card, "-");
+
+                default:
+                    return "901~Transaction type " + transactionType + " is not supported";
+            }
         }
 
         /// <summary>
-        /// Keeps the approval and answers it as a successful reply with the extended entry data.
+        /// Keeps the approval and answers it as a successful reply with the extended entry data;
+        /// the reply's account id is the card, encoded.
         /// </summary>
-        private static string Approve(IDictionary<string, string> parameters, string transactionType, decimal amount, string[] card)
+        private static string Approve(IDictionary<string, string> parameters, string transactionType, decimal amount, string[] card, string originalTransactionId)
         {
-            var approvedFile = Path.Combine(Folder, "approved.txt");
-            var sequence = (File.Exists(approvedFile) ? File.ReadAllLines(approvedFile).Length : 0) + 1;
+            var sequence = Approved().Count + 1;
             var transactionId = "EL" + sequence.ToString("D6");
-            var amountText = amount.ToString("0.00", CultureInfo.InvariantCulture);
-            var approvalCode = ApprovalCode(transactionId + amountText + card[0]);
-            File.AppendAllText(approvedFile, string.Join(" ", transactionId, transactionType, amountText, card[0].Substring(card[0].Length - 4), approvalCode) + Environment.NewLine);
+            var approvalCode = ApprovalCode(transactionId + Text(amount) + card[0]);
+            File.AppendAllText(Path.Combine(Folder, "approved.txt"), string.Join(" ", transactionId, transactionType, Text(amount), card[0], card[1], approvalCode, originalTransactionId, card[2]) + Environment.NewLine);
 
             // The fields of the extended entry data, by their position in its header.
             var fields = new string[35];
@@ -78,7 +118,7 @@ namespace EdgeLinkPC
             fields[4] = "SWIPED";
             fields[5] = "Swiped";
             fields[6] = card[2];
-            fields[11] = amountText;
+            fields[11] = Text(amount);
             fields[16] = sequence.ToString();
             fields[18] = Value(parameters, "MID") ?? "";
             fields[19] = transactionId;
@@ -88,8 +128,51 @@ namespace EdgeLinkPC
             fields[24] = "N";
             var values = fields.Select(field => field ?? "").ToArray();
             var header = string.Concat(values.Select(value => value.Length.ToString("D4")));
+            var accountId = Convert.ToBase64String(Encoding.UTF8.GetBytes(string.Join(" ", card)));
 
-            return "3~" + transactionType + "~result~" + header + "~" + header.PadRight(668) + string.Concat(values) + "~";
+            return "3~" + transactionType + "~result~" + header + "~" + accountId.PadRight(668) + string.Concat(values) + "~";
+        }
+
+        private static string Declined(string reason)
+        {
+            return "1~DECLINED: " + reason;
+        }
+
+        /// <summary>
+        /// The approved transactions: id, type, amount, card number, expiration, approval code, the
+        /// transaction it takes back ("-" for none) and the cardholder's name.
+        /// </summary>
+        private static List<string[]> Approved()
+        {
+            var approvedFile = Path.Combine(Folder, "approved.txt");
+            return File.Exists(approvedFile)
+                ? File.ReadAllLines(approvedFile).Select(line => line.Split(new[] { ' ' }, 8)).ToList()
+                : new List<string[]>();
+        }
+
+        private static bool Voided(List<string[]> approved, string transactionId)
+        {
+            return approved.Any(line => line[1] == "VOID" && line[6] == transactionId);
+        }
+
+        private static string[] CardOf(string[] approvedLine)
+        {
+            return new[] { approvedLine[3], approvedLine[4], approvedLine[7] };
+        }
+
+        /// <summary>
+        /// The card on file that the command's payer data names by the account id this program
+        /// gave it, whose first word is the card, encoded.
+        /// </summary>
+        private static string[] SavedCard(IDictionary<string, string> parameters)
+        {
+            var match = Regex.Match(Value(parameters, "MANAGEDPAYERDATA") ?? "", "<AccountId>\\s*(\\S+)");
+            if (!match.Success)
+            {
+                return null;
+            }
+            var words = Encoding.UTF8.GetString(Convert.FromBase64String(match.Groups[1].Value)).Split(new[] { ' ' }, 3);
+            return words.Length == 3 ? words : null;
         }
 
         /// <summary>
@@ -116,6 +199,11 @@ namespace EdgeLinkPC
             }
             var words = File.ReadAllText(cardFile).Trim().Split(new[] { ' ' }, 3);
             return words.Length == 3 ? words : null;
+        }
+
+        private static string Text(decimal amount)
+        {
+            return amount.ToString("0.00", CultureInfo.InvariantCulture);
         }
 
         private static string Value(IDictionary<string, string> parameters, string name)

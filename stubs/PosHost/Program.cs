@@ -17,9 +17,9 @@ namespace PosHost
     {
         public static int Main(string[] args)
         {
-            if (args.Length != 2)
+            if (args.Length < 2 || args.Length > 3 || args.Length == 3 && args[2] != "remove-card")
             {
-                Console.Error.WriteLine("usage: PosHost.exe <store folder> <transaction file>");
+                Console.Error.WriteLine("usage: PosHost.exe <store folder> <transaction file> [remove-card]");
                 return 2;
             }
 
@@ -44,6 +44,10 @@ namespace PosHost
             Console.WriteLine("tenders offered: " + string.Join(", ", plugIn.FilterBlockedTenders(transaction).Select(tender => tender.Name)));
             Console.WriteLine("store account: " + plugIn.IsStoreAccount(transaction));
             Console.WriteLine("store database offline: " + plugIn.IsRmsOffline());
+            if (transaction.IsVoidTransaction)
+            {
+                Console.WriteLine("online for the void: " + plugIn.IsOnlineForVoid(transaction));
+            }
 
             sale.SwipeCard(CyraVelConfiguration.EdgeLinkPcPath);
             var payment = plugIn.TenderTransaction(transaction);
@@ -54,7 +58,8 @@ namespace PosHost
             }
             foreach (var row in new CyraVelRepository().All().Where(row => row.TransactionNumber == transaction.TransactionNumber))
             {
-                Console.WriteLine($"  CyraVel row {row.Id}: {row.RequestType} {row.AuthorizedAmount:0.00} of {row.RequestedAmount:0.00} on card {row.AccountLastFour} expiring {row.Expiration:MM/yy}, approval code {row.ApprovalCode}, processor {row.PaymentProcessorType}");
+                Console.WriteLine($"  CyraVel row {row.Id}: {row.RequestType} {row.AuthorizedAmount:0.00} of {row.RequestedAmount:0.00} on card {row.AccountLastFour} expiring {row.Expiration:MM/yy}, approval code {row.ApprovalCode}, reference {row.ReferenceId}, processor {row.PaymentProcessorType}"
+                    + (row.ParentId != 0 ? $", takes back row {row.ParentId}" : "") + (row.ManagedPayerDataId != null ? $", card on file {row.ManagedPayerDataId}" : ""));
             }
 
             if (payment.Status != EftResultStatus.OK && payment.Status != EftResultStatus.Partial)
@@ -66,10 +71,31 @@ namespace PosHost
 
             sale.Record();
             Console.WriteLine("receipt: " + plugIn.PrintReceipt(transaction));
-            Console.WriteLine("  transaction entry comment: " + new TransactionEntryRepository().ByTransactionNumber(transaction.TransactionNumber).Comment);
+            Console.WriteLine("  transaction entry comment: " + new TransactionEntryRepository().ByTransactionNumber(transaction.TransactionNumber)?.Comment);
             Console.WriteLine("  printed:");
             Console.Write(File.ReadAllText(Path.Combine(folder, CyraVelConfiguration.OposPrinterName + ".txt")));
+
+            if (transaction.CustomerId != null)
+            {
+                PrintCardsOnFile(plugIn, transaction.CustomerId.Value);
+                if (args.Length == 3)
+                {
+                    plugIn.RemoveCardOnFile(transaction);
+                    Console.WriteLine("card on file removed");
+                    PrintCardsOnFile(plugIn, transaction.CustomerId.Value);
+                }
+            }
             return 0;
+        }
+
+        private static void PrintCardsOnFile(ApplicationController plugIn, int customerId)
+        {
+            var cards = plugIn.CardsOnFile(customerId);
+            Console.WriteLine($"cards on file of customer {customerId}: {cards.Count}");
+            foreach (var card in cards)
+            {
+                Console.WriteLine($"  card on file {card.Id}: {card.CardHolderName}, card {card.AccountLastFour} expiring {card.AccountExpiration}");
+            }
         }
     }
 }

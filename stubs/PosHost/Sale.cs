@@ -7,6 +7,7 @@ using System.Globalization;
 using System.IO;
 using System.Linq;
 using CyraVel.Data.RMS.Models;
+using CyraVel.DataAccess;
 using RetailHero.POS.Core.Shared.Contracts.Models;
 using RetailHero.POS.Core.Shared.Enumerations;
 
@@ -40,6 +41,15 @@ namespace PosHost
                     case "bank":
                         sale.Transaction.Name = rest;
                         break;
+                    case "type":
+                        sale.Transaction.TransactionType = (TransactionType)System.Enum.Parse(typeof(TransactionType), rest);
+                        break;
+                    case "original":
+                        sale.Transaction.OriginalTransactionId = long.Parse(rest);
+                        break;
+                    case "customer":
+                        sale.Transaction.CustomerId = int.Parse(rest);
+                        break;
                     case "item":
                         var item = new TransactionItem { ItemID = words[1], Quantity = double.Parse(words[2], CultureInfo.InvariantCulture) };
                         var price = decimal.Parse(words.Last(), CultureInfo.InvariantCulture);
@@ -64,10 +74,22 @@ namespace PosHost
         }
 
         /// <summary>
-        /// The POS's transaction entries of the sale, one per item, in the store database.
+        /// What the POS records of the sale in the store database: the transaction in the open
+        /// batch (1), its tender entries and its transaction entries, one per item.
         /// </summary>
         public void Record()
         {
+            using (var connection = Repository.OpenConnection())
+            {
+                Repository.Execute(connection, "INSERT INTO Transactions (TransactionNumber, BatchNumber, CustomerID, Total) VALUES (@number, 1, @customer, @total)",
+                    new { number = Transaction.TransactionNumber, customer = Transaction.CustomerId ?? 0, total = Transaction.TransactionTotal });
+                foreach (var tender in Transaction.TenderEntryCollection)
+                {
+                    Repository.Execute(connection, "INSERT INTO TenderEntry (TransactionNumber, Description, Amount) VALUES (@number, @name, @amount)",
+                        new { number = Transaction.TransactionNumber, name = tender.Name, amount = tender.Amount });
+                }
+            }
+
             foreach (var line in Items)
             {
                 new TransactionEntryEntity
@@ -86,7 +108,7 @@ namespace PosHost
         /// </summary>
         public void SwipeCard(string edgeLinkPcPath)
         {
-            File.WriteAllText(Path.Combine(Path.GetDirectoryName(edgeLinkPcPath), "card.txt"), Card);
+            File.WriteAllText(Path.Combine(Path.GetDirectoryName(edgeLinkPcPath), "card.txt"), Card ?? "");
         }
 
         /// <summary>

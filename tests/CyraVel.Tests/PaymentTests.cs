@@ -6,6 +6,7 @@ using CyraVel.Activities.Support.DTO.Hooks.Helpers;
 using CyraVel.Activities.Support.Enums.Eft;
 using CyraVel.Configuration;
 using CyraVel.Data.Enums;
+using CyraVel.Data.RMS.Models;
 using CyraVel.Data.RMS.Repositories;
 using PosHost;
 using RetailHero.POS.Core.Shared.Contracts.Models;
@@ -93,6 +94,7 @@ namespace CyraVel.Tests
             var request = new EftRequest { TenderedAmount = 19.5m, MerchantId = "M1", Transaction = sale.Transaction };
             request.LastRequest.TransactionNo = "1001";
             sale.Transaction.CustomerAddress = "1 Main St";
+            CyraVelConfiguration.ManagedPayerDataEnabled = false;
 
             var command = new SaleCommandBuilderActivity { EftRequest = request }.Execute();
 
@@ -104,11 +106,78 @@ namespace CyraVel.Tests
 
             CyraVelConfiguration.ManagedPayerDataEnabled = true;
             command = new SaleCommandBuilderActivity { EftRequest = request }.Execute();
-            CyraVelConfiguration.ManagedPayerDataEnabled = false;
 
             Assert.True(command.UseTokenization);
             Assert.StartsWith("<AVSStreet>1 Main St</AVSStreet>", command.ManagedPayerData);
             Assert.EndsWith("<CardPresent>1</CardPresent>", command.ManagedPayerData);
+        }
+
+        [Fact]
+        public void DependentRefund_OfAnApprovedSaleIsApprovedAgainstIt()
+        {
+            Tender(sale);
+            sale.Record();
+
+            var refund = Tender(Sale.Read(Path.Combine(sample, "refund.txt")));
+
+            Assert.Equal(EftResultStatus.OK, refund.Status);
+            var rows = new CyraVelRepository().All().ToList();
+            Assert.Equal(RequestType.Return, rows[1].RequestType);
+            Assert.Equal(rows[0].Id, rows[1].ParentId);
+            Assert.Equal(19.00m, rows[1].AuthorizedAmount);
+        }
+
+        [Fact]
+        public void Void_OfAnApprovedSaleIsApprovedAgainstIt()
+        {
+            Tender(sale);
+            sale.Record();
+
+            var voided = Tender(Sale.Read(Path.Combine(sample, "void.txt")));
+
+            Assert.Equal(EftResultStatus.OK, voided.Status);
+            var rows = new CyraVelRepository().All().ToList();
+            Assert.Equal(RequestType.VoidSale, rows[1].RequestType);
+            Assert.Equal(rows[0].Id, rows[1].ParentId);
+        }
+
+        [Fact]
+        public void DependentRefund_WhoseSaleCannotBeFoundIsRefused()
+        {
+            var refund = Tender(Sale.Read(Path.Combine(sample, "refund.txt")));
+
+            Assert.Equal(EftResultStatus.Stop, refund.Status);
+            Assert.Empty(refund.EftResult);
+            Assert.Empty(new CyraVelRepository().All());
+        }
+
+        [Fact]
+        public void Void_OfATransactionTheTerminalNeverApprovedIsDeclined()
+        {
+            new CyraVelEntity { TransactionNumber = 1001, RequestType = RequestType.Sale, AuthorizedAmount = 19.00m, PaymentProcessorType = PaymentProcessorType.EdgeLinkPC, ReferenceId = "EL-UNKNOWN" }.Save();
+            sale.Record();
+
+            var voided = Tender(Sale.Read(Path.Combine(sample, "void.txt")));
+
+            Assert.Equal(EftResultStatus.Stop, voided.Status);
+            Assert.StartsWith("DECLINED", voided.EftResult.Single().ResponseText);
+        }
+
+        [Fact]
+        public void CardOnFile_SavedFromASalePaysTheNextAndIsRemoved()
+        {
+            Tender(Sale.Read(Path.Combine(sample, "cardonfile.txt")));
+            var card = plugIn.CardsOnFile(7).Single();
+            Assert.Equal("0004", card.AccountLastFour);
+            Assert.Equal("JOHN SMITH", card.CardHolderName);
+
+            var repeat = Sale.Read(Path.Combine(sample, "repeat.txt"));
+            Assert.Equal(EftResultStatus.OK, Tender(repeat).Status);
+            Assert.Equal(card.Id, new CyraVelRepository().All().Single(row => row.TransactionNumber == 1006).ManagedPayerDataId);
+
+            Assert.True(plugIn.RemoveCardOnFile(repeat.Transaction));
+            Assert.Empty(plugIn.CardsOnFile(7));
+            Assert.Equal(0, new CyraVelRepository().All().Single(row => row.TransactionNumber == 1006).ManagedPayerDataId);
         }
 
         [Fact]

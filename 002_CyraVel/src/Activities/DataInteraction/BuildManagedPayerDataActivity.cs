@@ -2,7 +2,6 @@ using System;
 using CyraVel.Activities.Support.DTO.Eft;
 using CyraVel.Activities.Support.DTO.Eft.EdgeLink;
 using CyraVel.Data.Enums;
-using CyraVel.Data.Logging;
 using CyraVel.Data.RMS.Models;
 using CyraVel.Data.RMS.Repositories;
 using System.Text;
@@ -31,42 +30,40 @@ namespace CyraVel.Activities.DataInteraction
             if (result.HasNameOnCard())
                 return PayerDataAccountType.Phone;
 
-            return PayerDataAccountType.None;
+            return PayerDataAccountType.Unknown;
         }
 
         public ManagedPayerDataEntity Execute()
         {
-            // UseCount starts at 1 and DateCreated uses local time.
+            // The kind of key the card is found by is kept as the secondary id's type.
             var data = new ManagedPayerDataEntity
             {
                 CustomerId = CustomerId,
-                DateCreated = DateTime.Now,
-                UseCount = 1,
-                AccountType = DetermineAccountType(),
+                PaymentProcessorType = PaymentProcessorType.EdgeLinkPC,
+                SecondaryIdType = (int)DetermineAccountType(),
             };
 
-            // With no AID and no name on card, only customer id, date, use count and type are
+            // With no AID and no name on card, only customer id, processor and key type are
             // filled.
-            if (data.AccountType == PayerDataAccountType.None)
+            if (data.SecondaryIdType == (int)PayerDataAccountType.Unknown)
                 return data;
 
-            data.AccountNumberKey = EdgeLinkResult.AccountNumber;
-            data.ExpirationDate = EdgeLinkResult.Expiration;
+            // The processor's encrypted account number is what a later payment charges the card by.
+            data.PayerData = EdgeLinkResult.XCAccountId;
+            data.AccountLastFour = EdgeLinkResult.AccountNumber.Substring(EdgeLinkResult.AccountNumber.Length - 4);
+            data.AccountExpiration = EdgeLinkResult.Expiration;
             data.CardHolderName = EdgeLinkResult.CardHolderName;
 
-            switch (data.AccountType)
+            switch ((PayerDataAccountType)data.SecondaryIdType)
             {
                 case PayerDataAccountType.Both:
-                    data.AidKey = EdgeLinkResult.CardType;
-                    // The name on card with stars stripped, passed through Fixed(8), becomes the
-                    // phone key.
-                    data.PhoneKey = ReplaceStarQuote(EdgeLinkResult.CardHolderName).Fixed(8);
-                    break;
                 case PayerDataAccountType.Aid:
-                    data.AidKey = EdgeLinkResult.CardType;
+                    data.SecondaryId = EdgeLinkResult.CardType;
                     break;
                 case PayerDataAccountType.Phone:
-                    data.PhoneKey = ReplaceStarQuote(EdgeLinkResult.CardHolderName).Fixed(8);
+                    // The name on card with stars stripped, passed through Fixed(8), becomes the
+                    // phone key.
+                    data.SecondaryId = ReplaceStarQuote(EdgeLinkResult.CardHolderName).Fixed(8);
                     break;
             }
 

@@ -64,6 +64,7 @@ namespace CyraVel.Activities.DataInteraction
                 Signature = EdgeLinkResult.Signature,
                 CashierId = request.CashierId,
                 Service = EdgeLinkResult.CommandName,
+                ManagedPayerDataId = EdgeLinkResult.SelectedManagedPayerDataId == 0 ? (int?)null : EdgeLinkResult.SelectedManagedPayerDataId,
                 RecordTime = DateTime.Now
             };
 

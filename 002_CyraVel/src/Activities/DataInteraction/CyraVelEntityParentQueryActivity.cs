@@ -18,12 +18,13 @@ namespace CyraVel.Activities.DataInteraction
     {
         public CyraVelEntity Execute()
         {
-            // Criteria are joined with And and require processor type 1.
+            // Criteria are joined with And and require processor type 1, EdgeLink PC. The parent is
+            // a payment of the original transaction.
             var result = CyraVelRepository.All(new CyraVelCriteria
             {
-                DaxTransactionNumber = { Equals = Transaction.TransactionNumber },
-                RequestType = { Equals = (int) EntryTypeUtils.GetRequestType(Transaction.Type), Conditional = SqlConditional.And },
-                ReportAmount = { Equals = PrepareAmount(Transaction.Tender.TenderAmount), Conditional = SqlConditional.And },
+                DaxTransactionNumber = { Equals = (int)Transaction.OriginalTransactionId },
+                RequestType = { Equals = (int) EntryTypeUtils.GetRequestType(Transaction.TransactionType), Conditional = SqlConditional.And },
+                ReportAmount = { Equals = PrepareAmount(Tender.Amount), Conditional = SqlConditional.And },
                 RequestProcessorType = { Equals = 1, Conditional = SqlConditional.And },
             });
 
@@ -33,11 +34,11 @@ namespace CyraVel.Activities.DataInteraction
         }
 
         /// <summary>
-        /// Stored amounts are negative and scaled by 100: 12.34 becomes -1234; zero stays 0.
+        /// The parent was approved for the tender's amount without its sign: -12.34 looks for 12.34.
         /// </summary>
         private decimal PrepareAmount(decimal amount)
         {
-            return amount == 0 ? 0m : -(amount * 100);
+            return Math.Abs(amount);
         }
 
         public ITenderEntry Tender { get; set; }

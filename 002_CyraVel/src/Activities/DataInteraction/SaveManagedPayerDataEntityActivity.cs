@@ -3,6 +3,7 @@ using CyraVel.Activities.Support;
 using CyraVel.Activities.Support.DTO.Eft;
 using CyraVel.Activities.Support.DTO.Eft.EdgeLink;
 using CyraVel.Activities.Support.Enums;
+using CyraVel.Configuration;
 using CyraVel.Data.Enums;
 using CyraVel.Data.RMS.Models;
 using CyraVel.Data.RMS.Repositories;
@@ -12,8 +13,8 @@ using System.Linq;
 namespace CyraVel.Activities.DataInteraction
 {
     /// <summary>
-    /// Records managed-payer card data for an EFT request, only in managed-payer store-and-forward
-    /// mode and only once per card, transaction type and sequence number.
+    /// Records the card of an approved payment on file for the request's customer, where the
+    /// settings save cards on file, and only once per card; the result names the card on file.
     /// </summary>
     public class SaveManagedPayerDataEntityActivity : IVoidActivity
     {
@@ -26,39 +27,34 @@ namespace CyraVel.Activities.DataInteraction
                 NotExistingManagedPayerData())
             {
                 var managedPayerData =
-                    new ManagedPayerDataEntity(
-                        _eftRequest.TransactionType,
-                        _eftRequest.TenderCode,
-                        _eftRequest.TenderedAmount,
-                        _eftRequest.TenderedAmount - _edgeLinkResult.Balance,
-                        0,
-                        _edgeLinkResult.SequenceNo);
-                var conversionEngine = ConversionEngine.GetInstance();
-                // Result, card data and merchant data are copied in that order, so a later source
-                // overwrites same-named properties from an earlier one.
-                conversionEngine.CopyProperties(_edgeLinkResult,managedPayerData);
-                conversionEngine.CopyProperties(_edgeLinkResult.CardData,managedPayerData);
-                conversionEngine.CopyProperties(_edgeLinkResult.MerchantData,managedPayerData);
+                    new BuildManagedPayerDataActivity { CustomerId = _eftRequest.CustomerId, EdgeLinkResult = _edgeLinkResult }.Execute();
 
                 var activity = ApplicationController.GetInstance().GetActivityFactory()
                     .BuildSaveManagedPayerDataActivity();
                 activity.ManagedPayerData = managedPayerData;
                 activity.Execute();
+                _edgeLinkResult.SelectedManagedPayerDataId = managedPayerData.Id;
             }
         }
 
         private bool ShouldSaveManagedPayerData()
         {
-            return CurrentPOSConfiguration.CyraVelUser.CreditStoreAndForward == StoreAndForwardMode.ManagedPayer;
+            return _eftRequest.CustomerId > 0 && CyraVelConfiguration.ManagedPayerDataEnabled && CyraVelConfiguration.AutomaticallySaveManagedPayerData;
         }
 
+        /// <summary>
+        /// A card the customer has on file already, by its last four and expiration, is not saved
+        /// again; the payment is linked to it.
+        /// </summary>
         private bool NotExistingManagedPayerData()
         {
-            // The duplicate check compares the request's sequence number, while the new entity is
-            // built from the result's sequence number.
             var managedPayerDataEntity = ApplicationController.GetInstance().GetCoreDataModel().Filter<ManagedPayerDataEntity>(m =>
-                m.MaskedPan.Equals(_edgeLinkResult.CardData.MaskedPan) && m.TransactionType.Equals((int)_eftRequest.TransactionType) && m.SequenceNo == _eftRequest.SequenceNo).FirstOrDefault();
+                m.CustomerId == _eftRequest.CustomerId && m.AccountLastFour == _edgeLinkResult.AccountNumber.Substring(_edgeLinkResult.AccountNumber.Length - 4) && m.AccountExpiration == _edgeLinkResult.Expiration).FirstOrDefault();
 
+            if (managedPayerDataEntity != null)
+            {
+                _edgeLinkResult.SelectedManagedPayerDataId = managedPayerDataEntity.Id;
+            }
             return managedPayerDataEntity == null;
         }
 

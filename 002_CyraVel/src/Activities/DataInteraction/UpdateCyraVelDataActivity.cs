@@ -1,5 +1,6 @@
 using RetailHero.POS.Core.Shared.Contracts.Models;
 using CyraVel.Activities.Support;
+using CyraVel.Activities.Support.Extensions;
 using CyraVel.Data.RMS.Models;
 using CyraVel.Data.RMS.Repositories;
 
@@ -22,6 +23,7 @@ namespace CyraVel.Activities.DataInteraction
             cyraVelEntities.ForEach((i) =>
             {
                 i.ManagedPayerDataId = 0;
+                i.Save();
             });
         }
 

@@ -3,12 +3,15 @@ using System.Data.SqlClient;
 using System.Linq;
 using RetailHero.POS.Core.Shared.Contracts.Models;
 using RetailHero.POS.Core.Shared.Enumerations;
+using CyraVel.Activities.DataInteraction;
 using CyraVel.Activities.Eft.Requests;
 using CyraVel.Activities.Handlers;
 using CyraVel.Activities.Hooks;
 using CyraVel.Activities.Hooks.Helpers;
 using CyraVel.Activities.Support.DTO.Configuration;
 using CyraVel.Activities.Support.DTO.Eft;
+using CyraVel.Activities.Support.Extensions;
+using CyraVel.Data.RMS.Models;
 using CyraVel.Activities.Support.Models;
 using CyraVel.Configuration;
 using CyraVel.DataAccess.Common;
@@ -171,6 +174,25 @@ namespace CyraVel.Activities.Support
         public LinkedList<EftResult> RollbackSuccessfulTenders(IEnumerable<EftResult> eftResults)
         {
             return new RollbackSuccessfulTendersActivity { EftResults = eftResults }.Execute();
+        }
+
+        /// <summary>
+        /// The customer's cards on file.
+        /// </summary>
+        public List<ManagedPayerDataEntity> CardsOnFile(int customerId)
+        {
+            return new CurrentManagedPayerDataActivity(customerId).Execute();
+        }
+
+        /// <summary>
+        /// Removes the card on file that the transaction was paid with: the payments that name it
+        /// are unlinked, and the card is removed.
+        /// </summary>
+        public bool RemoveCardOnFile(ITransaction transaction)
+        {
+            var managedPayerDataId = transaction.GetCyraVelTransaction().ManagedPayerDataId ?? 0;
+            new UpdateCyraVelDataActivity(transaction).Execute();
+            return new RemoveManagedPayerDataActivity(managedPayerDataId).Execute();
         }
 
         /// <summary>

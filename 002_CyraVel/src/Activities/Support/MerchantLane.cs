@@ -1,4 +1,7 @@
 using System.Collections.Generic;
+using System.Linq;
+using CyraVel.Configuration;
+using CyraVel.Data.RMS.Repositories;
 using CyraVel.Activities.Support.DTO.Eft;
 using CyraVel.Data.RMS.Models;
 
@@ -13,6 +16,28 @@ namespace CyraVel.Activities.Support
         public static MerchantLane Instance { get; } = new MerchantLane();
 
         public Merchant Merchant { get; set; } = new Merchant();
+
+        /// <summary>
+        /// Makes the merchant of a payment of the amount for the customer: each of the customer's
+        /// cards on file is a relation for any amount, under the merchant profile of the settings;
+        /// a customer's card is found by itself where the settings enable cards on file.
+        /// </summary>
+        public void Load(int customerId, decimal transactionAmount)
+        {
+            var cards = new ManagedPayerDataRepository().ByCustomerId(customerId).ToList();
+            var names = new MerchantNamesInfo { terminalMerchantName = CyraVelConfiguration.MerchantProfileName, receiptMerchantName = CyraVelConfiguration.MerchantProfileName };
+            Merchant = new Merchant
+            {
+                AutomaticallyDetectCustomerMerchantPayment = CyraVelConfiguration.ManagedPayerDataEnabled,
+                ManagedPayerDataRelation = cards.Select(card => new ManagedPayerDataRelation { customerID = customerId, minAmount = 0, maxAmount = decimal.MaxValue }).ToArray(),
+                PaymentDetails = new PaymentDetails { TransactionAmount = transactionAmount }
+            };
+            for (var index = 0; index < cards.Count; index++)
+            {
+                Merchant.ManagedPayers.Add(index, cards[index]);
+                Merchant.MerchantNames.Add(index, names);
+            }
+        }
     }
 
     /// <summary>

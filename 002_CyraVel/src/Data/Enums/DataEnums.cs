@@ -22,6 +22,9 @@ namespace CyraVel.Data.Enums
         PetroleumFleetManagedCard = 105,
         HealthCareCard = 106,
         EFT = 107,
+        Aid = 108,
+        Phone = 109,
+        Both = 110,
     }
 
     /// <summary>

@@ -11,7 +11,7 @@ namespace CyraVel.Data.RMS.Criteria
         public CriteriaField CheckNumber { get; } = new CriteriaField(CyraVelFieldNames.TransactionNumber);
         public CriteriaField DaxTransactionNumber { get; } = new CriteriaField(CyraVelFieldNames.TransactionNumber);
         public CriteriaField RequestType { get; } = new CriteriaField(CyraVelFieldNames.RequestType);
-        public CriteriaField ReportAmount { get; } = new CriteriaField("ReportAmount");
+        public CriteriaField ReportAmount { get; } = new CriteriaField(CyraVelFieldNames.AuthorizedAmount);
         public CriteriaField RequestProcessorType { get; } = new CriteriaField(CyraVelFieldNames.PaymentProcessorType);
 
         protected override IEnumerable<CriteriaField> Fields()

@@ -52,6 +52,7 @@ namespace CyraVel.Data.RMS.Models
             Service = Field<string>(record, CyraVelFieldNames.Service);
             InvoiceNumber = Field<string>(record, CyraVelFieldNames.InvoiceNumber);
             GiftOrderId = Field<long>(record, CyraVelFieldNames.GiftOrderId);
+            ManagedPayerDataId = Field<int?>(record, CyraVelFieldNames.ManagedPayerDataId);
             RecordId = Id;
         }
 
@@ -79,6 +80,7 @@ namespace CyraVel.Data.RMS.Models
             record[CyraVelFieldNames.Service] = Service;
             record[CyraVelFieldNames.InvoiceNumber] = InvoiceNumber;
             record[CyraVelFieldNames.GiftOrderId] = GiftOrderId;
+            record[CyraVelFieldNames.ManagedPayerDataId] = ManagedPayerDataId;
         }
         #endregion
 
@@ -126,6 +128,10 @@ namespace CyraVel.Data.RMS.Models
         public decimal Tip { get; set; }
         public string Service { get; set; }
         public string InvoiceNumber { get; set; }
+        /// <summary>
+        /// The card on file the payment was made with, if any.
+        /// </summary>
+        public int? ManagedPayerDataId { get; set; }
 
         /// <summary>
         /// A new record (Id 0) is inserted, stamped with this terminal's TerminalID, and takes the

@@ -43,5 +43,6 @@ namespace CyraVel.Data.RMS.Models
 
         public const string InvoiceNumber = "InvoiceNumber";
         public const string GiftOrderId = "GiftOrderID";
+        public const string ManagedPayerDataId = "ManagedPayerDataId";
     }
 }

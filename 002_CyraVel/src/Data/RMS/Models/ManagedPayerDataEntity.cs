@@ -57,10 +57,16 @@ namespace CyraVel.Data.RMS.Models
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected override void FillRecord(Dictionary<String, Object> record)
 		{
-			// Only these four columns are written, so Id, CustomerId, PayerData, FirstDigit,
-			// PaymentProcessorType and AccountType never reach the saved record from this method.
+			// Every column but the Id is written; AccountType is read from FirstDigit.
 			try
 			{
+				record[ManagedPayerDataFieldNames.CustomerId] = CustomerId;
+				record[ManagedPayerDataFieldNames.PayerData] = PayerData;
+				record[ManagedPayerDataFieldNames.FirstDigit] = FirstDigit;
+				record[ManagedPayerDataFieldNames.PaymentProcessorType] = (int)PaymentProcessorType;
+				record[ManagedPayerDataFieldNames.SecondaryId] = SecondaryId;
+				record[ManagedPayerDataFieldNames.SecondaryIdType] = SecondaryIdType;
+
 				// A null string is stored as a plain null, not DBNull.Value, so whatever builds
 				// the command from this dictionary must handle a null value.
 				if(AccountLastFour == null)record[ManagedPayerDataFieldNames.LastFour] = null;

@@ -17,6 +17,7 @@ namespace CyraVel.Activities.Eft.EdgeLink.Processors
             { PaymentType.EbtSnap, request => new EdgeLinkActivity(){CommandBuilders=new IEdgeLinkCommandBuilderActivity[]{new SaleCommandBuilderActivity(){ CreditOrDebit = Support.Enums.EECCreditDebit.Debit, EftRequest = request },new ManagedPayerDataCommandBuilderActivity() { EftRequest = request } }}  },
             { PaymentType.IndependentReturn, request => new EdgeLinkActivity(){ CommandBuilders = new IEdgeLinkCommandBuilderActivity[]{ new IndepedentReturnCommandBuilderActivity() { EftRequest = request },new ManagedPayerDataCommandBuilderActivity() { EftRequest = request } } }  },
             { PaymentType.DependentReturn, request => new EdgeLinkActivity(){ CommandBuilders = new IEdgeLinkCommandBuilderActivity[]{ new DepedentReturnCommandBuilderActivity() { EftRequest = request } } } },
+            { PaymentType.Void, request => new EdgeLinkActivity(){ CommandBuilders = new IEdgeLinkCommandBuilderActivity[]{ new VoidReturnCommandBuilderActivity() { EftRequest = request }, new ManagedPayerDataCommandBuilderActivity() { EftRequest = request } } } },
         };
 
         public static IEdgeLinkActivity Create(EftRequest eftRequest)

@@ -7,7 +7,10 @@ using CyraVel.Activities.Support;
 using CyraVel.Activities.Support.DTO.Configuration;
 using CyraVel.Activities.Support.DTO.Eft;
 using CyraVel.Configuration;
+using CyraVel.Activities.DataInteraction;
 using CyraVel.Data.Enums;
+using CyraVel.Data.RMS.Models;
+using CyraVel.Data.RMS.Repositories;
 
 namespace CyraVel.Activities.Eft.Requests.Builders
 {
@@ -60,8 +63,30 @@ namespace CyraVel.Activities.Eft.Requests.Builders
             eftRequest.PaymentProcessorType = ConnectionIsOnline
                 ? new DeterminePaymentProcessorTypeActivity { EftRequest = eftRequest }.Execute()
                 : PaymentProcessorType.StoreAndForward;
+            if (eftRequest.PaymentType == PaymentType.DependentReturn || eftRequest.PaymentType == PaymentType.Void)
+            {
+                SetParent(eftRequest);
+            }
 
             return EftRequestBuilderActivityFactory.Create(eftRequest).Execute();
+        }
+
+        /// <summary>
+        /// A dependent refund or a void names the payment of the original transaction that it
+        /// takes back: its transaction at the processor, its date and the batch it ran in.
+        /// </summary>
+        private void SetParent(EftRequest eftRequest)
+        {
+            var parent = new CyraVelEntityParentQueryActivity { Transaction = Transaction, Tender = RmsTender, CyraVelRepository = new CyraVelRepository() }.Execute();
+            eftRequest.ParentCyraVelEntity = parent;
+            if (parent == null)
+            {
+                return;
+            }
+
+            eftRequest.OriginalTransactionNo = parent.ReferenceId;
+            eftRequest.OriginalTransactionDate = parent.RecordTime.ToString("yyyyMMdd");
+            eftRequest.OriginalBatchNo = new TransactionRepository().Get(new TransactionEntity { RecordId = parent.TransactionNumber })?.BatchNumber.ToString();
         }
 
         /// <summary>

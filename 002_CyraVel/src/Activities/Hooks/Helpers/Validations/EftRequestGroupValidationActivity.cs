@@ -3,6 +3,7 @@ using System.Linq;
 using RetailHero.POS.Core.Shared.Contracts.Models;
 using CyraVel.Activities.Support;
 using CyraVel.Activities.Support.DTO.Eft;
+using CyraVel.Data.Enums;
 
 namespace CyraVel.Activities.Hooks.Helpers.Validations
 {
@@ -37,11 +38,13 @@ namespace CyraVel.Activities.Hooks.Helpers.Validations
 
 		/// <summary>
 		/// True only if the group as a whole lets the requests go ahead: every request was built
-		/// from its tender (one that failed its own validation was not), and every check passes.
+		/// from its tender (one that failed its own validation was not), a dependent refund or a
+		/// void found the payment it takes back, and every check passes.
 		/// </summary>
 		public bool Execute()
 		{
-			if (!EftRequests.All(eftRequest => eftRequest.TenderIsDefined))
+			if (!EftRequests.All(eftRequest => eftRequest.TenderIsDefined
+				&& (eftRequest.PaymentType != PaymentType.DependentReturn && eftRequest.PaymentType != PaymentType.Void || eftRequest.ParentCyraVelEntityIsDefined)))
 			{
 				return false;
 			}

@@ -25,6 +25,8 @@ namespace CyraVel.Activities.Eft.EdgeLink.Processors.Actions
         private EdgeLinkResult HandleCommandBuilder(IEdgeLinkCommandBuilderActivity commandBuilder, EdgeLinkResult previousResult)
         {
             commandBuilder.OutputFileName = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".txt");
+            if (commandBuilder is IDependentEdgeLinkCommandBuilderActivity dependentCommandBuilder)
+                dependentCommandBuilder.BaseEdgeLinkResult = previousResult;
             var comand = commandBuilder.Execute();
            
             if (previousResult.XML == null)

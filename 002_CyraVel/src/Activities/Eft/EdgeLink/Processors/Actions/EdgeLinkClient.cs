@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.Linq;
 using CyraVel.Activities.Eft.EdgeLink.Processors.Helpers;
+using CyraVel.Activities.Support;
 using CyraVel.Activities.Support.DTO.Eft.EdgeLink;
 using CyraVel.Activities.Support.Enums;
 using CyraVel.Activities.Support.Enums.Eft;
@@ -16,7 +17,7 @@ namespace CyraVel.Activities.Eft.EdgeLink.Processors.Actions
     {
         /// <summary>
         /// The previous result is the payment's outcome so far; a reply without an approval code
-        /// or signature keeps the previous one's.
+        /// or signature keeps the previous one's. The selected card on file goes with the result.
         /// </summary>
         public EdgeLinkResult Do(CommandBuilderResult command, EdgeLinkResult previousResult)
         {
@@ -28,10 +29,19 @@ namespace CyraVel.Activities.Eft.EdgeLink.Processors.Actions
             }.Execute();
 
             var result = EdgeLinkResult.Create(reply, command);
+            if (previousResult.XML != null)
+            {
+                // A command that follows the payment's own (its payer data) leaves the payment's
+                // outcome as it was.
+                Log.LogDebugMessage("EdgeLink " + command.CommandName, result.Status + " " + result.ResponseDescription);
+                return previousResult;
+            }
             result.XML = reply;
             result.CommandName = command.CommandName;
             result.SubTotalAmount = command.SubTotalAmount;
             result.CardType = result.AccountType.ToString();
+            result.SelectedManagedPayerDataId = command.SelectedManagedPayerDataEntity?.Id ?? 0;
+            result.Expiration = result.ExpirationMonth == 0 ? null : result.ExpirationMonth.ToString("D2") + result.ExpirationYear.ToString("D2");
             result.ApprovalCode = result.ApprovalCode ?? previousResult.ApprovalCode;
             result.Signature = result.Signature ?? previousResult.Signature;
             result.ApprovalResponseText = ApprovalResponseText(result, command);

@@ -1,9 +1,10 @@
+using CyraVel.Activities.Support;
 using CyraVel.Activities.Support.DTO.Eft;
 using CyraVel.Activities.Support.DTO.Eft.EdgeLink;
 
 namespace CyraVel.Activities.Eft.EdgeLink.Processors.Commands
 {
-    public class ManagedPayerDataCommandBuilderActivity : CommandBuilderActivity
+    public class ManagedPayerDataCommandBuilderActivity : CommandBuilderActivity, IDependentEdgeLinkCommandBuilderActivity
     {
         public override CommandBuilderResult Execute()
         {
@@ -26,11 +27,22 @@ namespace CyraVel.Activities.Eft.EdgeLink.Processors.Commands
             };
         }
 
+        /// <summary>
+        /// The customer and the card of the payment the command follows, as EdgeLink PC keeps
+        /// payer data; no card without an earlier result.
+        /// </summary>
         private string BuildManagedPayerData()
         {
-            return null;
+            var payerData = $"<CustomerId>{this.EftRequest.CustomerId}</CustomerId>";
+            if (this.BaseEdgeLinkResult != null && !string.IsNullOrEmpty(this.BaseEdgeLinkResult.XCAccountId))
+            {
+                payerData += $"<AccountId>{System.Security.SecurityElement.Escape(this.BaseEdgeLinkResult.XCAccountId)}</AccountId>";
+            }
+            return payerData;
         }
 
         public EftRequest EftRequest { get; set; }
+
+        public EdgeLinkResult BaseEdgeLinkResult { get; set; }
     }
 }

@@ -2,6 +2,9 @@ using System;
 using System.Linq;
 using System.Text;
 using CyraVel.Activities.Common.BuildTender;
+using CyraVel.Activities.Support;
+using CyraVel.Activities.Support.Enums.Views.ManagedPayerData;
+using CyraVel.Data.RMS.Models;
 using CyraVel.Activities.Support.DTO.Eft;
 using CyraVel.Activities.Support.DTO.Eft.EdgeLink;
 using CyraVel.Activities.Support.Enums;
@@ -37,7 +40,8 @@ namespace CyraVel.Activities.Eft.EdgeLink.Processors.Commands
             };
             if (this.UseManagedPayerData())
             {
-                result.ManagedPayerData = this.BuildManagedPayerData();
+                result.ManagedPayerData = this.BuildManagedPayerData() + this.BuildCardTokenData();
+                result.SelectedManagedPayerDataEntity = this.selectedManagedPayerData;
             }
             return result;
         }
@@ -55,9 +59,22 @@ namespace CyraVel.Activities.Eft.EdgeLink.Processors.Commands
                 $"<CardPresent>{this.Value01(this.EftRequest.PaymentMethod != PaymentMethod.Keyed)}</CardPresent>");
             return DataBuilder.ToString();
         }
+        private ManagedPayerDataEntity selectedManagedPayerData;
+
+        /// <summary>
+        /// The account id of the customer's card on file that the sale is made with, when the
+        /// merchant's relations give one for the customer and the amount.
+        /// </summary>
         private string BuildCardTokenData()
         {
-            return null;
+            MerchantLane.Instance.Load(this.EftRequest.CustomerId, this.EftRequest.TenderedAmount);
+            if (this.GetManagedPayerData(this.EftRequest.CustomerId).SelectionAction != ManagedPayerDataSelectionAction.UseExistingCard)
+            {
+                return null;
+            }
+
+            this.selectedManagedPayerData = MerchantLane.Instance.Merchant.ManagedPayerData;
+            return $"<AccountId>{System.Security.SecurityElement.Escape(this.selectedManagedPayerData.PayerData)}</AccountId>";
         }
         private string GetCardBinData()
         {
