@@ -44,41 +44,23 @@ namespace CyraVel.Activities.DeviceInteraction.Ingenico.Actions
         }
 
         /// <summary>
-        /// Copies each field one to one; the PIN block, track and SRED data pass through unchanged.
+        /// Copies the card's track, account and expiration; the track passes through unchanged.
         /// </summary>
         private IngenicoCardReadResponse MapCardReadResponse(CardSwipeActionResponse swipeResponse)
         {
             IngenicoCardReadResponse cardResponse = new IngenicoCardReadResponse();
 
-            cardResponse.track = swipeResponse.data.track;
+            cardResponse.TrackTwo = swipeResponse.data.track;
+            cardResponse.TrackTwoLength = swipeResponse.data.track2Size;
 
-            cardResponse.enteredAccount = swipeResponse.data.enteredAccount;
-            cardResponse.decryptedSredData = swipeResponse.data.decryptedSredData;
-            cardResponse.securityData = swipeResponse.data.securityData;
+            cardResponse.AccountNumber = swipeResponse.data.enteredAccount;
+            cardResponse.KeySerialNumber = swipeResponse.data.ksn;
+            cardResponse.IsManual = swipeResponse.data.manualCode;
 
-            cardResponse.expireDate = swipeResponse.data.expireDate;
-            cardResponse.ksn = swipeResponse.data.ksn;
-
-            cardResponse.track1 = swipeResponse.data.track1;
-            cardResponse.track1Size = swipeResponse.data.track1Size;
-            cardResponse.track1ErrorCode = swipeResponse.data.track1ErrorCode;
-
-            cardResponse.track2 = swipeResponse.data.track2;
-            cardResponse.track2Size = swipeResponse.data.track2Size;
-            cardResponse.track2ErrorCode = swipeResponse.data.track2ErrorCode;
-
-            cardResponse.track3 = swipeResponse.data.track3;
-            cardResponse.track3Size = swipeResponse.data.track3Size;
-            cardResponse.track3ErrorCode = swipeResponse.data.track3ErrorCode;
-
-            cardResponse.encryptedPIN = swipeResponse.data.encryptedPIN;
-            cardResponse.manualCode = swipeResponse.data.manualCode;
-
-            cardResponse.cardType = swipeResponse.data.cardType;
-            cardResponse.outputBcd = swipeResponse.data.outputBcd;
-
-            cardResponse.emvData = swipeResponse.data.emvData;
-
+            // The expiration comes as MMYY.
+            cardResponse.ExpirationMonth = int.Parse(swipeResponse.data.expireDate.Substring(0, 2));
+            cardResponse.ExpirationYear = int.Parse(swipeResponse.data.expireDate.Substring(2, 2));
+            cardResponse.AccountLastFour = cardResponse.AccountNumber.Substring(cardResponse.AccountNumber.Length - 4);
 
             return cardResponse;
 

@@ -1,4 +1,5 @@
 using Newtonsoft.Json;
+using CyraVel.Activities.Support;
 
 namespace CyraVel.Activities.Support.DTO.EEC.Responses.PinPad
 {
@@ -78,5 +79,28 @@ namespace CyraVel.Activities.Support.DTO.EEC.Responses.PinPad
         #endregion
 
         #endregion
+
+        /// <summary>
+        /// How the PIN pad service ended the read.
+        /// </summary>
+        public ActionCompletionStatus CompletionStatus { get; set; }
+
+        /// <summary>
+        /// The card as the PIN pad service read it.
+        /// </summary>
+        public CardSwipeResponseData data { get; set; }
+    }
+
+    public class CardSwipeResponseData
+    {
+        public string track { get; set; }
+        public int track2Size { get; set; }
+        public string enteredAccount { get; set; }
+        /// <summary>
+        /// MMYY.
+        /// </summary>
+        public string expireDate { get; set; }
+        public string ksn { get; set; }
+        public bool manualCode { get; set; }
     }
 }
