@@ -1,7 +1,7 @@
 // The example POS host: it does the POS's part and no more. It prepares its store in a folder,
 // starts the plug-in, and calls its hook methods in the POS's order for the sale in a transaction
 // file, printing what each returned and what it wrote: the sale's card tender is paid at the
-// terminal before the receipt.
+// terminal, or its EBT tender through HostPay, before the receipt.
 using System;
 using System.IO;
 using System.Linq;

@@ -19,7 +19,8 @@ namespace PosHost
 
         /// <summary>
         /// Makes the folder's store database when there is none, saves the database and plug-in
-        /// settings (from the folder's settings.txt), and installs the printer and line display.
+        /// settings and the addresses of the plug-in's services (from the folder's settings.txt),
+        /// and installs the printer and line display.
         /// </summary>
         public static void Prepare(string folder)
         {
@@ -58,7 +59,17 @@ namespace PosHost
                 if (name == "Tender")
                 {
                     var parts = value.Split(';').Select(part => part.Trim()).ToArray();
-                    CyraVelConfiguration.Tenders.AddLast(new Tender { Name = parts[0], Block = bool.Parse(parts[1]), CardGroup = parts[2], Type = (TenderType)Enum.Parse(typeof(TenderType), parts[3]) });
+                    CyraVelConfiguration.Tenders.AddLast(new Tender { Name = parts[0], Block = bool.Parse(parts[1]), CardGroup = parts[2], Type = (TenderType)Enum.Parse(typeof(TenderType), parts[3]), PaymentType = parts.Length > 4 ? (PaymentType)Enum.Parse(typeof(PaymentType), parts[4]) : PaymentType.Unknown });
+                    continue;
+                }
+                if (name == "Service")
+                {
+                    var parts = value.Split(';').Select(part => part.Trim()).ToArray();
+                    using (var connection = Repository.OpenConnection())
+                    {
+                        Repository.Execute(connection, "DELETE FROM CyraVelServices WHERE Name = @name", new { name = parts[0] });
+                        Repository.Execute(connection, "INSERT INTO CyraVelServices (Name, Value) VALUES (@name, @value)", new { name = parts[0], value = parts[1] });
+                    }
                     continue;
                 }
                 var property = typeof(CyraVelConfiguration).GetProperty(name);

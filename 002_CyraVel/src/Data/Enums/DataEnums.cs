@@ -52,6 +52,7 @@ namespace CyraVel.Data.Enums
         EdgeLinkPC = 1,
         XpressLinkCloud = 2,
         StoreAndForward = 3,
+        HostPay = 4,
     }
 
     public enum PaymentType

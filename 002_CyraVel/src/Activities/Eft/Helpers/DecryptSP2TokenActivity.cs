@@ -25,7 +25,7 @@ namespace CyraVel.Activities.Eft.Helpers
         {
             string decryptedString = string.Empty;
 
-            if (encryptedString == null && encryptedString == "")
+            if (encryptedString == null || encryptedString == "")
             {
                 throw new Exception("Encyrpted SP2 Token DecryptSP2TokenActivity");
             }

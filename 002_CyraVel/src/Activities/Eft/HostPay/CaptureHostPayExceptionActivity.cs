@@ -1,10 +1,14 @@
+using System;
 using CyraVel.Activities.Support;
 using CyraVel.Activities.Support.DTO;
+using CyraVel.Activities.Support.Enums;
+using CyraVel.Configuration.Logging;
 
 namespace CyraVel.Activities.Eft.HostPay
 {
     /// <summary>
-    /// Wraps another host pay activity; Execute always returns null.
+    /// Wraps another host pay activity: an exception it throws, such as an API that can't be
+    /// reached, is logged and becomes a reply recommending that the request be sent again.
     /// </summary>
     public class CaptureHostPayExceptionActivity : IHostPayActivity, IResultActivity<HostPayPaymentResponse>
     {
@@ -12,7 +16,20 @@ namespace CyraVel.Activities.Eft.HostPay
 
         public HostPayPaymentResponse Execute()
         {
-            return null;
+            try
+            {
+                return ((IResultActivity<HostPayPaymentResponse>)_hostPayActivity).Execute();
+            }
+            catch (Exception ex)
+            {
+                ex.Log(nameof(CaptureHostPayExceptionActivity));
+                return new HostPayPaymentResponse
+                {
+                    ResponseCode = HostPayResponseCode.TransactionServerError,
+                    ResponseCodeText = ex.Message,
+                    RetryRecommended = true
+                };
+            }
         }
 
         public IHostPayActivity HostPayActivity

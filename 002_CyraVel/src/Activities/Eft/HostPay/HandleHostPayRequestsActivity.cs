@@ -1,25 +1,19 @@
-using System;
-
-using SeldaNo.Hardware.Legacy.Enums;
-
+using CyraVel.Activities.DataInteraction;
 using CyraVel.Activities.Support;
 using CyraVel.Activities.Support.DTO;
 using CyraVel.Activities.Support.DTO.Eft;
 using CyraVel.Activities.Support.Enums;
+using CyraVel.Activities.Support.Enums.Configuration;
 using CyraVel.Activities.Support.Enums.Eft;
 using CyraVel.Activities.Eft.Helpers;
 
-using CyraVel.Data.Enums;
-using CyraVel.Data.RMS.Managers;
-using CyraVel.Data.RMS.Models;
-
-using CyraVel.Logging.Support;
+using CyraVel.Configuration;
 
 namespace CyraVel.Activities.Eft.HostPay
 {
     /// <summary>
     /// Runs a benefit card authorization against the hosted service, retrying, and turns the final
-    /// reply into a transaction record.
+    /// reply into the request's result; an approved payment is recorded as a CyraVel row.
     /// </summary>
     public class HandleHostPayRequestsActivity : IEftResultActivity
     {
@@ -32,9 +26,10 @@ namespace CyraVel.Activities.Eft.HostPay
         /// </summary>
         public EftResult Execute()
         {
-            // The decrypted token is not used further in this method; the payload takes its token
-            // from EftRequest.HostPayAccountToken.
-            string hostPayAccountToken    = CreateHostPayAccountToken(EftRequest);
+            // The payload takes its token from EftRequest.HostPayAccountToken and its terminal type
+            // from EftRequest.TerminalType.
+            EftRequest.HostPayAccountToken = CreateHostPayAccountToken(EftRequest);
+            EftRequest.TerminalType = GetTerminalType();
             HostPayActivity hostPayResult = (HostPayActivity)HostPayActivityFactory.Create(EftRequest);
 
             // At most 5 attempts. Success ends the loop. A code of "29" also ends it at once,
@@ -44,7 +39,7 @@ namespace CyraVel.Activities.Eft.HostPay
             HostPayPaymentResponse hostPayPaymentResponse = null;
             while (numberOfRetries > 0)
             {
-                hostPayPaymentResponse = hostPayResult.Execute();
+                hostPayPaymentResponse = new CaptureHostPayExceptionActivity { HostPayActivity = hostPayResult }.Execute();
 
                 // Each attempt is recorded along with the retry count it started with, from 5 down
                 // to 1.
@@ -57,7 +52,8 @@ namespace CyraVel.Activities.Eft.HostPay
 
                 numberOfRetries--;
 
-                // Execute must not return null here; IsSuccessful is read without a check.
+                // An exception on the way is captured as a reply, so IsSuccessful is read without a
+                // check.
                 if (hostPayPaymentResponse.IsSuccessful)
                 {
                     break;
@@ -73,96 +69,62 @@ namespace CyraVel.Activities.Eft.HostPay
         }
 
         /// <summary>
-        /// Success fills the full record. A busy reply that is not a balance inquiry becomes Busy.
-        /// Anything else becomes Failed. Busy and Failed carry only the code, order id, time, trace
-        /// id and response text.
+        /// Success fills the full result, with the card receipt, and records the payment. A busy
+        /// reply that is not a balance inquiry becomes Retry. Anything else becomes Stop. Retry and
+        /// Stop carry only the response text.
         /// </summary>
         private EftResult CreateCyraVelEntity(HostPayPaymentResponse hostPayPaymentResponse)
         {
-            CyraVelEntity cyraVelEntity;
+            EftResult eftResult = CreateCyraVelEntity();
+            eftResult.ResponseText = hostPayPaymentResponse.ResponseCodeText;
             if (hostPayPaymentResponse.IsSuccessful)
             {
-                cyraVelEntity = CreateCyraVelEntity();
-                cyraVelEntity.EftStatus = EftResultStatus.OK;
-                cyraVelEntity.HostPayOrderID = hostPayPaymentResponse.HostPayOrderId;
-                cyraVelEntity.EftAccountLastFour = hostPayPaymentResponse.HostPayLastFour;
-                cyraVelEntity.EftAccountToken = hostPayPaymentResponse.HostPayAccountToken;
-                cyraVelEntity.EftAuthCode = hostPayPaymentResponse.HostPayAuthCode;
-                cyraVelEntity.HostPayAuthenticationCaptured = hostPayPaymentResponse.AuthenticationCaptured;
-                cyraVelEntity.HostPayCashBackAmount = hostPayPaymentResponse.HostPayCashbackAmount;
-                cyraVelEntity.EftResponseCode = hostPayPaymentResponse.HostPayCode;
-                cyraVelEntity.EftSequenceNumber = hostPayPaymentResponse.HostPaySequenceNumber;
-                cyraVelEntity.EftTicketNumber = hostPayPaymentResponse.HostPayTicketNumber;
-                cyraVelEntity.EftTransactionDate = hostPayPaymentResponse.HostPayReceivedTimeStamp;
-                cyraVelEntity.ReceiptEditable = hostPayPaymentResponse.ReceiptEditable;
-                cyraVelEntity.EftSystemTraceId = EftRequest.TransactionId;
-                cyraVelEntity.HostPayBalanceAmount = hostPayPaymentResponse.HostPayBalanceAmount;
-                cyraVelEntity.HostPayReceipt = hostPayPaymentResponse.HostPayReceipt;
-                cyraVelEntity.HostPayTransactionAmount = hostPayPaymentResponse.HostPayTransactionAmount;
-                cyraVelEntity.HostPayStoreNumber = hostPayPaymentResponse.HostPayStoreNumber;
-
-                cyraVelEntity.HostPayResponseText = hostPayPaymentResponse.HostPayResponseText;
-                cyraVelEntity.ERSHostPayResponseText = hostPayPaymentResponse.HostPayResponseText;
-                cyraVelEntity.ERSGeneralErrorMessage = hostPayPaymentResponse.HostPayResponseText;
+                eftResult.Status = EftResultStatus.OK;
+                eftResult.ApprovalCode = hostPayPaymentResponse.BankApprovalCode;
+                eftResult.ReferenceId = hostPayPaymentResponse.ReferenceId;
+                eftResult.ApprovedAmount = hostPayPaymentResponse.AuthorizedAmount;
+                eftResult.RemainingBalance = hostPayPaymentResponse.HostPayBalanceAmount;
+                eftResult.CardAccountNumber = hostPayPaymentResponse.Span;
+                eftResult.CardReceipt = new HostPayReceiptBuilderActivity { RequestTenderType = EftRequest.TenderType, HostPayResult = hostPayPaymentResponse }.Execute();
+                new CyraVelEntityFromHostPayResultActivity { HostPayResult = hostPayPaymentResponse, EftRequest = EftRequest }.Execute().Save();
             }
             else if (hostPayPaymentResponse.IsBusy && !hostPayPaymentResponse.IsBalanceInquiry)
             {
-                cyraVelEntity = CreateCyraVelEntity();
-                cyraVelEntity.EftStatus = EftResultStatus.Retry;
-                cyraVelEntity.EftResponseCode = hostPayPaymentResponse.HostPayCode;
-                cyraVelEntity.HostPayOrderID = hostPayPaymentResponse.HostPayOrderId;
-                cyraVelEntity.EftTransactionDate = hostPayPaymentResponse.HostPayReceivedTimeStamp;
-                cyraVelEntity.EftSystemTraceId = EftRequest.TransactionId;
-                cyraVelEntity.EftTransactionType = EftTransactionType.ChipReaderGetCardInformation;
-
-                cyraVelEntity.ERSHostPayResponseText = hostPayPaymentResponse.HostPayResponseText;
-                cyraVelEntity.ERSGeneralErrorMessage = hostPayPaymentResponse.HostPayResponseText;
-                cyraVelEntity.CustomPromptMessage = hostPayPaymentResponse.HostPayResponseText;
+                eftResult.Status = EftResultStatus.Retry;
             }
             else
             {
-                cyraVelEntity = CreateCyraVelEntity();
-                cyraVelEntity.EftStatus = EftResultStatus.Stop;
-                cyraVelEntity.EftResponseCode = hostPayPaymentResponse.HostPayCode;
-                cyraVelEntity.HostPayOrderID = hostPayPaymentResponse.HostPayOrderId;  // (Issue #3655) Returning additional host pay data to IRS for XML logging.
-                cyraVelEntity.EftTransactionDate = hostPayPaymentResponse.HostPayReceivedTimeStamp;
-                cyraVelEntity.EftSystemTraceId = EftRequest.TransactionId;
-                cyraVelEntity.EftTransactionType = EftTransactionType.ChipReaderGetCardInformation;
-
-                cyraVelEntity.ERSHostPayResponseText = hostPayPaymentResponse.HostPayResponseText;
-                cyraVelEntity.ERSGeneralErrorMessage = hostPayPaymentResponse.HostPayResponseText;
-                cyraVelEntity.CustomPromptMessage = hostPayPaymentResponse.HostPayResponseText;
+                eftResult.Status = EftResultStatus.Stop;
             }
 
-            return cyraVelEntity;
+            return eftResult;
         }
 
         /// <summary>
-        /// Base record shared by all outcomes. The transaction id is reused as the attempt id,
-        /// trace id and both local order ids. The status starts as Ok, and the callers overwrite
-        /// it.
+        /// Base result shared by all outcomes, for the request's amount. The status starts as OK,
+        /// and the callers overwrite it.
         /// </summary>
-        protected CyraVelEntity CreateCyraVelEntity()
+        protected EftResult CreateCyraVelEntity()
         {
-            return new CyraVelEntity()
+            return new EftResult()
             {
-                CyraVelResponseCode = "-1",
-                PlugInTransactionAttemptId = EftRequest.TransactionId,
-                EftTransactionType = EftTransactionType.EftAccountInformation,
-                EftTransactionAmount = EftRequest.TenderedAmount,
-                EftTransactionDate = DateTime.Now,
-                EftSystemTraceId = EftRequest.TransactionId,
-                HostPayLocalOrderId = EftRequest.TransactionId,
-                CardEaseLocalOrderId = EftRequest.TransactionId,
-                EftTerminalType = (EftTerminalType)(int)TerminalType.HostPay,
-                EftCardType = CreditDebitEbtCardType.NotSet,
-                EftStatus = EftResultStatus.OK,
-                EftCaptureStatus = EftCaptureStatus.Captured
+                RequestLookupId = EftRequest.LookupId,
+                TenderedAmount = EftRequest.TenderedAmount,
+                Status = EftResultStatus.OK
             };
         }
         
+        /// <summary>
+        /// The token the request carries, else its SP2 token decrypted, else the merchant token the
+        /// settings hold.
+        /// </summary>
         private string CreateHostPayAccountToken(EftRequest eftRequest)
         {
+            if (string.IsNullOrEmpty(eftRequest.EncryptedSP2Token))
+            {
+                return eftRequest.HostPayAccountToken ?? CyraVelConfiguration.HostPayMerchantToken;
+            }
+
             DecryptSP2TokenActivity decryptSP2TokenActivity = new DecryptSP2TokenActivity();
 
             decryptSP2TokenActivity.EncryptedSP2Token = eftRequest.EncryptedSP2Token;
@@ -170,16 +132,16 @@ namespace CyraVel.Activities.Eft.HostPay
         }
 
         /// <summary>
-        /// Every communication type maps to HostPay, including the default branch.
+        /// Every physical device type the settings name maps to HostPay, including the default
+        /// branch.
         /// </summary>
         private TerminalType GetTerminalType()
         {
-            switch (EftRequest.TerminalCommunicationType)
+            switch (CyraVelConfiguration.PhysicalDeviceType)
             {
-                case TerminalCommunicationType.HostPay:
+                case PhysicalDeviceType.HostPay:
                     return TerminalType.HostPay;
 
-                case TerminalCommunicationType.CardEaseDirect:
                 default:
                     return TerminalType.HostPay;
 

@@ -29,7 +29,7 @@ namespace CyraVel.Activities.Eft.HostPay
             // The receipt builder only carries the parsed reply through; its Execute is not
             // called.
             HostPayReceiptBuilderActivity receiptBuilder = new HostPayReceiptBuilderActivity();
-            receiptBuilder.HostPayResult = new HostPayInteractionActivity().ProcessHostPayResponse(jsonResponse);
+            receiptBuilder.HostPayResult = new HostPayInteractionActivity { HostPayOrderId = _hostPayOrderId }.ProcessHostPayResponse(jsonResponse);
             return receiptBuilder.HostPayResult;
         }
 

@@ -19,13 +19,13 @@ namespace CyraVel.Activities.Eft.HostPay
     public static class HostPayActivityFactory
     {
         /// <summary>
-        /// Only EBTSNAP and EBTCASH are mapped; any other payment type makes the indexer throw
+        /// Only EbtSnap and EbtCash are mapped; any other payment type makes the indexer throw
         /// KeyNotFoundException.
         /// </summary>
         private static Dictionary<PaymentType, Func<EftRequest, IHostPayActivity>> _hostPayActivityMap = new Dictionary<PaymentType, Func<EftRequest, IHostPayActivity>>
         {
-            { PaymentType.EBTSNAP,  CreateEbtSnapHostPayActivity },
-            { PaymentType.EBTCASH,  CreateEbtCashHostPayActivity }
+            { PaymentType.EbtSnap,  CreateEbtSnapHostPayActivity },
+            { PaymentType.EbtCash,  CreateEbtCashHostPayActivity }
         };
 
         public static IHostPayActivity Create(EftRequest eftActivityRequest)

@@ -7,31 +7,68 @@ using CyraVel.Activities.Support.DTO;
 namespace CyraVel.Activities.Eft.HostPay
 {
     /// <summary>
-    /// ProcessHostPayResponse and Execute both return null as shown.
+    /// Reads the HostPay web API's reply to a request. The API answers an authorization itself, or
+    /// asks for the HostPay page, where the customer's card is entered.
     /// </summary>
     public class HostPayInteractionActivity : IResultActivity<HostPayPaymentResponse>
     {
         private string _hostPayOrderId;
         private string _hostPayCommand;
 
+        /// <summary>
+        /// The HostPay page at HostPayCommand for the customer's card (Views/WebBrowser), which
+        /// gives the payment's reply; without the page the transaction is not possible.
+        /// </summary>
         public HostPayPaymentResponse Execute()
         {
-            return null;
+            return new HostPayPaymentResponse
+            {
+                ResponseCode = HostPayResponseCode.TransactionNotPossible,
+                ResponseCodeText = "The HostPay page is not available.",
+                OrderId = _hostPayOrderId
+            };
         }
 
+        /// <summary>
+        /// A reply with an error message is refused; an authorization carries its outcome;
+        /// otherwise the payment is made on the HostPay page the reply names.
+        /// </summary>
         public HostPayPaymentResponse ProcessHostPayResponse(string jsonResponse)
         {
-            return null;
+            var hostPayTransactionResponse = DeserializeHostPayJsonResponse(jsonResponse);
+            if (!string.IsNullOrEmpty(hostPayTransactionResponse.ErrorMessage))
+            {
+                return new HostPayPaymentResponse
+                {
+                    ResponseCode = HostPayResponseCode.IllegalTransactionRequest,
+                    ResponseCodeText = hostPayTransactionResponse.ErrorMessage,
+                    OrderId = _hostPayOrderId,
+                    RawResponse = jsonResponse
+                };
+            }
+
+            if (IsAuthorizationCommand(hostPayTransactionResponse))
+            {
+                var hostPayPaymentResponse = JsonConvert.DeserializeObject<HostPayPaymentResponse>(jsonResponse);
+                hostPayPaymentResponse.RawResponse = jsonResponse;
+                return hostPayPaymentResponse;
+            }
+
+            _hostPayCommand = hostPayTransactionResponse.ActionUrl;
+            return Execute();
         }
 
         private HostPayTransactionResponse DeserializeHostPayJsonResponse(string jsonResponse)
         {
-            return null;
+            return JsonConvert.DeserializeObject<HostPayTransactionResponse>(jsonResponse);
         }
 
+        /// <summary>
+        /// An authorization the API has run names no page to show.
+        /// </summary>
         private bool IsAuthorizationCommand(HostPayTransactionResponse hostPayTransactionResponse)
         {
-            return true;
+            return string.IsNullOrEmpty(hostPayTransactionResponse.ActionUrl);
         }
 
         protected bool IsProductionAccount()

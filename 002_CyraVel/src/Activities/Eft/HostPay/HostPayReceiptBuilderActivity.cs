@@ -1,3 +1,6 @@
+using System.Globalization;
+using System.Text;
+using CyraVel.Activities.Properties;
 using CyraVel.Data.Enums;
 using CyraVel.Activities.Support;
 using CyraVel.Activities.Support.DTO;
@@ -5,7 +8,8 @@ using CyraVel.Activities.Support.DTO;
 namespace CyraVel.Activities.Eft.HostPay
 {
     /// <summary>
-    /// Execute always returns an empty string; only the properties carry data.
+    /// The card receipt of an approved HostPay payment: HostPay's own receipt text, the approval,
+    /// the approved amount and, for an EBT tender, the benefit balance left.
     /// </summary>
     public class HostPayReceiptBuilderActivity : IResultActivity<string>
     {
@@ -14,8 +18,23 @@ namespace CyraVel.Activities.Eft.HostPay
 
         public string Execute()
         {
+            var receipt = new StringBuilder();
+            if (!string.IsNullOrWhiteSpace(_hostPayPaymentResponse.CustomerReceipt))
+            {
+                receipt.AppendLine(_hostPayPaymentResponse.CustomerReceipt.TrimEnd());
+            }
+            receipt.AppendLine(string.Format(Resources.ApprovalCodeFormattedReceiptHeaderText, _hostPayPaymentResponse.BankApprovalCode));
+            receipt.AppendLine(string.Format(CultureInfo.InvariantCulture, Resources.ApprovedAmountFormattedReceiptText, _hostPayPaymentResponse.AuthorizedAmount));
+            if (_tenderType == TenderType.FoodStamp)
+            {
+                receipt.AppendLine(string.Format(CultureInfo.InvariantCulture, Resources.ReceiptElpcFoodStampBalanceFormattedText, _hostPayPaymentResponse.HostPayBalanceAmount));
+            }
+            else if (_tenderType == TenderType.CashBenefit)
+            {
+                receipt.AppendLine(string.Format(CultureInfo.InvariantCulture, Resources.ReceiptElpcCashBenefitBalanceFormattedText, _hostPayPaymentResponse.HostPayBalanceAmount));
+            }
 
-            return "";
+            return receipt.ToString();
         }
 
         /** PROPERTIES **/

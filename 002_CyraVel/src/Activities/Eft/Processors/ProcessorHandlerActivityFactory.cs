@@ -5,6 +5,7 @@ using CyraVel.Activities.Support;
 using CyraVel.Activities.Support.DTO.Eft;
 using CyraVel.Data.Enums;
 using CyraVel.Activities.Eft.EdgeLink.Handlers;
+using CyraVel.Activities.Eft.HostPay;
 
 namespace CyraVel.Activities.Eft.Processors
 {
@@ -17,6 +18,7 @@ namespace CyraVel.Activities.Eft.Processors
         static Dictionary<PaymentProcessorType, Func<EftRequest, IEftResultActivity>> _Processors = new Dictionary<PaymentProcessorType, Func<EftRequest, IEftResultActivity>>
         {
             {  PaymentProcessorType.EdgeLinkPC, x => new HandleEdgeLinkRequestWithoutCardInteractionActivity { EftRequest = x } },
+            {  PaymentProcessorType.HostPay, x => new HandleHostPayRequestsActivity { EftRequest = x } },
             {  PaymentProcessorType.Unknown, x => new DefaultProcessorHandlerActivity { EftRequest = x } },
         };
 

@@ -1,3 +1,4 @@
+using System;
 using CyraVel.Activities.Support.Enums;
 
 namespace CyraVel.Activities.Support.DTO
@@ -8,6 +9,15 @@ namespace CyraVel.Activities.Support.DTO
     /// </summary>
     public sealed class HostPayPayloadParameter
     {
+        /// <summary>
+        /// The label names its parameter type, so a label that is not one throws ArgumentException.
+        /// </summary>
+        public HostPayPayloadParameter(string label, string value)
+        {
+            _parameterType = (HostPayPayloadParameterType)Enum.Parse(typeof(HostPayPayloadParameterType), label);
+            _value = value;
+        }
+
         private string _value;
 
         public string Value

@@ -208,6 +208,35 @@ namespace CyraVel.Activities.Support.DTO
         /// </summary>
         [DataMember]
         public string PaymentPropertyXML { get; set; }
+
+        /// <summary>
+        ///     Gets or sets the benefit balance left on the account after the transaction
+        /// </summary>
+        [DataMember]
+        public decimal HostPayBalanceAmount { get; set; }
+        #endregion
+
+        #region Outcome
+
+        /// <summary>
+        ///     Gets a value indicating whether the transaction went through
+        /// </summary>
+        public bool IsSuccessful => ResponseCode == HostPayResponseCode.SuccessfulTransaction;
+
+        /// <summary>
+        ///     Gets a value indicating whether HostPay was busy and recommends sending the request again
+        /// </summary>
+        public bool IsBusy => RetryRecommended;
+
+        /// <summary>
+        ///     Gets a value indicating whether the request only asked the balance, for no amount
+        /// </summary>
+        public bool IsBalanceInquiry => RequestedAmount == 0;
+
+        /// <summary>
+        ///     Gets the response code as its number
+        /// </summary>
+        public string HostPayCode => ((int)ResponseCode).ToString();
         #endregion
     }
 }

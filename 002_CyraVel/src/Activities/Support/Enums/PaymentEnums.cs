@@ -413,6 +413,22 @@ namespace CyraVel.Activities.Support.Enums
         bill_country_code_visible = 27,
         bill_postal_code_visible = 28,
         background_color = 29,
+        /// <summary>
+        /// The labels of an authorization through the HostPay web API.
+        /// </summary>
+        RequestType = 30,
+        AuthorizationAmount = 31,
+        RealTimeTransaction = 32,
+        TerminalID = 33,
+        TerminalType = 34,
+        EBTOperationType = 35,
+        EBTOperation = 36,
+        RequestReceiptFormat = 37,
+        OperatorID = 38,
+        CustomerVerificationMethod = 39,
+        CustomerVerificationValue = 40,
+        CardDataSource = 41,
+        PurchaseID = 42,
     }
 
     public enum HostPayQueryPaymentParameter

@@ -11,8 +11,8 @@ namespace CyraVel.Activities.Eft.Requests.Builders
     public static class EftRequestBuilderActivityFactory
     {
         /// <summary>
-        /// Maps each payment type to the builder that finishes its request. Credit and debit sales
-        /// share the sale builder.
+        /// Maps each payment type to the builder that finishes its request. Credit, debit and EBT
+        /// sales share the sale builder.
         /// </summary>
         private static readonly Dictionary<PaymentType, Func<EftRequest, IEftRequestFinisherActivity>> FactoryMethod =
             new Dictionary<PaymentType, Func<EftRequest, IEftRequestFinisherActivity>>
@@ -27,7 +27,9 @@ namespace CyraVel.Activities.Eft.Requests.Builders
                 {
                     PaymentType.Debit,
                     request => new SaleRequestBuilderActivity { EftRequest = request, TenderEntryRepository = new TenderEntryRepository() }
-                }
+                },
+                {PaymentType.EbtSnap, request => new SaleRequestBuilderActivity { EftRequest = request, TenderEntryRepository = new TenderEntryRepository() }},
+                {PaymentType.EbtCash, request => new SaleRequestBuilderActivity { EftRequest = request, TenderEntryRepository = new TenderEntryRepository() }}
             };
 
         /// <summary>

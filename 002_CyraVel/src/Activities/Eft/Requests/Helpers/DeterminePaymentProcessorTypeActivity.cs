@@ -23,8 +23,9 @@ namespace CyraVel.Activities.Eft.Requests.Helpers
         /// <returns></returns>
         public Data.Enums.PaymentProcessorType Execute()
         {
-            // Gift cards go to the gift card processor; every other payment to the processor the
-            // settings name, or to none when they name no known one.
+            // Gift cards go to the gift card processor; EBT to HostPay where the settings name it
+            // as the terminal; every other payment to the processor the settings name, or to none
+            // when they name no known one.
             Data.Enums.PaymentProcessorType response;
             switch (EftRequest.PaymentType)
             {
@@ -39,6 +40,14 @@ namespace CyraVel.Activities.Eft.Requests.Helpers
                 case Data.Enums.PaymentType.GiftVoid:
                     response = Data.Enums.PaymentProcessorType.Fenrodex;
                     break;
+                case Data.Enums.PaymentType.EbtSnap:
+                case Data.Enums.PaymentType.EbtCash:
+                    if (TerminalTypeChecker.Instance.CurrentTerminalType == Support.Enums.TerminalType.HostPay)
+                    {
+                        response = Data.Enums.PaymentProcessorType.HostPay;
+                        break;
+                    }
+                    goto default;
                 default:
                     if (!Enum.TryParse(CyraVelConfiguration.PaymentProcessor, out response))
                     {

@@ -10,7 +10,7 @@ namespace CyraVel.Activities.Eft.HostPay.HostPayPayloadBuilder.DebitCreditCard
     {
         protected override HostPayPayloadParameter[] BuildChildParameters()
         {
-            return null;
+            return new HostPayPayloadParameter[0];
         }
     }
 }
