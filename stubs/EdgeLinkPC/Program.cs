@@ -2,8 +2,8 @@
 // The plug-in runs it with the transaction as "/NAME:value" arguments; it writes its reply, '~'
 // delimited, to the file named by /OUTPUTFILE. The card swiped at the terminal is read from
 // card.txt beside the program ("number MMYY name"), and each approved transaction is kept in
-// approved.txt beside it. Rules: a SALE (on the swiped card, or on the card on file its payer data
-// names) is approved up to 500.00 and declined above; a RETURN of an original sale approved here is
+// approved.txt beside it. Rules: a SALE (on the card on file its payer data names, the card read on
+// the PIN pad whose track two it is given, or the swiped card) is approved up to 500.00 and declined above; a RETURN of an original sale approved here is
 // approved up to what is left of the sale's amount, one without its sale up to 200.00; a VOID of
 // an approved transaction not voided yet is approved; MANAGED_PAYER_DATA records the card its payer
 // data names.
@@ -50,7 +50,7 @@ namespace EdgeLinkPC
             switch (transactionType)
             {
                 case "SALE":
-                    card = SavedCard(parameters) ?? ReadCard();
+                    card = SavedCard(parameters) ?? TrackCard(parameters) ?? ReadCard();
                     if (card == null)
                     {
                         return "-500~No card was presented at the terminal";
@@ -173,6 +173,16 @@ namespace EdgeLinkPC
             }
             var words = Encoding.UTF8.GetString(Convert.FromBase64String(match.Groups[1].Value)).Split(new[] { ' ' }, 3);
             return words.Length == 3 ? words : null;
+        }
+
+        /// <summary>
+        /// The card the PIN pad read, from its track two (";number=YYMM...?"); its name is not on
+        /// track two.
+        /// </summary>
+        private static string[] TrackCard(IDictionary<string, string> parameters)
+        {
+            var match = Regex.Match(Value(parameters, "TRACK2") ?? "", "^;(\\d+)=(\\d{2})(\\d{2})");
+            return match.Success ? new[] { match.Groups[1].Value, match.Groups[3].Value + match.Groups[2].Value, "" } : null;
         }
 
         /// <summary>

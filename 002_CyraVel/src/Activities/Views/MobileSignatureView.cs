@@ -31,6 +31,7 @@ namespace CyraVel.Activities.Views
         private System.Windows.Forms.Button button2;
         private System.Windows.Forms.Label label1;
         private System.Windows.Forms.Button button3;
+        private System.Windows.Forms.Button button1;
 
         /// <summary>
         /// Null until Accept completes, and Cancel sets it back to null.
@@ -43,6 +44,8 @@ namespace CyraVel.Activities.Views
             InitializeComponent();
             FormBorderStyle = FormBorderStyle.None;
             BackColor = Color.White;
+            BrushColour = Color.Black;
+            BrushPixelSize = 4;
 
             Signature = null;
         }
@@ -79,6 +82,7 @@ namespace CyraVel.Activities.Views
             if (Mouse_Down)
             {
                 Mouse_Position = e.Location;
+                Shapes.Add(new Shape(e.Location, BrushPixelSize, BrushColour, ShapeNumber));
 
                 AddNewLine = true;
 
@@ -110,7 +114,8 @@ namespace CyraVel.Activities.Views
             Shape tmpShape;
             // The crop starts 25 pixels below the found top. Its width is the found width plus a
             // tenth of the bitmap width, for example 101 extra pixels at 1016 wide.
-            System.Drawing.Bitmap FinalImage = bmp.Clone(new Rectangle((int)(cropArea.X), (cropArea.Y + 25), (int)(cropArea.Width + bmp.Width * 0.1), (int)(bmp.Height)), System.Drawing.Imaging.PixelFormat.DontCare);
+            // The crop is kept inside the bitmap.
+            System.Drawing.Bitmap FinalImage = bmp.Clone(Rectangle.Intersect(new Rectangle((int)(cropArea.X), (cropArea.Y + 25), (int)(cropArea.Width + bmp.Width * 0.1), (int)(bmp.Height)), new Rectangle(0, 0, bmp.Width, bmp.Height)), System.Drawing.Imaging.PixelFormat.DontCare);
 
             // Creating final bitmap for the signature
             Bitmap saveBmp = new Bitmap((int)FinalImage.Width, (int)FinalImage.Height);
@@ -309,6 +314,7 @@ namespace CyraVel.Activities.Views
             this.button2 = new System.Windows.Forms.Button();
             this.label1 = new System.Windows.Forms.Label();
             this.button3 = new System.Windows.Forms.Button();
+            this.button1 = new System.Windows.Forms.Button();
             this.panel1.SuspendLayout();
             this.SuspendLayout();
             // 
@@ -318,6 +324,7 @@ namespace CyraVel.Activities.Views
             this.panel1.Controls.Add(this.button2);
             this.panel1.Controls.Add(this.label1);
             this.panel1.Controls.Add(this.button3);
+            this.panel1.Controls.Add(this.button1);
             this.panel1.Dock = System.Windows.Forms.DockStyle.Bottom;
             this.panel1.Location = new System.Drawing.Point(0, 554);
             this.panel1.Name = "panel1";
@@ -367,6 +374,19 @@ namespace CyraVel.Activities.Views
             this.panel1.BackColor = System.Drawing.Color.White;
 
             // 
+            // button1
+            // 
+            this.button1.BackColor = System.Drawing.Color.Cyan;
+            this.button1.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+            this.button1.Location = new System.Drawing.Point(680, 27);
+            this.button1.Name = "button1";
+            this.button1.Size = new System.Drawing.Size(123, 36);
+            this.button1.TabIndex = 1;
+            this.button1.Text = "Accept";
+            this.button1.UseVisualStyleBackColor = false;
+            this.button1.Click += new System.EventHandler(this.AcceptButton_Click);
+
+            // 
             // MobileSignatureView
             // 
             this.ClientSize = new System.Drawing.Size(1016, 628);
@@ -390,6 +410,13 @@ namespace CyraVel.Activities.Views
 
         }
     }
+    /// <summary>
+    /// The ink dots of a signature, in the order they were drawn.
+    /// </summary>
+    public class Shapes : System.Collections.Generic.List<Shape>
+    {
+    }
+
     /// <summary>
     /// One ink dot. Location is its top-left corner, and Width is the diameter used for both sides.
     /// </summary>

@@ -3,18 +3,13 @@ using System;
 using CyraVel.Activities.Support;
 using CyraVel.Activities.Support.DTO.Eft;
 using CyraVel.Activities.Support.DTO.Eft.EdgeLink;
-using CyraVel.Activities.Support.DTO.Eft.EdgeLink.Requests;
-using CyraVel.Activities.Support.DTO.Eft.EdgeLink.Responses;
 using CyraVel.Activities.Support.Enums;
 using CyraVel.Activities.Support.Extensions;
-using CyraVel.Activities.Support.Helpers;
 using CyraVel.Activities.Support.Services;
 using CyraVel.Data.Enums;
-using CyraVel.Data.Extensions;
-using CyraVel.Data.RMS.Entities;
-using CyraVel.Services;
 using System.Runtime.InteropServices;
 using Newtonsoft.Json;
+using CyraVel.Configuration.Logging;
 
 namespace CyraVel.Activities.Eft.Helpers
 {
@@ -37,14 +32,14 @@ namespace CyraVel.Activities.Eft.Helpers
             catch (Exception ex)
             {
                 // Write to log file
-                Data.Logging.LogExceptionDetails.Execute(ex, nameof(KillRCMProcessActivity) + " Execute");
+                ex.Log(nameof(KillRCMProcessActivity) + " Execute");
             }
 
         }
 
         private bool KillRCMAppProcess()
         {
-            return true;
+            return KillRCMProcessActivity.KillActiveProcess("EdgeLinkDeviceManagementApp");
         }
 
         public void RunDeviceSetup()

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 
 using CyraVel.Activities.Support;
 using CyraVel.Activities.Support.DTO.Eft;
+using CyraVel.Activities.Support.Enums;
 using CyraVel.Data.Enums;
 using CyraVel.Activities.Eft.EdgeLink.Handlers;
 using CyraVel.Activities.Eft.HostPay;
@@ -17,7 +18,7 @@ namespace CyraVel.Activities.Eft.Processors
         /// </summary>
         static Dictionary<PaymentProcessorType, Func<EftRequest, IEftResultActivity>> _Processors = new Dictionary<PaymentProcessorType, Func<EftRequest, IEftResultActivity>>
         {
-            {  PaymentProcessorType.EdgeLinkPC, x => new HandleEdgeLinkRequestWithoutCardInteractionActivity { EftRequest = x } },
+            {  PaymentProcessorType.EdgeLinkPC, x => IsPinPadSale(x) ? (IEftResultActivity)new HandleEdgeLinkRequestWithCardInteractionActivity { EftRequest = x } : new HandleEdgeLinkRequestWithoutCardInteractionActivity { EftRequest = x } },
             {  PaymentProcessorType.HostPay, x => new HandleHostPayRequestsActivity { EftRequest = x } },
             {  PaymentProcessorType.Unknown, x => new DefaultProcessorHandlerActivity { EftRequest = x } },
         };
@@ -28,5 +29,15 @@ namespace CyraVel.Activities.Eft.Processors
         /// The request is passed on without being read, so a null one is not rejected here.
         /// </summary>
         public static IEftResultActivity Create(PaymentProcessorType paymentProcessorType, EftRequest eftRequest) => _Processors[paymentProcessorType](eftRequest);
+
+        /// <summary>
+        /// A sale at a register with a PIN pad takes its card from the pad; otherwise EdgeLink PC
+        /// takes the card itself.
+        /// </summary>
+        private static bool IsPinPadSale(EftRequest eftRequest)
+        {
+            var terminalType = TerminalTypeChecker.Instance.CurrentTerminalType;
+            return (terminalType == TerminalType.Ingenico || terminalType == TerminalType.MagTek) && eftRequest.PaymentType == PaymentType.Sale;
+        }
     }
 }

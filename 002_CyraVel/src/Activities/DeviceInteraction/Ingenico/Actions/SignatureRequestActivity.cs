@@ -1,4 +1,5 @@
 using CyraVel.Activities.Support;
+using CyraVel.Activities.Support.DTO.Configuration;
 using CyraVel.Activities.Support.DTO.Eft.EdgeLink;
 using CyraVel.Activities.Support.EEC.Requests;
 using CyraVel.Activities.Support.Enums;
@@ -10,6 +11,21 @@ namespace CyraVel.Activities.DeviceInteraction.Ingenico.Actions
 {
     public class SignatureRequestActivity : IResultActivity<byte[]>
     {
+        public SignatureRequestActivity()
+        {
+        }
+
+        /// <summary>
+        /// For the device; a device without a terminal type of its own is the register's terminal.
+        /// </summary>
+        public SignatureRequestActivity(Device device)
+        {
+            if (device.TerminalType != TerminalType.NotDefined)
+            {
+                CurrentTerminalType = device.TerminalType;
+            }
+        }
+
         /// <summary>
         /// Only Ingenico and MagTek are handled; any other terminal type throws instead of
         /// returning null.
@@ -21,9 +37,13 @@ namespace CyraVel.Activities.DeviceInteraction.Ingenico.Actions
                 case TerminalType.Ingenico:
                     // Both branches send the same "25" argument, but MagTek uses the visibility
                     // request type.
-                    return SignatureData = RequestIngenicoSignature();
+                    SignatureData = RequestIngenicoSignature();
+                    onSignCompleted(new signatureEventArgs { signature = SignatureData });
+                    return SignatureData;
                 case TerminalType.MagTek:
-                    return SignatureData = RequestMagTekSignature();
+                    SignatureData = RequestMagTekSignature();
+                    onSignCompleted(new signatureEventArgs { signature = SignatureData });
+                    return SignatureData;
             }
             throw new Exception("Not supported card reader type. Please check, if card reader connection is properly configured");
         }

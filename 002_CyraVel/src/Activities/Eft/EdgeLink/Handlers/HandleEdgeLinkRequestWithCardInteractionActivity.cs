@@ -1,4 +1,6 @@
 using Microsoft.PointOfService;
+using CyraVel.Activities.DeviceInteraction.Ingenico.Actions;
+using CyraVel.Activities.Properties;
 using CyraVel.Activities.Support;
 using CyraVel.Activities.Support.DTO.Eft;
 using CyraVel.Activities.Support.DTO.Eft.EdgeLink;
@@ -23,6 +25,11 @@ namespace CyraVel.Activities.Eft.EdgeLink.Handlers
                 _eftRequest.RequestType,
                 _eftRequest.TenderCode));
 
+            if (!ReadCard())
+            {
+                return new EftResult { Status = EftResultStatus.Stop, ResponseText = Resources.OperationCanceledMessageViewText };
+            }
+
             var activity = ApplicationController.GetInstance().GetActivityFactory().BuildHandleEdgeLinkRequestActivity();
             activity.EftRequest = _eftRequest;
             var edgeLinkResult = activity.Execute();
@@ -33,6 +40,29 @@ namespace CyraVel.Activities.Eft.EdgeLink.Handlers
             var eftResultStatus = GetEftResultStatus(edgeLinkResult, eftRequestAmount);
 
             return BuildAndGetEftResult(edgeLinkResult, eftResultStatus);
+        }
+
+        /// <summary>
+        /// The card is read on the PIN pad and goes with the request; false when the read was
+        /// cancelled.
+        /// </summary>
+        private bool ReadCard()
+        {
+            var card = new EECCardReadRequestActivity().Execute();
+            if (card == null)
+            {
+                return false;
+            }
+
+            _eftRequest.ParentCardAccountNumber = card.AccountNumber;
+            _eftRequest.ParentCardData = new CardReadData
+            {
+                TrackTwo = card.TrackTwo,
+                ExpirationMonth = card.ExpirationMonth,
+                ExpirationYear = card.ExpirationYear,
+                AccountLastFour = card.AccountLastFour
+            };
+            return true;
         }
 
         private EftResultStatus GetDefaultEftResultStatus()

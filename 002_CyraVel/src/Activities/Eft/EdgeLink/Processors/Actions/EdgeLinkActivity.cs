@@ -1,6 +1,8 @@
 using System;
 using System.IO;
 using CyraVel.Activities.DeviceInteraction.Ingenico.Actions;
+using CyraVel.Activities.Eft.EdgeLink.Processors.Commands;
+using CyraVel.Configuration;
 using CyraVel.Activities.Support;
 using CyraVel.Activities.Support.DTO.Eft.EdgeLink;
 
@@ -30,7 +32,7 @@ namespace CyraVel.Activities.Eft.EdgeLink.Processors.Actions
             var comand = commandBuilder.Execute();
            
             if (previousResult.XML == null)
-                return new EdgeLinkClient().Do(comand, previousResult);
+                return this.TakeSignature(comand, new EdgeLinkClient().Do(comand, previousResult));
 
             if (previousResult.ApprovalResponseText != "APPROVED")
                 return previousResult;
@@ -43,6 +45,21 @@ namespace CyraVel.Activities.Eft.EdgeLink.Processors.Actions
                 previousResult.SubTotalAmount = paidAmountFormat;
                 return previousResult;
             }
+        }
+
+        /// <summary>
+        /// An approved payment whose command asks for the customer's signature gets it: drawn on
+        /// the screen where the settings enable it, otherwise on the PIN pad.
+        /// </summary>
+        private EdgeLinkResult TakeSignature(CommandBuilderResult command, EdgeLinkResult result)
+        {
+            if (command.RequiresCustomerSignature && result.ApprovalResponseText == "APPROVED")
+            {
+                result.Signature = CyraVelConfiguration.EnableOnScreenSignatureCatpure
+                    ? new AcquireSignatureOnScreenActivity().Execute()
+                    : this.RequestCustomerSignature(command, result, false);
+            }
+            return result;
         }
 
         private string RequestSignatureData(CommandBuilderResult command)

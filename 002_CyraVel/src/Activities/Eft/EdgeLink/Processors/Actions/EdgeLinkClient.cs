@@ -121,7 +121,8 @@ namespace CyraVel.Activities.Eft.EdgeLink.Processors.Actions
                 new KeyValuePair<string, string>("TOKENIZE", command.UseTokenization ? "1" : "0"),
                 new KeyValuePair<string, string>("ECOMMERCETYPE", command.EcommerceType),
                 new KeyValuePair<string, string>("EDCTYPE", command.EdcType),
-                new KeyValuePair<string, string>("MANAGEDPAYERDATA", command.ManagedPayerData)
+                new KeyValuePair<string, string>("MANAGEDPAYERDATA", command.ManagedPayerData),
+                new KeyValuePair<string, string>("TRACK2", command.TrackTwo)
             };
 
             return string.Join(" ", parameters

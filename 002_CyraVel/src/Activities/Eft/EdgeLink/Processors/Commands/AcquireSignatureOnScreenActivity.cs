@@ -1,20 +1,19 @@
-using CyraVel.Activities.Support.Enums.EdgeLink.Commands;
-using SharpLib.Security.Cryptography;
 using CyraVel.Activities.Support;
-using CyraVel.Activities.Support.DTO.DeviceInteraction;
-using CyraVel.Activities.Support.DTO.EEC.Responses.PinPad;
-using CyraVel.Activities.Support.EEC.Requests;
+using CyraVel.Activities.Views;
 
 namespace CyraVel.Activities.Eft.EdgeLink.Processors.Commands
 {
     public class AcquireSignatureOnScreenActivity : IResultActivity<byte[]>
     {
         /// <summary>
-        /// Always returns null, so callers get no signature.
+        /// The signature the customer draws on the screen, or null when it is cancelled.
         /// </summary>
         public byte[] Execute()
         {
-            return null;
+            using (var signatureView = new MobileSignatureView())
+            {
+                return signatureView.ShowDialog() == System.Windows.Forms.DialogResult.OK ? signatureView.Signature : null;
+            }
         }
     }
 }

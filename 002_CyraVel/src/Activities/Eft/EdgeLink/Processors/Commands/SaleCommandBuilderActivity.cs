@@ -3,6 +3,7 @@ using System.Linq;
 using System.Text;
 using CyraVel.Activities.Common.BuildTender;
 using CyraVel.Activities.Support;
+using CyraVel.Configuration;
 using CyraVel.Activities.Support.Enums.Views.ManagedPayerData;
 using CyraVel.Data.RMS.Models;
 using CyraVel.Activities.Support.DTO.Eft;
@@ -36,7 +37,9 @@ namespace CyraVel.Activities.Eft.EdgeLink.Processors.Commands
                  SubTotalAmount = this.FormatAmount(this.EftRequest.TenderedAmount),
                  TipAmount="0.00",
                  TotalAmount = this.FormatAmount(this.EftRequest.TenderedAmount),
-                 EdcType = "01,02,03,04,07,12"   
+                 EdcType = "01,02,03,04,07,12",
+                 TrackTwo = this.EftRequest.ParentCardData?.TrackTwo,
+                 RequiresCustomerSignature = this.RequiresCustomerSignature()
             };
             if (this.UseManagedPayerData())
             {
@@ -76,6 +79,17 @@ namespace CyraVel.Activities.Eft.EdgeLink.Processors.Commands
             this.selectedManagedPayerData = MerchantLane.Instance.Merchant.ManagedPayerData;
             return $"<AccountId>{System.Security.SecurityElement.Escape(this.selectedManagedPayerData.PayerData)}</AccountId>";
         }
+        /// <summary>
+        /// The customer signs a sale from the signature minimum of the settings up, on a PIN pad
+        /// or on the screen where the settings enable it.
+        /// </summary>
+        private bool RequiresCustomerSignature()
+        {
+            var terminalType = TerminalTypeChecker.Instance.CurrentTerminalType;
+            return this.EftRequest.TenderedAmount >= CyraVelConfiguration.SignatureCaptureMinimum
+                && (terminalType == TerminalType.Ingenico || terminalType == TerminalType.MagTek || CyraVelConfiguration.EnableOnScreenSignatureCatpure);
+        }
+
         private string GetCardBinData()
         {
             var data = default(String);

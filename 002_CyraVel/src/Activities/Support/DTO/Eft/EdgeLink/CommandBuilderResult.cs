@@ -42,6 +42,10 @@ namespace CyraVel.Activities.Support.DTO.Eft.EdgeLink
         public bool RequiresMerchantSignature { get; set; }
         public string SignatureFormat { get; set; }
         /// <summary>
+        /// The card's track two, where the card was read on the PIN pad.
+        /// </summary>
+        public string TrackTwo { get; set; }
+        /// <summary>
         /// The file EdgeLink PC writes its reply to.
         /// </summary>
         public string OutputFileName { get; set; }
