@@ -177,10 +177,11 @@ namespace CyraVel.Activities.Views
             {
                 for (int i = 0; i < img.Height; i++)
                 {
-                    if (img.GetPixel(count, i) != BackColor)
+                    if (img.GetPixel(count, i).ToArgb() != BackColor.ToArgb())
                     {
-                        // Setting count past the end ends the outer loop once a hit is found. The
-                        // other three scans use the same pattern.
+                        // Setting count past the end ends the outer loop once a hit is found, and the
+                        // increment after it takes it one further, so the last column stays the
+                        // minimum. The other three scans use the same pattern.
                         count = img.Width;
                         break;
                     }
@@ -189,7 +190,7 @@ namespace CyraVel.Activities.Views
 
                 count++;
 
-                if (count != img.Width)
+                if (count != img.Width + 1)
                 {
                     minX = count;
                 }
@@ -202,7 +203,7 @@ namespace CyraVel.Activities.Views
             {
                 for (int i = 0; i < img.Height; i++)
                 {
-                    if (img.GetPixel(count, i) != BackColor)
+                    if (img.GetPixel(count, i).ToArgb() != BackColor.ToArgb())
                     {
                         count = -1;
                         break;
@@ -212,7 +213,7 @@ namespace CyraVel.Activities.Views
 
                 count--;
 
-                if (count != -1)
+                if (count != -2)
                 {
                     maxX = count;
                 }
@@ -225,7 +226,7 @@ namespace CyraVel.Activities.Views
             {
                 for (int i = 0; i < img.Width; i++)
                 {
-                    if (img.GetPixel(i, count) != BackColor)
+                    if (img.GetPixel(i, count).ToArgb() != BackColor.ToArgb())
                     {
                         count = img.Height;
                         break;
@@ -235,7 +236,7 @@ namespace CyraVel.Activities.Views
 
                 count++;
 
-                if (count != img.Height)
+                if (count != img.Height + 1)
                 {
                     minY = count;
                 }
@@ -248,7 +249,7 @@ namespace CyraVel.Activities.Views
             {
                 for (int i = 0; i < img.Width; i++)
                 {
-                    if (img.GetPixel(i, count) != BackColor)
+                    if (img.GetPixel(i, count).ToArgb() != BackColor.ToArgb())
                     {
                         count = -1;
                         break;
@@ -258,7 +259,7 @@ namespace CyraVel.Activities.Views
 
                 count--;
 
-                if (count != -1)
+                if (count != -2)
                 {
                     maxY = count;
                 }
