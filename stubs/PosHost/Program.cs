@@ -1,11 +1,13 @@
 // The example POS host: it does the POS's part and no more. It prepares its store in a folder,
 // starts the plug-in, and calls its hook methods in the POS's order for the sale in a transaction
 // file, printing what each returned and what it wrote: the sale's card tender is paid at the
-// terminal before the receipt.
+// terminal before the receipt. With "replay" in place of the file, it sends the store-and-forward
+// queue on to the payment service.
 using System;
 using System.IO;
 using System.Linq;
 using CyraVel.Activities.Support;
+using CyraVel.Activities.Support.DTO.Configuration;
 using CyraVel.Activities.Support.Enums.Eft;
 using CyraVel.Configuration;
 using CyraVel.Data.Offline.Repositories;
@@ -19,16 +21,21 @@ namespace PosHost
         {
             if (args.Length != 2)
             {
-                Console.Error.WriteLine("usage: PosHost.exe <store folder> <transaction file>");
+                Console.Error.WriteLine("usage: PosHost.exe <store folder> <transaction file>|replay");
                 return 2;
             }
 
             var folder = Path.GetFullPath(args[0]);
             Store.Prepare(folder);
-            var sale = Sale.Read(args[1]);
-            var transaction = sale.Transaction;
             var plugIn = ApplicationController.GetInstance();
             plugIn.Start();
+            plugIn.TrackSoftware();
+            if (args[1] == "replay")
+            {
+                return Replay(plugIn);
+            }
+            var sale = Sale.Read(args[1]);
+            var transaction = sale.Transaction;
 
             Console.WriteLine("transaction start: " + plugIn.TransactionStarted(transaction));
             var cached = new TransactionCacheRepository(CyraVelConfiguration.OfflineDatabasePath).ByTransactionNumber(transaction.TransactionNumber);
@@ -48,6 +55,7 @@ namespace PosHost
             sale.SwipeCard(CyraVelConfiguration.EdgeLinkPcPath);
             var payment = plugIn.TenderTransaction(transaction);
             Console.WriteLine("tender: " + payment.Status);
+            Console.WriteLine("  payment service reached: " + payment.ConnectionOnlineForDuration);
             foreach (var result in payment.EftResult)
             {
                 Console.WriteLine($"  {result.TenderName} {result.TenderedAmount:0.00}: {result.Status} ({result.ResponseText}), approval code {result.ApprovalCode}, reference {result.ReferenceId}");
@@ -55,6 +63,11 @@ namespace PosHost
             foreach (var row in new CyraVelRepository().All().Where(row => row.TransactionNumber == transaction.TransactionNumber))
             {
                 Console.WriteLine($"  CyraVel row {row.Id}: {row.RequestType} {row.AuthorizedAmount:0.00} of {row.RequestedAmount:0.00} on card {row.AccountLastFour} expiring {row.Expiration:MM/yy}, approval code {row.ApprovalCode}, processor {row.PaymentProcessorType}");
+            }
+
+            foreach (var entry in new StoreAndForwardRepository(CyraVelConfiguration.OfflineDatabasePath).All().Where(entry => entry.RmsTransactionNumber == transaction.TransactionNumber))
+            {
+                Console.WriteLine($"  stored for forwarding: entry {entry.Id}, {entry.Status}, {entry.TenderedAmount}, captured {DateTimeOffset.FromUnixTimeSeconds(entry.CaptureDate).LocalDateTime:yyyy-MM-dd HH:mm:ss}");
             }
 
             if (payment.Status != EftResultStatus.OK && payment.Status != EftResultStatus.Partial)
@@ -70,6 +83,27 @@ namespace PosHost
             Console.WriteLine("  printed:");
             Console.Write(File.ReadAllText(Path.Combine(folder, CyraVelConfiguration.OposPrinterName + ".txt")));
             return 0;
+        }
+
+        /// <summary>
+        /// Sends the store-and-forward queue on to the payment service and prints each entry's
+        /// outcome; exits with 1 when one failed.
+        /// </summary>
+        private static int Replay(ApplicationController plugIn)
+        {
+            var statistics = plugIn.ProcessStoreAndForwardEntries();
+            Console.WriteLine($"store and forward: {statistics.TotalCount} sent, {statistics.SuccessfulCount} processed, {statistics.FailedCount} failed");
+            foreach (var sent in statistics.Transactions)
+            {
+                Console.WriteLine($"  entry {sent.Id} (invoice {sent.InvoiceNumber}) {sent.TenderedAmount}: "
+                    + (sent.PosTransactionResendSuccessful == true ? "processed, approval code " + sent.ApprovalCode : "failed (" + sent.ErrorReason + ")"));
+            }
+            Console.WriteLine("  the queue as the settings show it:");
+            foreach (var entry in plugIn.StoreAndForwardEntries() ?? new StoreAndForwardDisplayEntry[0])
+            {
+                Console.WriteLine($"    {entry.TransactionId} {entry.TransactionType} {entry.Amount} {entry.TransactionResponse}");
+            }
+            return statistics.FailedCount == 0 ? 0 : 1;
         }
     }
 }

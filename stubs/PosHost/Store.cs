@@ -55,6 +55,12 @@ namespace PosHost
             {
                 var name = line.Substring(0, line.IndexOf('=')).Trim();
                 var value = line.Substring(line.IndexOf('=') + 1).Trim();
+                if (name == "Service")
+                {
+                    var service = value.Split(';').Select(part => part.Trim()).ToArray();
+                    SetService(service[0], service[1]);
+                    continue;
+                }
                 if (name == "Tender")
                 {
                     var parts = value.Split(';').Select(part => part.Trim()).ToArray();
@@ -70,6 +76,18 @@ namespace PosHost
             PosExplorer.Devices.Clear();
             PosExplorer.Devices.Add(new DeviceInfo(DeviceType.PosPrinter, CyraVelConfiguration.OposPrinterName));
             PosExplorer.Devices.Add(new DeviceInfo(DeviceType.LineDisplay, LineDisplayName));
+        }
+
+        /// <summary>
+        /// Names the address of one of the services the plug-in calls, in its CyraVelServices row.
+        /// </summary>
+        public static void SetService(string name, string address)
+        {
+            using (var connection = Repository.OpenConnection())
+            {
+                Repository.Execute(connection, "DELETE FROM CyraVelServices WHERE Name = @name", new { name });
+                Repository.Execute(connection, "INSERT INTO CyraVelServices (Name, Value) VALUES (@name, @address)", new { name, address });
+            }
         }
     }
 }

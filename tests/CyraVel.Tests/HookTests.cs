@@ -20,8 +20,8 @@ using Xunit;
 namespace CyraVel.Tests
 {
     /// <summary>
-    /// The sample store and sale in a new folder, prepared as the example host prepares them, and
-    /// the plug-in started.
+    /// The sample store and sale in a new folder, prepared as the example host prepares them, with
+    /// the payment service's stand-in at its address, and the plug-in started.
     /// </summary>
     public abstract class SampleStore : IDisposable
     {
@@ -30,18 +30,22 @@ namespace CyraVel.Tests
         protected readonly string sample = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "sample");
         protected readonly ApplicationController plugIn = ApplicationController.GetInstance();
         protected readonly Sale sale;
+        protected readonly CyraVelService.Server service;
 
         protected SampleStore()
         {
             Directory.CreateDirectory(folder);
             File.Copy(Path.Combine(sample, "settings.txt"), Path.Combine(folder, "settings.txt"));
             Store.Prepare(folder);
+            service = CyraVelService.Server.Start(0, Path.Combine(folder, "service"));
+            Store.SetService("payment", service.Address);
             sale = Sale.Read(Path.Combine(sample, "transaction.txt"));
             plugIn.Start();
         }
 
         public void Dispose()
         {
+            service.Dispose();
             settings.Dispose();
             Directory.Delete(folder, true);
         }

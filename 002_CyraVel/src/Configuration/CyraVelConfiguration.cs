@@ -791,6 +791,40 @@ namespace CyraVel.Configuration
 			}
 		}
 
+		/// <summary>
+		/// The store's location, as the store-and-forward emails name it.
+		/// </summary>
+		public static string LocationCode
+		{
+			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+			get
+			{
+				return Get<string>();
+			}
+			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+			set
+			{
+				Set(value);
+			}
+		}
+
+		/// <summary>
+		/// This register's number: the emails name it, and it is reported to the CyraVel service.
+		/// </summary>
+		public static string StationNumber
+		{
+			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+			get
+			{
+				return Get<string>();
+			}
+			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+			set
+			{
+				Set(value);
+			}
+		}
+
 		public static bool ManagedPayerDataEnabled
 		{
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

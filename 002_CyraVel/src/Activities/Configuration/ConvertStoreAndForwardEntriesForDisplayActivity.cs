@@ -3,7 +3,6 @@ using System.Collections.Generic;
 
 using CyraVel.Activities.Support;
 using CyraVel.Activities.Support.DTO.Configuration;
-using CyraVel.Activities.Support.DTO.DataInteraction;
 
 namespace CyraVel.Activities.Configuration {
 	/// <summary>
@@ -150,10 +149,10 @@ namespace CyraVel.Activities.Configuration {
 				storeAndForwardEntriesToDisplay.Add(new StoreAndForwardDisplayEntry() {
 					TransactionStatus = transactionStatus,
 					TransactionResponse = transactionResponse,
-					TransactionSequenceNumber = transactionForDisplay[3],
+					TransactionId = transactionForDisplay[3],
 					OrderIdOrNone = transactionForDisplay[4],
 					TransactionType = transactionType,
-					TransactionAmount = transactionAmount
+					Amount = transactionAmount
 				});
 			}
 			return storeAndForwardEntriesToDisplay.ToArray();

@@ -11,13 +11,13 @@ namespace CyraVel.Activities.DataInteraction
     {
         public CyraVelEntity Execute()
         {
-            // Only track, card data, amount and local time are filled.
+            // Only the card's last four, the amount and local time are filled; the card itself
+            // stays in the offline queue.
             var secureData = new CyraVelEntity
             {
-                RequestTrack2 = CardReadResponse.Track2,
-                RequestCardData = CardReadResponse.CardData,
-                ReportAmount = RequestedAmount,
-                DateOfOrigin = DateTime.Now,
+                AccountLastFour = CardReadResponse.AccountLastFour,
+                RequestedAmount = RequestedAmount,
+                RecordTime = DateTime.Now,
             };
 
             return secureData;

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
+using CyraVel.Activities.Eft.Helpers.Connectivity;
 using CyraVel.Activities.Eft.Processors;
 using CyraVel.Activities.Hooks.Helpers.Validations;
 using CyraVel.Activities.Support.DTO.Eft;
@@ -45,6 +46,12 @@ namespace CyraVel.Activities.Handlers
                 foreach (var eftRequest in queue.Value)
                 {
                     var eftResult = ProcessorHandlerActivityFactory.Create(queue.Key, eftRequest).Execute();
+                    if (eftResult.Status != EftResultStatus.OK && new CheckProcessorUnableToConnectActivity { PaymentProcessorResultDescription = eftResult.ResponseText }.Execute())
+                    {
+                        // The processor could not be reached: the payment is stored for forwarding.
+                        eftRequest.PaymentProcessorType = PaymentProcessorType.StoreAndForward;
+                        eftResult = ProcessorHandlerActivityFactory.Create(eftRequest.PaymentProcessorType, eftRequest).Execute();
+                    }
                     _AddResult(eftRequest, eftResult);
 
                     if (eftResult.Status == EftResultStatus.Partial)
@@ -73,7 +80,7 @@ namespace CyraVel.Activities.Handlers
             eftResult.PaymentType = eftRequest.PaymentType;
             eftResult.RequestType = eftRequest.RequestType;
             eftResult.PaymentProcessorType = eftRequest.PaymentProcessorType;
-            eftResult.IsOnline = ConnectionIsOnline;
+            eftResult.IsOnline = ConnectionIsOnline && eftRequest.PaymentProcessorType != PaymentProcessorType.StoreAndForward;
             if (eftResult.TenderedAmount == 0)
             {
                 eftResult.TenderedAmount = eftRequest.TenderedAmount;

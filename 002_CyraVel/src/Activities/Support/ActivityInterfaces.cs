@@ -124,9 +124,9 @@ namespace CyraVel.Activities.Support
     }
 
     /// <summary>
-    /// Marks an exchange with the DTG payment service; the concrete activity gives its result.
+    /// An exchange with the DTG payment service, giving the service's answer.
     /// </summary>
-    public interface IDTGActivity
+    public interface IDTGActivity : IResultActivity<DTO.DTG.Responses.CreditRawResponse>
     {
     }
 }

@@ -3,14 +3,20 @@ using System.Data.SqlClient;
 using System.Linq;
 using RetailHero.POS.Core.Shared.Contracts.Models;
 using RetailHero.POS.Core.Shared.Enumerations;
+using CyraVel.Activities.Configuration;
+using CyraVel.Activities.Eft.Helpers.Connectivity;
 using CyraVel.Activities.Eft.Requests;
+using CyraVel.Activities.Eft.Service;
+using CyraVel.Activities.Eft.StoreAndForward.Helpers;
 using CyraVel.Activities.Handlers;
 using CyraVel.Activities.Hooks;
 using CyraVel.Activities.Hooks.Helpers;
 using CyraVel.Activities.Support.DTO.Configuration;
 using CyraVel.Activities.Support.DTO.Eft;
+using CyraVel.Activities.Support.DTO.Eft.StoreAndForward;
 using CyraVel.Activities.Support.Models;
 using CyraVel.Configuration;
+using CyraVel.Data.RMS.Repositories;
 using CyraVel.DataAccess.Common;
 using LORDENIX.Payments.Configuration;
 using LORDENIX.Payments.DatabaseSetup;
@@ -127,7 +133,7 @@ namespace CyraVel.Activities.Support
         /// </summary>
         public EftHandlerResult TenderTransaction(ITransaction transaction)
         {
-            var connectionIsOnline = true;
+            var connectionIsOnline = CheckConnectivity();
             var cardTenderEntries = new LinkedList<ITenderEntry>(transaction.TenderEntryCollection.Where(tenderEntry => tenderEntry.Type == TenderType.CC));
             var eftRequests = new LinkedList<EftRequest>();
             foreach (var tenderEntry in cardTenderEntries)
@@ -153,6 +159,42 @@ namespace CyraVel.Activities.Support
                 EftRequests = eftRequests,
                 ConnectionIsOnline = connectionIsOnline
             }.Execute();
+        }
+
+        /// <summary>
+        /// Whether the payment service answers at its address; the outcome is kept for the hooks.
+        /// </summary>
+        private bool CheckConnectivity()
+        {
+            var connectivityCheck = new ConnectivityCheckActivity(false) { URL = new CyraVelRepository().ServiceCall() };
+            var connectionIsOnline = connectivityCheck.Execute();
+            new UpdateConnectivityStatusActivity { ConnectionIsOnline = connectionIsOnline }.Execute();
+            return connectionIsOnline;
+        }
+
+        /// <summary>
+        /// Custom button command: the store-and-forward queue is sent on to the payment service,
+        /// and the failed entries are mailed.
+        /// </summary>
+        public StoreAndForwardStatistics ProcessStoreAndForwardEntries()
+        {
+            return new ProcessStoreAndForwardEntriesActivity().Execute();
+        }
+
+        /// <summary>
+        /// The store-and-forward queue as the settings show it; null while it is empty.
+        /// </summary>
+        public StoreAndForwardDisplayEntry[] StoreAndForwardEntries()
+        {
+            return new ConvertStoreAndForwardEntriesForDisplayActivity().Execute();
+        }
+
+        /// <summary>
+        /// Reports this register to the CyraVel service.
+        /// </summary>
+        public void TrackSoftware()
+        {
+            new TrackSoftwareActivity { RegisterNumber = CyraVelConfiguration.StationNumber }.Execute();
         }
 
         /// <summary>

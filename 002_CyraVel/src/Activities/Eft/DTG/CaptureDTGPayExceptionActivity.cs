@@ -1,6 +1,8 @@
+using System;
 using CyraVel.Activities.Support;
-using CyraVel.Activities.Support.DTO.DTG.Requests;
 using CyraVel.Activities.Support.DTO.DTG.Responses;
+using CyraVel.Activities.Support.Enums;
+using CyraVel.Configuration.Logging;
 
 namespace CyraVel.Activities.Eft.DTG
 {
@@ -26,18 +28,21 @@ namespace CyraVel.Activities.Eft.DTG
         #region IResultActivity<CreditRawResponse> Members
 
         /// <summary>
-        /// Casts the configured activity to DTGActivity; a different IDTGActivity gives null and
-        /// throws here. Always returns null.
+        /// Runs the configured activity; an exception, such as a stored amount that is not a
+        /// number, is logged and gives a declined answer with its message.
         /// </summary>
         public CreditRawResponse Execute()
         {
-            SendCommand((DTGActivity as DTGActivity).CommandBuilder + "CaptureDTGPayExceptionActivity");
-            return null;
+            try
+            {
+                return DTGActivity.Execute();
+            }
+            catch (Exception ex)
+            {
+                ex.Log(nameof(CaptureDTGPayExceptionActivity));
+                return new CreditRawResponse { ResponseCode = ((int)DTGResponseCode.Decline).ToString(), ResponseDescription = ex.Message };
+            }
         }
         #endregion
-       
-        private void SendCommand(string command)
-        {
-        }
     }
 }

@@ -6,17 +6,17 @@ namespace CyraVel.Activities.Eft.DTG
     public class DTGActivity : IDTGActivity, IResultActivity<CreditRawResponse>
     {
         /// <summary>
-        /// Always returns null; the class mainly carries CommandBuilder for other DTG activities.
+        /// Builds the command and sends it to the payment service; gives the service's answer.
         /// </summary>
         public CreditRawResponse Execute()
         {           
-            return null;
+            return new DTGInteractionActivity { HostPayCommand = CommandBuilder.Execute() }.Execute();
         }
 
         #region Properties
 
-        private string _commandBuilder;
-        public string CommandBuilder
+        private IResultActivity<string> _commandBuilder;
+        public IResultActivity<string> CommandBuilder
         {
             get { return _commandBuilder; }
             set { _commandBuilder = value; }

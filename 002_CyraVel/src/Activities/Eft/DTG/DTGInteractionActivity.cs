@@ -1,15 +1,9 @@
 using System;
 using CyraVel.Activities.Support;
 using CyraVel.Activities.Support.DTO.DTG.Responses;
-using CyraVel.Activities.Support.DTO.Eft;
 using CyraVel.Activities.Support.Enums;
+using CyraVel.Configuration.Logging;
 using Newtonsoft.Json;
-using CyraVel.Data;
-using CyraVel.Data.Constants;
-using CyraVel.Data.ExceptionLogs.Repositories;
-using CyraVel.Data.Offline.Repositories;
-using CyraVel.Data.RMS.Entities;
-using CyraVel.Support.Logging;
 
 namespace CyraVel.Activities.Eft.DTG
 {
@@ -18,8 +12,8 @@ namespace CyraVel.Activities.Eft.DTG
         public string HostPayCommand { get; set; }
 
         /// <summary>
-        /// Posts the prepared command as JSON to the payment service. The result of the post is
-        /// discarded, and an empty CreditRawResponse is always returned, even on failure.
+        /// Posts the prepared command as JSON to the payment service and gives its answer. A post
+        /// that fails is logged and answered with the gateway's code for a payment to retry.
         /// </summary>
         public CreditRawResponse Execute()
         {
@@ -33,15 +27,13 @@ namespace CyraVel.Activities.Eft.DTG
                 // int.MaxValue as the timeout means the post is given no practical time limit.
                 activity.RequestTimeout = int.MaxValue;
                 activity.CommandData = HostPayCommand;
-                activity.Execute();
+                return JsonConvert.DeserializeObject<CreditRawResponse>(activity.Execute());
             }
             catch (Exception ex)
             {
-                // Exceptions are logged and not rethrown, so callers cannot tell a failed post
-                // from a successful one.
-                Data.Logging.LogExceptionDetails.Execute(ex, nameof(DTGInteractionActivity));
+                ex.Log(nameof(DTGInteractionActivity));
+                return new CreditRawResponse { ResponseCode = "3", ResponseDescription = ex.Message };
             }
-            return new CreditRawResponse();
         }
 
         protected bool IsProductionAccount() => true;

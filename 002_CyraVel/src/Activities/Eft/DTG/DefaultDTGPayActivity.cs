@@ -1,8 +1,6 @@
 using CyraVel.Activities.Support;
-using CyraVel.Activities.Support.DTO.DTG.Requests;
 using CyraVel.Activities.Support.DTO.DTG.Responses;
-using CyraVel.Activities.Support.USBComm.Dravalio;
-using CyraVel.Activities.Support.SAPI;
+using CyraVel.Activities.Support.Enums;
 
 namespace CyraVel.Activities.Eft.DTG
 {
@@ -11,11 +9,11 @@ namespace CyraVel.Activities.Eft.DTG
         #region IResultActivity<CreditRawResponse> Members
 
         /// <summary>
-        /// Placeholder activity; always returns null.
+        /// For a payment type the payment service takes no replay of: declined.
         /// </summary>
         public CreditRawResponse Execute()
         {
-            return null;
+            return new CreditRawResponse { ResponseCode = ((int)DTGResponseCode.Decline).ToString(), ResponseDescription = "The payment service takes no replay of this payment type." };
         }
         #endregion
     }

@@ -1,6 +1,10 @@
+using System;
+using System.IO;
+using System.Net;
+using System.Text;
 using CyraVel.Activities.Support;
-using CyraVel.Activities.Support.DTO.Eft;
 using CyraVel.Activities.Support.Enums;
+using CyraVel.Data.RMS.Repositories;
 
 namespace CyraVel.Activities.Eft.DTG
 {
@@ -10,7 +14,8 @@ namespace CyraVel.Activities.Eft.DTG
     internal class PostOfflineCCActivity : IResultActivity<string>
     {
         /// <summary>
-        /// Gets or sets the URL of the request.
+        /// Gets or sets the URL of the request; a relative one is taken from the payment service's
+        /// address.
         /// </summary>
         public string URL { get; set; }
 
@@ -36,13 +41,27 @@ namespace CyraVel.Activities.Eft.DTG
         public string CommandData { get; set; }
 
         /// <summary>
-        /// Executes this activity.
+        /// Executes this activity: the server's answer; an answer other than success throws a
+        /// WebException.
         /// </summary>
         public string Execute()
         {
-            // Always returns null, and the URL, content type, timeout and data set by the caller
-            // are not used.
-            return null;
+            var request = (HttpWebRequest)WebRequest.Create(new Uri(new Uri(new CyraVelRepository().ServiceCall()), URL));
+            request.Method = "POST";
+            request.ContentType = ContentType == MIME.JSON ? "application/json"
+                : ContentType == MIME.ApplicationXml ? "application/xml" : "application/x-www-form-urlencoded";
+            request.Timeout = RequestTimeout;
+            var data = Encoding.UTF8.GetBytes(CommandData ?? string.Empty);
+            using (var stream = request.GetRequestStream())
+            {
+                stream.Write(data, 0, data.Length);
+            }
+
+            using (var response = request.GetResponse())
+            using (var reader = new StreamReader(response.GetResponseStream()))
+            {
+                return reader.ReadToEnd();
+            }
         }
     }
 }

@@ -5,6 +5,7 @@ using CyraVel.Activities.Support;
 using CyraVel.Activities.Support.DTO.Eft;
 using CyraVel.Data.Enums;
 using CyraVel.Activities.Eft.EdgeLink.Handlers;
+using CyraVel.Activities.Eft.StoreAndForward.Offline.Handlers;
 
 namespace CyraVel.Activities.Eft.Processors
 {
@@ -18,6 +19,7 @@ namespace CyraVel.Activities.Eft.Processors
         {
             {  PaymentProcessorType.EdgeLinkPC, x => new HandleEdgeLinkRequestWithoutCardInteractionActivity { EftRequest = x } },
             {  PaymentProcessorType.Unknown, x => new DefaultProcessorHandlerActivity { EftRequest = x } },
+            {  PaymentProcessorType.StoreAndForward, x => new HandleStoreAndForwardRequestActivity { EftRequest = x } },
         };
 
         /// <summary>

@@ -1,6 +1,5 @@
 using System;
 using CyraVel.Activities.Support;
-using CyraVel.Support.Services;
 
 using CyraVel.Services;
 using CyraVel.Activities.Support.Services;
@@ -24,8 +23,6 @@ namespace CyraVel.Activities.Eft.Service
 
             ca.Token = CyraVelRepository.GetToken();
             
-            // The CyraVelRepository property has no setter call here, so it must be assigned
-            // before Execute runs.
             CyraVelRepository.InvokeService<Object>(ca.Context,
                           Constants.ExceptionLogHeader,
                           GetGenericClient<GenericExceptionDTO<Object>>,
@@ -48,6 +45,10 @@ namespace CyraVel.Activities.Eft.Service
             return true;
         }
 
-        private ICyraVelRepository CyraVelRepository { get; set; }
+        /// <summary>
+        /// The repository of the store database, whose CyraVelServices table has the service's
+        /// address.
+        /// </summary>
+        private ICyraVelRepository CyraVelRepository { get; set; } = new CyraVelRepository();
     }
 }

@@ -5,6 +5,7 @@ using System.Xml.Serialization;
 using System.IO;
 
 using System.Diagnostics;
+using CyraVel.Services;
 
 namespace CyraVel.Activities.Support.Services
 {
@@ -61,6 +62,23 @@ namespace CyraVel.Activities.Support.Services
         /// check.
         /// </summary>
         public string LastCallDate { get { return m_lastCallDate; } set { m_lastCallDate = value;  } }
+
+        /// <summary>
+        /// The client the call is made through; not serialized.
+        /// </summary>
+        [XmlIgnore]
+        public RestClient Restclient { get; set; }
+
+        /// <summary>
+        /// The service's token for the call; not serialized.
+        /// </summary>
+        [XmlIgnore]
+        public string Token { get; set; }
+
+        /// <summary>
+        /// Names the call in the log.
+        /// </summary>
+        public string Context { get { return "Register " + m_number; } }
 
 
     }

@@ -77,5 +77,30 @@ namespace CyraVel.Data.Offline.Models
 
         [MaxLength(256)]
         public string SecondaryErrorReason { get; set; }
+
+        [MaxLength(64)]
+        public string InvoiceNumber { get; set; }
+
+        [MaxLength(512)]
+        public string TipAmount { get; set; }
+
+        [MaxLength(4)]
+        public string AccountLastFour { get; set; }
+
+        /// <summary>
+        /// What is left to collect of the payment; nothing once it was approved offline.
+        /// </summary>
+        public decimal AmountOutstanding { get; set; }
+
+        /// <summary>
+        /// The gateway's response code for the offline approval, on the entry in hand; not stored.
+        /// </summary>
+        [Ignore]
+        public long FinanceStatus { get; set; }
+
+        /// <summary>
+        /// When the payment was captured offline, as a Unix timestamp.
+        /// </summary>
+        public long CaptureDate { get; set; }
     }
 }

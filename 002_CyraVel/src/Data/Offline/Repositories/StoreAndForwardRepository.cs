@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using CyraVel.Data.RMS.Models;
+using CyraVel.Configuration;
 using CyraVel.Data.Enums;
 using CyraVel.Data.Offline.Models;
 using SQLite;
@@ -67,6 +67,30 @@ namespace CyraVel.Data.Offline.Repositories
         public IEnumerable<StoreAndForwardEntity> ByStatus(StoreAndForwardStatus status)
         {
             return Connection.Table<StoreAndForwardEntity>().Where(entry => entry.Status == status).OrderBy(entry => entry.Id).ToList();
+        }
+
+        /// <summary>
+        /// The entry queued for a payment request of the given type, by the request's id.
+        /// </summary>
+        public StoreAndForwardEntity GetStoreAndForwardEntryForPaymentType(PaymentType paymentType, Guid tenderId)
+        {
+            var tender = tenderId.ToString("N");
+            return QuerySingle(connection => connection.Table<StoreAndForwardEntity>().FirstOrDefault(entry => entry.PaymentType == paymentType && entry.TenderId == tender));
+        }
+
+        /// <summary>
+        /// Records when the entry's payment was captured and what is left to collect of it.
+        /// </summary>
+        public void UpdateCaptureDateInStoreAndForwardTable(PaymentType paymentType, Guid tenderId, long captureDate, decimal amountOutstanding)
+        {
+            Run(connection => connection.Execute("UPDATE StoreAndForwardEntity SET CaptureDate = ?, AmountOutstanding = ? WHERE PaymentType = ? AND TenderId = ?", captureDate, amountOutstanding, (int)paymentType, tenderId.ToString("N")));
+        }
+
+        /// <summary>
+        /// The queue in the offline database file of the settings.
+        /// </summary>
+        public StoreAndForwardRepository() : this(CyraVelConfiguration.OfflineDatabasePath)
+        {
         }
 
 	/// <summary>

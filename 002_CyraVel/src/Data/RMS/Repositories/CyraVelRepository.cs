@@ -15,7 +15,7 @@ namespace CyraVel.Data.RMS.Repositories
     /// <summary>
     /// Repository for cyravel payment-request rows.
     /// </summary>
-    public class CyraVelRepository : RepositoryBase<CyraVelEntity>, ICyraVelRepository
+    public partial class CyraVelRepository : RepositoryBase<CyraVelEntity>, ICyraVelRepository
     {
         public CyraVelRepository() : base(DatabaseTable.CyraVel)
         {

@@ -1,10 +1,12 @@
 using System;
 using System.Collections.Generic;
+using CyraVel.Activities.Support.Services;
 using CyraVel.Data.DTO;
 using CyraVel.Data.Enums;
 using CyraVel.Data.RMS.Criteria;
 using CyraVel.Data.RMS.Models;
 using CyraVel.DataAccess;
+using CyraVel.Services;
 
 namespace CyraVel.Data.RMS.Repositories
 {
@@ -40,6 +42,9 @@ namespace CyraVel.Data.RMS.Repositories
         CyraVelEntity ByOrderIdWithUnassignedTransaction(int orderId);
         CyraVelEntity Get(CyraVelCriteria criteria);
         IEnumerable<CyraVelEntity> All(CyraVelCriteria criteria);
+        RestClient CreateRestClient(string endpoint);
+        string GetToken();
+        T InvokeService<T>(string context, string header, Func<object, GenericExceptionDTO<T>> call, RegisterCall input, Func<RegisterCall, bool> canInvoke, Func<RegisterCall, bool> verifyCommunication, Action<Exception> failed);
     }
 
     public interface IDailySalesRepository : IRepositoryBase<DailySalesEntity>

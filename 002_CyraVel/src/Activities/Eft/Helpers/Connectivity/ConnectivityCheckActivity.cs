@@ -1,15 +1,6 @@
-using CyraVel.Activities.Eft.EdgeLink;
-using CyraVel.Activities.Eft.EdgeLink.Processors;
-using CyraVel.Activities.Eft.EdgeLink.Processors.Responses;
 using CyraVel.Activities.Support;
-using CyraVel.Support.Logging;
 using System;
 using System.Threading;
-using CyraVel.Data.Constants;
-using CyraVel.Activities.Support.DTO.Eft.Connectivity;
-using CyraVel.Support.Extensions;
-using CyraVel.Data.ExceptionLogs.Entities;
-using CyraVel.Activities.Support.Helpers;
 
 namespace CyraVel.Activities.Eft.Helpers.Connectivity
 {
@@ -21,7 +12,8 @@ namespace CyraVel.Activities.Eft.Helpers.Connectivity
 
         /// <summary>
         /// Queues the check on the shared HTTP action queue and waits for it, up to RequestTimeout
-        /// milliseconds, or 5000 when RequestTimeout is 0 or below.
+        /// milliseconds, or 5000 when RequestTimeout is 0 or below; a check that does not answer in
+        /// time reports no connection.
         /// </summary>
         protected override bool CheckCanConnect()
         {
@@ -38,25 +30,21 @@ namespace CyraVel.Activities.Eft.Helpers.Connectivity
                 };
                 HttpCommunicationCheckActivity.QueueAction(action, DateTime.UtcNow);
 
-                // If the wait times out, poll still holds true, so a timeout is reported as
-                // connected.
-                signal.WaitOne(timeout);
-                return poll;
+                return signal.WaitOne(timeout) && poll;
             }
             return true;
         }
 
         /// <summary>
-        /// Starts an asynchronous post with a 1-unit interaction timeout and reports success
-        /// without waiting for the outcome.
+        /// Posts to URL with a one-second interaction timeout and waits for the answer: connected
+        /// when the service answers with success.
         /// </summary>
         private bool PostConnectivityCheck()
         {
             PostDTGCertClientSideActivity activity = new PostDTGCertClientSideActivity();
             activity.URL = URL;
             activity.InteractionTimeout = 1;
-            activity.ExecuteAsync(true);
-            return true;
+            return activity.ExecuteAsync(true).Result;
         }
 
         public string URL { get; set; }

@@ -1,20 +1,5 @@
-using CyraVel.Activities.Eft.EdgeLink;
-using CyraVel.Activities.Eft.EdgeLink.Processors;
-using CyraVel.Activities.Eft.EdgeLink.Processors.Commands;
-using CyraVel.Activities.Eft.EdgeLink.Processors.Responses;
 using CyraVel.Activities.Support;
-using CyraVel.Activities.Support.DTO.Eft.Connectivity;
-using CyraVel.Data.Constants;
-using CyraVel.Data.ExceptionLogs.Repositories;
-using CyraVel.Data.Extensions;
-using CyraVel.Data.Offline.Entities;
-using CyraVel.Data.Offline.Repositories;
-using CyraVel.Data.RMS.Repositories;
-using CyraVel.Support.Logging;
-using CyraVel.Activities.Support.Extensions;
-using CyraVel.Activities.Support.Helpers;
-using CyraVel.Data.ExceptionLogs.Entities;
-using CyraVel.Support.Extensions;
+using CyraVel.Configuration;
 
 namespace CyraVel.Activities.Eft.Helpers.Connectivity
 {
@@ -29,11 +14,29 @@ namespace CyraVel.Activities.Eft.Helpers.Connectivity
         private int _pollCounter = 0;
         private int _pollMaxTime = 0;
 
+        /// <summary>
+        /// The retries and the timeout of each try come from the settings.
+        /// </summary>
         public ConnectivityQueryActivity(bool secondMerchant)
         {
+            RetryCount = CyraVelConfiguration.RetryCount;
+            RequestTimeout = CyraVelConfiguration.RequestTimeoutMilliseconds;
         }
 
-        public bool Execute() => CheckCanConnect();
+        /// <summary>
+        /// Tries once, and again up to RetryCount times while the processor cannot be reached.
+        /// </summary>
+        public bool Execute()
+        {
+            var canConnect = CheckCanConnect();
+            for (_pollCounter = 0; !canConnect && _pollCounter < RetryCount; _pollCounter++)
+            {
+                canConnect = CheckCanConnect();
+            }
+
+            QueryComplete = true;
+            return canConnect;
+        }
 
         protected virtual bool CheckCanConnect() => false;
 

@@ -1,19 +1,16 @@
-using CyraVel.Activities.Eft.EdgeLink;
-using CyraVel.Activities.Eft;
 using CyraVel.Activities.Support;
-using CyraVel.Activities.Support.DTO.Eft;
-using CyraVel.Data.Constants;
-using CyraVel.Data.Offline.Repositories;
+using CyraVel.Activities.Support.DTO.Hooks.Helpers;
 
 namespace CyraVel.Activities.Eft.Helpers.Connectivity
 {
     public class UpdateConnectivityStatusActivity : IVoidActivity
     {
         /// <summary>
-        /// Does nothing. ConnectionIsOnline is stored but never read here.
+        /// Keeps the outcome of the connectivity check where the hooks read it.
         /// </summary>
         public void Execute()
         {
+            HookDataIntermediary.Instance.ConnectionIsOnline = ConnectionIsOnline;
         }
 
         public bool ConnectionIsOnline { get; set; }

@@ -1,3 +1,5 @@
+using CyraVel.Configuration;
+
 namespace CyraVel.Activities.Eft.Requests.Validations
 {
     /// <summary>
@@ -7,8 +9,8 @@ namespace CyraVel.Activities.Eft.Requests.Validations
     {
         public override bool Execute()
         {
-            // Accepts every store-and-forward request.
-            return true;
+            // A store-and-forward request needs the offline database to queue it in.
+            return !string.IsNullOrEmpty(CyraVelConfiguration.OfflineDatabasePath);
         }
     }
 }

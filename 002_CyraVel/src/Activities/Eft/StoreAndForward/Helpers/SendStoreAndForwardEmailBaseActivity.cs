@@ -1,4 +1,5 @@
 using CyraVel.Activities.Support;
+using CyraVel.Configuration;
 using System;
 using System.Net;
 using System.Net.Mail;
@@ -18,6 +19,19 @@ namespace CyraVel.Activities.Eft.StoreAndForward.Helpers
         private string _smtpServer;
         private bool _smtpEnableSsl;
         private string _smtpPassword;
+
+        /// <summary>
+        /// The SMTP server, its account and the addresses come from the settings.
+        /// </summary>
+        protected SendStoreAndForwardEmailBaseActivity()
+        {
+            _smtpServer = CyraVelConfiguration.SmtpServer;
+            _smtpEnableSsl = CyraVelConfiguration.SmtpEnableSSL;
+            _smtpUser = CyraVelConfiguration.SmtpUser;
+            _smtpPassword = CyraVelConfiguration.SmtpPassword;
+            _emailFrom = CyraVelConfiguration.EmailFrom;
+            _emailTo = CyraVelConfiguration.EmailTo;
+        }
 
         protected abstract void PostSuccessfulEmail();
 
@@ -68,8 +82,13 @@ namespace CyraVel.Activities.Eft.StoreAndForward.Helpers
         private SmtpClient BuildSmtpClient()
         {
             // Credentials are attached only when a user name is set; otherwise the client sends
-            // without them.
-            var smtpClient = new SmtpClient(SmtpServer) { EnableSsl = SmtpEnableSsl };
+            // without them. A server given as host:port is reached on that port.
+            var server = SmtpServer.Split(':');
+            var smtpClient = new SmtpClient(server[0]) { EnableSsl = SmtpEnableSsl };
+            if (server.Length > 1)
+            {
+                smtpClient.Port = int.Parse(server[1]);
+            }
 
             if (!string.IsNullOrEmpty(SmtpUser))
             {

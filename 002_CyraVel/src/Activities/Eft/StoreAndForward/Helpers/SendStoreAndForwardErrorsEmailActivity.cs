@@ -1,10 +1,10 @@
 using Newtonsoft.Json;
 using CyraVel.Activities.Support.DTO.Eft.StoreAndForward;
 using CyraVel.Activities.Support.Enums.Eft;
+using CyraVel.Configuration;
 using CyraVel.Data.Enums;
 using System;
 using System.Net.Mail;
-using System.Windows;
 
 namespace CyraVel.Activities.Eft.StoreAndForward.Helpers
 {
@@ -32,9 +32,9 @@ namespace CyraVel.Activities.Eft.StoreAndForward.Helpers
             var notResentTransactions = _emailCashierStatistics.Transactions.FindAll(t =>
                 !t.PosTransactionResendSuccessful.HasValue && !t.EditedTransactionApproved.HasValue);
 
-            // Every transaction is recorded under the credit-account request type, whatever tender
-            // it came from.
-            var tenderType = RequestType.CreditAccount.ToString();
+            // Every transaction is recorded under the sale request type, whatever tender it came
+            // from.
+            var tenderType = RequestType.Sale.ToString();
             foreach (var tr in successTransactions)
             {
                 UpdateTransactionStatus(tr, EftResultStatus.OK, tenderType);
@@ -80,14 +80,15 @@ namespace CyraVel.Activities.Eft.StoreAndForward.Helpers
             // Placeholders are numbered out of order, so the text reads date, station, location
             // while the arguments run location, date, station.
             return string.Format("S&F - Modified/Duplicate Transactions. Date {1}. Station {2}. Location {0}.",
-                Configuration.LocationCode,
+                CyraVelConfiguration.LocationCode,
                 DateTime.Now.ToString("yyyyMMdd"),
-                Configuration.StationNumber);
+                CyraVelConfiguration.StationNumber);
         }
 
         private string BuildBodyText()
         {
-            return string.Format("Duplicate transactions and edited transactions that were going to be stored in store and forward.");
+            return string.Format("Duplicate transactions and edited transactions that were going to be stored in store and forward.")
+                + Environment.NewLine + JsonConvert.SerializeObject(_emailCashierStatistics, Formatting.Indented);
         }
 
         protected override string ExceptionDisplayCaption

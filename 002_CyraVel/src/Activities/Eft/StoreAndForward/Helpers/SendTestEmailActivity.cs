@@ -1,4 +1,4 @@
-using CyraVel.Data.Enums;
+using CyraVel.Configuration;
 using System;
 using System.Net.Mail;
 
@@ -41,14 +41,14 @@ namespace CyraVel.Activities.Eft.StoreAndForward.Helpers
         {
             // The date is the local date as yyyyMMdd, for example 20240131.
             return string.Format("S&F - Test Email. Date {1}. Station {2}. Location {0}. This is an automated email.", 
-                Configuration.LocationCode,
+                CyraVelConfiguration.LocationCode,
                 DateTime.Now.ToString("yyyyMMdd"),
-                Configuration.StationNumber);
+                CyraVelConfiguration.StationNumber);
         }
 
         private string BuildBodyText()
         {
-            return string.Format("Testing Email from Station {0}", Configuration.StationNumber);
+            return string.Format("Testing Email from Station {0}", CyraVelConfiguration.StationNumber);
         }
 
         protected override string ExceptionDisplayCaption

@@ -1,4 +1,5 @@
 using CyraVel.Activities.Support;
+using CyraVel.Configuration;
 using CyraVel.Data.Offline.Repositories;
 
 namespace CyraVel.Activities.Eft.StoreAndForward.Helpers
@@ -14,7 +15,7 @@ namespace CyraVel.Activities.Eft.StoreAndForward.Helpers
             // The setting is re-read on every call, so a change takes effect on the next count.
             UpdateState();
 
-            if (_isActive) return StoreAndForwardRepository.GetStoreAndForwardEntryCount();
+            if (_isActive) return StoreAndForwardRepository.CountUnProcessed();
 
             // When the feature is off the repository is never queried.
             return 0;
@@ -25,7 +26,7 @@ namespace CyraVel.Activities.Eft.StoreAndForward.Helpers
         /// </summary>
         private void UpdateState()
         {
-            _isActive = SystemSettingsRepository.IsActive("StoreAndForward");
+            _isActive = !CyraVelConfiguration.DisableStoreAndForward;
         }
 
         public IStoreAndForwardRepository StoreAndForwardRepository { get; set; }

@@ -95,6 +95,52 @@ namespace CyraVel.Activities.Support.DTO.Configuration
  }
         }
 
+        public StoreAndForwardTransactionStatus TransactionStatus { get; set; }
+
+        public StoreAndForwardTransactionResponse TransactionResponse { get; set; }
+
+        public StoreAndForwardTransactionType TransactionType { get; set; }
+
+        /// <summary>
+        /// The order id of the entry, or NONE.
+        /// </summary>
+        public string OrderIdOrNone { get; set; }
+
         public event PropertyChangedEventHandler PropertyChanged;
+
+        /// <summary>
+        /// How the store and forward data text is divided: into entries, the metadata entry into
+        /// its fields, and each transaction entry into its fields.
+        /// </summary>
+        public static class EntryConstants
+        {
+            public const string EntrySeparator = "\n";
+            public const string MetadataSeparator = "|";
+            public const string DatabaseSeparator = ";";
+        }
+
+        public enum StoreAndForwardTransactionStatus
+        {
+            Undefined = 0,
+            LastTransaction = 1,
+            CurrentTransaction = 2,
+        }
+
+        public enum StoreAndForwardTransactionResponse
+        {
+            Undefined = 0,
+            Success = 1,
+            Failed = 2,
+        }
+
+        public enum StoreAndForwardTransactionType
+        {
+            Undefined = 0,
+            Payment = 1,
+            Sale = 2,
+            Reset = 3,
+            Print = 4,
+            General = 5,
+        }
     }
 }

@@ -1,10 +1,8 @@
 using System;
 using System.Collections.Generic;
-using System.Security.Cryptography.X509Certificates;
+using CyraVel.Activities.Eft.DTG;
+using CyraVel.Activities.Eft.StoreAndForward.Online.Processors.Commands;
 using CyraVel.Activities.Support;
-using CyraVel.Activities.Support.DTO.DTG.Requests;
-using CyraVel.Activities.Support.DTO.DTG.Responses;
-using CyraVel.Activities.Support.DTO.Eft.EdgeLink.Requests;
 using CyraVel.Data.Enums;
 using CyraVel.Data.Offline.Models;
 
@@ -17,15 +15,16 @@ namespace CyraVel.Activities.Eft.StoreAndForward.Online.Processors
     {
         private static Dictionary<PaymentType, Func<StoreAndForwardEntity, IDTGActivity>> _dtgActivityCreate = new Dictionary<PaymentType, Func<StoreAndForwardEntity, IDTGActivity>>
         {
-            { PaymentType.Sale, a => new DTGSaleActivity() },
-            { PaymentType.Return, a => new DTGReturnActivity() }
+            { PaymentType.Sale, a => new CaptureDTGPayExceptionActivity { DTGActivity = new DTGActivity { CommandBuilder = new BuildDTGSaleCommandDataActivity { storeAndForwardEntity = a } } } },
+            { PaymentType.IndependentReturn, a => new CaptureDTGPayExceptionActivity { DTGActivity = new DTGActivity { CommandBuilder = new BuildDTGReturnCommandDataActivity { storeAndForwardEntity = a } } } }
         };
 
         /// <summary>
-        /// A payment type other than Sale or Return throws KeyNotFoundException. The entity is
-        /// passed to the factory function but not used by it.
+        /// A sale or a return is sent to the payment service with its command, any exception
+        /// captured as a failed answer; another payment type gets the default activity.
         /// </summary>
-        public static IDTGActivity Create(StoreAndForwardEntity storeAndForwardEntity) => _dtgActivityCreate[storeAndForwardEntity.RecordIdentifier.TransactionLookupCode.PaymentType]
-          (storeAndForwardEntity);
+        public static IDTGActivity Create(StoreAndForwardEntity storeAndForwardEntity) => _dtgActivityCreate.ContainsKey(storeAndForwardEntity.PaymentType)
+          ? _dtgActivityCreate[storeAndForwardEntity.PaymentType](storeAndForwardEntity)
+          : new DefaultDTGPayActivity();
     }
 }

@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+
 namespace CyraVel.Activities.Support.DTO.Eft.StoreAndForward
 {
 	/// <summary>
@@ -47,6 +49,11 @@ namespace CyraVel.Activities.Support.DTO.Eft.StoreAndForward
 			get;
 			set;
 		}
+
+		public List<StoreAndForwardTransaction> Transactions
+		{
+			get;
+		} = new List<StoreAndForwardTransaction>();
 
 		public StoreAndForwardStatistics()
 		{

@@ -1,22 +1,10 @@
-using Newtonsoft.Json;
 using RetailHero.POS.Integration.Establishment.Activity;
 using CyraVel.Activities.Eft.StoreAndForward.Processors;
 using CyraVel.Activities.Support;
 using CyraVel.Activities.Support.DTO.DTG.Contracts;
-using CyraVel.Activities.Support.DTO.DTG.Enums;
-using CyraVel.Activities.Support.DTO.DTG.Requests;
-using CyraVel.Activities.Support.DTO.Eft;
-using CyraVel.Activities.Support.DTO.Eft.EdgeLink.Requests;
-using CyraVel.Activities.Support.Enums;
-using CyraVel.Activities.Support.Extensions;
-using CyraVel.Activities.Support.Helpers;
-using CyraVel.Data.Constants;
+using CyraVel.Configuration;
 using CyraVel.Data.Enums;
-using CyraVel.Data.Helpers;
-using CyraVel.Data.Offline.Entities;
 using CyraVel.Data.Offline.Models;
-using CyraVel.Data.Offline.Repositories;
-using CyraVel.Data.RMS.Entities;
 using System;
 using System.Globalization;
 
@@ -34,7 +22,7 @@ namespace CyraVel.Activities.Eft.StoreAndForward.Online.Processors.Commands
 
             // The bill amount is parsed with the current culture, so the stored text must use the
             // register's decimal separator. Text that is not a number throws FormatException.
-            decimal billAmount = decimal.Parse(storeAndForwardEntity.RecordIdentifier.TransactionLookupCode.PriceCheckWithTaxWholeFormat, CultureInfo.CurrentCulture);
+            decimal billAmount = decimal.Parse(storeAndForwardEntity.TenderedAmount, CultureInfo.CurrentCulture);
 
             // A request receipt number is drawn only for a positive amount. A zero amount leaves
             // it at 0, and the shared counter is not advanced.
@@ -48,14 +36,14 @@ namespace CyraVel.Activities.Eft.StoreAndForward.Online.Processors.Commands
 
             decimal gratuityAmount = 0;
             Int64 gReceiptNumber =0;
-            if (CyraVelStoreOfflineRepository.ISGratuityEnable())
+            if (CyraVelConfiguration.TipsEnabled)
             {
                
 
 
                 // Math.Abs lets a negative stored tip, for example "-2.50", still count as 2.50
                 // when deciding whether to draw a tip receipt number.
-                gratuityAmount = Math.Abs(decimal.Parse(storeAndForwardEntity.RecordIdentifier.TransactionLookupCode.TipsWholeFormat.Trim(), CultureInfo.CurrentCulture));
+                gratuityAmount = Math.Abs(decimal.Parse(storeAndForwardEntity.TipAmount.Trim(), CultureInfo.CurrentCulture));
 
                 if (gratuityAmount > 0)
                 {
@@ -72,10 +60,10 @@ namespace CyraVel.Activities.Eft.StoreAndForward.Online.Processors.Commands
 
             DTGReturnTransaction dtgReturnTransaction = new DTGReturnTransaction
             {
-                Amount = (storeAndForwardEntity.RecordIdentifier.TransactionLookupCode.PriceCheckWithTaxWholeFormat).ToString(),
-                Gratuity = (storeAndForwardEntity.RecordIdentifier.TransactionLookupCode.TipsWholeFormat).ToString(),
-                InvoiceNumber = storeAndForwardEntity.RecordIdentifier.TransactionLookupCode.InvoiceNumber,
-                LastFourDigit = storeAndForwardEntity.RecordIdentifier.TransactionLookupCode.LastFour,
+                Amount = (storeAndForwardEntity.TenderedAmount).ToString(),
+                Gratuity = (storeAndForwardEntity.TipAmount).ToString(),
+                InvoiceNumber = storeAndForwardEntity.InvoiceNumber,
+                LastFourDigit = storeAndForwardEntity.AccountLastFour,
                 ReqReceiptNumber = reqRecieptNumber,
                 GReceiptNumber = gReceiptNumber
             };
@@ -85,10 +73,10 @@ namespace CyraVel.Activities.Eft.StoreAndForward.Online.Processors.Commands
             {
                 Request = new DTGPaymentRequest
                 {
-                    StoreNumber = CyraVelStoreOfflineRepository.ResolveCyraVelUser().StoreInfo.StoreNumber,
+                    StoreNumber = storeAndForwardEntity.StoreId,
                     Payment = dtgReturnTransaction,
-                    request_type = RequestType.PaymentReturn,
-                    TenderType = (int)TenderType.CreditCard
+                    request_type = RequestType.Return,
+                    TenderType = (int)TenderType.Credit
                 }
             };
 

@@ -1,22 +1,10 @@
-using Newtonsoft.Json;
 using RetailHero.POS.Integration.Establishment.Activity;
 using CyraVel.Activities.Eft.StoreAndForward.Processors;
 using CyraVel.Activities.Support;
 using CyraVel.Activities.Support.DTO.DTG.Contracts;
-using CyraVel.Activities.Support.DTO.DTG.Enums;
-using CyraVel.Activities.Support.DTO.DTG.Requests;
-using CyraVel.Activities.Support.DTO.Eft;
-using CyraVel.Activities.Support.DTO.Eft.EdgeLink.Requests;
-using CyraVel.Activities.Support.Enums;
-using CyraVel.Activities.Support.Extensions;
-using CyraVel.Activities.Support.Helpers;
-using CyraVel.Data.Constants;
+using CyraVel.Configuration;
 using CyraVel.Data.Enums;
-using CyraVel.Data.Helpers;
-using CyraVel.Data.Offline.Entities;
 using CyraVel.Data.Offline.Models;
-using CyraVel.Data.Offline.Repositories;
-using CyraVel.Data.RMS.Entities;
 using System;
 using System.Globalization;
 
@@ -35,7 +23,7 @@ namespace CyraVel.Activities.Eft.StoreAndForward.Online.Processors.Commands
 
             // The amount must parse with the current culture, otherwise FormatException is thrown
             // before any counter is advanced.
-            decimal billAmount =Decimal.Parse(storeAndForwardEntity.RecordIdentifier.TransactionLookupCode.PriceCheckWithTaxWholeFormat, CultureInfo.CurrentCulture);
+            decimal billAmount =Decimal.Parse(storeAndForwardEntity.TenderedAmount, CultureInfo.CurrentCulture);
 
             // A receipt number is drawn from the shared counter only for a positive amount. Zero
             // or a negative amount sends 0.
@@ -51,14 +39,14 @@ namespace CyraVel.Activities.Eft.StoreAndForward.Online.Processors.Commands
 
             Int64 gReceiptNumber=0;
 
-            if (CyraVelStoreOfflineRepository.ISGratuityEnable())
+            if (CyraVelConfiguration.TipsEnabled)
             {
                
 
 
                 // Unlike the return path, the tip keeps its sign here, so a negative tip draws no
                 // receipt number.
-                gratuityAmount = Decimal.Parse(storeAndForwardEntity.RecordIdentifier.TransactionLookupCode.TipsWholeFormat.Trim(), CultureInfo.CurrentCulture);
+                gratuityAmount = Decimal.Parse(storeAndForwardEntity.TipAmount.Trim(), CultureInfo.CurrentCulture);
 
 
 
@@ -84,7 +72,7 @@ namespace CyraVel.Activities.Eft.StoreAndForward.Online.Processors.Commands
                 Gratuity = gratuityAmount.ToString(),
                 ReqReceiptNumber = reqRecieptNumber,
                 GReceiptNumber = gReceiptNumber,
-                InvoiceNumber = storeAndForwardEntity.RecordIdentifier.TransactionLookupCode.InvoiceNumber
+                InvoiceNumber = storeAndForwardEntity.InvoiceNumber
 
             };
 
@@ -93,10 +81,10 @@ namespace CyraVel.Activities.Eft.StoreAndForward.Online.Processors.Commands
             {
                 Request = new DTGPaymentRequest
                 {
-                    StoreNumber = CyraVelStoreOfflineRepository.ResolveCyraVelUser().StoreInfo.StoreNumber,
+                    StoreNumber = storeAndForwardEntity.StoreId,
                     Payment = dtgSaleTransaction,
-                    request_type = RequestType.Payment,
-                    TenderType = (int)TenderType.CreditCard
+                    request_type = RequestType.Sale,
+                    TenderType = (int)TenderType.Credit
                 }
             };
 

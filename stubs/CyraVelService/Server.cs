@@ -1,0 +1,208 @@
+// Stand-in for the CyraVel payment service. It answers a POST to its address (the connectivity
+// check) with OK; GetToken with a new token; TrackSoftware, given one of its tokens, by recording
+// the register in registers.txt; and DoPayment, a replayed store-and-forward payment, by a rule on
+// its amount and card: up to 500.00 is approved, more is declined, and a return without the card's
+// last four digits is declined. Every payment received is kept in payments.txt.
+using System;
+using System.Collections.Concurrent;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Security.Cryptography;
+using System.Text;
+using System.Threading;
+using Newtonsoft.Json;
+using Newtonsoft.Json.Linq;
+
+namespace CyraVelService
+{
+    public sealed class Server : IDisposable
+    {
+        private const decimal PaymentLimit = 500.00m;
+        private const int ReturnRequestType = 3;
+        private const string Paths = "/CyraVel/PaymentService.svc/json/";
+
+        private readonly HttpListener listener = new HttpListener();
+        private readonly ConcurrentDictionary<string, bool> tokens = new ConcurrentDictionary<string, bool>();
+        private readonly string folder;
+        private int transactionCount;
+
+        private Server(int port, string folder)
+        {
+            this.folder = folder;
+            Address = "http://127.0.0.1:" + port + "/";
+            listener.Prefixes.Add(Address);
+        }
+
+        /// <summary>
+        /// The address it serves, as the CyraVelServices table names it.
+        /// </summary>
+        public string Address { get; }
+
+        /// <summary>
+        /// Serves on the port, or on a free one for 0.
+        /// </summary>
+        public static Server Start(int port, string folder)
+        {
+            Directory.CreateDirectory(folder);
+            if (port == 0)
+            {
+                var probe = new TcpListener(IPAddress.Loopback, 0);
+                probe.Start();
+                port = ((IPEndPoint)probe.LocalEndpoint).Port;
+                probe.Stop();
+            }
+            var server = new Server(port, folder);
+            server.listener.Start();
+            new Thread(server.Serve) { IsBackground = true }.Start();
+            return server;
+        }
+
+        public void Dispose()
+        {
+            listener.Close();
+        }
+
+        private void Serve()
+        {
+            while (listener.IsListening)
+            {
+                HttpListenerContext context;
+                try
+                {
+                    context = listener.GetContext();
+                }
+                catch (Exception ex) when (ex is HttpListenerException || ex is ObjectDisposedException || ex is InvalidOperationException)
+                {
+                    return;
+                }
+
+                var status = 200;
+                string answer;
+                try
+                {
+                    answer = Answer(context, ref status);
+                }
+                catch (Exception ex)
+                {
+                    status = 400;
+                    answer = ex.Message;
+                }
+
+                var data = Encoding.UTF8.GetBytes(answer);
+                context.Response.StatusCode = status;
+                context.Response.ContentType = answer.StartsWith("{") ? "application/json" : "text/plain";
+                context.Response.OutputStream.Write(data, 0, data.Length);
+                context.Response.Close();
+            }
+        }
+
+        private string Answer(HttpListenerContext context, ref int status)
+        {
+            string body;
+            using (var reader = new StreamReader(context.Request.InputStream, Encoding.UTF8))
+            {
+                body = reader.ReadToEnd();
+            }
+            string answer;
+            var path = context.Request.Url.AbsolutePath;
+            if (path == "/")
+            {
+                answer = "OK";
+            }
+            else if (path == Paths + "GetToken")
+            {
+                var token = Guid.NewGuid().ToString("N");
+                tokens[token] = true;
+                answer = JsonConvert.SerializeObject(new { Token = token });
+            }
+            else if (path == Paths + "TrackSoftware")
+            {
+                var authorization = context.Request.Headers["Authorization"] ?? string.Empty;
+                if (!authorization.StartsWith("Bearer ") || !tokens.ContainsKey(authorization.Substring(7)))
+                {
+                    status = 401;
+                    answer = JsonConvert.SerializeObject(new { Result = (object)null, Exception = "Unknown token." });
+                }
+                else
+                {
+                    answer = TrackSoftware(JObject.Parse(body));
+                }
+            }
+            else if (path == Paths + "DoPayment")
+            {
+                answer = DoPayment(body);
+            }
+            else
+            {
+                status = 404;
+                answer = "Not found";
+            }
+            return answer;
+        }
+
+        private string TrackSoftware(JObject call)
+        {
+            var register = (string)call["RegisterNumber"];
+            var tracked = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture);
+            lock (folder)
+            {
+                File.AppendAllText(Path.Combine(folder, "registers.txt"), "register " + register + " at " + tracked + Environment.NewLine);
+            }
+            return JsonConvert.SerializeObject(new { Result = new { RegisterNumber = register, Tracked = tracked }, Exception = (string)null });
+        }
+
+        private string DoPayment(string body)
+        {
+            lock (folder)
+            {
+                File.AppendAllText(Path.Combine(folder, "payments.txt"), body + Environment.NewLine);
+            }
+
+            var request = JObject.Parse(body)["Request"];
+            var payment = request["Payment"];
+            var invoice = (string)payment["InvoiceNumber"];
+            var lastFour = (string)payment["LastFourDigit"];
+            decimal amount;
+            var isAmount = decimal.TryParse((string)payment["Amount"], NumberStyles.Number, CultureInfo.InvariantCulture, out amount);
+            string declined = null;
+            if (!isAmount || amount <= 0)
+            {
+                declined = "DECLINED: no amount";
+            }
+            else if (amount > PaymentLimit)
+            {
+                declined = "DECLINED: over " + PaymentLimit.ToString("0.00", CultureInfo.InvariantCulture);
+            }
+            else if ((int)request["request_type"] == ReturnRequestType && (lastFour == null || lastFour.Length != 4 || !lastFour.All(char.IsDigit)))
+            {
+                declined = "DECLINED: a return names the card's last four digits";
+            }
+
+            var transactionId = Interlocked.Increment(ref transactionCount);
+            return JsonConvert.SerializeObject(new
+            {
+                ResponseCode = declined == null ? "1" : "2",
+                ResponseDescription = declined ?? "APPROVED",
+                TransactionId = transactionId.ToString(CultureInfo.InvariantCulture),
+                Amount = isAmount ? amount : 0,
+                ApprovalCode = declined == null ? ApprovalCode(invoice, amount, lastFour) : null,
+                ReceiptId = (string)payment["ReqReceiptNumber"]
+            });
+        }
+
+        /// <summary>
+        /// Six hex digits computed from the invoice, the amount and the card.
+        /// </summary>
+        private static string ApprovalCode(string invoice, decimal amount, string lastFour)
+        {
+            using (var sha = SHA256.Create())
+            {
+                var hash = sha.ComputeHash(Encoding.UTF8.GetBytes(invoice + "|" + amount.ToString("0.00", CultureInfo.InvariantCulture) + "|" + lastFour));
+                return BitConverter.ToString(hash, 0, 3).Replace("-", "");
+            }
+        }
+    }
+}

@@ -1,0 +1,216 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using CyraVel.Activities.Eft.Helpers.Connectivity;
+using CyraVel.Activities.Support;
+using CyraVel.Activities.Support.DTO.Eft;
+using CyraVel.Activities.Support.DTO.Hooks.Helpers;
+using CyraVel.Activities.Support.Enums.Configuration;
+using CyraVel.Activities.Support.Enums.Eft;
+using CyraVel.Configuration;
+using CyraVel.Data.Enums;
+using CyraVel.Data.Offline.Models;
+using CyraVel.Data.Offline.Repositories;
+using CyraVel.Data.RMS.Repositories;
+using PosHost;
+using RetailHero.POS.Core.Shared.Contracts.Models;
+using SmtpSink;
+using Xunit;
+
+namespace CyraVel.Tests
+{
+    /// <summary>
+    /// Offline payments, their replay to the payment service, the connectivity check and software
+    /// tracking, through the start, with the payment service's stand-in in process.
+    /// </summary>
+    [Collection("Settings files")]
+    public class StoreAndForwardTests : SampleStore
+    {
+        private static string ClosedPort()
+        {
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            var port = ((IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+            return "http://127.0.0.1:" + port + "/";
+        }
+
+        private EftHandlerResult TenderOffline(Sale tenderedSale)
+        {
+            Store.SetService("payment", ClosedPort());
+            tenderedSale.SwipeCard(CyraVelConfiguration.EdgeLinkPcPath);
+            return plugIn.TenderTransaction(tenderedSale.Transaction);
+        }
+
+        private static List<StoreAndForwardEntity> Queue()
+        {
+            return new StoreAndForwardRepository(CyraVelConfiguration.OfflineDatabasePath).All();
+        }
+
+        [Fact]
+        public void OfflineSale_IsApprovedAndQueuedInTheOfflineFile()
+        {
+            var before = UnixDateTime.DateTimeToUnixTimeStamp(DateTime.Now);
+
+            var payment = TenderOffline(sale);
+
+            Assert.Equal(EftResultStatus.OK, payment.Status);
+            Assert.False(payment.ConnectionOnlineForDuration);
+            var result = payment.EftResult.Single();
+            Assert.Equal(PaymentProcessorType.StoreAndForward, result.PaymentProcessorType);
+            Assert.False(result.IsOnline);
+            Assert.StartsWith("APPROVED OFFLINE", payment.CardReceipts.Single());
+            var entry = Queue().Single();
+            Assert.Equal(StoreAndForwardStatus.Pending, entry.Status);
+            Assert.Equal(1001, entry.RmsTransactionNumber);
+            Assert.Equal("1001", entry.InvoiceNumber);
+            Assert.Equal(19.00m, decimal.Parse(entry.TenderedAmount));
+            Assert.InRange(entry.CaptureDate, before, UnixDateTime.DateTimeToUnixTimeStamp(DateTime.Now));
+            var row = new CyraVelRepository().All().Single();
+            Assert.Equal(row.Id, entry.CyraVelEntityId);
+            Assert.Equal(PaymentProcessorType.StoreAndForward, row.PaymentProcessorType);
+            Assert.Equal(19.00m, row.AuthorizedAmount);
+        }
+
+        [Fact]
+        public void Replay_SendsEachEntryMarksItAndMailsTheFailedOne()
+        {
+            TenderOffline(sale);
+            TenderOffline(Sale.Read(Path.Combine(sample, "declined.txt")));
+            var captured = Queue().ToDictionary(entry => entry.Id, entry => entry.CaptureDate);
+            Store.SetService("payment", service.Address);
+            var mail = Path.Combine(folder, "mail");
+            var smtpServer = CyraVelConfiguration.SmtpServer;
+
+            using (var sink = Sink.Start(0, mail))
+            {
+                CyraVelConfiguration.SmtpServer = "127.0.0.1:" + sink.Port;
+                try
+                {
+                    var statistics = plugIn.ProcessStoreAndForwardEntries();
+
+                    Assert.Equal(2, statistics.TotalCount);
+                    Assert.Equal(1, statistics.FailedCount);
+                }
+                finally
+                {
+                    CyraVelConfiguration.SmtpServer = smtpServer;
+                }
+            }
+
+            var entries = Queue().ToDictionary(entry => entry.RmsTransactionNumber);
+            Assert.Equal(StoreAndForwardStatus.Processed, entries[1001].Status);
+            Assert.Equal(StoreAndForwardStatus.Error, entries[1002].Status);
+            Assert.Equal("DECLINED: over 500.00", entries[1002].ErrorReason);
+            Assert.All(entries.Values, entry => Assert.Equal(captured[entry.Id], entry.CaptureDate));
+            var received = File.ReadAllLines(Path.Combine(folder, "service", "payments.txt"));
+            Assert.Contains("\"InvoiceNumber\":\"1001\"", received[0]);
+            Assert.Contains("\"InvoiceNumber\":\"1002\"", received[1]);
+            var message = File.ReadAllText(Directory.GetFiles(mail).Single());
+            Assert.Contains("To: manager@store.example", message);
+            Assert.Contains("Subject: S&F - Modified/Duplicate Transactions.", message);
+            Assert.Contains("\"ErrorReason\": \"DECLINED: over 500.00\"", message);
+            Assert.Equal(new[] { "Success", "Failed" }, plugIn.StoreAndForwardEntries().Select(entry => entry.TransactionResponse.ToString()));
+        }
+
+        [Fact]
+        public void Replay_WithoutTheServiceLeavesTheEntriesPending()
+        {
+            TenderOffline(sale);
+
+            Assert.Equal(0, plugIn.ProcessStoreAndForwardEntries().TotalCount);
+
+            Assert.Equal(StoreAndForwardStatus.Pending, Queue().Single().Status);
+        }
+
+        [Fact]
+        public void ConnectivityCheck_IsOnlineOnlyWhileTheServiceAnswersInTime()
+        {
+            sale.SwipeCard(CyraVelConfiguration.EdgeLinkPcPath);
+            var payment = plugIn.TenderTransaction(sale.Transaction);
+            Assert.True(payment.ConnectionOnlineForDuration);
+            Assert.True(HookDataIntermediary.Instance.ConnectionIsOnline);
+            Assert.Equal(PaymentProcessorType.EdgeLinkPC, payment.EftResult.Single().PaymentProcessorType);
+
+            Assert.False(new ConnectivityCheckActivity(false) { URL = ClosedPort() }.Execute());
+
+            var silent = new TcpListener(IPAddress.Loopback, 0);
+            silent.Start();
+            try
+            {
+                var address = "http://127.0.0.1:" + ((IPEndPoint)silent.LocalEndpoint).Port + "/";
+                Assert.False(new ConnectivityCheckActivity(false) { URL = address, RequestTimeout = 200 }.Execute());
+            }
+            finally
+            {
+                silent.Stop();
+            }
+        }
+
+        [Fact]
+        public void UnreachableEdgeLinkPc_StoresThePaymentForForwarding()
+        {
+            CyraVelConfiguration.EdgeLinkPcPath = Path.Combine(folder, "missing", "EdgeLinkPC.exe");
+
+            var payment = plugIn.TenderTransaction(sale.Transaction);
+
+            Assert.Equal(EftResultStatus.OK, payment.Status);
+            Assert.True(payment.ConnectionOnlineForDuration);
+            Assert.False(payment.EftResult.Single().IsOnline);
+            Assert.Equal(1001, Queue().Single().RmsTransactionNumber);
+        }
+
+        [Fact]
+        public void TrackSoftware_ReportsTheRegisterWithTheServicesToken()
+        {
+            plugIn.TrackSoftware();
+
+            Assert.StartsWith("register 1 at ", File.ReadAllLines(Path.Combine(folder, "service", "registers.txt")).Single());
+        }
+
+        [Fact]
+        public void LargeAmountRule_TakesTheLargeAmountActionFromItsMinimum()
+        {
+            CyraVelConfiguration.LargeSnFMinimum = 100m;
+            CyraVelConfiguration.LargeSnFAction = StoreAndForwardBehavior.Reject;
+            try
+            {
+                Assert.Equal(EftResultStatus.OK, TenderOffline(sale).Status);
+                Assert.Equal(EftResultStatus.Stop, TenderOffline(Sale.Read(Path.Combine(sample, "declined.txt"))).Status);
+
+                Assert.Equal(new[] { 1001 }, Queue().Select(entry => entry.RmsTransactionNumber));
+            }
+            finally
+            {
+                CyraVelConfiguration.LargeSnFMinimum = null;
+                CyraVelConfiguration.LargeSnFAction = null;
+            }
+        }
+
+        [Fact]
+        public void BinRule_RejectsAKeyedCardWithAnInvalidBin()
+        {
+            CyraVelConfiguration.EnableSnFBinValidation = true;
+            CyraVelConfiguration.InvalidSnFBin = "400000, 411111";
+            var tenderEntry = (TenderEntry)sale.Transaction.TenderEntryCollection[0];
+            try
+            {
+                tenderEntry.EncryptedCardData = "4111111111111111";
+                Assert.Equal(EftResultStatus.Stop, TenderOffline(sale).Status);
+                Assert.Empty(Queue());
+
+                tenderEntry.EncryptedCardData = "5500000000000004";
+                Assert.Equal(EftResultStatus.OK, TenderOffline(sale).Status);
+                Assert.Equal("0004", Queue().Single().AccountLastFour);
+            }
+            finally
+            {
+                CyraVelConfiguration.EnableSnFBinValidation = false;
+                CyraVelConfiguration.InvalidSnFBin = null;
+            }
+        }
+    }
+}
