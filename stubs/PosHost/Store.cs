@@ -56,20 +56,16 @@ namespace PosHost
             {
                 var name = line.Substring(0, line.IndexOf('=')).Trim();
                 var value = line.Substring(line.IndexOf('=') + 1).Trim();
+                if (name == "Service")
+                {
+                    var service = value.Split(';').Select(part => part.Trim()).ToArray();
+                    SetService(service[0], service[1]);
+                    continue;
+                }
                 if (name == "Tender")
                 {
                     var parts = value.Split(';').Select(part => part.Trim()).ToArray();
                     CyraVelConfiguration.Tenders.AddLast(new Tender { Name = parts[0], Block = bool.Parse(parts[1]), CardGroup = parts[2], Type = (TenderType)Enum.Parse(typeof(TenderType), parts[3]), PaymentType = parts.Length > 4 ? (PaymentType)Enum.Parse(typeof(PaymentType), parts[4]) : PaymentType.Unknown });
-                    continue;
-                }
-                if (name == "Service")
-                {
-                    var parts = value.Split(';').Select(part => part.Trim()).ToArray();
-                    using (var connection = Repository.OpenConnection())
-                    {
-                        Repository.Execute(connection, "DELETE FROM CyraVelServices WHERE Name = @name", new { name = parts[0] });
-                        Repository.Execute(connection, "INSERT INTO CyraVelServices (Name, Value) VALUES (@name, @value)", new { name = parts[0], value = parts[1] });
-                    }
                     continue;
                 }
                 var property = typeof(CyraVelConfiguration).GetProperty(name);
@@ -81,6 +77,18 @@ namespace PosHost
             PosExplorer.Devices.Clear();
             PosExplorer.Devices.Add(new DeviceInfo(DeviceType.PosPrinter, CyraVelConfiguration.OposPrinterName));
             PosExplorer.Devices.Add(new DeviceInfo(DeviceType.LineDisplay, LineDisplayName));
+        }
+
+        /// <summary>
+        /// Names the address of one of the services the plug-in calls, in its CyraVelServices row.
+        /// </summary>
+        public static void SetService(string name, string address)
+        {
+            using (var connection = Repository.OpenConnection())
+            {
+                Repository.Execute(connection, "DELETE FROM CyraVelServices WHERE Name = @name", new { name });
+                Repository.Execute(connection, "INSERT INTO CyraVelServices (Name, Value) VALUES (@name, @address)", new { name, address });
+            }
         }
     }
 }

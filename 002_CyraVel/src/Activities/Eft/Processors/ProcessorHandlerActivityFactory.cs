@@ -7,6 +7,7 @@ using CyraVel.Activities.Support.Enums;
 using CyraVel.Data.Enums;
 using CyraVel.Activities.Eft.EdgeLink.Handlers;
 using CyraVel.Activities.Eft.HostPay;
+using CyraVel.Activities.Eft.StoreAndForward.Offline.Handlers;
 
 namespace CyraVel.Activities.Eft.Processors
 {
@@ -21,6 +22,7 @@ namespace CyraVel.Activities.Eft.Processors
             {  PaymentProcessorType.EdgeLinkPC, x => IsPinPadSale(x) ? (IEftResultActivity)new HandleEdgeLinkRequestWithCardInteractionActivity { EftRequest = x } : new HandleEdgeLinkRequestWithoutCardInteractionActivity { EftRequest = x } },
             {  PaymentProcessorType.HostPay, x => new HandleHostPayRequestsActivity { EftRequest = x } },
             {  PaymentProcessorType.Unknown, x => new DefaultProcessorHandlerActivity { EftRequest = x } },
+            {  PaymentProcessorType.StoreAndForward, x => new HandleStoreAndForwardRequestActivity { EftRequest = x } },
         };
 
         /// <summary>
