@@ -69,5 +69,6 @@ CREATE TABLE TipsPayments (
     TransactionEntryId int NOT NULL DEFAULT 0,
     TransactionNumber int NOT NULL DEFAULT 0,
     RMSTenderEntryId uniqueidentifier NULL,
-    Status int NOT NULL DEFAULT 1
+    Status int NOT NULL DEFAULT 1,
+    TipAmount money NOT NULL DEFAULT 0
 );

@@ -6,7 +6,8 @@
 // names) is approved up to 500.00 and declined above; a RETURN of an original sale approved here is
 // approved up to what is left of the sale's amount, one without its sale up to 200.00; a VOID of
 // an approved transaction not voided yet is approved; MANAGED_PAYER_DATA records the card its payer
-// data names.
+// data names; an ADJUSTSALE of a sale approved here, not voided, is approved when its new amount is
+// the sale's amount and its gratuity, and the new amount is then the sale's amount.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -77,7 +78,7 @@ namespace EdgeLinkPC
                         return Declined("the original sale " + Value(parameters, "ORIGINALTRANSACTIONNUMBER") + " was not approved here");
                     }
                     var refunded = approved.Where(line => line[1] == "RETURN" && line[6] == sale[0] && !Voided(approved, line[0])).Sum(line => decimal.Parse(line[2], CultureInfo.InvariantCulture));
-                    return amount + refunded > decimal.Parse(sale[2], CultureInfo.InvariantCulture)
+                    return amount + refunded > SaleAmount(approved, sale)
                         ? Declined("the refunds are over the original sale's amount")
                         : Approve(parameters, transactionType, amount, CardOf(sale), sale[0]);
 
@@ -87,7 +88,18 @@ namespace EdgeLinkPC
                     {
                         return Declined("transaction " + Value(parameters, "ORIGINALTRANSACTIONNUMBER") + " cannot be voided");
                     }
-                    return Approve(parameters, transactionType, decimal.Parse(original[2], CultureInfo.InvariantCulture), CardOf(original), original[0]);
+                    return Approve(parameters, transactionType, SaleAmount(approved, original), CardOf(original), original[0]);
+
+                case "ADJUSTSALE":
+                    var adjusted = approved.FirstOrDefault(line => line[0] == Value(parameters, "ORIGINALTRANSACTIONNUMBER") && line[1] == "SALE");
+                    if (adjusted == null || Voided(approved, adjusted[0]))
+                    {
+                        return Declined("the sale " + Value(parameters, "ORIGINALTRANSACTIONNUMBER") + " was not approved here");
+                    }
+                    var gratuity = decimal.Parse(Value(parameters, "TIPAMOUNT") ?? "0", CultureInfo.InvariantCulture);
+                    return amount != SaleAmount(approved, adjusted) + gratuity
+                        ? Declined(Text(amount) + " is not the sale's amount and the gratuity " + Text(gratuity))
+                        : Approve(parameters, transactionType, amount, CardOf(adjusted), adjusted[0]);
 
                 case "MANAGED_PAYER_DATA":
                     card = SavedCard(parameters);
@@ -140,7 +152,7 @@ namespace EdgeLinkPC
 
         /// <summary>
         /// The approved transactions: id, type, amount, card number, expiration, approval code, the
-        /// transaction it takes back ("-" for none) and the cardholder's name.
+        /// transaction it takes back or adjusts ("-" for none) and the cardholder's name.
         /// </summary>
         private static List<string[]> Approved()
         {
@@ -148,6 +160,16 @@ namespace EdgeLinkPC
             return File.Exists(approvedFile)
                 ? File.ReadAllLines(approvedFile).Select(line => line.Split(new[] { ' ' }, 8)).ToList()
                 : new List<string[]>();
+        }
+
+        /// <summary>
+        /// What an approved transaction amounts to now: the new amount of its latest adjustment, or
+        /// its own amount.
+        /// </summary>
+        private static decimal SaleAmount(List<string[]> approved, string[] approvedLine)
+        {
+            var adjustment = approved.LastOrDefault(line => line[1] == "ADJUSTSALE" && line[6] == approvedLine[0]);
+            return decimal.Parse((adjustment ?? approvedLine)[2], CultureInfo.InvariantCulture);
         }
 
         private static bool Voided(List<string[]> approved, string transactionId)

@@ -1,8 +1,9 @@
 // The example POS host: it does the POS's part and no more. It prepares its store in a folder,
 // starts the plug-in, and calls its hook methods in the POS's order for the sale in a transaction
 // file, printing what each returned and what it wrote: the sale's card tender is paid at the
-// terminal before the receipt.
+// terminal before the receipt; after it the sale's tip may be adjusted.
 using System;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using CyraVel.Activities.Support;
@@ -17,9 +18,10 @@ namespace PosHost
     {
         public static int Main(string[] args)
         {
-            if (args.Length < 2 || args.Length > 3 || args.Length == 3 && args[2] != "remove-card")
+            var option = args.Length > 2 ? args[2] : null;
+            if (args.Length < 2 || option != null && !(option == "remove-card" && args.Length == 3 || option == "tip" && args.Length == 4))
             {
-                Console.Error.WriteLine("usage: PosHost.exe <store folder> <transaction file> [remove-card]");
+                Console.Error.WriteLine("usage: PosHost.exe <store folder> <transaction file> [remove-card | tip <amount>]");
                 return 2;
             }
 
@@ -75,10 +77,21 @@ namespace PosHost
             Console.WriteLine("  printed:");
             Console.Write(File.ReadAllText(Path.Combine(folder, CyraVelConfiguration.OposPrinterName + ".txt")));
 
+            if (option == "tip")
+            {
+                // The cashier enters the sale's number, the card's last four digits and the tip on
+                // the tips screen.
+                var cardNumber = sale.Card.Split(' ')[0];
+                var lastFour = cardNumber.Substring(cardNumber.Length - 4);
+                var adjusted = plugIn.AdjustTip(transaction.TransactionNumber, lastFour, decimal.Parse(args[3], CultureInfo.InvariantCulture));
+                Console.WriteLine($"tip adjustment ({args[3]} on card {lastFour}): {adjusted.Status} ({adjusted.ResponseText}), approval code {adjusted.ApprovalCode}");
+                PrintTotals(transaction.TransactionNumber, lastFour);
+            }
+
             if (transaction.CustomerId != null)
             {
                 PrintCardsOnFile(plugIn, transaction.CustomerId.Value);
-                if (args.Length == 3)
+                if (option == "remove-card")
                 {
                     plugIn.RemoveCardOnFile(transaction);
                     Console.WriteLine("card on file removed");
@@ -86,6 +99,35 @@ namespace PosHost
                 }
             }
             return 0;
+        }
+
+        /// <summary>
+        /// The sale's payment, its tips payment and tender entry, and the store's totals.
+        /// </summary>
+        private static void PrintTotals(int transactionNumber, string lastFour)
+        {
+            foreach (var row in new CyraVelRepository().All().Where(row => row.TransactionNumber == transactionNumber))
+            {
+                Console.WriteLine($"  CyraVel row {row.Id}: {row.RequestType} {row.AuthorizedAmount:0.00}, tip {row.Tip:0.00}");
+            }
+            foreach (var tipsPayment in new TipsPaymentsRepository().ByTransactionNumber(transactionNumber))
+            {
+                Console.WriteLine($"  tips payment {tipsPayment.Id}: tender entry {tipsPayment.TransactionEntryId}, tip {tipsPayment.TipAmount:0.00}");
+            }
+            var tenderEntry = new TenderEntryRepository().ByTransactionNumberAndAccountLastFour(transactionNumber, lastFour);
+            Console.WriteLine($"  tender entry {tenderEntry?.Id} {tenderEntry?.Description}: {tenderEntry?.Amount:0.00}");
+            foreach (var tenderTotals in new TenderTotalsRepository().All())
+            {
+                Console.WriteLine($"  tender totals of batch {tenderTotals.BatchNumber}, tender {tenderTotals.TenderId}: {tenderTotals.Shift:0.00}");
+            }
+            foreach (var batch in new BatchRepository().All())
+            {
+                Console.WriteLine($"  batch {batch.BatchNumber}: sales {batch.Sales:0.00}, with tax {batch.SalesPlusTax:0.00}, tendered {batch.TotalTendered:0.00}");
+            }
+            foreach (var dailySales in new DailySalesRepository().All())
+            {
+                Console.WriteLine($"  daily sales {dailySales.Date:yyyy-MM-dd} of {(dailySales.Type == 2 ? "cashier" : dailySales.Type == 3 ? "register" : "item")} {dailySales.TypeId}: {dailySales.Total:0.00}");
+            }
         }
 
         private static void PrintCardsOnFile(ApplicationController plugIn, int customerId)

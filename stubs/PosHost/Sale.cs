@@ -75,7 +75,8 @@ namespace PosHost
 
         /// <summary>
         /// What the POS records of the sale in the store database: the transaction in the open
-        /// batch (1), its tender entries and its transaction entries, one per item.
+        /// batch (1), its tender entries and its transaction entries, one per item; the batch's
+        /// totals, its tender totals and today's sales take the sale.
         /// </summary>
         public void Record()
         {
@@ -83,10 +84,16 @@ namespace PosHost
             {
                 Repository.Execute(connection, "INSERT INTO Transactions (TransactionNumber, BatchNumber, CustomerID, Total) VALUES (@number, 1, @customer, @total)",
                     new { number = Transaction.TransactionNumber, customer = Transaction.CustomerId ?? 0, total = Transaction.TransactionTotal });
+                Repository.Execute(connection, "UPDATE Batch SET Sales = Sales + @total, SalesPlusTax = SalesPlusTax + @total, TotalTendered = TotalTendered + @total WHERE BatchNumber = 1",
+                    new { total = Transaction.TransactionTotal });
+                Repository.Execute(connection, "UPDATE DailySales SET Total = Total + @total WHERE Date = @today AND Type IN (2, 3)",
+                    new { total = Transaction.TransactionTotal, today = System.DateTime.Today });
                 foreach (var tender in Transaction.TenderEntryCollection)
                 {
-                    Repository.Execute(connection, "INSERT INTO TenderEntry (TransactionNumber, Description, Amount) VALUES (@number, @name, @amount)",
+                    Repository.Execute(connection, "INSERT INTO TenderEntry (TransactionNumber, TenderID, Description, Amount) VALUES (@number, isnull((SELECT TenderId FROM Tender WHERE Description = @name), 0), @name, @amount)",
                         new { number = Transaction.TransactionNumber, name = tender.Name, amount = tender.Amount });
+                    Repository.Execute(connection, "UPDATE TenderTotals SET Shift = Shift + @amount WHERE BatchNumber = 1 AND TenderID = isnull((SELECT TenderId FROM Tender WHERE Description = @name), 0)",
+                        new { name = tender.Name, amount = tender.Amount });
                 }
             }
 

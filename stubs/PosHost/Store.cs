@@ -1,11 +1,14 @@
 // Part of the example POS host: the store the POS keeps, made in one folder: its SQL Server
-// stand-in database from the two table scripts, the plug-in's settings, and its devices.
+// stand-in database from the two table scripts, the plug-in's settings, its devices, and its open
+// batch.
 using System;
 using System.IO;
 using System.Linq;
+using CyraVel.Activities.Configuration;
 using CyraVel.Activities.Support.DTO.Configuration;
 using CyraVel.Configuration;
 using CyraVel.Data.Enums;
+using CyraVel.Data.RMS.Repositories;
 using CyraVel.DataAccess;
 using CyraVel.DataAccess.Common;
 using LORDENIX.Payments.Configuration;
@@ -25,7 +28,8 @@ namespace PosHost
         {
             Directory.CreateDirectory(folder);
             Config.ConnectionString = $"Data Source={folder};Initial Catalog=Store.db";
-            if (!File.Exists(Path.Combine(folder, "Store.db")))
+            var newStore = !File.Exists(Path.Combine(folder, "Store.db"));
+            if (newStore)
             {
                 using (var connection = Repository.OpenConnection())
                 {
@@ -65,11 +69,35 @@ namespace PosHost
                 property.SetValue(null, property.PropertyType.IsEnum ? Enum.Parse(property.PropertyType, value) : Convert.ChangeType(value, property.PropertyType));
             }
             CyraVelConfiguration.SaveConfiguration();
+            if (newStore)
+            {
+                OpenBatch();
+            }
 
             PosExplorer.OutputFolder = folder;
             PosExplorer.Devices.Clear();
             PosExplorer.Devices.Add(new DeviceInfo(DeviceType.PosPrinter, CyraVelConfiguration.OposPrinterName));
             PosExplorer.Devices.Add(new DeviceInfo(DeviceType.LineDisplay, LineDisplayName));
+        }
+
+        /// <summary>
+        /// The store's tenders (the configured ones) and its tip item, and the open batch 1 of
+        /// register 1 with its totals per tender and today's sales of the cashier (0) and the
+        /// register, all at nothing yet.
+        /// </summary>
+        private static void OpenBatch()
+        {
+            new CreateTipItemActivity { ItemRepository = new ItemRepository() }.Execute();
+            using (var connection = Repository.OpenConnection())
+            {
+                foreach (var tender in CyraVelConfiguration.Tenders)
+                {
+                    Repository.Execute(connection, "INSERT INTO Tender (Description, AdditionalDetailType) VALUES (@name, @type)", new { name = tender.Name, type = (int)tender.Type });
+                }
+                Repository.Execute(connection, "INSERT INTO Batch (BatchNumber, RegisterID) VALUES (1, 1)", null);
+                Repository.Execute(connection, "INSERT INTO TenderTotals (BatchNumber, TenderID) SELECT 1, TenderId FROM Tender", null);
+                Repository.Execute(connection, "INSERT INTO DailySales (Date, Type, TypeID) VALUES (@today, 2, 0), (@today, 3, 1)", new { today = DateTime.Today });
+            }
         }
     }
 }

@@ -3,6 +3,7 @@
 
 CREATE TABLE Batch (
     BatchNumber int NOT NULL PRIMARY KEY,
+    RegisterID int NOT NULL DEFAULT 0,
     Sales money NOT NULL DEFAULT 0,
     SalesPlusTax money NOT NULL DEFAULT 0,
     TotalTendered money NOT NULL DEFAULT 0

@@ -1,6 +1,7 @@
 using System;
 using RetailHero.POS.Core.Shared.Contracts.Models;
 using CyraVel.Activities.Support;
+using CyraVel.Data.DTO;
 using CyraVel.Data.RMS.Models;
 using CyraVel.Data.RMS.Repositories;
 using CyraVel.Data.Enums;
@@ -22,10 +23,10 @@ namespace CyraVel.Activities.DataInteraction
             if (cyraVelEntity == null)
                 throw new NullReferenceException("No last four account: " + AccountLastFour);
 
-            TransactionData transactionDataTip = ItemRepository.ReadTransactionDataByTransactionIdAtStation(Transaction.OriginalTransactionId);
+            TransactionData transactionDataTip = ItemRepository.ReadTransactionDataByTransactionIdAtStation(TransactionNumber);
             if (transactionDataTip == null)
             {
-                MessageInterceptor.Send(new LogMessage { Message = "No Data for transaction id: " + Transaction.OriginalTransactionId, LogLevel = Data.Enums.ExceptionLevelType.Error });
+                MessageInterceptor.Send(new LogMessage { Message = "No Data for transaction id: " + TransactionNumber, LogLevel = Data.Enums.ExceptionLevelType.Error });
                 return;
             }
 
@@ -37,7 +38,7 @@ namespace CyraVel.Activities.DataInteraction
                 originalHeaderId = ItemRepository.ReadOriginalHeaderIdForTender(transactionDataTip.Id);
                 if (originalHeaderId == null)
                 {
-                    MessageInterceptor.Send(new LogMessage { Message = "No Original Tender Id for transaction id: " + Transaction.OriginalTransactionId, LogLevel = Data.Enums.ExceptionLevelType.Error });
+                    MessageInterceptor.Send(new LogMessage { Message = "No Original Tender Id for transaction id: " + TransactionNumber, LogLevel = Data.Enums.ExceptionLevelType.Error });
                     return;
                 }
             }
@@ -49,22 +50,22 @@ namespace CyraVel.Activities.DataInteraction
             MessageInterceptor.Send(new LogMessage { Message = "DataWorkstationId=" + transactionDataTip.WorkstationId, LogLevel = ExceptionLevelType.Error });
             MessageInterceptor.Send(new LogMessage { Message = "DataBusinessDate=" + transactionDataTip.BusinessDate, LogLevel = ExceptionLevelType.Error });
             MessageInterceptor.Send(new LogMessage { Message = "DataId=" + transactionDataTip.Id, LogLevel = ExceptionLevelType.Error });
-            MessageInterceptor.Send(new LogMessage { Message = "cyraVelEntity.SPReference=" + cyraVelEntity.SPReference, LogLevel = ExceptionLevelType.Error });
+            MessageInterceptor.Send(new LogMessage { Message = "cyraVelEntity.ReferenceId=" + cyraVelEntity.ReferenceId, LogLevel = ExceptionLevelType.Error });
 
             // Every later write runs only when this update returns a row; a null result skips all
             // tender, batch and daily inserts.
-            TransactionEntryUpdatedOriginal transactionUpdated = TransactionEntryRepository.UpdateTransactionEntryTip(transactionDataTip, TipAmount, cyraVelEntity.SPReference);
+            TransactionEntryEntity transactionUpdated = TransactionEntryRepository.UpdateTransactionEntryTip(transactionDataTip, TipAmount, cyraVelEntity.ReferenceId);
             if (transactionUpdated != null)
             {
-                // Order matters: this may replace tenderHeaderId, and the next two steps read it,
-                // so they work on the new totals row when one was written and on the original
-                // header otherwise.
+                // Order matters: this may replace tenderHeaderId, and the next step reads it, so it
+                // works on the new totals row when one was written and on the original header
+                // otherwise.
                 WriteTipAdjustedTenderTotals();
                 UpdateTipAdjustedTenderEntry();
-                TransactionRepository.InsertTenderTotalsForAdjustments(transactionDataTip, tenderHeaderId); // insert tender totals
-                TransactionRepository.InsertBatchDailyForAdjustments(transactionDataTip);  // insert batch daily and daily sales
+                UpdateBatchTotals(transactionDataTip);
+                UpdateDailySalesTotals(transactionDataTip, transactionUpdated);
             }else
-                MessageInterceptor.Send(new LogMessage { Message = "No Data for Tip Adjustment with transaction id: " + Transaction.OriginalTransactionId, LogLevel = Data.Enums.ExceptionLevelType.Error });
+                MessageInterceptor.Send(new LogMessage { Message = "No Data for Tip Adjustment with transaction id: " + TransactionNumber, LogLevel = Data.Enums.ExceptionLevelType.Error });
         }
 
         /// <summary>
@@ -76,7 +77,7 @@ namespace CyraVel.Activities.DataInteraction
             var headerId = TransactionEntryRepository.ReadOriginalHeaderIdForTender();
             if (headerId == null)
             {
-                MessageInterceptor.Send(new LogMessage { Message = "Could Not Find Previous Tender Total Original Header Id Transaction Id: " + Transaction.OriginalTransactionId, LogLevel = ExceptionLevelType.Error });
+                MessageInterceptor.Send(new LogMessage { Message = "Could Not Find Previous Tender Total Original Header Id Transaction Id: " + TransactionNumber, LogLevel = ExceptionLevelType.Error });
                 return;
             }
 
@@ -84,7 +85,7 @@ namespace CyraVel.Activities.DataInteraction
             var originalTenderTotals = TransactionEntryRepository.ReadOriginalTenderTotals((int)headerId);
             if (originalTenderTotals == null)
             {
-                MessageInterceptor.Send(new LogMessage { Message = "Could Not Find Previous original Tender Total Transaction Id: " + Transaction.OriginalTransactionId, LogLevel = ExceptionLevelType.Error });
+                MessageInterceptor.Send(new LogMessage { Message = "Could Not Find Previous original Tender Total Transaction Id: " + TransactionNumber, LogLevel = ExceptionLevelType.Error });
                 return;
             }
 
@@ -92,7 +93,7 @@ namespace CyraVel.Activities.DataInteraction
             var originalTender = CyraVelEntity.AdjustTenderTotalsForTip(originalTenderTotals);
             if (originalTender == null)
             {
-                MessageInterceptor.Send(new LogMessage { Message = "Could Not Insert original Tender Total Transaction Id: " + Transaction.OriginalTransactionId, LogLevel = ExceptionLevelType.Error });
+                MessageInterceptor.Send(new LogMessage { Message = "Could Not Insert original Tender Total Transaction Id: " + TransactionNumber, LogLevel = ExceptionLevelType.Error });
                 return;
             }
 
@@ -100,7 +101,7 @@ namespace CyraVel.Activities.DataInteraction
             var tendertotalsid = TransactionEntryRepository.WriteTenderCardTotals(originalTender);
             if (tendertotalsid == null)
             {
-                MessageInterceptor.Send(new LogMessage { Message = "Could Not Insert original Tender Total Transaction Id: " + Transaction.OriginalTransactionId, LogLevel = ExceptionLevelType.Error });
+                MessageInterceptor.Send(new LogMessage { Message = "Could Not Insert original Tender Total Transaction Id: " + TransactionNumber, LogLevel = ExceptionLevelType.Error });
                 return;
             }
 
@@ -110,28 +111,48 @@ namespace CyraVel.Activities.DataInteraction
         }
 
         /// <summary>
-        /// A missing tender row or a failed adjustment is only logged, so Execute still inserts
-        /// tender totals and batch rows after it.
+        /// A missing tender row or a failed adjustment is only logged, so Execute still updates the
+        /// batch and daily sales totals after it.
         /// </summary>
         private void UpdateTipAdjustedTenderEntry()
         {
             var tipAdjustedStoreTender = TransactionEntryRepository.ReadTenderEntryByOriginalHeaderId(this.tenderHeaderId);
             if (tipAdjustedStoreTender == null)
             {
-                MessageInterceptor.Send(new LogMessage { Message = "Could Not Find Previous Store tender row Transaction Id: " + Transaction.OriginalTransactionId, LogLevel = ExceptionLevelType.Error });
+                MessageInterceptor.Send(new LogMessage { Message = "Could Not Find Previous Store tender row Transaction Id: " + TransactionNumber, LogLevel = ExceptionLevelType.Error });
                 return;
             }
 
             if (!PerformTipAdjustment(tipAdjustedStoreTender))
-                MessageInterceptor.Send(new LogMessage { Message = "Could Not Update tender entry row Transaction Id: " + Transaction.OriginalTransactionId, LogLevel = ExceptionLevelType.Error });
+                MessageInterceptor.Send(new LogMessage { Message = "Could Not Update tender entry row Transaction Id: " + TransactionNumber, LogLevel = ExceptionLevelType.Error });
         }
 
-        private void UpdateBatchTotals()
+        /// <summary>
+        /// The tip is added to the sale's batch: its sales, its sales with tax and its tendered
+        /// total.
+        /// </summary>
+        private void UpdateBatchTotals(TransactionData transactionData)
         {
+            BatchRepository.UpdateEntity(batch => batch.BatchNumber == transactionData.BatchNumber, batch =>
+            {
+                batch.Sales += TipAmount;
+                batch.SalesPlusTax += TipAmount;
+                batch.TotalTendered += TipAmount;
+            });
         }
 
-        private void UpdateDailySalesTotals()
+        /// <summary>
+        /// Today's sales of the tip item, the sale's cashier and its register take the tip entry.
+        /// </summary>
+        private void UpdateDailySalesTotals(TransactionData transactionData, TransactionEntryEntity tipEntry)
         {
+            DailySalesRepository.UpdateDailySalesForTip(new DailySalesTipAdjustment
+            {
+                CashierId = transactionData.CashierId,
+                TipItemId = tipEntry.ItemId,
+                RegisterId = transactionData.WorkstationId,
+                TransactionNumber = transactionData.Id
+            });
         }
 
         #region Properties

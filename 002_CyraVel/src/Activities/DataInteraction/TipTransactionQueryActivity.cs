@@ -18,7 +18,7 @@ namespace CyraVel.Activities.DataInteraction
         public CyraVelEntity Execute()
         {
             var criteria = new CyraVelCriteria();
-            criteria.CheckNumber.Equals(TransactionNumber);
+            criteria.CheckNumber.Equals = TransactionNumber;
 
             var cyraVelEntity = CyraVelRepository.Get(criteria);
             if(cyraVelEntity == null)
@@ -27,7 +27,7 @@ namespace CyraVel.Activities.DataInteraction
             }
 
             var tenderEntryCriteria = new TenderEntryCriteria();
-            tenderEntryCriteria.CheckNumber.Equals(TransactionNumber);
+            tenderEntryCriteria.CheckNumber.Equals = TransactionNumber;
             // The join narrows the tender entry to the card's last four digits and the CyraVel
             // record found above.
             tenderEntryCriteria.ConditionalJoin = new TenderEntryCriteria()

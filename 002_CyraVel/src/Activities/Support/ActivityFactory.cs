@@ -30,5 +30,39 @@ namespace CyraVel.Activities.Support
         {
             return new PrintReceiptActivity { Transaction = transaction, TransactionEntryRepository = new TransactionEntryRepository() };
         }
+
+        public UpdateTipsPaymentActivity BuildUpdateTipsPaymentActivity(ITransaction transaction)
+        {
+            return new UpdateTipsPaymentActivity { Transaction = transaction, CyraVelPaymentRepository = new CyraVelRepository() };
+        }
+
+        public TipTransactionQueryActivity BuildTipTransactionQueryActivity(int transactionNumber, string accountLastFour)
+        {
+            return new TipTransactionQueryActivity
+            {
+                TransactionNumber = transactionNumber,
+                AccountLastFour = accountLastFour,
+                CyraVelRepository = new CyraVelRepository(),
+                TenderEntryRepository = new TenderEntryRepository(),
+                TipsPaymentsRepository = new TipsPaymentsRepository()
+            };
+        }
+
+        public TipAdjustmentActivity BuildTipAdjustmentActivity(int transactionNumber, string accountLastFour, decimal tipAmount)
+        {
+            return new TipAdjustmentActivity
+            {
+                TransactionNumber = transactionNumber,
+                AccountLastFour = accountLastFour,
+                TipAmount = tipAmount,
+                CyraVelRepository = new CyraVelRepository(),
+                ItemRepository = new ItemRepository(),
+                BatchRepository = new BatchRepository(),
+                DailySalesRepository = new DailySalesRepository(),
+                TenderEntryRepository = new TenderEntryRepository(),
+                TipsPaymentsRepository = new TipsPaymentsRepository(),
+                TransactionEntryRepository = new TransactionEntryRepository()
+            };
+        }
     }
 }

@@ -4,12 +4,15 @@ using System.Linq;
 using RetailHero.POS.Core.Shared.Contracts.Models;
 using RetailHero.POS.Core.Shared.Enumerations;
 using CyraVel.Activities.DataInteraction;
+using CyraVel.Activities.Eft.EdgeLink.Processors.Actions;
+using CyraVel.Activities.Eft.EdgeLink.Processors.Commands;
 using CyraVel.Activities.Eft.Requests;
 using CyraVel.Activities.Handlers;
 using CyraVel.Activities.Hooks;
 using CyraVel.Activities.Hooks.Helpers;
 using CyraVel.Activities.Support.DTO.Configuration;
 using CyraVel.Activities.Support.DTO.Eft;
+using CyraVel.Activities.Support.Enums.Eft;
 using CyraVel.Activities.Support.Extensions;
 using CyraVel.Data.RMS.Models;
 using CyraVel.Activities.Support.Models;
@@ -70,10 +73,11 @@ namespace CyraVel.Activities.Support
         }
 
         /// <summary>
-        /// Receipt hook.
+        /// Receipt hook. The transaction's card sales, now recorded by the POS, are taken for tips.
         /// </summary>
         public bool PrintReceipt(ITransaction transaction)
         {
+            _activityFactory.BuildUpdateTipsPaymentActivity(transaction).Execute();
             return new HookInitializationActivity(_activityFactory.BuildPrintReceiptActivity(transaction)).Execute();
         }
 
@@ -193,6 +197,32 @@ namespace CyraVel.Activities.Support
             var managedPayerDataId = transaction.GetCyraVelTransaction().ManagedPayerDataId ?? 0;
             new UpdateCyraVelDataActivity(transaction).Execute();
             return new RemoveManagedPayerDataActivity(managedPayerDataId).Execute();
+        }
+
+        /// <summary>
+        /// Tips screen: adjusts the tip of a card sale found by its transaction number and the
+        /// card's last four digits. EdgeLink is asked for the sale's new amount (its amount and the
+        /// tip) first; only when it approves do the payment, its tender entry, its tips payment and
+        /// the store's totals take the tip.
+        /// </summary>
+        public EftResult AdjustTip(int transactionNumber, string accountLastFour, decimal tipAmount)
+        {
+            var sale = _activityFactory.BuildTipTransactionQueryActivity(transactionNumber, accountLastFour).Execute();
+            if (sale == null)
+            {
+                return new EftResult { Status = EftResultStatus.Stop, ResponseText = "No card sale " + transactionNumber + " on the card ending in " + accountLastFour };
+            }
+
+            var request = new EftRequest { InvoiceNumber = transactionNumber.ToString(), TenderedAmount = sale.AuthorizedAmount + tipAmount, TipAmount = tipAmount, OriginalTransactionNo = sale.ReferenceId };
+            var adjusted = new EdgeLinkActivity { CommandBuilder = new AdjustSaleCommandBuilderActivity { EftRequest = request } }.Execute();
+            if (adjusted.AuthorisationStatus == EftResultStatus.OK)
+            {
+                sale.Tip = tipAmount;
+                sale.Save();
+                _activityFactory.BuildTipAdjustmentActivity(transactionNumber, accountLastFour, tipAmount).Execute();
+            }
+
+            return new EftResult { Status = adjusted.AuthorisationStatus, ResponseText = adjusted.ResponseDisplay, ApprovalCode = adjusted.ApprovalCode, ApprovedAmount = adjusted.ApprovedAmount, TipAmount = tipAmount, ReferenceId = sale.ReferenceId };
         }
 
         /// <summary>

@@ -229,4 +229,9 @@ namespace CyraVel.Data.Enums
     {
         Default = 0,
     }
+
+    public enum ExceptionLevelType
+    {
+        Error = 0,
+    }
 }

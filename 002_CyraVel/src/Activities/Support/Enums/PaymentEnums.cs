@@ -681,4 +681,12 @@ namespace CyraVel.Activities.Support.Enums
         POSPADUsingIngenicoSpire = 11,
         Pos = 12,
     }
+
+    /// <summary>
+    /// What an EdgeLink request asks for.
+    /// </summary>
+    public enum EECAction
+    {
+        AdjustSale = 0,
+    }
 }

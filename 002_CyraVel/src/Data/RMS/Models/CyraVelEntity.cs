@@ -164,6 +164,15 @@ namespace CyraVel.Data.RMS.Models
             }
         }
 
+        /// <summary>
+        /// The tender's totals with this payment's tip added to the shift.
+        /// </summary>
+        public TenderTotalsEntity AdjustTenderTotalsForTip(TenderTotalsEntity tenderTotals)
+        {
+            tenderTotals.Shift += Tip;
+            return tenderTotals;
+        }
+
        
     }
 }

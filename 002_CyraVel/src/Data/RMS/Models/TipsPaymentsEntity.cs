@@ -32,6 +32,7 @@ namespace CyraVel.Data.RMS.Models
 				TransactionEntryId = Field<int>(record, TipsPaymentsFieldNames.TransactionEntryId);
 				TransactionNumber = Field<int>(record, TipsPaymentsFieldNames.TransactionNumber);
 				RmsTenderEntryId = Field<Guid>(record, TipsPaymentsFieldNames.RmsTenderEntryId);
+				TipAmount = Field<decimal>(record, TipsPaymentsFieldNames.TipAmount);
 			}catch(Exception e){
 				Console.WriteLine(e.ToString());
 			}
@@ -51,6 +52,8 @@ namespace CyraVel.Data.RMS.Models
 
 				// An unset RmsTenderEntryId is saved as Guid.Empty, not NULL.
 				record["RmsTenderEntryId"] = (Guid)RmsTenderEntryId;
+
+				record["TipAmount"] = (decimal)TipAmount;
 			}catch(Exception e){
 				Console.WriteLine(e.ToString());
 			}
@@ -187,6 +190,22 @@ namespace CyraVel.Data.RMS.Models
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
             set { RecordData["RmsTenderEntryId"] = value; }
+		}
+		
+		
+		/// <summary> Gets and sets the TipAmount property, the tip recorded for the payment </summary>
+		public decimal TipAmount 
+		{ 
+			[MethodImpl(MethodImplOptions.NoInlining)]
+            get { 
+				if(RecordData.ContainsKey("TipAmount") && RecordData["TipAmount"] != DBNull.Value)
+				{
+					return (decimal)RecordData["TipAmount"];
+				}
+				return default(decimal);
+			}
+			[MethodImpl(MethodImplOptions.NoInlining)]
+            set { RecordData["TipAmount"] = value; }
 		}
 		#endregion Properties 
 	}

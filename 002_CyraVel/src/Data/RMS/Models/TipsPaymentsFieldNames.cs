@@ -12,5 +12,6 @@ namespace CyraVel.Data.RMS.Models
         /// The column holds a GUID, not an integer id.
         /// </summary>
         public const string RmsTenderEntryId = "RMSTenderEntryId";
+        public const string TipAmount = "TipAmount";
     }
 }

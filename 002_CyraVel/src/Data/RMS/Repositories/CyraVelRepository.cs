@@ -9,6 +9,7 @@ using CyraVel.Data.RMS.Models;
 using NWT.SharedLibrary.Logging;
 using CyraVel.Data.Services;
 using CyraVel.Data.RMS.Criteria;
+using RetailHero.POS.Core.Shared.Contracts.Models;
 
 namespace CyraVel.Data.RMS.Repositories
 {
@@ -210,6 +211,35 @@ namespace CyraVel.Data.RMS.Repositories
         public IEnumerable<CyraVelEntity> All(CyraVelCriteria criteria)
         {
             return AllWhere(criteria.ToWhere(PrimaryTable), parameters => criteria.SetArguments(PrimaryTable, parameters)).ToList();
+        }
+
+        /// <summary>
+        /// Once the POS has recorded the transaction, each of its approved card sales is taken for
+        /// tips: the transaction's tender entry for the sale's amount, not yet tied to a payment,
+        /// gets the card's last four digits and the payment's id, and a tips payment row with the
+        /// payment's tip.
+        /// </summary>
+        public void UpdateTipsPaymentFromTender(ITransaction transaction)
+        {
+            foreach (var payment in All(new CyraVelCriteria { CheckNumber = { Equals = transaction.TransactionNumber }, RequestType = { Equals = (int)RequestType.Sale } }))
+            {
+                var tenderEntryId = Repository.ExecuteScalar<int?>(
+                    @"SELECT TOP 1 ID
+                    FROM TenderEntry
+                    WHERE TransactionNumber = @transactionNumber AND Amount = @amount AND SecureCardId = 0",
+                    new { transactionNumber = transaction.TransactionNumber, amount = payment.RequestedAmount });
+                if (tenderEntryId == null)
+                {
+                    continue;
+                }
+
+                using (var connection = Repository.OpenConnection())
+                {
+                    Repository.Execute(connection, "UPDATE TenderEntry SET AccountNumberLastFour = @lastFour, SecureCardId = @secureCardId WHERE ID = @tenderEntryId",
+                        new { lastFour = payment.AccountLastFour, secureCardId = payment.Id, tenderEntryId });
+                }
+                new TipsPaymentsEntity { TransactionEntryId = tenderEntryId.Value, TransactionNumber = transaction.TransactionNumber, RmsTenderEntryId = payment.RmsTenderEntryId, TipAmount = payment.Tip }.Save();
+            }
         }
 
         /// <summary>

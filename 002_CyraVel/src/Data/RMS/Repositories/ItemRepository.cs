@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Data.SqlClient;
+using System.Linq;
 using RmsEntities = CyraVel.Data.RMS.Models;
 using System.Runtime.CompilerServices;
 using CyraVel.DataAccess;
@@ -151,6 +152,49 @@ namespace CyraVel.Data.RMS.Repositories
 				return;
 
 			new RmsEntities.ItemEntity { ItemLookupCode = label, Description = label, PriceMustBeEntered = true, Inactive = false }.Save();
+		}
+
+		/// <summary> Reads a transaction as the store recorded it, with the register of its batch; null when there is none </summary>
+		public RmsEntities.TransactionData ReadTransactionDataByTransactionIdAtStation(int transactionId)
+		{
+			string sql = @"SELECT Transactions.TransactionNumber, Transactions.StoreID, Batch.RegisterID, Transactions.Time, Transactions.BatchNumber, Transactions.CashierID
+				FROM Transactions
+				LEFT JOIN Batch ON Batch.BatchNumber = Transactions.BatchNumber
+				WHERE Transactions.TransactionNumber = @transactionId";
+			dynamic row = Repository.Query(sql, new { transactionId }).FirstOrDefault();
+			if (row == null)
+				return null;
+
+			return new RmsEntities.TransactionData
+			{
+				Id = Convert.ToInt32(row.TransactionNumber),
+				RetailLocationId = Convert.ToInt32(row.StoreID),
+				WorkstationId = Convert.ToInt32(row.RegisterID),
+				BusinessDate = row.Time == null ? (DateTime?)null : Convert.ToDateTime(row.Time),
+				BatchNumber = Convert.ToInt32(row.BatchNumber),
+				CashierId = Convert.ToInt32(row.CashierID)
+			};
+		}
+
+		/// <summary> The id of the tender totals of the transaction's batch for the tender of its card payment; null when the batch has none </summary>
+		public int? ReadOriginalHeaderIdForTenderTotals(int transactionId)
+		{
+			string sql = @"SELECT TOP 1 TenderTotals.ID
+				FROM TenderTotals
+				INNER JOIN Transactions ON Transactions.BatchNumber = TenderTotals.BatchNumber
+				INNER JOIN TenderEntry ON TenderEntry.TransactionNumber = Transactions.TransactionNumber AND TenderEntry.TenderID = TenderTotals.TenderID
+				WHERE Transactions.TransactionNumber = @transactionId AND TenderEntry.SecureCardId <> 0";
+			return Repository.ExecuteScalar<int?>(sql, new { transactionId });
+		}
+
+		/// <summary> The id of the latest tender totals, of any batch, for the tender of the transaction's card payment; null when there are none </summary>
+		public int? ReadOriginalHeaderIdForTender(int transactionId)
+		{
+			string sql = @"SELECT MAX(TenderTotals.ID)
+				FROM TenderTotals
+				INNER JOIN TenderEntry ON TenderEntry.TenderID = TenderTotals.TenderID
+				WHERE TenderEntry.TransactionNumber = @transactionId AND TenderEntry.SecureCardId <> 0";
+			return Repository.ExecuteScalar<int?>(sql, new { transactionId });
 		}
 
 		// Protected Methods (1) 

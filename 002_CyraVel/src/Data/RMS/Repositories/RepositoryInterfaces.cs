@@ -5,6 +5,7 @@ using CyraVel.Data.Enums;
 using CyraVel.Data.RMS.Criteria;
 using CyraVel.Data.RMS.Models;
 using CyraVel.DataAccess;
+using RetailHero.POS.Core.Shared.Contracts.Models;
 
 namespace CyraVel.Data.RMS.Repositories
 {
@@ -40,6 +41,7 @@ namespace CyraVel.Data.RMS.Repositories
         CyraVelEntity ByOrderIdWithUnassignedTransaction(int orderId);
         CyraVelEntity Get(CyraVelCriteria criteria);
         IEnumerable<CyraVelEntity> All(CyraVelCriteria criteria);
+        void UpdateTipsPaymentFromTender(ITransaction transaction);
     }
 
     public interface IDailySalesRepository : IRepositoryBase<DailySalesEntity>
@@ -54,6 +56,9 @@ namespace CyraVel.Data.RMS.Repositories
         bool LookupCodeAlreadyExists(int excludeId, string lookupCode);
         bool ActiveByLookupCodeAndTypeExists(string lookupCode, int itemType);
         void CreateTipItem(string label);
+        TransactionData ReadTransactionDataByTransactionIdAtStation(int transactionId);
+        int? ReadOriginalHeaderIdForTenderTotals(int transactionId);
+        int? ReadOriginalHeaderIdForTender(int transactionId);
     }
 
     public interface IManagedPayerDataRepository : IRepositoryBase<ManagedPayerDataEntity>
@@ -104,6 +109,11 @@ namespace CyraVel.Data.RMS.Repositories
     public interface ITransactionEntryRepository : IRepositoryBase<TransactionEntryEntity>
     {
         TransactionEntryEntity ByTransactionNumber(int transactionNumber);
+        TransactionEntryEntity UpdateTransactionEntryTip(TransactionData transactionData, decimal tipAmount, string reference);
+        int? ReadOriginalHeaderIdForTender();
+        TenderTotalsEntity ReadOriginalTenderTotals(int headerId);
+        int? WriteTenderCardTotals(TenderTotalsEntity tenderTotals);
+        TenderEntryEntity ReadTenderEntryByOriginalHeaderId(int headerId);
     }
 
     public interface ITransactionRepository : IRepositoryBase<TransactionEntity>

@@ -10,6 +10,13 @@ namespace CyraVel.Data.RMS.Repositories
     /// </summary>
     public class TransactionEntryRepository : RepositoryBase<TransactionEntryEntity>, ITransactionEntryRepository
     {
+        /// <summary>
+        /// The lookup code CreateTipItemActivity gives the tip item.
+        /// </summary>
+        private const string TipItemLookupCode = "TIP        ";
+
+        private int originalTransactionNumber;
+
         public TransactionEntryRepository() : base(DatabaseTable.TransactionEntry)
         {
         }
@@ -32,6 +39,70 @@ namespace CyraVel.Data.RMS.Repositories
                 return new TransactionEntryEntity(data);
             else
                 return null;
+        }
+
+        /// <summary>
+        /// Adds the tip to the transaction as an entry of the tip item, the processor's reference
+        /// in its comment; null when the store has no active tip item. The transaction is kept as
+        /// the original that the reads below work on.
+        /// </summary>
+        public TransactionEntryEntity UpdateTransactionEntryTip(TransactionData transactionData, decimal tipAmount, string reference)
+        {
+            var tipItem = new ItemRepository().ActiveByLookupCode(TipItemLookupCode);
+            if (tipItem == null)
+                return null;
+
+            var tipEntry = new TransactionEntryEntity
+            {
+                TransactionNumber = transactionData.Id,
+                StoreId = transactionData.RetailLocationId,
+                ItemId = tipItem.Id,
+                FullPrice = tipAmount,
+                Price = tipAmount,
+                Quantity = 1,
+                Comment = reference
+            };
+            tipEntry.Save();
+            originalTransactionNumber = transactionData.Id;
+            return tipEntry;
+        }
+
+        /// <summary>
+        /// The id of the tender totals of the original transaction's batch for the tender of its
+        /// card payment.
+        /// </summary>
+        public int? ReadOriginalHeaderIdForTender()
+        {
+            return new ItemRepository().ReadOriginalHeaderIdForTenderTotals(originalTransactionNumber);
+        }
+
+        public TenderTotalsEntity ReadOriginalTenderTotals(int headerId)
+        {
+            return Repository.Query<TenderTotalsEntity>("SELECT * FROM TenderTotals WHERE ID = @headerId", new { headerId }).FirstOrDefault();
+        }
+
+        /// <summary>
+        /// Saves the totals and gives their id.
+        /// </summary>
+        public int? WriteTenderCardTotals(TenderTotalsEntity tenderTotals)
+        {
+            tenderTotals.Save();
+            return tenderTotals.Id;
+        }
+
+        /// <summary>
+        /// The original transaction's card payment entry on the tender of the totals; null when
+        /// there is none.
+        /// </summary>
+        public TenderEntryEntity ReadTenderEntryByOriginalHeaderId(int headerId)
+        {
+            var sql =
+            @"SELECT TenderEntry.*
+            FROM TenderEntry
+            INNER JOIN TenderTotals ON TenderTotals.TenderID = TenderEntry.TenderID
+            WHERE TenderTotals.ID = @headerId AND TenderEntry.TransactionNumber = @originalTransactionNumber AND TenderEntry.SecureCardId <> 0";
+
+            return Repository.Query<TenderEntryEntity>(sql, new { headerId, originalTransactionNumber }).FirstOrDefault();
         }
 
 		/// <summary>

@@ -21,6 +21,17 @@ namespace CyraVel.Activities.Eft.EdgeLink.Processors.Actions
         /// </summary>
         public EdgeLinkResult Do(CommandBuilderResult command, EdgeLinkResult previousResult)
         {
+            if (command.EdgeLinkRequest != null)
+            {
+                // A command built as an EdgeLink request (an adjust sale) goes to EdgeLink PC as
+                // its action, on the earlier transaction its data names.
+                command.CommandName = command.EdgeLinkRequest.Action.ToString().ToUpperInvariant();
+                command.TerminalId = command.EdgeLinkRequest.TerminalID;
+                command.TransactionNumber = command.CommandContract.RequestID;
+                command.OriginalTransactionNumber = command.CommandContract.TransactionID;
+                command.Amount = command.CommandContract.Amount.ToString("0.00", System.Globalization.CultureInfo.InvariantCulture);
+                command.TipAmount = command.CommandContract.GratuityAmount.ToString("0.00", System.Globalization.CultureInfo.InvariantCulture);
+            }
             command.Command = BuildCommand(command);
             var reply = new EdgeLinkInteractionActivity
             {
@@ -109,6 +120,8 @@ namespace CyraVel.Activities.Eft.EdgeLink.Processors.Actions
                 new KeyValuePair<string, string>("TIPAMOUNT", command.TipAmount),
                 new KeyValuePair<string, string>("TOTALAMOUNT", command.TotalAmount),
                 new KeyValuePair<string, string>("MID", command.MerchantId),
+                new KeyValuePair<string, string>("EDGEWEBID", command.EdgeLinkRequest?.EdgeWebID),
+                new KeyValuePair<string, string>("AUTHKEY", command.EdgeLinkRequest?.AuthKey),
                 new KeyValuePair<string, string>("TERMINALID", command.TerminalId),
                 new KeyValuePair<string, string>("TRANSACTIONNUMBER", command.TransactionNumber),
                 new KeyValuePair<string, string>("BATCHNUMBER", command.BatchNumber),

@@ -26,16 +26,17 @@ namespace CyraVel.Activities.Eft.EdgeLink.Processors.Commands
 
             var data = new AdjustSaleCommand
             {
-                RequestID = GetElavonTransactionReference(EftRequest.TransactionNumber),
-                Amount = EftRequest.AmountToPay,
+                RequestID = GetElavonTransactionReference(EftRequest.InvoiceNumber),
+                Amount = EftRequest.TenderedAmount,
                 GratuityAmount = EftRequest.TipAmount,
-                TransactionID = EftRequest.PaymentTransactionID,
+                TransactionID = EftRequest.OriginalTransactionNo,
             };
 
             var result = new CommandBuilderResult
             {
                 CommandContract = data,
-                EdgeLinkRequest = edgeLinkRequest
+                EdgeLinkRequest = edgeLinkRequest,
+                OutputFileName = this.OutputFileName
             };
 
             return result;

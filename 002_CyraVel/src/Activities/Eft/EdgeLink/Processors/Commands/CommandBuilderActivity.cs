@@ -35,6 +35,42 @@ namespace CyraVel.Activities.Eft.EdgeLink.Processors.Commands
         }
 
         /// <summary>
+        /// The merchant's XpressLink credentials, from the settings.
+        /// </summary>
+        protected string GetEdgeWebId()
+        {
+            return CyraVelConfiguration.XpressLinkWebID;
+        }
+
+        protected string EdgeTerminalId
+        {
+            get { return CyraVelConfiguration.XpressLinkTerminalID; }
+        }
+
+        protected string EdgeAuthKey
+        {
+            get { return CyraVelConfiguration.XpressLinkAuthKey; }
+        }
+
+        /// <summary>
+        /// The terminal id with the time of the transaction to the millisecond after it, so no two
+        /// transactions name the same terminal.
+        /// </summary>
+        protected string MakeTerminalIdUniqueForEachTransaction(string terminalId)
+        {
+            return terminalId + System.DateTime.Now.ToString("HHmmssfff");
+        }
+
+        /// <summary>
+        /// The reference of a request to the processor: the POS transaction's number and the time
+        /// the request is made.
+        /// </summary>
+        protected string GetElavonTransactionReference(string invoiceNumber)
+        {
+            return invoiceNumber + "-" + System.DateTime.Now.ToString("yyyyMMddHHmmss");
+        }
+
+        /// <summary>
         /// Cards are kept as tokens when cards on file are enabled in the settings.
         /// </summary>
         protected bool ShouldUseTokenization()

@@ -2,6 +2,7 @@ using CyraVel.Data.RMS.Models;
 using CyraVel.Activities.Support.Enums;
 using CyraVel.Activities.Support.Enums.Eft;
 using CyraVel.Activities.Support.Enums.Eft.EdgeLink;
+using CyraVel.Activities.Support.DTO.Eft.EdgeLink.Requests;
 
 namespace CyraVel.Activities.Support.DTO.Eft.EdgeLink
 {
@@ -45,5 +46,9 @@ namespace CyraVel.Activities.Support.DTO.Eft.EdgeLink
         /// The file EdgeLink PC writes its reply to.
         /// </summary>
         public string OutputFileName { get; set; }
+
+        // a command built as an EdgeLink request: its credentials and action, and its data
+        public EdgeLinkRequest EdgeLinkRequest { get; set; }
+        public AdjustSaleCommand CommandContract { get; set; }
     }
 }
