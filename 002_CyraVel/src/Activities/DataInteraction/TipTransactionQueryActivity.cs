@@ -1,4 +1,3 @@
-using System;
 using CyraVel.Data.RMS.Repositories;
 using CyraVel.Data.RMS.Criteria;
 using CyraVel.Data.RMS.Models;

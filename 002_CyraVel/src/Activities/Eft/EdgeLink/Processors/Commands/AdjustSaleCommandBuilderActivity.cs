@@ -1,4 +1,3 @@
-using System;
 using CyraVel.Activities.Support.DTO.Eft.EdgeLink;
 using CyraVel.Activities.Support.DTO.Eft.EdgeLink.Requests;
 using CyraVel.Activities.Support.DTO.Eft;
