@@ -230,4 +230,9 @@ namespace CyraVel.Data.Enums
     {
         Default = 0,
     }
+
+    public enum ExceptionLevelType
+    {
+        Error = 0,
+    }
 }

@@ -7,6 +7,7 @@ using CyraVel.Data.RMS.Criteria;
 using CyraVel.Data.RMS.Models;
 using CyraVel.DataAccess;
 using CyraVel.Services;
+using RetailHero.POS.Core.Shared.Contracts.Models;
 
 namespace CyraVel.Data.RMS.Repositories
 {
@@ -45,6 +46,7 @@ namespace CyraVel.Data.RMS.Repositories
         RestClient CreateRestClient(string endpoint);
         string GetToken();
         T InvokeService<T>(string context, string header, Func<object, GenericExceptionDTO<T>> call, RegisterCall input, Func<RegisterCall, bool> canInvoke, Func<RegisterCall, bool> verifyCommunication, Action<Exception> failed);
+        void UpdateTipsPaymentFromTender(ITransaction transaction);
     }
 
     public interface IDailySalesRepository : IRepositoryBase<DailySalesEntity>
@@ -59,6 +61,9 @@ namespace CyraVel.Data.RMS.Repositories
         bool LookupCodeAlreadyExists(int excludeId, string lookupCode);
         bool ActiveByLookupCodeAndTypeExists(string lookupCode, int itemType);
         void CreateTipItem(string label);
+        TransactionData ReadTransactionDataByTransactionIdAtStation(int transactionId);
+        int? ReadOriginalHeaderIdForTenderTotals(int transactionId);
+        int? ReadOriginalHeaderIdForTender(int transactionId);
     }
 
     public interface IManagedPayerDataRepository : IRepositoryBase<ManagedPayerDataEntity>
@@ -109,6 +114,11 @@ namespace CyraVel.Data.RMS.Repositories
     public interface ITransactionEntryRepository : IRepositoryBase<TransactionEntryEntity>
     {
         TransactionEntryEntity ByTransactionNumber(int transactionNumber);
+        TransactionEntryEntity UpdateTransactionEntryTip(TransactionData transactionData, decimal tipAmount, string reference);
+        int? ReadOriginalHeaderIdForTender();
+        TenderTotalsEntity ReadOriginalTenderTotals(int headerId);
+        int? WriteTenderCardTotals(TenderTotalsEntity tenderTotals);
+        TenderEntryEntity ReadTenderEntryByOriginalHeaderId(int headerId);
     }
 
     public interface ITransactionRepository : IRepositoryBase<TransactionEntity>
