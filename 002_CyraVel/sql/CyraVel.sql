@@ -71,3 +71,11 @@ CREATE TABLE TipsPayments (
     RMSTenderEntryId uniqueidentifier NULL,
     Status int NOT NULL DEFAULT 1
 );
+
+CREATE TABLE StoreAccount (
+    Id int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+    Tag nvarchar(50) NOT NULL,
+    Address nvarchar(255) NULL,
+    Phone nvarchar(30) NULL,
+    LastUpdated datetime NULL
+);

@@ -29,6 +29,12 @@ namespace RetailHero.POS.Core.Shared.Contracts.Models
         string ParentReferenceId { get; }
         /// <summary>The plug-in's request type of the parent payment, as its number.</summary>
         int? ParentRequestType { get; }
+        /// <summary>The recalled order the transaction completes (work order, layaway ...); None for a sale rung up anew.</summary>
+        RecallType RecallType { get; }
+        /// <summary>The customer's tag, which keys the customer's store account.</summary>
+        string CustomerTag { get; }
+        /// <summary>The customer's phone number, without the area code.</summary>
+        string CustomerPhone { get; }
         IBank BankName { get; }
         IEnumerable<ITransactionItem> Lines { get; }
         IEnumerable<ITenderEntry> TenderLines { get; }
@@ -118,6 +124,9 @@ namespace RetailHero.POS.Core.Shared.Contracts.Models
         public long? ParentOrderId { get; set; }
         public string ParentReferenceId { get; set; }
         public int? ParentRequestType { get; set; }
+        public RecallType RecallType { get; set; }
+        public string CustomerTag { get; set; }
+        public string CustomerPhone { get; set; }
         /// <summary>The name of the bank (card group) the transaction's account belongs to.</summary>
         public string Name { get; set; }
         public IBank BankName => this;

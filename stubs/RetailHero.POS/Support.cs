@@ -7,8 +7,8 @@ namespace RetailHero.POS.Core.Shared.Support.InStore
 {
     public static class StoreInformationHelper
     {
-        /// <summary>The store's information lines (number, name, receipt header, address ...) as the host set them.</summary>
-        public static List<string> StoreInformation { get; } = new List<string> { "", "", "", "" };
+        /// <summary>The store's information lines (number, name, receipt header, the two address lines, phone number) as the host set them.</summary>
+        public static List<string> StoreInformation { get; } = new List<string> { "", "", "", "", "", "" };
 
         public static List<string> GetStoreInformation()
         {

@@ -108,6 +108,37 @@ namespace CyraVel.Activities.Support
         }
 
         /// <summary>
+        /// Tender check for a store account tender: the customer signs on the PIN pad; the signature
+        /// is recorded and left with the tender's receipt line for the receipt hook.
+        /// </summary>
+        public EftHandlerResult StoreAccountSignature(ITransaction transaction)
+        {
+            var activity = new HandleStoreAccountActivity
+            {
+                Transaction = transaction,
+                TenderEntry = transaction.TenderEntryCollection.FirstOrDefault(tenderEntry => CyraVelConfiguration.StoreAccountTenders.Any(tender => tender.Name == tenderEntry.Name))
+            };
+            activity.Execute();
+            return activity.EftHandlerResult;
+        }
+
+        /// <summary>
+        /// Tender check for a recalled work order or layaway, where the settings ask for its
+        /// signature: the customer's store account is saved and the customer signs on the PIN pad.
+        /// False stops the tender.
+        /// </summary>
+        public bool WorkOrderLayawaySignature(ITransaction transaction)
+        {
+            if (!(transaction.RecallType == RecallType.WorkOrder && CyraVelConfiguration.CaptureSignatureWorkOrder
+                || transaction.RecallType == RecallType.Layaway && CyraVelConfiguration.CaptureSignatureLayaway))
+            {
+                return true;
+            }
+
+            return new HandleWorkOrderLayawayActivity { Transaction = transaction, TenderEntry = transaction.TenderEntryCollection.FirstOrDefault() }.Execute();
+        }
+
+        /// <summary>
         /// Tender check for a dependent return: true when the card requests do not add up to the
         /// returned card tenders.
         /// </summary>

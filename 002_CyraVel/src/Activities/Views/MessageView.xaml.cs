@@ -41,6 +41,15 @@ namespace CyraVel.Activities.Views
         }
 
         /// <summary>
+        /// A message that stops the transaction; no password is asked for.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public MessageView(string message)
+            : this(new MessageViewModel { Message = message, RequirePassword = false })
+        {
+        }
+
+        /// <summary>
         /// Resets the C runtime's floating-point state. msvcr100.dll must be loadable at run time,
         /// or the first call from CloseWindow throws DllNotFoundException.
         /// </summary>
@@ -90,6 +99,30 @@ namespace CyraVel.Activities.Views
 
             this.viewModel = null;
             _fpreset();
+        }
+
+        /// <summary>
+        /// Shows the stop message until the cashier accepts it: there is nothing to cancel and no
+        /// password to enter, so Accept (or Escape) also closes the dialog.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void ShowStopMsg()
+        {
+            PasswordTextBox.Visibility = Visibility.Hidden;
+            CancelButton.Visibility = Visibility.Hidden;
+            AcceptButton.IsCancel = true;
+            this.ShowDialog();
+        }
+
+        /// <summary>
+        /// On a POS pad using the Ingenico Spire the POS covers the screen, so the stop message is
+        /// kept on top of it.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void ShowStopMsgPadUsingIngenicoSpire()
+        {
+            this.Topmost = true;
+            ShowStopMsg();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

@@ -1,18 +1,14 @@
 using CyraVel.Activities.DeviceInteraction.Ingenico.Actions;
-using CyraVel.Activities.Hardware.PaymentCounter;
 using System.Collections.Generic;
 using RetailHero.POS.Core.Shared.Contracts.Models;
-using CyraVel.Activities.Models.Enums;
 using CyraVel.Activities.Support;
 using CyraVel.Activities.Support.DTO.Configuration;
 using CyraVel.Activities.Support.DTO.Eft;
-using CyraVel.Activities.Support.Enums.Eft;
+using CyraVel.Activities.Support.Enums;
 using System.Linq;
-using System.Windows;
 using CyraVel.Activities.Views;
 using System;
-using CyraVel.Data.Models.Enums;
-using CyraVel.Data.Database;
+using CyraVel.Configuration;
 
 namespace CyraVel.Activities.Hooks.Helpers
 {
@@ -23,13 +19,12 @@ namespace CyraVel.Activities.Hooks.Helpers
         private SignatureRequestActivity signatureView;
 
         /// <summary>
-        /// Stops with a message and returns when no store-account tender is configured, because
-        /// later steps take the tender collection's first entry.
+        /// Stops with a message and returns when no store-account tender is configured.
         /// </summary>
         public void Execute()
         {
-            TendersCollection = CyraVel.Activities.Conversions.Tender.Convert(new CyraVel.Data.Database.Tenders.GetCollection().Response.TenderUnitCollection);
-            var storeAccountTender = TendersCollection.Where(t => t.Type == CyraVel.Activities.Support.Enums.TenderType.StoreAccount).FirstOrDefault();
+            TendersCollection = CyraVelConfiguration.Tenders;
+            var storeAccountTender = TendersCollection.Where(t => t.Type == CyraVel.Data.Enums.TenderType.StoreAccount).FirstOrDefault();
             if (storeAccountTender == null)
             {
                 MessageView = new MessageView("Store Account Tender is currently not specified. Please contact your system administrator and try again.");
@@ -38,28 +33,25 @@ namespace CyraVel.Activities.Hooks.Helpers
             }
             else
             {
-                var customer = IoC.GetInstance<Transaction>().Customer;
-                // The transaction's customer is fetched again, so the individual below comes from
-                // the fetched record rather than the cached one.
-                customer = new CyraVel.Activities.Customers.GetCustomer(customer).Execute();
-                var individual = customer.Individual;
-
-                var transaction = IoC.GetInstance<Transaction>();
-                if (transaction.TransactionEntries != null)
+                var transaction = Transaction;
+                if (transaction.TenderEntryCollection.Any())
                 {
                     // The signature view is created with an empty device configuration.
                     signatureView = new SignatureRequestActivity(new CyraVel.Activities.Support.DTO.Configuration.Device());
-                    var activeCounterDevice = PaymentCounter.Current;
-                    var eftConfigView = CurrentPaymentCounterConfiguration.Instance.GetEftConfigView(activeCounterDevice);
-                    // A TCP dual-comm setting selects the EMV path; on that path the signature
-                    // handler is not subscribed here.
-                    var useEmvpToc = eftConfigView.DualComm == CyraVel.Activities.DeviceInteraction.Ingenico.IngenicoDualCommConfigView.DualCommTypes.TCP;
+                    // A POS pad using the Ingenico Spire (TCP dual comm) selects the EMV path; on
+                    // that path the pad keeps the signature, so none is asked for here.
+                    var useEmvpToc = signatureView.CurrentTerminalType == TerminalType.POSPADUsingIngenicoSpire;
 
                     // With no signature yet, the result comes from the empty-signature activity
-                    // instead of the signature-entry activity.
+                    // instead of the signature-entry activity; the customer signs on the pad while
+                    // the signature view executes, and HandleSignature below takes it.
                     if (Signature == null)
                     {
-                        if (!(useEmvpToc)) signatureView.SignatureObtained += signatureView_SignatureObtained;
+                        if (!(useEmvpToc))
+                        {
+                            signatureView.signRequestCompleted += signatureView_SignatureObtained;
+                            signatureView.Execute();
+                        }
                         EftHandlerResult = new HandleEmptySignatureActivity().Execute();
                     }
                     else
@@ -70,9 +62,7 @@ namespace CyraVel.Activities.Hooks.Helpers
                             // The signature is saved before the entry activity runs, so the stored
                             // record exists even if the entry step fails.
                             SaveSignature();
-                            // Uses the first tender in the collection, which is not necessarily
-                            // the store-account tender found above.
-                            EftHandlerResult = new HandleSignatureEntryActivity(Transaction, Signature, TendersCollection.First()).Execute();
+                            EftHandlerResult = new HandleSignatureEntryActivity(Transaction, Signature, TenderEntry).Execute();
                         }
                     }
                 }
@@ -100,16 +90,23 @@ namespace CyraVel.Activities.Hooks.Helpers
         {
             // Only logs the byte count to the console; the signature bytes themselves are not
             // written out.
-            Console.WriteLine("The length of the signature is: " + e.signatureData.Count());
-            Signature = e.signatureData;
+            Console.WriteLine("The length of the signature is: " + e.signature.Count());
+            Signature = e.signature;
             var signatureView = sender as SignatureRequestActivity;
             // Unsubscribes after the first capture, so a later signature from the same view does
             // not overwrite this one.
-            signatureView.SignatureObtained -= signatureView_SignatureObtained;
+            signatureView.signRequestCompleted -= signatureView_SignatureObtained;
         }
 
+        /// <summary>
+        /// The signature taken while Execute ran is recorded and replaces the empty result; the
+        /// activity then lets go of it, so a later Execute asks the pad again.
+        /// </summary>
         private void HandleSignature()
         {
+            SaveSignature();
+            EftHandlerResult = new HandleSignatureEntryActivity(Transaction, Signature, TenderEntry).Execute();
+            Signature = null;
         }
 
         public EftHandlerResult EftHandlerResult { get; set; }

@@ -1,27 +1,13 @@
 using RetailHero.POS.Core.Shared.Contracts.Models;
-using CyraVel.Activities.Conversions;
+using RetailHero.POS.Core.Shared.Support.InStore;
 using CyraVel.Activities.DeviceInteraction.Ingenico.Actions;
-using CyraVel.Activities.Hardware.PaymentCounter;
-using CyraVel.Activities.Helpers;
-using CyraVel.Activities.Messages.Sky.Request;
-using CyraVel.Activities.Struec;
 using CyraVel.Activities.Struec.StoreAccount;
 using CyraVel.Activities.Support;
-using CyraVel.Activities.Support.DTO.Configuration;
+using Device = CyraVel.Activities.Support.DTO.Configuration.Device;
 using CyraVel.Activities.Support.DTO.Eft;
-using CyraVel.Activities.Support.DTO.Hooks;
 using CyraVel.Activities.Support.Enums;
-using CyraVel.Activities.Support.Enums.Eft;
-using CyraVel.Activities.Support.Singleton;
 using CyraVel.Activities.Views;
-using CyraVel.Data.Database;
-using CyraVel.Data.Enums;
-using CyraVel.Data.Models;
-using CyraVel.Services.Invocation;
-using CyraVel.Services.InvocationModels;
-using CyraVel.Utilities.Interfaces;
-using CyraVel.Utilities.ObjectModel;
-using System;
+using System.Linq;
 using System.Windows;
 
 namespace CyraVel.Activities.Hooks.Helpers
@@ -36,22 +22,21 @@ namespace CyraVel.Activities.Hooks.Helpers
 
             // A customer tag shorter than four characters is rejected before any account is
             // created.
-            if (TransactionObj.Customer.Tag == null || TransactionObj.Customer.Tag.Length < 4)
+            if (Transaction.CustomerTag == null || Transaction.CustomerTag.Length < 4)
             {
-                new MessageView(View_Model.MessageViewModel).ShowStopMsg();
+                new MessageView("A Store Account needs the customer's tag, of at least four characters.").ShowStopMsg();
                 return false;
             }
 
             var storeAccountCommand = new StoreAccountCommand(
                         BuildCubsAddress(),
-                        BuildCubsPhone(TransactionObj.Contact?.Phone),
-                        TransactionObj.Customer.Tag
+                        BuildCubsPhone(Transaction.CustomerPhone),
+                        Transaction.CustomerTag
                         );
 
             var storeAccountResponse = new StoreAccountActivity(storeAccountCommand).Execute();
-            // A record count of exactly "0" means nothing was saved; a null response or null
-            // extended results are treated as success.
-            if (storeAccountResponse?.CommandResponse?.ResponseExtendedResults != null && storeAccountResponse.CommandResponse.ResponseExtendedResults.CollectionRecordCount == "0")
+            // A record count of 0 means nothing was saved.
+            if (storeAccountResponse == 0)
             {
                 var messageView = new MessageView("Unable to save a Store Account for this Customer.");
                 messageView.ShowStopMsg();
@@ -59,29 +44,26 @@ namespace CyraVel.Activities.Hooks.Helpers
             }
 
             var transaction = Transaction;
-            if (transaction.TransactionEntries != null)
+            if (transaction.TenderEntryCollection.Any())
             {
                 signatureView = new SignatureRequestActivity(new Device());
-                var activeCounterDevice = PaymentCounter.Instance.DeviceData;
-                var eftConfigView = CurrentPaymentCounterConfiguration.Instance.GetEftConfigView(activeCounterDevice);
-                var useEmvpToc = eftConfigView.DualComm == CyraVel.Activities.DeviceInteraction.Ingenico.IngenicoDualCommConfigView.DualCommTypes.TCP;
+                var useEmvpToc = signatureView.CurrentTerminalType == TerminalType.POSPADUsingIngenicoSpire;
                 
-                // On the TCP path the signature must already be present, because no event handler
-                // is wired up for it.
+                // On the TCP path (a POS pad using the Ingenico Spire) the signature must already
+                // be present, because no event handler is wired up for it.
                 if (useEmvpToc)
                 {
                     if (Signature == null)
                     {
-                        var messageView = new MessageView($"No Signature Obtained for Store {TransactionObj.StoreNumber}");
-                        messageView.MessageSource = EventLogMessageSource.POSPADUsingIngenicoSpire;
-                        messageView.CurrentTerminalType = TerminalType.POSPADUsingIngenicoSpire;
+                        var messageView = new MessageView($"No Signature Obtained for Store {Transaction.StoreNumberAsInt}");
                         messageView.ShowStopMsgPadUsingIngenicoSpire();
                         return false;
                     }
                 }
                 else
                 {
-                    signatureView.SignatureObtained += signatureView_SignatureObtained;
+                    signatureView.signRequestCompleted += signatureView_SignatureObtained;
+                    signatureView.Execute();
 
                     // This blocks the calling thread and shows a modal box on each pass until the
                     // event sets Signature.
@@ -90,7 +72,7 @@ namespace CyraVel.Activities.Hooks.Helpers
                         MessageBox.Show("Waiting for Signature...");
                     }
 
-                    signatureView.SignatureObtained -= signatureView_SignatureObtained;
+                    signatureView.signRequestCompleted -= signatureView_SignatureObtained;
                 }
                 
                 if (Signature != null)
@@ -124,9 +106,9 @@ namespace CyraVel.Activities.Hooks.Helpers
 
         private void signatureView_SignatureObtained(object sender, signatureEventArgs e)
         {
-            Signature = e.signatureData;
+            Signature = e.signature;
             var signatureView = sender as SignatureRequestActivity;
-            signatureView.SignatureObtained -= signatureView_SignatureObtained;
+            signatureView.signRequestCompleted -= signatureView_SignatureObtained;
         }
 
         /// <summary>
@@ -136,8 +118,8 @@ namespace CyraVel.Activities.Hooks.Helpers
         private string BuildCubsAddress()
         {
             string address = default;
-            var addressLineOne = SingletonData.Instance.StoreUnit.Store.AddressLine1;
-            var addressLineTwo = SingletonData.Instance.StoreUnit.Store.AddressLine2;
+            var addressLineOne = StoreInformationHelper.GetStoreInformation()[3];
+            var addressLineTwo = StoreInformationHelper.GetStoreInformation()[4];
             if (addressLineOne != null)
             {
                 address = addressLineOne;
@@ -168,7 +150,7 @@ namespace CyraVel.Activities.Hooks.Helpers
         {
             // Removes the parentheses from the store's first phone number; for example
             // "(555)1234567" becomes "5551234567".
-            var areaCode = SingletonData.Instance.StoreUnit.Store.PhoneNumber1?.Replace("(", default(string)).Replace(")", default(string));
+            var areaCode = StoreInformationHelper.GetStoreInformation()[5]?.Replace("(", default(string)).Replace(")", default(string));
             // Only a ten-digit result is cut down to its first three digits; any other length is
             // used whole as the area code.
             if(areaCode?.Length == 10)
