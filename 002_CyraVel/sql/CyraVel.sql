@@ -72,3 +72,11 @@ CREATE TABLE TipsPayments (
     Status int NOT NULL DEFAULT 1,
     TipAmount money NOT NULL DEFAULT 0
 );
+
+CREATE TABLE StoreAccount (
+    Id int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+    Tag nvarchar(50) NOT NULL,
+    Address nvarchar(255) NULL,
+    Phone nvarchar(30) NULL,
+    LastUpdated datetime NULL
+);
