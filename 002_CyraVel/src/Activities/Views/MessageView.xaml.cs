@@ -62,6 +62,7 @@ namespace CyraVel.Activities.Views
         {
             this.viewModel.Result = MessageResult.Cancel;
             CloseWindow();
+            Close();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -79,6 +80,7 @@ namespace CyraVel.Activities.Views
 
                 this.viewModel.Result = MessageResult.OK;
                 CloseWindow();
+                Close();
             }
 
         }
