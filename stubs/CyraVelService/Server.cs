@@ -2,7 +2,9 @@
 // check) with OK; GetToken with a new token; TrackSoftware, given one of its tokens, by recording
 // the register in registers.txt; and DoPayment, a replayed store-and-forward payment, by a rule on
 // its amount and card: up to 500.00 is approved, more is declined, and a return without the card's
-// last four digits is declined. Every payment received is kept in payments.txt.
+// last four digits is declined. Every payment received is kept in payments.txt. AuthorizeMerchant
+// authorizes an XpressLink merchant whose web id, terminal id and authorization key stand together
+// on a line of merchants.txt in its folder.
 using System;
 using System.Collections.Concurrent;
 using System.Globalization;
@@ -134,6 +136,14 @@ namespace CyraVelService
             else if (path == Paths + "DoPayment")
             {
                 answer = DoPayment(body);
+            }
+            else if (path == Paths + "AuthorizeMerchant")
+            {
+                var merchant = JObject.Parse(body);
+                var credentials = string.Join(" ", (string)merchant["WebId"], (string)merchant["TerminalId"], (string)merchant["AuthKey"]);
+                var merchants = Path.Combine(folder, "merchants.txt");
+                var success = File.Exists(merchants) && File.ReadAllLines(merchants).Any(line => line.Trim() == credentials);
+                answer = JsonConvert.SerializeObject(new { Success = success });
             }
             else
             {

@@ -191,6 +191,35 @@ namespace CyraVel.Tests
         }
 
         [Fact]
+        public void Rules_SavedAndReadBack_DecideTheOfflinePayments()
+        {
+            // As the Store and Forward tab saves them.
+            CyraVelConfiguration.DisableStoreAndForward = false;
+            CyraVelConfiguration.StoreAndForwardAction = StoreAndForwardBehavior.Store;
+            CyraVelConfiguration.LargeSnFMinimum = 100m;
+            CyraVelConfiguration.LargeSnFAction = StoreAndForwardBehavior.Reject;
+            try
+            {
+                Assert.True(CyraVelConfiguration.SaveConfiguration());
+                CyraVelConfiguration.StoreAndForwardAction = StoreAndForwardBehavior.Ask;
+                CyraVelConfiguration.LargeSnFMinimum = null;
+                CyraVelConfiguration.LargeSnFAction = null;
+                Assert.True(CyraVelConfiguration.LoadConfiguration());
+
+                Assert.Equal(new object[] { StoreAndForwardBehavior.Store, 100m, StoreAndForwardBehavior.Reject },
+                    new object[] { CyraVelConfiguration.StoreAndForwardAction, CyraVelConfiguration.LargeSnFMinimum, CyraVelConfiguration.LargeSnFAction });
+                Assert.Equal(EftResultStatus.Stop, TenderOffline(Sale.Read(Path.Combine(sample, "declined.txt"))).Status);
+                Assert.Equal(EftResultStatus.OK, TenderOffline(sale).Status);
+                Assert.Equal(new[] { 1001 }, Queue().Select(entry => entry.RmsTransactionNumber));
+            }
+            finally
+            {
+                CyraVelConfiguration.LargeSnFMinimum = null;
+                CyraVelConfiguration.LargeSnFAction = null;
+            }
+        }
+
+        [Fact]
         public void BinRule_RejectsAKeyedCardWithAnInvalidBin()
         {
             CyraVelConfiguration.EnableSnFBinValidation = true;

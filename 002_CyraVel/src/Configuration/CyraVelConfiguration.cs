@@ -20,7 +20,8 @@ namespace CyraVel.Configuration
 	/// <summary>
 	/// The plug-in's settings, kept in the settings file CyraVel.xml beside the database settings:
 	/// the values under Configuration/Settings (one element a setting, named after its property,
-	/// the secret ones encrypted), the tenders under Configuration/Tenders and the gift cards under
+	/// the secret ones encrypted), the tenders under Configuration/Tenders (with the id of their row
+	/// in the store database) and the gift cards under
 	/// Configuration/GiftCards.
 	/// </summary>
 	public static class CyraVelConfiguration
@@ -87,6 +88,7 @@ namespace CyraVel.Configuration
 				{
 					tenderList.AddLast(new Tender
 					{
+						TenderId = ReadValue<int>(node, "TenderId"),
 						Name = ReadValue<string>(node, "Name"),
 						Type = ReadValue<TenderType>(node, "Type"),
 						Block = ReadValue<bool>(node, "Block"),
@@ -156,6 +158,7 @@ namespace CyraVel.Configuration
 				foreach (Tender tender in Tenders)
 				{
 					XmlNode node = tendersNode.AppendChild(configurationDoc.CreateElement("Tender"));
+					AppendValue(node, "TenderId", tender.TenderId);
 					AppendValue(node, "Name", tender.Name);
 					AppendValue(node, "Type", tender.Type);
 					AppendValue(node, "Block", tender.Block);
@@ -261,7 +264,7 @@ namespace CyraVel.Configuration
 		/// </summary>
 		/// <returns>Whether the settings were saved.</returns>
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		private static bool SetPassword(string password)
+		public static bool SetPassword(string password)
 		{
 			SetOverridePasswordHash(password);
 			return SaveConfiguration();

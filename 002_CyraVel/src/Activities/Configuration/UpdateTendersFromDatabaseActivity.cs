@@ -10,7 +10,8 @@ namespace CyraVel.Activities.Configuration
 {
     /// <summary>
     /// Loads all tenders and card records, links each to its partner by tender id, applies the
-    /// per-tender rules and publishes the list to the configuration.
+    /// per-tender rules and publishes the list to the configuration, each tender with the settings
+    /// configured for its id.
     /// </summary>
     public class UpdateTendersFromDatabaseActivity : IVoidActivity
     {
@@ -24,6 +25,9 @@ namespace CyraVel.Activities.Configuration
             tenders.ForEach(t => t.CreditCard = cards.FirstOrDefault(c => c.TenderId == t.TenderId));
             cards.ForEach(c => c.EftTender = tenders.FirstOrDefault(t => t.TenderId == c.TenderId));
 
+            var configured = CyraVelConfiguration.Tenders.ToList();
+            tenders.ForEach(t => KeepSettings(t, configured.FirstOrDefault(c => c.TenderId == t.TenderId)));
+
             // Has to follow the linking, since the callback reads CreditCard and EftTender.
             tenders.ForEach(Callback);
 
@@ -33,6 +37,25 @@ namespace CyraVel.Activities.Configuration
         private static Tender Convert(TenderEntity tenderEntity)
         {
             return Refract.Create<TenderEntity, Tender>(tenderEntity);
+        }
+
+        /// <summary>
+        /// Gives the tender the POS name, block, card groups, merchant and payment type configured
+        /// for it; a tender not configured yet is named after its description.
+        /// </summary>
+        private static void KeepSettings(Tender tender, Tender configured)
+        {
+            if (configured == null)
+            {
+                tender.Name = tender.Description;
+                return;
+            }
+
+            tender.Name = configured.Name;
+            tender.Block = configured.Block;
+            tender.CardGroup = configured.CardGroup;
+            tender.MerchantId = configured.MerchantId;
+            tender.PaymentType = configured.PaymentType;
         }
 
         private static void Callback(Tender tender)

@@ -19,6 +19,8 @@ using CyraVel.Data.RMS.Models;
 using CyraVel.Activities.Support.DTO.Eft.StoreAndForward;
 using CyraVel.Activities.Support.Models;
 using CyraVel.Configuration;
+using CyraVel.Configuration.Management.Views;
+using CyraVel.Configuration.Management.Views.Helpers;
 using CyraVel.Data.RMS.Repositories;
 using CyraVel.DataAccess.Common;
 using LORDENIX.Payments.Configuration;
@@ -198,6 +200,24 @@ namespace CyraVel.Activities.Support
         public void TrackSoftware()
         {
             new TrackSoftwareActivity { RegisterNumber = CyraVelConfiguration.StationNumber }.Execute();
+        }
+
+        /// <summary>
+        /// Custom button command: the settings window, opened once the configuration password is
+        /// entered where one is set.
+        /// </summary>
+        public void ShowConfiguration()
+        {
+            if (CyraVelConfiguration.PasswordIsValid())
+            {
+                var passwordEntry = new PasswordEntry();
+                if (passwordEntry.ShowDialog() != true || !CyraVelConfiguration.CheckOverridePassword(passwordEntry.Password))
+                {
+                    return;
+                }
+            }
+
+            new ConfigurationView().ShowDialog();
         }
 
         /// <summary>

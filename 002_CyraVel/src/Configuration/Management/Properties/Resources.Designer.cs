@@ -26,7 +26,7 @@ namespace CyraVel.Configuration.Management.Properties
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
-            { return default(ResourceManager); }
+            { return resourceMan ?? (resourceMan = new ResourceManager("CyraVel.Configuration.Management.Properties.Resources", typeof(Resources).Assembly)); }
         }
 
         [EditorBrowsable(EditorBrowsableState.Advanced)]
@@ -34,17 +34,17 @@ namespace CyraVel.Configuration.Management.Properties
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
-            { return default(CultureInfo); }
+            { return resourceCulture; }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
-            { }
+            { resourceCulture = value; }
         }
 
         public static string ActiveItemNotFoundMessageText
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
-            { return default(string); }
+            { return ResourceManager.GetString("ActiveItemNotFoundMessageText", resourceCulture); }
         }
         public static string ActiveItemNotFoundWarningText
         {
@@ -212,13 +212,13 @@ namespace CyraVel.Configuration.Management.Properties
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
-            { return default(string); }
+            { return ResourceManager.GetString("ConfigurationSavedSuccessInformationText", resourceCulture); }
         }
         public static string ConfigurationSaveFailWarningText
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
-            { return default(string); }
+            { return ResourceManager.GetString("ConfigurationSaveFailWarningText", resourceCulture); }
         }
         public static string ConfigurationURLTestFailText
         {
@@ -248,7 +248,7 @@ namespace CyraVel.Configuration.Management.Properties
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
-            { return default(string); }
+            { return ResourceManager.GetString("ConfirmPasswordMatchWarning", resourceCulture); }
         }
         public static string CorrectNumberFormatViewText
         {
@@ -314,7 +314,7 @@ namespace CyraVel.Configuration.Management.Properties
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
-            { return default(string); }
+            { return ResourceManager.GetString("DeleteTenderActionViewText", resourceCulture); }
         }
         public static string DescriptionLabelViewText
         {
@@ -440,7 +440,7 @@ namespace CyraVel.Configuration.Management.Properties
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
-            { return default(string); }
+            { return ResourceManager.GetString("EmptyPasswordWarning", resourceCulture); }
         }
         public static string EmpyMerchantProfileTenderWarningText
         {
@@ -506,7 +506,7 @@ namespace CyraVel.Configuration.Management.Properties
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
-            { return default(string); }
+            { return ResourceManager.GetString("FindGiftItemCaptionText", resourceCulture); }
         }
         public static string FindViewText
         {
@@ -524,19 +524,19 @@ namespace CyraVel.Configuration.Management.Properties
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
-            { return default(string); }
+            { return ResourceManager.GetString("GiftCardButtonCaptionValue", resourceCulture); }
         }
         public static string GiftCardButtonCommandValue
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
-            { return default(string); }
+            { return ResourceManager.GetString("GiftCardButtonCommandValue", resourceCulture); }
         }
         public static string GiftCardButtonDescriptionValue
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
-            { return default(string); }
+            { return ResourceManager.GetString("GiftCardButtonDescriptionValue", resourceCulture); }
         }
         public static string GiftCardCashOutItemLookupCode
         {
@@ -596,19 +596,19 @@ namespace CyraVel.Configuration.Management.Properties
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
-            { return default(string); }
+            { return ResourceManager.GetString("GiftCodeExistWarningText", resourceCulture); }
         }
         public static string GiftCodeTooLongWarningText
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
-            { return default(string); }
+            { return ResourceManager.GetString("GiftCodeTooLongWarningText", resourceCulture); }
         }
         public static string GiftCodeWarningText
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
-            { return default(string); }
+            { return ResourceManager.GetString("GiftCodeWarningText", resourceCulture); }
         }
         public static string GiftDescriptionTooLongWarningText
         {
@@ -620,7 +620,7 @@ namespace CyraVel.Configuration.Management.Properties
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
-            { return default(string); }
+            { return ResourceManager.GetString("GiftDescriptionWarningText", resourceCulture); }
         }
         public static string GiftItemCodeLabelText
         {
@@ -650,7 +650,7 @@ namespace CyraVel.Configuration.Management.Properties
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
-            { return default(string); }
+            { return ResourceManager.GetString("GiftRemoveWarningText", resourceCulture); }
         }
         public static string GiftSaveButtonText
         {
@@ -662,13 +662,13 @@ namespace CyraVel.Configuration.Management.Properties
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
-            { return default(string); }
+            { return ResourceManager.GetString("GiftTypeWarningText", resourceCulture); }
         }
         public static string GiftValueWarningText
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
-            { return default(string); }
+            { return ResourceManager.GetString("GiftValueWarningText", resourceCulture); }
         }
         public static string GiftViewText
         {
@@ -686,7 +686,7 @@ namespace CyraVel.Configuration.Management.Properties
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
-            { return default(string); }
+            { return ResourceManager.GetString("HelpTabItemContactInformation", resourceCulture); }
         }
         public static string HostPayTokenInvalidMessage
         {
@@ -716,13 +716,13 @@ namespace CyraVel.Configuration.Management.Properties
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
-            { return default(string); }
+            { return ResourceManager.GetString("InvalidBinEmptyWarningText", resourceCulture); }
         }
         public static string InvalidBinInvalidNumberWarningText
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
-            { return default(string); }
+            { return ResourceManager.GetString("InvalidBinInvalidNumberWarningText", resourceCulture); }
         }
         public static string InvalidBinValueViewText
         {
@@ -740,7 +740,7 @@ namespace CyraVel.Configuration.Management.Properties
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
-            { return default(string); }
+            { return ResourceManager.GetString("InvalidSessionVariableValueWarningText", resourceCulture); }
         }
         public static string InvalidURLMessageText
         {
@@ -752,7 +752,7 @@ namespace CyraVel.Configuration.Management.Properties
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
-            { return default(string); }
+            { return ResourceManager.GetString("LargeSnFMinimumAmountInvalidWarningText", resourceCulture); }
         }
         public static string LimitAmountDefaultValue
         {
@@ -776,25 +776,25 @@ namespace CyraVel.Configuration.Management.Properties
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
-            { return default(string); }
+            { return ResourceManager.GetString("ManagedPayerDataCustomButtonCaptionValue", resourceCulture); }
         }
         public static string ManagedPayerDataCustomButtonCommandValue
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
-            { return default(string); }
+            { return ResourceManager.GetString("ManagedPayerDataCustomButtonCommandValue", resourceCulture); }
         }
         public static string ManagedPayerDataCustomButtonDescriptionValue
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
-            { return default(string); }
+            { return ResourceManager.GetString("ManagedPayerDataCustomButtonDescriptionValue", resourceCulture); }
         }
         public static string MerchantTokenInvalidFormatWarning
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
-            { return default(string); }
+            { return ResourceManager.GetString("MerchantTokenInvalidFormatWarning", resourceCulture); }
         }
         public static string MerchantTokenValueLabelViewText
         {
@@ -842,7 +842,7 @@ namespace CyraVel.Configuration.Management.Properties
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
-            { return default(string); }
+            { return ResourceManager.GetString("OfflineDatabasePathEmptyWarningText", resourceCulture); }
         }
         public static string OfflineDatabasePathLabelViewText
         {
@@ -854,13 +854,13 @@ namespace CyraVel.Configuration.Management.Properties
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
-            { return default(string); }
+            { return ResourceManager.GetString("OfflineTenderCountFormattedText", resourceCulture); }
         }
         public static string OfflineTenderDisplayDefault
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
-            { return default(string); }
+            { return ResourceManager.GetString("OfflineTenderDisplayDefault", resourceCulture); }
         }
         public static string OkViewText
         {
@@ -986,13 +986,13 @@ namespace CyraVel.Configuration.Management.Properties
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
-            { return default(string); }
+            { return ResourceManager.GetString("RemoveGiftViewText", resourceCulture); }
         }
         public static string RemoveTenderConfirmText
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
-            { return default(string); }
+            { return ResourceManager.GetString("RemoveTenderConfirmText", resourceCulture); }
         }
         public static string RemoveTenderViewText
         {
@@ -1022,13 +1022,13 @@ namespace CyraVel.Configuration.Management.Properties
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
-            { return default(string); }
+            { return ResourceManager.GetString("RequestTimeoutNotANumberWarningText", resourceCulture); }
         }
         public static string RequestTimeoutOutOfRangeFormattedWarningText
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
-            { return default(string); }
+            { return ResourceManager.GetString("RequestTimeoutOutOfRangeFormattedWarningText", resourceCulture); }
         }
         public static string RestrictSignaturesAmountLabelViewText
         {
@@ -1070,7 +1070,7 @@ namespace CyraVel.Configuration.Management.Properties
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
-            { return default(string); }
+            { return ResourceManager.GetString("SaveTenderActionTextView", resourceCulture); }
         }
         public static string SaveTenderViewText
         {
@@ -1178,7 +1178,7 @@ namespace CyraVel.Configuration.Management.Properties
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
-            { return default(string); }
+            { return ResourceManager.GetString("SignatureCaptureMinimumInvalidWarningText", resourceCulture); }
         }
         public static string SignatureFolderCouldNotCreateWarningText
         {
@@ -1244,7 +1244,7 @@ namespace CyraVel.Configuration.Management.Properties
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
-            { return default(string); }
+            { return ResourceManager.GetString("SnFActionEmptyWarningText", resourceCulture); }
         }
         public static string SnFRetryCountDefaultValue
         {
@@ -1334,43 +1334,43 @@ namespace CyraVel.Configuration.Management.Properties
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
-            { return default(string); }
+            { return ResourceManager.GetString("SuccessfulSessionVariableSaveInformationText", resourceCulture); }
         }
         public static string TenderCodeAlreadyExistsWarningText
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
-            { return default(string); }
+            { return ResourceManager.GetString("TenderCodeAlreadyExistsWarningText", resourceCulture); }
         }
         public static string TenderCodeEmptyWarningText
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
-            { return default(string); }
+            { return ResourceManager.GetString("TenderCodeEmptyWarningText", resourceCulture); }
         }
         public static string TenderCodeTooLongWarningText
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
-            { return default(string); }
+            { return ResourceManager.GetString("TenderCodeTooLongWarningText", resourceCulture); }
         }
         public static string TenderDescriptionAlreadyExistsWarningText
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
-            { return default(string); }
+            { return ResourceManager.GetString("TenderDescriptionAlreadyExistsWarningText", resourceCulture); }
         }
         public static string TenderDescriptionEmptyWarningText
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
-            { return default(string); }
+            { return ResourceManager.GetString("TenderDescriptionEmptyWarningText", resourceCulture); }
         }
         public static string TenderDescriptionTooLongWarningText
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
-            { return default(string); }
+            { return ResourceManager.GetString("TenderDescriptionTooLongWarningText", resourceCulture); }
         }
         public static string TendersViewText
         {
@@ -1382,7 +1382,7 @@ namespace CyraVel.Configuration.Management.Properties
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
-            { return default(string); }
+            { return ResourceManager.GetString("TenderTypeNotSelectText", resourceCulture); }
         }
         public static string TenderViewText
         {
@@ -1424,7 +1424,7 @@ namespace CyraVel.Configuration.Management.Properties
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
-            { return default(string); }
+            { return ResourceManager.GetString("TipLineInvalidInputWarningText", resourceCulture); }
         }
         public static string TipsAdjustWarningText
         {
@@ -1436,13 +1436,13 @@ namespace CyraVel.Configuration.Management.Properties
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
-            { return default(string); }
+            { return ResourceManager.GetString("TipsButtonDescriptionValue", resourceCulture); }
         }
         public static string TipsCustomButtonCommandValue
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
-            { return default(string); }
+            { return ResourceManager.GetString("TipsCustomButtonCommandValue", resourceCulture); }
         }
         public static string TipsEnabledLabelViewText
         {
@@ -1484,7 +1484,7 @@ namespace CyraVel.Configuration.Management.Properties
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
-            { return default(string); }
+            { return ResourceManager.GetString("UniqueSessionVariableWarningText", resourceCulture); }
         }
         public static string UrlConnectionLabelViewText
         {

@@ -1,7 +1,6 @@
+using System.Globalization;
 using System.Windows;
 using System.Windows.Controls;
-using CyraVel.Activities.ConfigItems.Database;
-using CyraVel.Configuration.Management.Views;
 
 namespace CyraVel.Configuration.Management.Views
 {
@@ -10,6 +9,10 @@ namespace CyraVel.Configuration.Management.Views
         public AdvancedTabItem()
         {
             InitializeComponent();
+
+            StoreAndForwardTextBox.Text = CyraVelConfiguration.StoreAndForwardVariable.ToString(CultureInfo.CurrentCulture);
+            CreditCardTextBox.Text = CyraVelConfiguration.CreditCardVariable.ToString(CultureInfo.CurrentCulture);
+            SignatureInformationTextBox.Text = CyraVelConfiguration.SignatureVariable.ToString(CultureInfo.CurrentCulture);
         }
         private ConfigurationView _configurationView;
 
@@ -27,8 +30,29 @@ namespace CyraVel.Configuration.Management.Views
             StoreAndForwardTextBox.Text = "";
         }
 
+        /// <summary>
+        /// Saves the three session variable numbers, each a number and none the same as another.
+        /// </summary>
         private void Btn_SaveVariables(object sender, RoutedEventArgs e)
         {
+            int storeAndForward, creditCard, signature;
+            if (!int.TryParse(StoreAndForwardTextBox.Text, out storeAndForward) || !int.TryParse(CreditCardTextBox.Text, out creditCard) || !int.TryParse(SignatureInformationTextBox.Text, out signature))
+            {
+                MessageBox.Show(Properties.Resources.InvalidSessionVariableValueWarningText);
+                return;
+            }
+            if (test(StoreAndForwardTextBox.Text, CreditCardTextBox.Text) == 0 || test(StoreAndForwardTextBox.Text, SignatureInformationTextBox.Text) == 0 || test(CreditCardTextBox.Text, SignatureInformationTextBox.Text) == 0)
+            {
+                MessageBox.Show(Properties.Resources.UniqueSessionVariableWarningText);
+                return;
+            }
+
+            CyraVelConfiguration.StoreAndForwardVariable = storeAndForward;
+            CyraVelConfiguration.CreditCardVariable = creditCard;
+            CyraVelConfiguration.SignatureVariable = signature;
+            MessageBox.Show(CyraVelConfiguration.SaveConfiguration()
+                ? Properties.Resources.SuccessfulSessionVariableSaveInformationText
+                : Properties.Resources.ConfigurationSaveFailWarningText);
         }
 
         private void Btn_Test(object sender, RoutedEventArgs e)
@@ -40,24 +64,24 @@ namespace CyraVel.Configuration.Management.Views
         {
         }
 
+        /// <summary>
+        /// Compares two session variable numbers: 0 when they are the same number.
+        /// </summary>
         private int test(string first, string second)
         {
-
-            return 0;
+            return int.Parse(first).CompareTo(int.Parse(second));
         }
         
-        /// <summary>
-        /// The getter always returns null and the setter ignores its value, so use the stored field
-        /// instead.
-        /// </summary>
         public ConfigurationView ConfigurationView    {
 			[System.Runtime.CompilerServices.MethodImpl (System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get    {
-                return null;
+                return _configurationView;
             }
 			[System.Runtime.CompilerServices.MethodImpl (System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			set
-            {}
+            {
+                _configurationView = value;
+            }
         }
     }
 }

@@ -2,16 +2,9 @@ using System;
 using System.IO;
 using System.Windows;
 using System.Windows.Controls;
-using CyraVel.Activities.Support.Communications.PayTokenGateway;
-using CyraVel.Activities.ConfigItems.Database;
-using CyraVel.Activities.ConfigItems.EdgeLink;
-using CyraVel.Configuration.Management.Views;
-using System.Net;
 using System.Linq;
-using Newtonsoft.Json;
-using CyraVel.Activities.Support.Configuration;
+using CyraVel.Activities.Support;
 using TrackSoftwareService;
-using CyraVel.Activities.Support.ExceptionHandling;
 using CyraVel.Configuration.Views.Interfaces;
 
 namespace CyraVel.Configuration.Management.Views
@@ -23,26 +16,25 @@ namespace CyraVel.Configuration.Management.Views
         public EdgeLinkTabItem()
         {
             InitializeComponent();
+
+            // Fields are loaded from the settings.
+            XpressLinkWebIdTextBox.Text = CyraVelConfiguration.XpressLinkWebID;
+            XpressLinkTerminalIdTextBox.Text = CyraVelConfiguration.XpressLinkTerminalID;
+            XpressLinkAuthKeyTextBox.Password = CyraVelConfiguration.XpressLinkAuthKey ?? string.Empty;
+            HostPayMerchantTokenTextBox.Password = CyraVelConfiguration.HostPayMerchantToken ?? string.Empty;
+                        
+            XpressLinkWebIdTextBox2.Text = CyraVelConfiguration.XpressLinkWebID2;
+            XpressLinkTerminalIdTextBox2.Text = CyraVelConfiguration.XpressLinkTerminalID2;
+            XpressLinkAuthKeyTextBox2.Password = CyraVelConfiguration.XpressLinkAuthKey2 ?? string.Empty;
         }
 
         public EdgeLinkTabItem(ConfigurationView configurationView)
+            : this()
         {
-            InitializeComponent();
-
             _configurationView = configurationView;
 
-            // Fields are loaded from the configuration only through this constructor; the
-            // parameterless one used by XAML leaves them empty.
-            XpressLinkWebIdTextBox.Text = ApplicationConfiguration.Instance.OnlineDual1WebId;
-            XpressLinkTerminalIdTextBox.Text = ApplicationConfiguration.Instance.Online1TerminalId;
-            XpressLinkAuthKeyTextBox.Password = ApplicationConfiguration.Instance.OnlineDual1RestAuthKey;
-                        
-            XpressLinkWebIdTextBox2.Text = ApplicationConfiguration.Instance.OnlineDual2WebId;
-            XpressLinkTerminalIdTextBox2.Text = ApplicationConfiguration.Instance.Online2TerminalId;
-            XpressLinkAuthKeyTextBox2.Password = ApplicationConfiguration.Instance.OnlineDual2RestAuthKey;
-
             // Logs the same fixed message every time this tab is built with a configuration view.
-            Global.Logger.Instance.WriteLine("Raising GiftCardVisibilitySettingChangedEvent with status: ", Global.MessageTypes.Normal);
+            Log.LogDebugMessage("EdgeLinkTabItem", "Raising GiftCardVisibilitySettingChangedEvent with status: ");
         }
 
         private void TestConnection_Handler(object sender, RoutedEventArgs e)
@@ -80,11 +72,13 @@ namespace CyraVel.Configuration.Management.Views
                 return;
             }
 
-            // The service check runs on the values already in the configuration, not on the text
-            // boxes, so unsaved edits are not what gets tested.
+            // The service checks the credentials as entered, merchant 1 and, where one is entered,
+            // merchant 2, before they are saved.
             bool success = false;
             DmsAuthorizationService authSvc = new DmsAuthorizationService();
-            success = authSvc.IsMerchantAuthorized_noMessage();
+            success = authSvc.VerifyMerchant_PostAsyncEx(new AuthorizeMerchant(XpressLinkWebIdTextBox.Text, XpressLinkTerminalIdTextBox.Text, XpressLinkAuthKeyTextBox.Password)).Success
+                && (XpressLinkWebIdTextBox2.Text.Length < 2
+                    || authSvc.VerifyMerchant_PostAsyncEx(new AuthorizeMerchant(XpressLinkWebIdTextBox2.Text, XpressLinkTerminalIdTextBox2.Text, XpressLinkAuthKeyTextBox2.Password)).Success);
             
             if (success == false)
             {
@@ -102,15 +96,8 @@ namespace CyraVel.Configuration.Management.Views
             if (!ValidateInput())
                 return;
 
-            ApplicationConfiguration.Instance.OnlineDual1WebId = XpressLinkWebIdTextBox.Text;
-            ApplicationConfiguration.Instance.Online1TerminalId = XpressLinkTerminalIdTextBox.Text;
-            ApplicationConfiguration.Instance.OnlineDual1RestAuthKey = XpressLinkAuthKeyTextBox.Password;
-            ApplicationConfiguration.Instance.AppId = "YOUR_APP_ID";
-
-            ApplicationConfiguration.Instance.OnlineDual2WebId = XpressLinkWebIdTextBox2.Text;
-            ApplicationConfiguration.Instance.Online2TerminalId = XpressLinkTerminalIdTextBox2.Text;
-            ApplicationConfiguration.Instance.OnlineDual2RestAuthKey = XpressLinkAuthKeyTextBox2.Password;
-            ApplicationConfiguration.Instance.AppId2 = "YOUR_APP_ID";
+            UpdateConfiguration();
+            CyraVelConfiguration.SaveConfiguration();
 
             // Credentials are stored before verification, so they stay saved even if the service
             // rejects them.
@@ -144,10 +131,9 @@ namespace CyraVel.Configuration.Management.Views
                 return false;
             }
             
-            string merchantSettings = ApplicationConfiguration.Instance.MerchantSettings;
-            // Bit 0 of MerchantSettings gates online dual; with it clear, verification fails
-            // without contacting the service.
-            bool EnableOnlineDual = merchantSettings.GetBit(0);
+            // Dual merchant gates online dual; with it off, verification fails without contacting
+            // the service.
+            bool EnableOnlineDual = CyraVelConfiguration.EnableDualMerchant;
             if (EnableOnlineDual == false)
             {
                 return false;
@@ -163,7 +149,7 @@ namespace CyraVel.Configuration.Management.Views
             
             DmsAuthorizationService authSvc = new DmsAuthorizationService();
             
-            AuthorizeMerchant postMerchantCsv = new AuthorizeMerchant();
+            AuthorizeMerchant postMerchantCsv = new AuthorizeMerchant(XpressLinkWebIdTextBox.Text, XpressLinkTerminalIdTextBox.Text, XpressLinkAuthKeyTextBox.Password);
             AuthorizeResponse response = authSvc.VerifyMerchant_PostAsyncEx( postMerchantCsv);
 
             if (response.Success == false)
@@ -192,7 +178,7 @@ namespace CyraVel.Configuration.Management.Views
             
             DmsAuthorizationService authSvc = new DmsAuthorizationService();
             
-            AuthorizeMerchant postMerchantCsv = new AuthorizeMerchant();
+            AuthorizeMerchant postMerchantCsv = new AuthorizeMerchant(XpressLinkWebIdTextBox2.Text, XpressLinkTerminalIdTextBox2.Text, XpressLinkAuthKeyTextBox2.Password);
             AuthorizeResponse response = authSvc.VerifyMerchant_PostAsyncEx( postMerchantCsv);
 
             if (response.Success == false)
@@ -263,25 +249,15 @@ namespace CyraVel.Configuration.Management.Views
 
         public void UpdateConfiguration()
         {
-            string storePath = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "store.db");
-
-            // Without store.db no credentials are written, and no message tells the user.
-            if (!File.Exists(storePath))
-                return;
-
-            // Credentials are flagged for removal only when both the Web ID and the key are empty;
-            // the Terminal ID does not count.
-            string removeXLCloudCredentials = (XpressLinkWebIdTextBox.Text.Length == 0 && XpressLinkAuthKeyTextBox.Password.Length == 0) ? "true" : "false";
-            ApplicationConfiguration.Instance.RemoveXLCloudCredentials = removeXLCloudCredentials;
-            
             // Values are written after ValidateInput has already stripped spaces, so stored IDs
             // hold no spaces.
-            ApplicationConfiguration.Instance.OnlineDual1WebId = XpressLinkWebIdTextBox.Text;
-            ApplicationConfiguration.Instance.Online1TerminalId = XpressLinkTerminalIdTextBox.Text;
-            ApplicationConfiguration.Instance.OnlineDual1RestAuthKey = XpressLinkAuthKeyTextBox.Password;
-            ApplicationConfiguration.Instance.OnlineDual2WebId = XpressLinkWebIdTextBox2.Text;
-            ApplicationConfiguration.Instance.Online2TerminalId = XpressLinkTerminalIdTextBox2.Text;
-            ApplicationConfiguration.Instance.OnlineDual2RestAuthKey = XpressLinkAuthKeyTextBox2.Password;
+            CyraVelConfiguration.XpressLinkWebID = XpressLinkWebIdTextBox.Text;
+            CyraVelConfiguration.XpressLinkTerminalID = XpressLinkTerminalIdTextBox.Text;
+            CyraVelConfiguration.XpressLinkAuthKey = XpressLinkAuthKeyTextBox.Password;
+            CyraVelConfiguration.HostPayMerchantToken = HostPayMerchantTokenTextBox.Password;
+            CyraVelConfiguration.XpressLinkWebID2 = XpressLinkWebIdTextBox2.Text;
+            CyraVelConfiguration.XpressLinkTerminalID2 = XpressLinkTerminalIdTextBox2.Text;
+            CyraVelConfiguration.XpressLinkAuthKey2 = XpressLinkAuthKeyTextBox2.Password;
         }
 
         private void Btn_OnlineDual_CheckedHandler(object sender, RoutedEventArgs e)
@@ -314,11 +290,13 @@ namespace CyraVel.Configuration.Management.Views
         public ConfigurationView ConfigurationView    {
 			[System.Runtime.CompilerServices.MethodImpl (System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get    {
-                return null;
+                return _configurationView;
             }
 			[System.Runtime.CompilerServices.MethodImpl (System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			set
-            {}
+            {
+                _configurationView = value;
+            }
         }
     }
 }

@@ -1,5 +1,4 @@
 using System.Configuration;
-using System.Windows.Controls;
 
 namespace CyraVel.Configuration.Management.Views
 {
@@ -16,9 +15,6 @@ namespace CyraVel.Configuration.Management.Views
         public HelpTabItem()
         {
             InitializeComponent();
-            // Gives the tab a placeholder view so the field is never null before a real view is
-            // assigned.
-            _configView = new ConfigurationView();
 
             foreach (var key in ConfigurationManager.AppSettings.AllKeys)
             {

@@ -1,14 +1,9 @@
-using System;
-using System.Diagnostics;
-using System.Text.RegularExpressions;
+using System.Globalization;
 using System.Windows;
-using System.Windows.Controls;
 using System.Windows.Forms;
-using CyraVel.Configuration.Management.Views.Enums;
+using CyraVel.Activities.Eft.StoreAndForward.Helpers;
 using CyraVel.Configuration.Views.Interfaces;
 using MessageBox = System.Windows.Forms.MessageBox;
-using Process = System.Diagnostics.Process;
-using UserControl = System.Windows.Controls.UserControl;
 
 namespace CyraVel.Configuration.Management.Views
 {
@@ -25,7 +20,18 @@ namespace CyraVel.Configuration.Management.Views
         public MiscTabItem()
         {
             InitializeComponent();
-            _configView = new ConfigurationView();
+
+            RestrictSignatureCheckBox.IsChecked = RestrictSignatureAmountTextBox.IsEnabled = CyraVelConfiguration.RestrictSignatureCapture;
+            RestrictSignatureAmountTextBox.Text = CyraVelConfiguration.SignatureCaptureMinimum.ToString(CultureInfo.CurrentCulture);
+            SslTlsEnabledCheckBox.IsChecked = CyraVelConfiguration.SmtpEnableSSL;
+            CardOnFileEnabledCheckBox.IsChecked = CyraVelConfiguration.ManagedPayerDataEnabled;
+            AutomaticallySaveCardOnFileCheckBox.IsChecked = CyraVelConfiguration.AutomaticallySaveManagedPayerData;
+            SignatureFolderTextBox.Text = CyraVelConfiguration.SignatureFolder;
+            EmailServerNameTextBox.Text = CyraVelConfiguration.SmtpServer;
+            EmailFromTextBox.Text = CyraVelConfiguration.EmailFrom;
+            EmailToTextBox.Text = CyraVelConfiguration.EmailTo;
+            EmailUsernameTextBox.Text = CyraVelConfiguration.SmtpUser;
+            EmailPasswordTextBox.Password = CyraVelConfiguration.SmtpPassword ?? string.Empty;
         }
 
         /// <summary>
@@ -118,45 +124,17 @@ namespace CyraVel.Configuration.Management.Views
         /// <param name="e">Routed Event Argument</param>
         private void TestEmailButton_Click(object sender, RoutedEventArgs e)
         {
-            var from  = EmailFromTextBox.Text;
-            var passw = EmailPasswordTextBox.Password;
-            var to    = EmailToTextBox.Text;
-            var usrnm = EmailUsernameTextBox.Text;
-
-            // The nine values are passed positionally to the external e-mail process, so their
-            // order must match what that process expects.
-            var args = string.Format("TestEmail Micros_CyraVel_CO {0} {1} {2} {3} {4} {5} {6} {7} {8}",
-                QuoteArgument(EmailServerNameTextBox.Text),
-                QuoteArgument(SslTlsEnabledCheckBox.IsChecked),
-                QuoteArgument(EmailToTextBox.Text),
-                QuoteArgument(from),
-                QuoteArgument(passw),
-                QuoteArgument(to),
-                QuoteArgument(usrnm),
-                QuoteArgument("Micros_CyraVel_CO Email Test"),
-                QuoteArgument("Micros_CyraVel_CO SSPE"));
-
-            // Starts the process without waiting, so the test result is not reported back to this
-            // screen.
-            System.Diagnostics.Process.Start(ConfigurationView.CyraVelEmailProcess, args);
-        }
-
-        /// <summary>
-        /// Quotes a value so that it is passed as a single command line argument
-        /// </summary>
-        /// <param name="value">Value</param>
-        /// <returns>Quoted Argument</returns>
-        private static string QuoteArgument(object value)
-        {
-            // Null becomes an empty quoted argument.
-            var text = Convert.ToString(value) ?? string.Empty;
-            // Doubles the backslashes before each quote and escapes the quote, following the
-            // Windows command line rules; for example a\"b becomes a\\\"b.
-            text = Regex.Replace(text, @"(\\*)""", @"$1$1\""");
-            // Trailing backslashes are doubled so they do not escape the closing quote; for
-            // example c:\dir\ becomes "c:\dir\\".
-            text = Regex.Replace(text, @"(\\+)$", @"$1$1");
-            return "\"" + text + "\"";
+            // The test message goes out through the mail settings as entered, saved or not; a
+            // failure is shown to the user.
+            new SendTestEmailActivity
+            {
+                SmtpServer = EmailServerNameTextBox.Text,
+                SmtpEnableSsl = SslTlsEnabledCheckBox.IsChecked == true,
+                EmailFrom = EmailFromTextBox.Text,
+                EmailTo = EmailToTextBox.Text,
+                SmtpUser = EmailUsernameTextBox.Text,
+                SmtpPassword = EmailPasswordTextBox.Password
+            }.Execute();
         }
 
         /// <summary>
@@ -165,6 +143,13 @@ namespace CyraVel.Configuration.Management.Views
         /// <returns>True on Validate</returns>
         public bool ValidateInput()
         {
+            decimal minimum;
+            if (RestrictSignatureCheckBox.IsChecked == true && !decimal.TryParse(RestrictSignatureAmountTextBox.Text, NumberStyles.Number, CultureInfo.CurrentCulture, out minimum))
+            {
+                RestrictSignatureAmountTextBox.Focus();
+                MessageBox.Show(Properties.Resources.SignatureCaptureMinimumInvalidWarningText);
+                return false;
+            }
             return true;
         }
 
@@ -173,7 +158,23 @@ namespace CyraVel.Configuration.Management.Views
         /// </summary>
         public void UpdateConfiguration()
         {
-            _configView.CyraVelEmailProcess = @"c:\RetailHero\Counterpoint\Bin\StoreEmail.exe";
+            decimal minimum;
+            CyraVelConfiguration.RestrictSignatureCapture = RestrictSignatureCheckBox.IsChecked == true;
+            if (decimal.TryParse(RestrictSignatureAmountTextBox.Text, NumberStyles.Number, CultureInfo.CurrentCulture, out minimum))
+                CyraVelConfiguration.SignatureCaptureMinimum = minimum;
+            CyraVelConfiguration.SmtpEnableSSL = SslTlsEnabledCheckBox.IsChecked == true;
+            CyraVelConfiguration.ManagedPayerDataEnabled = CardOnFileEnabledCheckBox.IsChecked == true;
+            CyraVelConfiguration.AutomaticallySaveManagedPayerData = AutomaticallySaveCardOnFileCheckBox.IsChecked == true;
+            CyraVelConfiguration.SignatureFolder = SignatureFolderTextBox.Text;
+            CyraVelConfiguration.SmtpServer = EmailServerNameTextBox.Text;
+            CyraVelConfiguration.EmailFrom = EmailFromTextBox.Text;
+            CyraVelConfiguration.EmailTo = EmailToTextBox.Text;
+            CyraVelConfiguration.SmtpUser = EmailUsernameTextBox.Text;
+            CyraVelConfiguration.SmtpPassword = EmailPasswordTextBox.Password;
+
+            // The POS gets the cards on file button while cards on file are enabled.
+            if (CyraVelConfiguration.ManagedPayerDataEnabled)
+                SettingsTabItem.CreateCustomButton(Properties.Resources.ManagedPayerDataCustomButtonCaptionValue, Properties.Resources.ManagedPayerDataCustomButtonCommandValue, Properties.Resources.ManagedPayerDataCustomButtonDescriptionValue);
         }
 
         private void SetEmailControl(bool enabled)

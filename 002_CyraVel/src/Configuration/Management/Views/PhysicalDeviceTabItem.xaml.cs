@@ -23,7 +23,6 @@ namespace CyraVel.Configuration.Management.Views
         public PhysicalDeviceTabItem()
         {
             InitializeComponent();
-            _configView = new ConfigurationView();
         }
 
         /// <summary>
@@ -62,6 +61,12 @@ namespace CyraVel.Configuration.Management.Views
             // list is empty and nothing is selected.
             SerialPortNameComboBox.SelectedIndex = 0;
             ShowScanItemCheckbox.IsChecked = true;
+
+            // Then the printer, port and scanned item display are set as the settings have them.
+            PhysicalDeviceComboBox.SelectedItem = PhysicalDeviceComboBox.Items.Cast<ComboBoxItem>().FirstOrDefault(item => (string)item.Content == CyraVelConfiguration.OposPrinterName) ?? PhysicalDeviceComboBox.Items[0];
+            if (SerialPortNameComboBox.Items.Contains(CyraVelConfiguration.PhysicalDeviceSerialPortName))
+                SerialPortNameComboBox.SelectedItem = CyraVelConfiguration.PhysicalDeviceSerialPortName;
+            ShowScanItemCheckbox.IsChecked = CyraVelConfiguration.ShowScannedItem;
         }
 
         /// <summary>
@@ -78,12 +83,15 @@ namespace CyraVel.Configuration.Management.Views
         /// </summary>
         public void UpdateConfiguration()
         {
+            // The tab fills its lists when it is first shown; until then it has nothing to save.
+            if (PhysicalDeviceComboBox.SelectedValue == null) return;
+
             // Both casts assume a selection; SelectedValue is null when the port list is empty,
             // giving a null port name.
-            ConfigurationView.PosPrinterName = (string)((ComboBoxItem)PhysicalDeviceComboBox.SelectedValue).Content;
-            ConfigurationView.SerialPortName = (string)SerialPortNameComboBox.SelectedValue;
+            CyraVelConfiguration.OposPrinterName = (string)((ComboBoxItem)PhysicalDeviceComboBox.SelectedValue).Content;
+            CyraVelConfiguration.PhysicalDeviceSerialPortName = (string)SerialPortNameComboBox.SelectedValue;
             // The cast throws if the checkbox is ever left in the indeterminate state.
-            ConfigurationView.ShowScanItemButton = (bool)ShowScanItemCheckbox.IsChecked;
+            CyraVelConfiguration.ShowScannedItem = (bool)ShowScanItemCheckbox.IsChecked;
         }
 
         private LinkedList<object> FindOposSerialPorts()

@@ -1,6 +1,9 @@
+using CyraVel.Activities.Configuration;
 using CyraVel.Configuration.Management.Views.Enums;
+using CyraVel.Configuration.Management.Views.EventArgs;
 using CyraVel.Configuration.Management.Views.Helpers;
 using CyraVel.Configuration.Views.Interfaces;
+using CyraVel.Data.RMS.Repositories;
 using System;
 using System.Windows;
 using System.Windows.Controls;
@@ -24,7 +27,14 @@ namespace CyraVel.Configuration.Management.Views
         public SettingsTabItem()
         {
             InitializeComponent();
-            _configView = new ConfigurationView();
+
+            EnableGiftCheckbox.IsChecked = CyraVelConfiguration.GiftCardsEnabled;
+            IndependentReturnsCheckbox.IsChecked = !CyraVelConfiguration.DependentOnly;
+            PromptOnScreenManualEntryCheckbox.IsChecked = CyraVelConfiguration.PromptOnscreenManualEntry;
+            IndependentReturnsCheckbox.IsEnabled = PromptOnScreenManualEntryCheckbox.IsEnabled = CyraVelConfiguration.GiftCardsEnabled;
+            EnableMerchantCheckbox.IsChecked = CyraVelConfiguration.EnableDualMerchant;
+            EnableOnScreenSigCaptureCheckbox.IsChecked = CyraVelConfiguration.EnableOnScreenSignatureCatpure;
+            TipLineTextBox.Text = CyraVelConfiguration.TipLine;
         }
 
         /// <summary>
@@ -48,7 +58,7 @@ namespace CyraVel.Configuration.Management.Views
             PromptOnScreenManualEntryCheckbox.IsEnabled = true;
             // Enabling gift cards unlocks the dependent options and notifies listeners with the
             // checkbox.
-            RaiseBooleanSettingChangedEvent(EnableGiftCheckbox, SettingChangedEventType.Gift);
+            RaiseBooleanSettingChangedEvent(EnableGiftCheckbox, SettingChangedEventType.GiftCardsEnabled);
         }
 
         /// <summary>
@@ -60,7 +70,7 @@ namespace CyraVel.Configuration.Management.Views
         {
             IndependentReturnsCheckbox.IsEnabled = false;
             PromptOnScreenManualEntryCheckbox.IsEnabled = false;
-            RaiseBooleanSettingChangedEvent(EnableGiftCheckbox, SettingChangedEventType.Gift);
+            RaiseBooleanSettingChangedEvent(EnableGiftCheckbox, SettingChangedEventType.GiftCardsEnabled);
         }
 
         /// <summary>
@@ -75,7 +85,7 @@ namespace CyraVel.Configuration.Management.Views
             if (EnableGiftCheckbox.IsChecked != null && IndependentReturnsCheckbox.IsChecked != null)
                 IndependentReturnsCheckbox.IsEnabled = EnableGiftCheckbox.IsChecked.Value;
 
-            RaiseBooleanSettingChangedEvent(IndependentReturnsCheckbox, SettingChangedEventType.Gift);
+            RaiseBooleanSettingChangedEvent(IndependentReturnsCheckbox, SettingChangedEventType.GiftCardsEnabled);
         }
 
         /// <summary>
@@ -88,7 +98,7 @@ namespace CyraVel.Configuration.Management.Views
             if (EnableGiftCheckbox.IsChecked != null && IndependentReturnsCheckbox.IsChecked != null)
                 IndependentReturnsCheckbox.IsEnabled = EnableGiftCheckbox.IsChecked.Value;
 
-            RaiseBooleanSettingChangedEvent(IndependentReturnsCheckbox, SettingChangedEventType.Gift);
+            RaiseBooleanSettingChangedEvent(IndependentReturnsCheckbox, SettingChangedEventType.GiftCardsEnabled);
         }
 
         /// <summary>
@@ -141,7 +151,7 @@ namespace CyraVel.Configuration.Management.Views
         /// <param name="e">Routed Event Argument</param>
         private void ConfigurationDeviceButton_Click(object sender, RoutedEventArgs e)
         {
-            // Both buttons store the result under the same "ConfigurationDevice.PassCode" key.
+            // Both buttons set the configuration password, which the settings file keeps as its hash.
             var selectionWindow = new ConfigurationPasswordView();
 
             selectionWindow.ShowDialog();
@@ -149,7 +159,7 @@ namespace CyraVel.Configuration.Management.Views
             // Password is null when the dialog was cancelled, so cancelling leaves the stored pass
             // code unchanged.
             if (selectionWindow.Password != null)
-                ConfigurationView.StoredSettings["ConfigurationDevice.PassCode"] = selectionWindow.Password;
+                CyraVelConfiguration.SetPassword(selectionWindow.Password);
         }
 
         /// <summary>
@@ -164,7 +174,7 @@ namespace CyraVel.Configuration.Management.Views
             selectionWindow.ShowDialog();
 
             if (selectionWindow.Password != null)
-                ConfigurationView.StoredSettings["ConfigurationDevice.PassCode"] = selectionWindow.Password;
+                CyraVelConfiguration.SetPassword(selectionWindow.Password);
         }
 
         /// <summary>
@@ -173,6 +183,14 @@ namespace CyraVel.Configuration.Management.Views
         /// <returns>True on Validate</returns>
         public bool ValidateInput()
         {
+            // The tip line is a line number, or empty for none.
+            int tipLine;
+            if (TipLineTextBox.Text.Length > 0 && !int.TryParse(TipLineTextBox.Text, out tipLine))
+            {
+                TipLineTextBox.Focus();
+                MessageBox.Show(Properties.Resources.TipLineInvalidInputWarningText);
+                return false;
+            }
             return true;
         }
 
@@ -181,9 +199,35 @@ namespace CyraVel.Configuration.Management.Views
         /// </summary>
         public void UpdateConfiguration()
         {
-            // Throws FormatException on empty or non-numeric text and OverflowException on values
-            // beyond Int32.
-            _configView.TipLine = int.Parse(TipLineTextBox.Text);
+            CyraVelConfiguration.GiftCardsEnabled = EnableGiftCheckbox.IsChecked == true;
+            CyraVelConfiguration.DependentOnly = IndependentReturnsCheckbox.IsChecked != true;
+            CyraVelConfiguration.PromptOnscreenManualEntry = PromptOnScreenManualEntryCheckbox.IsChecked == true;
+            CyraVelConfiguration.EnableDualMerchant = EnableMerchantCheckbox.IsChecked == true;
+            CyraVelConfiguration.EnableOnScreenSignatureCatpure = EnableOnScreenSigCaptureCheckbox.IsChecked == true;
+            CyraVelConfiguration.TipLine = TipLineTextBox.Text;
+
+            // The POS gets the gift card button while gift cards are enabled, and the tip item and
+            // the tips button once a tip line is set.
+            if (CyraVelConfiguration.GiftCardsEnabled)
+                CreateCustomButton(Properties.Resources.GiftCardButtonCaptionValue, Properties.Resources.GiftCardButtonCommandValue, Properties.Resources.GiftCardButtonDescriptionValue);
+
+            if (!string.IsNullOrEmpty(CyraVelConfiguration.TipLine))
+            {
+                new CreateTipItemActivity { ItemRepository = new ItemRepository() }.Execute();
+                CreateCustomButton(Properties.Resources.TipsButtonDescriptionValue, Properties.Resources.TipsCustomButtonCommandValue, Properties.Resources.TipsButtonDescriptionValue);
+            }
+        }
+
+        /// <summary>
+        /// Creates the POS custom button with the command, unless there is one already.
+        /// </summary>
+        internal static void CreateCustomButton(string caption, string command, string description)
+        {
+            var repository = new CustomButtonsRepository();
+            if (repository.ByCommand(command.ToLower()) != null)
+                return;
+
+            new CreateCustomButtonActivity { Caption = caption, Command = command, Description = description, CustomButtonsRepository = repository }.Execute();
         }
 
         private void GetDemoLicenseDate()
@@ -200,13 +244,13 @@ namespace CyraVel.Configuration.Management.Views
             // Does nothing when nobody is subscribed to the gift card event.
             if (GiftCardsEnabledChangedEvent == null) return;
 
-            var baseEventArgs = new BaseEventArgs(settingCheckBox);
-
             switch (settingChangedEventType)
             {
-                // Only the Gift type raises an event, with the configuration view as sender and
-                // the checkbox inside the arguments.
-                case SettingChangedEventType.Gift: GiftCardsEnabledChangedEvent(ConfigurationView, baseEventArgs); break;
+                // Only the gift type raises an event, with the configuration view as sender and
+                // whether gift cards are enabled inside the arguments.
+                case SettingChangedEventType.GiftCardsEnabled:
+                    GiftCardsEnabledChangedEvent(ConfigurationView, new BooleanSettingChangedEventArgs(EnableGiftCheckbox.IsChecked == true, settingChangedEventType));
+                    break;
             }
         }
 

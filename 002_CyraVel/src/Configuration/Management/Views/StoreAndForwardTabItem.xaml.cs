@@ -1,10 +1,10 @@
-using RetailHero.TrackSoftwareService.Model.ResponseModel;
-using CyraVel.Activities.Support.DTO.Configuration;
-using CyraVel.Activities.Support.DTO.Configuration.Host;
-using CyraVel.Configuration.Support;
+using CyraVel.Activities.Configuration;
+using CyraVel.Activities.Support.Enums.Configuration;
 using CyraVel.Configuration.Views.Interfaces;
-using CyraVel.TransactionControl.Host.Providers;
+using System;
 using System.Collections.Generic;
+using System.Globalization;
+using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 
@@ -17,16 +17,32 @@ namespace CyraVel.Configuration.Management.Views
     {
         #region Constructors  
         /// <summary>
-        /// This constructor leaves ConfigurationView null.
+        /// This constructor leaves ConfigurationView null; the window that hosts the tab sets it.
         /// </summary>
         public StoreAndForwardTabItem()
         {
             InitializeComponent();
+
+            StoreAndForwardActionComboBox.ItemsSource = LargeStoreAndForwardActionComboBox.ItemsSource = Enum.GetValues(typeof(StoreAndForwardBehavior));
+            StoreAndForwardDisableEnabledCheckBox.IsChecked = !CyraVelConfiguration.DisableStoreAndForward;
+            StoreAndForwardCaptureSigCheckBox.IsChecked = CyraVelConfiguration.CaptureSignatureSnF;
+            StoreAndForwardActionComboBox.SelectedItem = CyraVelConfiguration.StoreAndForwardAction;
+            EnableLargeStoreAndForwardCheckBox.IsChecked = CyraVelConfiguration.LargeSnFMinimum.HasValue;
+            LargeStoreAndForwardMinimumAmountTextBox.Text = CyraVelConfiguration.LargeSnFMinimum?.ToString(CultureInfo.CurrentCulture);
+            LargeStoreAndForwardActionComboBox.SelectedItem = CyraVelConfiguration.LargeSnFAction;
+            RetryCountUpDownControl.Text = CyraVelConfiguration.RetryCount.ToString(CultureInfo.CurrentCulture);
+            RequestTimeoutTextBox.Text = CyraVelConfiguration.RequestTimeoutMilliseconds.ToString(CultureInfo.CurrentCulture);
+            EnableStoreAndForwardBinValidationCheckBox.IsChecked = CyraVelConfiguration.EnableSnFBinValidation;
+            InvalidBinTextBox.Text = CyraVelConfiguration.InvalidSnFBin;
+            OfflineDatabasePathTextBox.Text = CyraVelConfiguration.OfflineDatabasePath;
+            EmailOfflineDeclineNotificationsCheckBox.IsChecked = CyraVelConfiguration.EmailNotifications;
+            StoreAndForwardAutoProcessCheckBox.IsChecked = GetAutoProcessEnabled();
+            SetControlStates();
         }
 
         public StoreAndForwardTabItem(ConfigurationView configurationView)
+            : this()
         {
-            InitializeComponent();
             ConfigurationView = configurationView;
         }
         #endregion
@@ -119,28 +135,93 @@ namespace CyraVel.Configuration.Management.Views
         #endregion
 
         #region Public Methods
+        /// <summary>
+        /// The offline rules are checked while store and forward is enabled.
+        /// </summary>
         public bool ValidateInput()
         {
-            return true;
+            if (StoreAndForwardDisableEnabledCheckBox.IsChecked != true)
+                return true;
+
+            decimal minimum;
+            int number;
+            string warning = null;
+            if (EnableLargeStoreAndForwardCheckBox.IsChecked == true && !decimal.TryParse(LargeStoreAndForwardMinimumAmountTextBox.Text, NumberStyles.Number, CultureInfo.CurrentCulture, out minimum))
+                warning = Properties.Resources.LargeSnFMinimumAmountInvalidWarningText;
+            else if (EnableLargeStoreAndForwardCheckBox.IsChecked == true && LargeStoreAndForwardActionComboBox.SelectedItem == null)
+                warning = Properties.Resources.SnFActionEmptyWarningText;
+            else if (!int.TryParse(RetryCountUpDownControl.Text, out number) || number < 0)
+                warning = Properties.Resources.InvalidSessionVariableValueWarningText;
+            else if (!int.TryParse(RequestTimeoutTextBox.Text, out number))
+                warning = Properties.Resources.RequestTimeoutNotANumberWarningText;
+            else if (number < 1000 || number > 120000)
+                warning = string.Format(Properties.Resources.RequestTimeoutOutOfRangeFormattedWarningText, 1000, 120000);
+            else if (EnableStoreAndForwardBinValidationCheckBox.IsChecked == true && string.IsNullOrWhiteSpace(InvalidBinTextBox.Text))
+                warning = Properties.Resources.InvalidBinEmptyWarningText;
+            else if (EnableStoreAndForwardBinValidationCheckBox.IsChecked == true && InvalidBinTextBox.Text.Split(',').Any(bin => !bin.Trim().All(char.IsDigit) || bin.Trim().Length == 0))
+                warning = Properties.Resources.InvalidBinInvalidNumberWarningText;
+            else if (string.IsNullOrWhiteSpace(OfflineDatabasePathTextBox.Text))
+                warning = Properties.Resources.OfflineDatabasePathEmptyWarningText;
+
+            if (warning == null)
+                return true;
+
+            MessageBox.Show(warning);
+            return false;
         }
+
         public void UpdateConfiguration()
         {
+            decimal minimum = 0m;
+            int number;
+            CyraVelConfiguration.DisableStoreAndForward = StoreAndForwardDisableEnabledCheckBox.IsChecked != true;
+            CyraVelConfiguration.CaptureSignatureSnF = StoreAndForwardCaptureSigCheckBox.IsChecked == true;
+            if (StoreAndForwardActionComboBox.SelectedItem != null)
+                CyraVelConfiguration.StoreAndForwardAction = (StoreAndForwardBehavior)StoreAndForwardActionComboBox.SelectedItem;
+            var large = EnableLargeStoreAndForwardCheckBox.IsChecked == true && decimal.TryParse(LargeStoreAndForwardMinimumAmountTextBox.Text, NumberStyles.Number, CultureInfo.CurrentCulture, out minimum);
+            CyraVelConfiguration.LargeSnFMinimum = large ? minimum : (decimal?)null;
+            CyraVelConfiguration.LargeSnFAction = large ? (StoreAndForwardBehavior?)LargeStoreAndForwardActionComboBox.SelectedItem : null;
+            if (int.TryParse(RetryCountUpDownControl.Text, out number))
+                CyraVelConfiguration.RetryCount = number;
+            if (int.TryParse(RequestTimeoutTextBox.Text, out number))
+                CyraVelConfiguration.RequestTimeoutMilliseconds = number;
+            CyraVelConfiguration.EnableSnFBinValidation = EnableStoreAndForwardBinValidationCheckBox.IsChecked == true;
+            CyraVelConfiguration.InvalidSnFBin = InvalidBinTextBox.Text;
+            CyraVelConfiguration.OfflineDatabasePath = OfflineDatabasePathTextBox.Text;
+            CyraVelConfiguration.EmailNotifications = EmailOfflineDeclineNotificationsCheckBox.IsChecked == true;
+            CyraVelConfiguration.AutoProcessStoreAndForward = StoreAndForwardAutoProcessCheckBox.IsChecked == true;
         }
         #endregion
 
         #region Private Methods
+        /// <summary>
+        /// The payments waiting in the store-and-forward queue.
+        /// </summary>
         private LinkedList<object> GetAvailableTenders()
         {
-            return null;
+            return new LinkedList<object>(new ConvertStoreAndForwardEntriesForDisplayActivity().Execute() ?? new object[0]);
         }
 
         private bool GetAutoProcessEnabled()
         {
-            return true;
+            return CyraVelConfiguration.AutoProcessStoreAndForward;
         }
 
+        /// <summary>
+        /// Sets which controls can be used from the loaded settings, and shows the waiting payments.
+        /// </summary>
         private void SetControlStates()
         {
+            var count = GetAvailableTenders().Count;
+            AvailableTendersTextBlock.Text = count == 0 ? Properties.Resources.OfflineTenderDisplayDefault : string.Format(Properties.Resources.OfflineTenderCountFormattedText, count);
+
+            EnableOfflineDecisioningCheckBox_Click(this, null);
+            StoreAndForwardActionComboBox.IsEnabled &= StoreAndForwardCaptureSigCheckBox.IsChecked == true;
+            LargeStoreAndForwardMinimumAmountTextBox.IsEnabled &= EnableLargeStoreAndForwardCheckBox.IsChecked == true;
+            LargeStoreAndForwardActionComboBox.IsEnabled &= EnableLargeStoreAndForwardCheckBox.IsChecked == true;
+            InvalidBinTextBox.IsEnabled &= EnableStoreAndForwardBinValidationCheckBox.IsChecked == true;
+            StoreAndForwardAutoProcessCheckBox.IsEnabled = RetryAuthorizationsButton.IsEnabled = StoreAndForwardDisableEnabledCheckBox.IsChecked == true;
+            AvailableTendersTextBlock.IsEnabled = StoreAndForwardDisableEnabledCheckBox.IsChecked == true && StoreAndForwardAutoProcessCheckBox.IsChecked == true;
         }
         #endregion
     }

@@ -22,15 +22,6 @@ namespace CyraVel.Activities.Support.Enums.Configuration
         HostPay = 3,
     }
 
-    /// <summary>
-    /// Same name as the enum in the views namespace with different members.
-    /// </summary>
-    public enum SettingChangedEventType
-    {
-        Unknown = 0,
-        PhoneIn = 1,
-    }
-
     public enum StoreAndForwardBehavior
     {
         /// <summary>

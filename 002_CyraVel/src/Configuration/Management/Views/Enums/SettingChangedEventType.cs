@@ -1,13 +1,14 @@
 namespace CyraVel.Configuration.Management.Views.Enums
 {
     /// <summary>
-    /// Another enum with this name but different members exists in the configuration enums
-    /// namespace; the using directives decide which one a file sees.
+    /// The kind of setting a settings tab reports as changed.
     /// </summary>
     public enum SettingChangedEventType
     {
         Unknown = 0,
         EbtEnabled = 1,
         GiftCardsEnabled = 2,
+        Merchant = 3,
+        OnScreenSigCapture = 4,
     }
 }

@@ -1,6 +1,5 @@
 using System;
 using CyraVel.Configuration.Management.Views.Enums;
-using CyraVel.Configuration.Support;
 
 namespace CyraVel.Configuration.Management.Views.EventArgs
 {

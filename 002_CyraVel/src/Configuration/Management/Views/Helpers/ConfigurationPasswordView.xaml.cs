@@ -55,6 +55,7 @@ namespace CyraVel.Configuration.Management.Views.Helpers
         {
             // Setting DialogResult on a window opened with ShowDialog also closes it; the caller
             // then reads Password.
+            if (!Validate()) return;
             DialogResult = true;
         }
 
@@ -66,9 +67,17 @@ namespace CyraVel.Configuration.Management.Views.Helpers
             OkButton.Focus();
         }
 
+        /// <summary>
+        /// The password must be entered, and the same twice.
+        /// </summary>
         private bool Validate()
         {
-            return true;
+            string warning = PasswordTextBox.Password.Length == 0 ? Properties.Resources.EmptyPasswordWarning
+                : PasswordTextBox.Password != ConfirmPasswordTextBox.Password ? Properties.Resources.ConfirmPasswordMatchWarning : null;
+            if (warning == null) return true;
+
+            MessageBox.Show(warning);
+            return false;
         }
 
         /// <summary>

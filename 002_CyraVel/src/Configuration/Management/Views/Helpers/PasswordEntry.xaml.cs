@@ -36,6 +36,7 @@ namespace CyraVel.Configuration.Management.Views.Helpers
         {
             // Setting DialogResult closes the window when it was opened with ShowDialog and
             // reports acceptance to the caller.
+            if (!Validate()) return;
             DialogResult = true;
         }
 
@@ -57,7 +58,18 @@ namespace CyraVel.Configuration.Management.Views.Helpers
         /// <returns>True on Validate</returns>
         private bool Validate()
         {
-            return true;
+            if (PasswordTextBox.Password.Length > 0) return true;
+
+            MessageBox.Show(Properties.Resources.EmptyPasswordWarning);
+            return false;
+        }
+
+        /// <summary>
+        /// The password entered, or null unless the dialog was accepted.
+        /// </summary>
+        public string Password
+        {
+            get { return DialogResult == true ? PasswordTextBox.Password : null; }
         }
     }
 }

@@ -2,7 +2,6 @@ using CyraVel.Configuration.Management.Views.ViewModel;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
-using CyraVel.Activities.Support.Keyboard;
 
 namespace CyraVel.Configuration.Management.Views.View
 {
@@ -35,12 +34,12 @@ namespace CyraVel.Configuration.Management.Views.View
         }
 
         /// <summary>
-        /// Uses the shared keyboard helper, so digit filtering rules live in one place for this
-        /// window.
+        /// Rejects any text chunk containing a character outside 0-9.
         /// </summary>
         private void DigitsOnlyTextBox(object sender, TextCompositionEventArgs args)
         {
-            OnScreenKeyboardBase.DigitsOnlyTextBox(sender, args);
+            var regex = new System.Text.RegularExpressions.Regex("[^0-9]+");
+            args.Handled = regex.IsMatch(args.Text);
         }
     }
 }

@@ -2,7 +2,6 @@ using System.Windows;
 using System.Windows.Input;
 using CyraVel.Configuration.Management.Views.ViewModel;
 using System.Windows.Controls;
-using CyraVel.Activities.Support.Keyboard;
 
 namespace CyraVel.Configuration.Management.Views.View
 {
@@ -36,11 +35,12 @@ namespace CyraVel.Configuration.Management.Views.View
         }
 
         /// <summary>
-        /// Digit filtering is delegated to the shared keyboard helper.
+        /// Rejects any text chunk containing a character outside 0-9.
         /// </summary>
         private void DigitsOnlyTextBox(object sender, TextCompositionEventArgs args)
         {
-            OnScreenKeyboardBase.DigitsOnlyTextBox(sender, args);
+            var regex = new System.Text.RegularExpressions.Regex("[^0-9]+");
+            args.Handled = regex.IsMatch(args.Text);
         }
     }
 }
