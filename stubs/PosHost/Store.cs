@@ -111,7 +111,7 @@ namespace PosHost
             {
                 foreach (var tender in CyraVelConfiguration.Tenders)
                 {
-                    Repository.Execute(connection, "INSERT INTO Tender (Description, AdditionalDetailType) VALUES (@name, @type)", new { name = tender.Name, type = (int)tender.Type });
+                    Repository.Execute(connection, "INSERT INTO Tender (Description, AdditionalDetailType, Method) VALUES (@name, @type, 'LC')", new { name = tender.Name, type = (int)tender.Type });
                 }
                 Repository.Execute(connection, "INSERT INTO Batch (BatchNumber, RegisterID) VALUES (1, 1)", null);
                 Repository.Execute(connection, "INSERT INTO TenderTotals (BatchNumber, TenderID) SELECT 1, TenderId FROM Tender", null);

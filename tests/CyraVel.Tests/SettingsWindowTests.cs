@@ -7,6 +7,7 @@ using CyraVel.Configuration;
 using CyraVel.Data.Enums;
 using CyraVel.Data.RMS.Models;
 using CyraVel.Data.RMS.Repositories;
+using CyraVel.DataAccess;
 using Xunit;
 
 namespace CyraVel.Tests
@@ -21,8 +22,13 @@ namespace CyraVel.Tests
         public void TenderMappedToACardGroup_ReadBackFromTheSettingsFileAndDatabase_TheTenderChecksFindIt()
         {
             // As the Tenders tab saves a new tender: its row in the store database, then its
-            // settings; and an edited one through the save tender activity.
+            // settings; and an edited one through the save tender activity. The sample's own
+            // tender rows make way for these.
             CyraVelConfiguration.Tenders.Clear();
+            using (var connection = Repository.OpenConnection())
+            {
+                Repository.Execute(connection, "DELETE FROM Tender", null);
+            }
             new TenderEntity { Description = "GiftCertificate", Code = "GC", Method = "LC" }.Save();
             CyraVelActivityCache.Update();
             var tender = new Tender { Description = "PA501", Code = "PA", Type = TenderType.StoreAccount, Method = "LC", Name = "PA501", CardGroup = "VISA,MC" };
