@@ -105,8 +105,10 @@ namespace RetailHero.POS.Core.Shared.Contracts.Models
         public bool IsReentry { get; set; }
         public bool IsVoidTransaction => TransactionType == TransactionType.Void;
         public bool IsRefundTransaction => TransactionType == TransactionType.Return;
-        public bool IsSalesTransaction => TransactionType == TransactionType.Sale;
-        public bool IsAmountTendered => TenderEntryCollection.Sum(t => t.Amount) >= TransactionTotal;
+        /// <summary>A sale with items rung up; an empty transaction is none.</summary>
+        public bool IsSalesTransaction => TransactionType == TransactionType.Sale && Items.Count > 0;
+        /// <summary>Tenders entered that cover the total.</summary>
+        public bool IsAmountTendered => TenderEntryCollection.Count > 0 && TenderEntryCollection.Sum(t => t.Amount) >= TransactionTotal;
         public long OriginalTransactionId { get; set; }
         public decimal TransactionTotal { get; set; }
         public decimal RewardAmount { get; set; }

@@ -126,7 +126,8 @@ namespace CyraVel.Activities.Support
 
         /// <summary>
         /// Tender point: the transaction's card tenders become payment requests on their configured
-        /// tenders and run through their processors; the outcome is also left for the receipt hook.
+        /// tenders, and its gift card items gift card requests, and they run through their
+        /// processors; the outcome is also left for the receipt hook.
         /// </summary>
         public EftHandlerResult TenderTransaction(ITransaction transaction)
         {
@@ -147,6 +148,12 @@ namespace CyraVel.Activities.Support
                 {
                     eftRequests.AddLast(eftRequest);
                 }
+            }
+
+            // The sale's gift card items are issued, activated or reloaded after its payments.
+            foreach (var giftRequest in new Eft.Requests.Helpers.DetermineGiftActionActivity { Transaction = transaction }.Execute() ?? new LinkedList<EftRequest>())
+            {
+                eftRequests.AddLast(giftRequest);
             }
 
             return new EftTransactionHandlerActivity

@@ -5,6 +5,7 @@ using CyraVel.Activities.Support;
 using CyraVel.Activities.Support.DTO.Eft;
 using CyraVel.Activities.Support.Enums;
 using CyraVel.Data.Enums;
+using CyraVel.Activities.Eft.Fenrodex.Handlers;
 using CyraVel.Activities.Eft.EdgeLink.Handlers;
 using CyraVel.Activities.Eft.HostPay;
 
@@ -18,6 +19,7 @@ namespace CyraVel.Activities.Eft.Processors
         /// </summary>
         static Dictionary<PaymentProcessorType, Func<EftRequest, IEftResultActivity>> _Processors = new Dictionary<PaymentProcessorType, Func<EftRequest, IEftResultActivity>>
         {
+            {  PaymentProcessorType.Fenrodex, x => new HandleFenrodexRequestActivity { EftRequest = x } },
             {  PaymentProcessorType.EdgeLinkPC, x => IsPinPadSale(x) ? (IEftResultActivity)new HandleEdgeLinkRequestWithCardInteractionActivity { EftRequest = x } : new HandleEdgeLinkRequestWithoutCardInteractionActivity { EftRequest = x } },
             {  PaymentProcessorType.HostPay, x => new HandleHostPayRequestsActivity { EftRequest = x } },
             {  PaymentProcessorType.Unknown, x => new DefaultProcessorHandlerActivity { EftRequest = x } },

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Linq;
 using System.Data.SqlClient;
 using CyraVel.DataAccess;
@@ -36,6 +37,27 @@ namespace CyraVel.Data.RMS.Repositories
                 return new CyraVelConfigurationEntity(cyraVelConfigurationData);
             else
                 return null;
+        }
+
+        /// <summary>
+        /// The next gift order id, kept as the value of the BaseFenrodexOrderId row; 1 while there
+        /// is no such row.
+        /// </summary>
+        public long GetNextOrderId()
+        {
+            var row = ByType(CyraVelConfigurationType.BaseFenrodexOrderId);
+            return row == null ? 1 : long.Parse(row.Value, CultureInfo.InvariantCulture);
+        }
+
+        /// <summary>
+        /// Keeps the next gift order id in the BaseFenrodexOrderId row, which is made when missing.
+        /// </summary>
+        public void UpdateNextOrderId(long nextOrderId)
+        {
+            var row = ByType(CyraVelConfigurationType.BaseFenrodexOrderId)
+                ?? new CyraVelConfigurationEntity { Name = CyraVelConfigurationType.BaseFenrodexOrderId.ToString(), Type = CyraVelConfigurationType.BaseFenrodexOrderId };
+            row.Value = nextOrderId.ToString(CultureInfo.InvariantCulture);
+            row.Save();
         }
 
 		/// <summary>

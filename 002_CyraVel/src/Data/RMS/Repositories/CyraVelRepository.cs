@@ -54,6 +54,14 @@ namespace CyraVel.Data.RMS.Repositories
         }
 
         /// <summary>
+        /// The prefix of this register's gift order ids: its terminal id from the configuration.
+        /// </summary>
+        public string GetOrderIdPrefix()
+        {
+            return ConfigurationDataService.Default.GetCyraVelConfiguration().TerminalID;
+        }
+
+        /// <summary>
         /// Only rows with Actioncode 1 are matched.
         /// </summary>
         public CyraVelEntity ByOrderId(int orderId)

@@ -27,6 +27,8 @@ namespace CyraVel.Data.RMS.Repositories
     public interface ICyraVelConfigurationRepository : IRepositoryBase<CyraVelConfigurationEntity>
     {
         CyraVelConfigurationEntity ByType(CyraVelConfigurationType cyraVelConfigurationType);
+        long GetNextOrderId();
+        void UpdateNextOrderId(long nextOrderId);
     }
 
     public interface ICyraVelRepository : IRepositoryBase<CyraVelEntity>
@@ -34,6 +36,7 @@ namespace CyraVel.Data.RMS.Repositories
         int MaxOrderId();
         string ServiceCall();
         string ServiceCall(string name);
+        string GetOrderIdPrefix();
         CyraVelEntity ByOrderId(int orderId);
         CyraVelEntity ByRmsTenderEntryIdAndRequestType(Guid rmsTenderEntryId, RequestType requestType, string lastFour);
         CyraVelEntity ByRmsTenderEntryId(Guid rmsTenderEntryId);

@@ -1,7 +1,8 @@
+using System.Linq;
 using RetailHero.POS.Core.Shared.Contracts.Models;
 
 using CyraVel.Activities.Support;
-using CyraVel.Activities.Messaging;
+using CyraVel.Configuration;
 
 namespace CyraVel.Activities.DeviceInteraction.OPOS.Helpers
 {
@@ -22,10 +23,15 @@ namespace CyraVel.Activities.DeviceInteraction.OPOS.Helpers
 
         public ITransaction Transaction { get; set; }
 
+        /// <summary>
+        /// The printer the register's receipt printer is assigned to, or the OPOS printer of the
+        /// settings, must be found through POS for .NET.
+        /// </summary>
         private bool IsReceiptPrinterAvailable(IRegister register)
         {
-            // Always reports available, so Execute never returns the error text.
-            return true;
+            var receiptPrinter = register.Devices.Values.FirstOrDefault(device => device.Name == "Receipt Printer" && !device.AssignmentDetails.IsEmpty);
+            var printerName = receiptPrinter != null ? (string)receiptPrinter.AssignmentDetails : CyraVelConfiguration.OposPrinterName;
+            return new OPOSPrintChit(printerName).OPOSPrinterFound();
         }
     }
 }

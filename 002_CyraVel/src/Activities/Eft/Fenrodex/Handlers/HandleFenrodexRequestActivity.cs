@@ -1,10 +1,13 @@
+using System.Net;
+using System.Text.RegularExpressions;
+using CyraVel.Activities.Eft.Fenrodex.Processors;
+using CyraVel.Activities.Eft.Fenrodex.Processors.Helpers;
 using CyraVel.Activities.Support;
 using CyraVel.Activities.Support.DTO.Eft;
 using CyraVel.Activities.Support.DTO.Eft.Fenrodex;
-using CyraVel.Activities.Support.Extensions;
-using CyraVel.Activities.Support.Fenrodex;
-using CyraVel.Activities.Views;
-using CyraVel.Data.Other;
+using CyraVel.Activities.Support.Enums.Eft;
+using CyraVel.Activities.Support.Enums.Eft.Fenrodex;
+using CyraVel.Data.Enums;
 
 namespace CyraVel.Activities.Eft.Fenrodex.Handlers
 {
@@ -30,7 +33,13 @@ namespace CyraVel.Activities.Eft.Fenrodex.Handlers
         /// <returns>An fenrodex result activity</returns>
         public EftResult Execute()
         {
-            return null;
+            // The gift action of the request's payment type runs with its failures caught, and the
+            // cashier is told how it ended, in the service's words.
+            var fenrodexResult = new CaptureExceptionActivity { FenrodexActivity = FenrodexActivityFactory.Create(EftRequest) }.Execute();
+            fenrodexResult.ResponseCodeText = ExtractMessageFromResponseHtml(fenrodexResult.ResponseCodeText);
+            new NotifyCashierOfGiftCardResultActivity { EftRequest = EftRequest, FenrodexResult = fenrodexResult }.Execute();
+
+            return BuildEftResult(fenrodexResult);
         }
 
         /// <summary>
@@ -39,7 +48,31 @@ namespace CyraVel.Activities.Eft.Fenrodex.Handlers
         /// </summary>
         private EftResult BuildEftResult(FenrodexResult fenrodexResult)
         {
-            return null;
+            var eftResult = new EftResult
+            {
+                RequestLookupId = EftRequest.LookupId,
+                TenderedAmount = EftRequest.TenderedAmount,
+                ApprovedAmount = fenrodexResult.ApprovedAmount,
+                RemainingBalance = fenrodexResult.RemainingBalance,
+                ReferenceId = fenrodexResult.ReferenceId,
+                ResponseText = fenrodexResult.ResponseCodeText,
+                CardAccountNumber = fenrodexResult.CardData?.AccountLastFour,
+                TransactionEntrykey = fenrodexResult.TransactionEntryKey,
+                TransactionEntryGuid = fenrodexResult.TransactionEntryEntryGuid,
+                Status = EftResultStatus.Stop
+            };
+
+            if (fenrodexResult.ResponseStatus == FenrodexResponseStatus.Approved)
+            {
+                // A redemption the card covers only in part is a part approval; the rest of the
+                // sale is left to the other tenders.
+                eftResult.Status = EftRequest.PaymentType == PaymentType.GiftRedeem && fenrodexResult.ApprovedAmount < EftRequest.TenderedAmount
+                    ? EftResultStatus.Partial
+                    : EftResultStatus.OK;
+                eftResult.CardReceipt = new FenrodexReceiptBuilderActivity { FenrodexResult = fenrodexResult, AccountLastFour = fenrodexResult.CardData?.AccountLastFour }.Execute();
+            }
+
+            return eftResult;
         }
 
         /// <summary>
@@ -48,7 +81,16 @@ namespace CyraVel.Activities.Eft.Fenrodex.Handlers
         /// </summary>
         private string ExtractMessageFromResponseHtml(string responseContent)
         {
-            return null;
+            if (responseContent == null || !responseContent.Contains("<"))
+            {
+                return responseContent;
+            }
+
+            // The page's head (its title) is not part of the message; the tags of the rest go and
+            // its white space is collapsed.
+            var text = Regex.Replace(responseContent, @"<head[\s\S]*?</head>|<script[\s\S]*?</script>|<style[\s\S]*?</style>", " ", RegexOptions.IgnoreCase);
+            text = Regex.Replace(text, "<[^>]*>", " ");
+            return Regex.Replace(WebUtility.HtmlDecode(text), @"\s+", " ").Trim();
         }
 
         #endregion

@@ -3,8 +3,7 @@ using System.Collections.Generic;
 
 using CyraVel.Activities.Support;
 using CyraVel.Activities.Support.DTO.Eft;
-using CyraVel.Activities.Eft.Fenrodex.Processors.Helpers;
-using CyraVel.Activities.Eft.Fenrodex.Processors;
+using CyraVel.Activities.Eft.Fenrodex.Processors.Actions;
 using CyraVel.Data.Enums;
 
 namespace CyraVel.Activities.Eft.Fenrodex.Processors
@@ -18,12 +17,14 @@ namespace CyraVel.Activities.Eft.Fenrodex.Processors
         /// </summary>
         static Dictionary<PaymentType, Func<EftRequest, IFenrodexActivity>> _PaymentTypesMap = new Dictionary<PaymentType, Func<EftRequest, IFenrodexActivity>>
         {
-            { PaymentType.GiftCardIssue, x => new IssueGiftCardActivity() { EftRequest = x } },
-            { PaymentType.GiftCardReIssue, x => new ReissueGiftCardActivity() { EftRequest = x } },
-            { PaymentType.GiftCardTender, x => new GiftCardTenderActivity() { EftRequest = x } },
-            { PaymentType.GiftCardRefund, x => new RefundGiftCardActivity() { EftRequest = x } },
-            { PaymentType.GiftCardAddValue, x => new AddValueToGiftCardActivity() { EftRequest = x } },
-            { PaymentType.GiftCardBalanceInquiry, x => new GiftCardBalanceInquireActivity() { EftRequest = x } }
+            { PaymentType.GiftIssue, x => new GiftIssueActivity() { EftRequest = x } },
+            { PaymentType.GiftActivate, x => new GiftActivateActivity() { EftRequest = x } },
+            { PaymentType.GiftRedeem, x => new GiftRedeemActivity() { EftRequest = x } },
+            { PaymentType.GiftReturn, x => new GiftReturnActivity() { EftRequest = x } },
+            { PaymentType.GiftReload, x => new GiftReLoadActivity() { EftRequest = x } },
+            { PaymentType.GiftCashOut, x => new GiftCashOutActivity() { EftRequest = x } },
+            { PaymentType.BalanceCheck, x => new GiftBalanceQueryActivity() { EftRequest = x } },
+            { PaymentType.Unknown, x => new DefaultFenrodexActivity() }
         };
 
         /// <summary>

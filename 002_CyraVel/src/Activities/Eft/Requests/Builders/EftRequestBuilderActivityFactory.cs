@@ -29,7 +29,9 @@ namespace CyraVel.Activities.Eft.Requests.Builders
                     request => new SaleRequestBuilderActivity { EftRequest = request, TenderEntryRepository = new TenderEntryRepository() }
                 },
                 {PaymentType.EbtSnap, request => new SaleRequestBuilderActivity { EftRequest = request, TenderEntryRepository = new TenderEntryRepository() }},
-                {PaymentType.EbtCash, request => new SaleRequestBuilderActivity { EftRequest = request, TenderEntryRepository = new TenderEntryRepository() }}
+                {PaymentType.EbtCash, request => new SaleRequestBuilderActivity { EftRequest = request, TenderEntryRepository = new TenderEntryRepository() }},
+                {PaymentType.GiftRedeem, request => new GiftRedeemBuilderActivity { EftRequest = request }},
+                {PaymentType.GiftReturn, request => new GiftReturnBuilderActivity { EftRequest = request }}
             };
 
         /// <summary>

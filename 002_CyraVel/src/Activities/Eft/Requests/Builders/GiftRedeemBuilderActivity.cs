@@ -1,10 +1,9 @@
+using System.Globalization;
 using CyraVel.Activities.Common.BuildTender;
-using CyraVel.Activities.Common.Helper;
 using CyraVel.Activities.Common.PaymentSpecific;
+using CyraVel.Activities.Properties;
 using CyraVel.Activities.Support;
 using CyraVel.Activities.Support.DTO.Eft;
-using CyraVel.ApplicationContext;
-using CyraVel.Audit;
 using CyraVel.Data.Enums;
 
 namespace CyraVel.Activities.Eft.Requests.Builders
@@ -22,14 +21,13 @@ namespace CyraVel.Activities.Eft.Requests.Builders
             // so the card is charged only what is still owed. Example: total 50, reward 0,
             // committed 30, card amount 40 gives voidable 70, change 20, charge 20.
             var changeToGiveBackToCustomer = voidableBalance - EftRequest.Transaction.TransactionTotal;
-            // Both branches come to transaction total minus reward minus committed tender. When
-            // tenders fall short, the charge is that remaining amount, which is no more than the
-            // requested card amount.
+            // The first branch comes to transaction total minus reward minus committed tender. When
+            // tenders fall short, the card is charged the whole requested amount.
             var amountToChargeCard = changeToGiveBackToCustomer > 0
                                          ? transAmount - changeToGiveBackToCustomer
-                                         : transAmount - (EftRequest.Transaction.TransactionTotal - voidableBalance);
+                                         : transAmount;
 
-            ((IAmountFinisherActivity)(new GiftCardSaleAmountFinisherActivity(EftRequest.PaymentType == PaymentType.Sale))).ExecuteNonBlocking(amountToChargeCard, EftRequest.RequestedAmounts);
+            ((IAmountFinisherActivity)(new GiftCardSaleAmountFinisherActivity(EftRequest.PaymentType == PaymentType.GiftRedeem))).ExecuteNonBlocking(amountToChargeCard, EftRequest.RequestedAmounts);
 
             #region Apply RMSTenderDetails_2.3
 
@@ -45,9 +43,7 @@ namespace CyraVel.Activities.Eft.Requests.Builders
             // both have run.
             new VoidPaymentMediaBalanceHandler { EftRequest = EftRequest }.ExecuteNonBlocking();
 
-            LogHelper.Log(GetType().Name, EftRequest.McrLanguage[McrLanguageIds.GiftCardRemainingBalance],
-              EftRequest.RewardBalance, Environment.EventLogDeviceId, LogEventType.Kernel,
-              EftRequest.Transaction.StoreNumberAsInt);
+            Log.LogDebugMessage(GetType().Name, string.Format(CultureInfo.InvariantCulture, Resources.RemaingBalanceReceiptText, EftRequest.RewardBalance));
 
             return EftRequest;
         }

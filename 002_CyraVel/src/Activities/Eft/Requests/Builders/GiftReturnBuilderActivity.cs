@@ -1,10 +1,9 @@
+using System.Globalization;
 using CyraVel.Activities.Common.BuildTender;
-using CyraVel.Activities.Common.Helper;
 using CyraVel.Activities.Common.PaymentSpecific;
+using CyraVel.Activities.Properties;
 using CyraVel.Activities.Support;
 using CyraVel.Activities.Support.DTO.Eft;
-using CyraVel.ApplicationContext;
-using CyraVel.Audit;
 using CyraVel.Data.Enums;
 
 namespace CyraVel.Activities.Eft.Requests.Builders
@@ -39,9 +38,7 @@ namespace CyraVel.Activities.Eft.Requests.Builders
 
             // Logs the gift card remaining balance with the reward balance, read after the
             // finalizer and balance handler have run.
-            LogHelper.Log(GetType().Name, EftRequest.McrLanguage[McrLanguageIds.GiftCardRemainingBalance],
-              EftRequest.RewardBalance, Environment.EventLogDeviceId, LogEventType.Kernel,
-              EftRequest.Transaction.StoreNumberAsInt);
+            Log.LogDebugMessage(GetType().Name, string.Format(CultureInfo.InvariantCulture, Resources.RemaingBalanceReceiptText, EftRequest.RewardBalance));
 
             return EftRequest;
         }

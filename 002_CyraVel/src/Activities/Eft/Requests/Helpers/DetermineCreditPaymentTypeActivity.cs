@@ -2,9 +2,7 @@ using RetailHero.POS.Core.Shared.Contracts.Models;
 using RetailHero.POS.Core.Shared.Enumerations;
 using CyraVel.Activities.Support;
 using CyraVel.Activities.Support.DTO.Eft;
-using CyraVel.Data;
 using System.Collections.ObjectModel;
-using System.Runtime.CompilerServices;
 
 namespace CyraVel.Activities.Eft.Requests.Helpers
 {
@@ -33,20 +31,19 @@ namespace CyraVel.Activities.Eft.Requests.Helpers
         public RecallType RecallType { get; set; }
 
         /// <summary>
-        /// Returns CreditCard only when the request is flagged as an EFT transaction and its
-        /// request type is Credit. Any null link in that chain yields the enum's default value
-        /// instead.
+        /// Returns Sale only when the request is flagged as an EFT transaction and its request
+        /// type is a credit Sale. A null request yields the enum's default value instead.
         /// </summary>
         public CyraVel.Data.Enums.PaymentType Execute()
         {
             Data.Enums.PaymentType response = default(Data.Enums.PaymentType);
 
-            // Each nested object is null-checked before use, so a partly built request falls
-            // through to the default rather than throwing.
-            if (EftRequest != null && EftRequest.IsEftTransaction != null && EftRequest.IsEftTransaction.IsEftTransaction == true 
-                && EftRequest.RequestType != null && EftRequest.RequestType.RequestType == Data.Enums.RequestType.Credit)
+            // The request is null-checked before use, so a missing one falls through to the
+            // default rather than throwing.
+            if (EftRequest != null && EftRequest.IsEftTransaction
+                && EftRequest.RequestType == Data.Enums.RequestType.Sale)
             {
-                response = Data.Enums.PaymentType.CreditCard;
+                response = Data.Enums.PaymentType.Sale;
             }
 
             return response;

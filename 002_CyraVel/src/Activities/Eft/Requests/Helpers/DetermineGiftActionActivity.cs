@@ -3,11 +3,10 @@ using CyraVel.Activities.Support;
 using CyraVel.Activities.Support.DTO.Configuration;
 using CyraVel.Activities.Support.DTO.Eft;
 using CyraVel.Activities.Support.Enums.Configuration;
-using CyraVel.Data;
+using CyraVel.Configuration;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Runtime.CompilerServices;
 
 namespace CyraVel.Activities.Eft.Requests.Helpers
 {
@@ -38,7 +37,7 @@ namespace CyraVel.Activities.Eft.Requests.Helpers
         public LinkedList<EftRequest> Execute()
         {
             // Create a dictionary that will let us look up gift cards by sku
-            giftCardActivationRedemption = Configuration.GiftCards.ToDictionary(e => e.ItemLookupCode, e => e);
+            giftCardActivationRedemption = CyraVelConfiguration.GiftCards.ToDictionary(e => e.ItemLookupCode, e => e);
 
             // Make sure we have gift cards on the transaction.
             if (Transaction.Lines.FirstOrDefault(e => giftCardActivationRedemption.ContainsKey(e.ItemID)) != null)
@@ -51,7 +50,11 @@ namespace CyraVel.Activities.Eft.Requests.Helpers
                         .Any(x => x.ItemID == e.Value.ItemLookupCode))
                         .Select(e => e.Value).Select(x => new EftRequest
                             {
-                                GiftCard = x, EndorsementRequest = new EndorsementRequest()
+                                GiftCard = x, EndorsementRequest = new EndorsementRequest(),
+                                Transaction = Transaction, IsEftTransaction = true,
+                                PaymentProcessorType = Data.Enums.PaymentProcessorType.Fenrodex,
+                                TenderType = Data.Enums.TenderType.GiftCard, TenderName = x.Description,
+                                LookupId = Guid.NewGuid(), InvoiceNumber = Transaction.TransactionNumber.ToString()
                             }));
 
                 // Iterate through each gift card item for each gift card.
@@ -62,13 +65,6 @@ namespace CyraVel.Activities.Eft.Requests.Helpers
                     if (giftCardsRequest.EndorsementRequest == null)
                     {
                         giftCardsRequest.EndorsementRequest = new EndorsementRequest();
-                    }
-
-                    // RequestType is not set by the constructor above, so this always creates it
-                    // before the fields below are written.
-                    if (giftCardsRequest.RequestType == null)
-                    {
-                        giftCardsRequest.RequestType = new RequestType();
                     }
 
                     // The amount is a sum of line quantities, not prices. For example, lines of 2
@@ -113,7 +109,7 @@ namespace CyraVel.Activities.Eft.Requests.Helpers
                             // for reversal, so the stored amount is always non-negative.
                             requestAmount = Math.Abs(requestAmount);
                             // Because the amount is made positive first, GetGiftPaymentType sees a
-                            // positive value and returns ActivationActivation, not VoidReversal.
+                            // positive value and returns GiftActivate, not ReverseGift.
                             giftCardsRequest.EndorsementRequest.IsReversalRequired = true;
                         }
                     }
@@ -129,13 +125,14 @@ namespace CyraVel.Activities.Eft.Requests.Helpers
                     }
 
                     // Determine the payment type.
-                    giftCardsRequest.RequestType.PaymentType = GetGiftPaymentType(kvp, requestAmount);
+                    giftCardsRequest.PaymentType = GetGiftPaymentType(kvp, requestAmount);
 
                     // Determine the type of request.
-                    giftCardsRequest.RequestType.RequestType = GetGiftRequestType(kvp);
+                    giftCardsRequest.RequestType = GetGiftRequestType(kvp);
 
                     // Determine the amount of the transaction (Absolute value).
-                    giftCardsRequest.RequestType.RequestAmount = requestAmount;
+                    giftCardsRequest.TenderedAmount = (decimal)requestAmount;
+                    giftCardsRequest.RequestedAmounts[Common.BuildTender.RequestedAmountType.TransactionAmount] = (decimal)requestAmount;
                 }
             }
 
@@ -155,22 +152,15 @@ namespace CyraVel.Activities.Eft.Requests.Helpers
             // lines.
             EftRequest newEftRequest = new EftRequest
             {
-                RequestType = new RequestType
-                {
-                    RequestAmount = transactionItem.Quantity,
-                    PaymentType = GetGiftPaymentType(GiftCardType.Voucher, transactionItem.Quantity),
-                    RequestType = GetGiftRequestType(GiftCardType.Voucher),
-                    ProcessorType = Data.Enums.PaymentProcessorType.ProcessorGiftCertificate,
-                    Reference = OrderNumberGenerator.GetNewOrderNumber(),
-                    Tender = Transaction.TenderLines.First(),
-                    ManualEntry = false
-                },
+                TenderedAmount = (decimal)transactionItem.Quantity,
+                PaymentType = GetGiftPaymentType(GiftCardType.Voucher, transactionItem.Quantity),
+                RequestType = GetGiftRequestType(GiftCardType.Voucher),
+                PaymentProcessorType = Data.Enums.PaymentProcessorType.Fenrodex,
+                OrderId = OrderNumberGenerator.GetNewOrderNumber(),
+                Tender = Transaction.TenderLines.First(),
+                PaymentMethod = Common.BuildTender.PaymentMethod.Swiped,
                 Transaction = Transaction,
-                IsEftTransaction = new IsEftTransaction
-                {
-                    IsEftTransaction = true,
-                    ProcessorType = Data.Enums.PaymentProcessorType.ProcessorGiftCertificate,
-                },
+                IsEftTransaction = true,
                 EndorsementRequest = new EndorsementRequest
                 {
                     IsReversalRequired = false
@@ -178,8 +168,8 @@ namespace CyraVel.Activities.Eft.Requests.Helpers
             };
 
             // The tender built above is handed to the sync activity, and its result replaces it.
-            SyncRmsTenderPostConversionActivity syncTenderActivity = new SyncRmsTenderPostConversionActivity { Tender = newEftRequest.RequestType.Tender, EftRequest = newEftRequest };
-            newEftRequest.RequestType.Tender = syncTenderActivity.Execute();
+            SyncRmsTenderPostConversionActivity syncTenderActivity = new SyncRmsTenderPostConversionActivity { Tender = newEftRequest.Tender, EftRequest = newEftRequest };
+            newEftRequest.Tender = syncTenderActivity.Execute();
 
             // Appends to the shared list, which must already exist from Execute.
             giftCardsOnTransaction.AddLast(newEftRequest);
@@ -195,30 +185,23 @@ namespace CyraVel.Activities.Eft.Requests.Helpers
             // This builds the same voucher request as AddGiftCardReturnRequest.
             EftRequest newEftRequest = new EftRequest
             {
-                RequestType = new RequestType
-                {
-                    RequestAmount = transactionItem.Quantity,
-                    PaymentType = GetGiftPaymentType(GiftCardType.Voucher, transactionItem.Quantity),
-                    RequestType = GetGiftRequestType(GiftCardType.Voucher),
-                    ProcessorType = Data.Enums.PaymentProcessorType.ProcessorGiftCertificate,
-                    Reference = OrderNumberGenerator.GetNewOrderNumber(),
-                    Tender = Transaction.TenderLines.First(),
-                    ManualEntry = false
-                },
+                TenderedAmount = (decimal)transactionItem.Quantity,
+                PaymentType = GetGiftPaymentType(GiftCardType.Voucher, transactionItem.Quantity),
+                RequestType = GetGiftRequestType(GiftCardType.Voucher),
+                PaymentProcessorType = Data.Enums.PaymentProcessorType.Fenrodex,
+                OrderId = OrderNumberGenerator.GetNewOrderNumber(),
+                Tender = Transaction.TenderLines.First(),
+                PaymentMethod = Common.BuildTender.PaymentMethod.Swiped,
                 Transaction = Transaction,
-                IsEftTransaction = new IsEftTransaction
-                {
-                    IsEftTransaction = true,
-                    ProcessorType = Data.Enums.PaymentProcessorType.ProcessorGiftCertificate,
-                },
+                IsEftTransaction = true,
                 EndorsementRequest = new EndorsementRequest
                 {
                     IsReversalRequired = false
                 }
             };
 
-            SyncRmsTenderPostConversionActivity syncTenderActivity = new SyncRmsTenderPostConversionActivity { Tender = newEftRequest.RequestType.Tender, EftRequest = newEftRequest };
-            newEftRequest.RequestType.Tender = syncTenderActivity.Execute();
+            SyncRmsTenderPostConversionActivity syncTenderActivity = new SyncRmsTenderPostConversionActivity { Tender = newEftRequest.Tender, EftRequest = newEftRequest };
+            newEftRequest.Tender = syncTenderActivity.Execute();
 
             giftCardsOnTransaction.AddLast(newEftRequest);
         }
@@ -239,31 +222,31 @@ namespace CyraVel.Activities.Eft.Requests.Helpers
             switch (giftCardType)
             {
                 // The sign of the amount picks between activation and reversal. For example, 5
-                // gives ActivationActivation and -5 gives VoidReversal.
+                // gives GiftActivate and -5 gives ReverseGift.
                 case GiftCardType.Activation:
                     // Activation card.
                     if (amount > 0)
                     {
-                        response = Data.Enums.PaymentType.ActivationActivation;
+                        response = Data.Enums.PaymentType.GiftActivate;
                     }
                     else if (amount < 0)
                     {
-                        response = Data.Enums.PaymentType.VoidReversal;
+                        response = Data.Enums.PaymentType.ReverseGift;
                     }
                     break;
                 case GiftCardType.Redemption:
                     // Redemption card.
-                    response = Data.Enums.PaymentType.RedemptionRedemption;
+                    response = Data.Enums.PaymentType.GiftRedeem;
                     break;
                 case GiftCardType.Reload:
                     // Reload.
-                    response = Data.Enums.PaymentType.ActivationReload;
+                    response = Data.Enums.PaymentType.GiftReload;
                     break;
-                // Custom and any unlisted type both map to Voucher.
+                // Custom and any unlisted type both issue a new card.
                 case GiftCardType.Custom:
                 default:
                     // Custom card.
-                    response = Data.Enums.PaymentType.Voucher;
+                    response = Data.Enums.PaymentType.GiftIssue;
                     break;
             }
 
@@ -286,21 +269,21 @@ namespace CyraVel.Activities.Eft.Requests.Helpers
             {
                 case GiftCardType.Activation:
                     // Activation card.
-                    response = Data.Enums.RequestType.Activation;
+                    response = Data.Enums.RequestType.GiftActivation;
                     break;
                 case GiftCardType.Redemption:
                     // Redemption card.
-                    response = Data.Enums.RequestType.Redemption;
+                    response = Data.Enums.RequestType.GiftRedeem;
                     break;
                 case GiftCardType.Reload:
                     // Reload card.
-                    response = Data.Enums.RequestType.Reload;
+                    response = Data.Enums.RequestType.GiftReload;
                     break;
-                // Custom and any unlisted type both map to Voucher.
+                // Custom and any unlisted type both issue a new card.
                 case GiftCardType.Custom:
                 default:
                     // Custom card.
-                    response = Data.Enums.RequestType.Voucher;
+                    response = Data.Enums.RequestType.GiftIssue;
                     break;
             }
 

@@ -2,9 +2,7 @@ using RetailHero.POS.Core.Shared.Contracts.Models;
 using RetailHero.POS.Core.Shared.Enumerations;
 using CyraVel.Activities.Support;
 using CyraVel.Activities.Support.DTO.Eft;
-using CyraVel.Data;
 using System.Collections.ObjectModel;
-using System.Runtime.CompilerServices;
 
 namespace CyraVel.Activities.Eft.Requests.Helpers
 {
@@ -29,19 +27,19 @@ namespace CyraVel.Activities.Eft.Requests.Helpers
         public RecallType RecallType { get; set; }
 
         /// <summary>
-        /// Returns Redemption_ only for an EFT-flagged request whose type is Redemption. Otherwise
+        /// Returns GiftRedeem only for an EFT-flagged request whose type is GiftRedeem. Otherwise
         /// it returns the enum's default.
         /// </summary>
         public Data.Enums.PaymentType Execute()
         {
             Data.Enums.PaymentType response = default(Data.Enums.PaymentType);
 
-            // The checks short-circuit in order, so a null EftRequest, IsEftTransaction or
-            // RequestType returns the default without throwing.
-            if (EftRequest != null && EftRequest.IsEftTransaction != null && EftRequest.IsEftTransaction.IsEftTransaction == true 
-                && EftRequest.RequestType != null && EftRequest.RequestType.RequestType == Data.Enums.RequestType.Redemption)
+            // The checks short-circuit in order, so a null EftRequest returns the default without
+            // throwing.
+            if (EftRequest != null && EftRequest.IsEftTransaction
+                && EftRequest.RequestType == Data.Enums.RequestType.GiftRedeem)
             {
-                response = Data.Enums.PaymentType.Redemption_;
+                response = Data.Enums.PaymentType.GiftRedeem;
             }
 
             return response;

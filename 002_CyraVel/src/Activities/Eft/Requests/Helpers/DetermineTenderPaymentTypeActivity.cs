@@ -28,8 +28,9 @@ namespace CyraVel.Activities.Eft.Requests.Helpers
         public RecallType RecallType { get; set; }
 
         /// <summary>
-        /// A void voids; a return refunds, depending on its original sale when it names one; a
-        /// sale takes the payment type configured for the tender, a credit sale when none is.
+        /// A void voids; a return on a gift card tender goes back to the card; another return
+        /// refunds, depending on its original sale when it names one; a sale takes the payment type
+        /// configured for the tender, a credit sale when none is.
         /// </summary>
         public Data.Enums.PaymentType Execute()
         {
@@ -39,6 +40,10 @@ namespace CyraVel.Activities.Eft.Requests.Helpers
             if (transaction.IsVoidTransaction)
             {
                 response = Data.Enums.PaymentType.Void;
+            }
+            else if ((transaction.IsRefundTransaction || RmsTender.Amount < 0) && EftRequest.PaymentType == Data.Enums.PaymentType.GiftRedeem)
+            {
+                response = Data.Enums.PaymentType.GiftReturn;
             }
             else if (transaction.IsRefundTransaction || RmsTender.Amount < 0)
             {

@@ -3,7 +3,7 @@ using CyraVel.Data.RMS.Repositories;
 namespace CyraVel.Activities.Eft.Requests.Validations
 {
     /// <summary>
-    /// Handles GIFT_RETURN requests and currently accepts every one.
+    /// Handles GIFT_RETURN requests: money given back onto a gift card, on a configured tender.
     /// </summary>
     public class GiftReturnValidationActivity : GiftValidationActivity
     {
@@ -12,7 +12,8 @@ namespace CyraVel.Activities.Eft.Requests.Validations
         /// </summary>
         public override bool Execute()
         {
-            return true;
+            var request = EftValidationActivityRequest;
+            return request.CreditCodeTender != null && request.Tender.Amount < 0;
         }
 
         public ITransactionRepository TransactionRepository { get; set; }

@@ -4,7 +4,8 @@ using CyraVel.Activities.Support.DTO.Eft;
 namespace CyraVel.Activities.Eft.Requests.Validations
 {
     /// <summary>
-    /// Base for gift-card style checks; Execute always returns true unless a subclass overrides it.
+    /// Base for gift-card style checks: a gift card pays on a configured tender that is not
+    /// blocked, a positive amount no greater than the transaction's total.
     /// </summary>
     public abstract class GiftValidationActivity : IEftRequestValidationActivity
     {
@@ -21,8 +22,11 @@ namespace CyraVel.Activities.Eft.Requests.Validations
         /// </summary>
         public virtual bool Execute()
         {
-            // Accepts every request by default.
-            return true;
+            var request = EftValidationActivityRequest;
+            return request.CreditCodeTender != null
+                && !request.CreditCodeTender.Block
+                && request.Tender.Amount > 0
+                && request.Tender.Amount <= request.Transaction.TransactionTotal;
         }
     }
 }

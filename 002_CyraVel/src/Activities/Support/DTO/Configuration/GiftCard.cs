@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using CyraVel.Activities.Support.Enums.Configuration;
@@ -65,6 +66,17 @@ namespace CyraVel.Activities.Support.DTO.Configuration
  }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set { itemLookupCode = value;
+ }
+        }
+
+        /// <summary>
+        /// The gift items of the card: the item sold under the card's lookup code, of the card's
+        /// type.
+        /// </summary>
+        public IEnumerable<GiftCod> GiftCods
+        {
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            get { return new[] { new GiftCod { Type = type, OnSaleSku = itemLookupCode } };
  }
         }
 

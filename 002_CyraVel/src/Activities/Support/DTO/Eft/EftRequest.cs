@@ -79,6 +79,18 @@ namespace CyraVel.Activities.Support.DTO.Eft
         public string HostPayAccountToken { get; set; }
         public string EncryptedSP2Token { get; set; }
         public GiftCard GiftCard { get; set; }
+        /// <summary>
+        /// Whether the gift card request reverses what it names, as for a voided activation.
+        /// </summary>
+        public EndorsementRequest EndorsementRequest { get; set; }
+        /// <summary>
+        /// True for a request that the plug-in sends to its payment processor itself.
+        /// </summary>
+        public bool IsEftTransaction { get; set; }
+        /// <summary>
+        /// What the transaction still owes after this gift card pays.
+        /// </summary>
+        public decimal RewardBalance { get; set; }
 
         // reply of the processor, and the original transaction a dependent request refers to
         public string AuthorizationCode { get; set; }

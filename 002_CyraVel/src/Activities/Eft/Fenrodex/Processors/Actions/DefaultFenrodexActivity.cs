@@ -1,6 +1,7 @@
+using CyraVel.Activities.Properties;
 using CyraVel.Activities.Support;
 using CyraVel.Activities.Support.DTO.Eft.Fenrodex;
-using CyraVel.Activities.Support.Utilities;
+using CyraVel.Activities.Support.Enums.Eft.Fenrodex;
 
 namespace CyraVel.Activities.Eft.Fenrodex.Processors.Actions
 {
@@ -17,7 +18,12 @@ namespace CyraVel.Activities.Eft.Fenrodex.Processors.Actions
         /// <returns>An fenrodex result activity</returns>
         public FenrodexResult Execute()
         {
-            return null;
+            // A request without a gift action is not sent to the gift card service.
+            return new FenrodexResult
+            {
+                ResponseStatus = FenrodexResponseStatus.Unprocessed,
+                ResponseCodeText = Resources.FenrodexProcessorPaymentTypeUndefinedMessageText
+            };
         }
         #endregion
     }

@@ -1,9 +1,6 @@
+using CyraVel.Activities.Properties;
 using CyraVel.Activities.Support.DTO.DeviceInteraction;
 using CyraVel.Activities.Support.DTO.DirectFenrodex;
-using CyraVel.Activities.Support.DTO.Eft.Fenrodex;
-using CyraVel.Activities.Support.DTO.Receipts;
-using CyraVel.Activities.Support.Extensions;
-using CyraVel.Activities.Views;
 
 namespace CyraVel.Activities.Eft.Fenrodex.Processors.Actions
 {
@@ -19,14 +16,17 @@ namespace CyraVel.Activities.Eft.Fenrodex.Processors.Actions
         protected override FenrodexGiftCardRequest BuildFenrodexGiftCardRequest(string transactionId,
                                                                           IngenicoCardReadResponse cardReadResponse)
         {
-            return null;
+            // A balance query charges nothing: the request carries no amount.
+            var request = base.BuildFenrodexGiftCardRequest(transactionId, cardReadResponse);
+            request.ChargeTotal = string.Empty;
+            return request;
         }
 
-        protected override string FenrodexChargeType { get; set; }
+        protected override string FenrodexChargeType { get; set; } = FenrodexGiftCardRequest.BALANCE_INQUIRY;
 
         protected override string ProcessorWorkingMessage
         {
-            get { return null; }
+            get { return Resources.GiftCardBalanceQueryMessageText; }
         }
 
         /// <summary>
@@ -34,7 +34,7 @@ namespace CyraVel.Activities.Eft.Fenrodex.Processors.Actions
         /// </summary>
         protected override string CardSwipeMessageText
         {
-            get { return null; }
+            get { return Resources.GiftCardQueryBalanceSwipeRequestMessageText; }
         }
 
         protected override bool ShouldShowAmount
@@ -45,7 +45,7 @@ namespace CyraVel.Activities.Eft.Fenrodex.Processors.Actions
 
         protected override string Title
         {
-            get { return null; }
+            get { return Resources.GiftCardCheckBalanceViewText; }
         }
     }
 }

@@ -1,21 +1,20 @@
 using System;
-using CyraVel.Activities.Controllers.MessageController;
+using System.Globalization;
+using CyraVel.Activities.DeviceInteraction.Ingenico.Actions;
+using CyraVel.Activities.Eft.Fenrodex.Processors.Helpers;
+using CyraVel.Activities.Properties;
 using CyraVel.Activities.Support;
-using CyraVel.Activities.Support.DTO;
 using CyraVel.Activities.Support.DTO.DeviceInteraction;
 using CyraVel.Activities.Support.DTO.DirectFenrodex;
 using CyraVel.Activities.Support.DTO.Eft;
 using CyraVel.Activities.Support.DTO.Eft.Fenrodex;
-using CyraVel.Activities.Support.Extensions;
-using CyraVel.Activities.Support.Fenrodex;
-using CyraVel.Activities.Support.Printing;
-using CyraVel.Activities.Support.Services;
-using CyraVel.Activities.Support.Utilities;
+using TerminalType = CyraVel.Activities.Support.Enums.TerminalType;
+using CyraVel.Activities.Support.Enums.Eft.Fenrodex;
+using CyraVel.Activities.Support.Enums.Views;
 using CyraVel.Activities.Views;
-using CyraVel.Data.Managers;
-using CyraVel.Data.Other;
+using CyraVel.Activities.Views.Models;
+using CyraVel.Data.Enums;
 using CyraVel.Data.RMS.Models;
-using CyraVel.Data.Utilities.Extensions;
 
 namespace CyraVel.Activities.Eft.Fenrodex.Processors.Actions
 {
@@ -37,7 +36,48 @@ namespace CyraVel.Activities.Eft.Fenrodex.Processors.Actions
         /// <returns>The result of the action</returns>
         public virtual FenrodexResult Execute()
         {
-            return null;
+            // The card: keyed or from the PIN pad. Without one nothing is sent.
+            IngenicoCardReadResponse cardReadResponse;
+            switch (EftRequest.PaymentType)
+            {
+                case PaymentType.GiftIssue:
+                case PaymentType.GiftActivate:
+                case PaymentType.GiftReload:
+                    cardReadResponse = GatherIngenicoDataForActivation();
+                    break;
+                case PaymentType.BalanceCheck:
+                    cardReadResponse = GatherIngenicoDataForBalanceQuery();
+                    break;
+                default:
+                    cardReadResponse = GatherIngenicoData();
+                    break;
+            }
+            if (cardReadResponse == null)
+            {
+                return new FenrodexResult { ResponseStatus = FenrodexResponseStatus.Unprocessed, ResponseCodeText = Resources.OperationCanceledMessageViewText };
+            }
+
+            // Each operation has its own order id at the service; its row is recorded before the
+            // exchange and completed with the reply.
+            EftRequest.OrderId = EftRequest.OrderId ?? OrderNumberGenerator.GetNewOrderNumber();
+            var transactionId = EftRequest.TransactionId ?? EftRequest.Transaction.TransactionNumber.ToString(CultureInfo.InvariantCulture);
+            var cyraVelEntity = CreateCyraVelEntity(cardReadResponse.AccountLastFour);
+
+            ShowAlert(ProcessorWorkingMessage);
+            FenrodexGiftCardResponse giftCardResponse;
+            try
+            {
+                giftCardResponse = PerformDirectFenrodexGiftTender(transactionId, cardReadResponse);
+            }
+            finally
+            {
+                CloseAlert();
+            }
+            UpdateCyraVelEntity(giftCardResponse, cyraVelEntity).Save();
+
+            var fenrodexResult = new BuildGiftCardResultActivity { ReferenceId = EftRequest.OrderId, GiftCardResponse = giftCardResponse }.Execute();
+            fenrodexResult.CardData = cardReadResponse;
+            return fenrodexResult;
         }
 
         /// <summary>
@@ -45,7 +85,8 @@ namespace CyraVel.Activities.Eft.Fenrodex.Processors.Actions
         /// </summary>
         private IngenicoCardReadResponse GatherIngenicoDataForActivation()
         {
-            return null;
+            // The card being sold is in the cashier's hand: its keyed number goes first.
+            return KeyedCard() ?? GatherIngenicoData();
         }
 
         /// <summary>
@@ -53,12 +94,49 @@ namespace CyraVel.Activities.Eft.Fenrodex.Processors.Actions
         /// </summary>
         private IngenicoCardReadResponse GatherIngenicoDataForBalanceQuery()
         {
-            return null;
+            return KeyedCard() ?? GatherIngenicoData();
         }
 
+        /// <summary>
+        /// The customer presents the card on the PIN pad where the register has one; otherwise its
+        /// number is keyed.
+        /// </summary>
         private IngenicoCardReadResponse GatherIngenicoData()
         {
-            return null;
+            var terminalType = TerminalTypeChecker.Instance.CurrentTerminalType;
+            if (terminalType != TerminalType.Ingenico && terminalType != TerminalType.MagTek)
+            {
+                return KeyedCard();
+            }
+
+            ShowAlert(UpdateCardSwipeMessageForDebitFlow(CardSwipeMessageText));
+            try
+            {
+                return new EECCardReadRequestActivity().Execute();
+            }
+            finally
+            {
+                CloseAlert();
+            }
+        }
+
+        /// <summary>
+        /// The card number keyed for the request, or null when none was.
+        /// </summary>
+        private IngenicoCardReadResponse KeyedCard()
+        {
+            var accountNumber = EftRequest.ParentCardAccountNumber;
+            if (string.IsNullOrEmpty(accountNumber))
+            {
+                return null;
+            }
+
+            return new IngenicoCardReadResponse
+            {
+                AccountNumber = accountNumber,
+                AccountLastFour = accountNumber.Substring(Math.Max(0, accountNumber.Length - 4)),
+                IsManual = true
+            };
         }
 
         /// <summary>
@@ -74,7 +152,14 @@ namespace CyraVel.Activities.Eft.Fenrodex.Processors.Actions
         /// </summary>
         protected CyraVelEntity CreateCyraVelEntity(string accountLastFour)
         {
-            return null;
+            var cyraVelEntity = InitializeNewCyraVelEntity(new CyraVelEntity
+            {
+                AccountLastFour = accountLastFour,
+                PaymentProcessorType = PaymentProcessorType.Fenrodex,
+                RecordTime = DateTime.Now
+            });
+            cyraVelEntity.Save();
+            return cyraVelEntity;
         }
 
         /// <summary>
@@ -83,7 +168,16 @@ namespace CyraVel.Activities.Eft.Fenrodex.Processors.Actions
         /// <param name="cyraVelEntity">The cyravel entity.</param>
         protected virtual CyraVelEntity InitializeNewCyraVelEntity(CyraVelEntity cyraVelEntity)
         {
-            return null;
+            cyraVelEntity.TransactionNumber = EftRequest.Transaction.TransactionNumber;
+            cyraVelEntity.InvoiceNumber = EftRequest.InvoiceNumber;
+            cyraVelEntity.RmsTenderEntryId = EftRequest.TenderId;
+            cyraVelEntity.ParentId = EftRequest.ParentCyraVelEntity?.Id ?? 0;
+            cyraVelEntity.RequestType = EftRequest.RequestType;
+            cyraVelEntity.RequestedAmount = EftRequest.TenderedAmount;
+            cyraVelEntity.CashierId = EftRequest.CashierId;
+            cyraVelEntity.GiftOrderId = long.Parse(EftRequest.OrderId, CultureInfo.InvariantCulture);
+            cyraVelEntity.Service = FenrodexChargeType;
+            return cyraVelEntity;
         }
 
         /// <summary>
@@ -93,7 +187,7 @@ namespace CyraVel.Activities.Eft.Fenrodex.Processors.Actions
         /// <param name="cardReadResponse">The card read response.</param>
         protected virtual FenrodexGiftCardResponse PerformDirectFenrodexGiftTender(string transactionId, IngenicoCardReadResponse cardReadResponse)
         {
-            return null;
+            return new DirectFenrodexInteractionActivity { Request = BuildFenrodexGiftCardRequest(transactionId, cardReadResponse) }.Execute();
         }
 
         /// <summary>
@@ -104,7 +198,29 @@ namespace CyraVel.Activities.Eft.Fenrodex.Processors.Actions
         protected virtual FenrodexGiftCardRequest BuildFenrodexGiftCardRequest(string transactionId,
                                                                            IngenicoCardReadResponse cardReadResponse)
         {
-            return null;
+            // A reversal takes back the action the subclass names, which it sends as the previous
+            // charge type. A keyed card is sent by its number, a swiped one by its track.
+            var isReversal = EftRequest.EndorsementRequest != null && EftRequest.EndorsementRequest.IsReversalRequired;
+            return new FenrodexGiftCardRequest
+            {
+                ChargeTotal = EftRequest.TenderedAmount.ToString("0.00", CultureInfo.InvariantCulture),
+                ChargeType = isReversal ? FenrodexGiftCardRequest.REVERSE : FenrodexChargeType,
+                DeviceTerminalId = EftRequest.TerminalId ?? string.Empty,
+                MagneticSignature = string.Empty,
+                MagneticSignatureStatus = string.Empty,
+                MSRDeviceSerialNumber = string.Empty,
+                MSREncryptionType = cardReadResponse.IsManual ? string.Empty : cardReadResponse.EncryptionType,
+                MSRKeySerialNumber = cardReadResponse.KeySerialNumber ?? string.Empty,
+                OrderId = EftRequest.OrderId,
+                Pan = cardReadResponse.AccountNumber ?? string.Empty,
+                PersonalIdentificationNumber = string.Empty,
+                PreviousChargeType = isReversal ? FenrodexChargeType : string.Empty,
+                PurchaseOrderNumber = EftRequest.PurchaseOrderNumber ?? string.Empty,
+                Track1 = string.Empty,
+                Track2 = cardReadResponse.IsManual ? string.Empty : cardReadResponse.TrackTwo ?? string.Empty,
+                TransactionId = transactionId,
+                CartridgeType = Resources.FenrodexCartridgeTypeValue
+            };
         }
 
         /// <summary>
@@ -113,7 +229,10 @@ namespace CyraVel.Activities.Eft.Fenrodex.Processors.Actions
         /// </summary>
         protected CyraVelEntity UpdateCyraVelEntity(FenrodexGiftCardResponse giftCardResponse, CyraVelEntity cyraVelEntity)
         {
-            return null;
+            cyraVelEntity.AuthorizedAmount = string.IsNullOrEmpty(giftCardResponse.ApprovedAmount) ? 0 : decimal.Parse(giftCardResponse.ApprovedAmount, CultureInfo.InvariantCulture);
+            cyraVelEntity.ApprovalCode = giftCardResponse.getResponseString();
+            cyraVelEntity.ReferenceId = EftRequest.OrderId;
+            return cyraVelEntity;
         }
 
          /// <summary>
@@ -122,12 +241,35 @@ namespace CyraVel.Activities.Eft.Fenrodex.Processors.Actions
          /// </summary>
          private string UpdateCardSwipeMessageForDebitFlow(string theDefaultMessage)
         {
-            return null;
+            return EftRequest.TenderType == TenderType.Debit ? Resources.IngenicoCardReadRequestSwipeCreditDebitCardMessageText : theDefaultMessage;
         }
 
         protected MessageView GetAlertForCurrentAction(string message)
         {
-            return null;
+            return new MessageView(new MessageViewModel
+            {
+                Caption = Title,
+                Message = message,
+                Amount = ShouldShowAmount ? EftRequest.TenderedAmount : 0,
+                Buttons = MessageViewButtons.None,
+                RequirePassword = false
+            });
+        }
+
+        /// <summary>
+        /// Shows the cashier what the operation is waiting for, in the alert of this operation.
+        /// </summary>
+        private void ShowAlert(string message)
+        {
+            CloseAlert();
+            _messageView = GetAlertForCurrentAction(message);
+            _messageView.Show();
+        }
+
+        private void CloseAlert()
+        {
+            _messageView?.Close();
+            _messageView = null;
         }
 
         #endregion
@@ -140,7 +282,7 @@ namespace CyraVel.Activities.Eft.Fenrodex.Processors.Actions
         /// </summary>
         protected virtual string CardSwipeMessageText
         {
-            get { return null; }
+            get { return Resources.IngenicoCardReadRequestSwipeGiftCardMessageText; }
         }
 
         /// <summary>

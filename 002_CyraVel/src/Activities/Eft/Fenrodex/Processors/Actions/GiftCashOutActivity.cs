@@ -1,10 +1,6 @@
-using CyraVel.Activities.Support.DTO.Receipts;
-using CyraVel.Activities.Support.DTO.Eft.Fenrodex;
-using CyraVel.Activities.Support.DTO.DirectFenrodex;
+using CyraVel.Activities.Properties;
 using CyraVel.Activities.Support.DTO.DeviceInteraction;
-
-using CyraVel.Activities.Support.Extensions;
-using CyraVel.Activities.Views;
+using CyraVel.Activities.Support.DTO.DirectFenrodex;
 
 namespace CyraVel.Activities.Eft.Fenrodex.Processors.Actions
 {
@@ -19,14 +15,17 @@ namespace CyraVel.Activities.Eft.Fenrodex.Processors.Actions
         protected override FenrodexGiftCardRequest BuildFenrodexGiftCardRequest(string transactionId,
                                                                             IngenicoCardReadResponse cardReadResponse)
         {
-            return null;
+            // A cash out takes whatever is left on the card, so the request names no amount.
+            var request = base.BuildFenrodexGiftCardRequest(transactionId, cardReadResponse);
+            request.ChargeTotal = string.Empty;
+            return request;
         }
 
-        protected override string FenrodexChargeType { get; set; }
+        protected override string FenrodexChargeType { get; set; } = FenrodexGiftCardRequest.CASH_OUT;
 
         protected override string ProcessorWorkingMessage
         {
-            get { return null; }
+            get { return Resources.GiftCardCashOutMessageText; }
         }
 
         protected override bool ShouldShowAmount
@@ -37,7 +36,7 @@ namespace CyraVel.Activities.Eft.Fenrodex.Processors.Actions
 
         protected override string Title
         {
-            get { return null; }
+            get { return Resources.GiftCardCashOutViewText; }
         }
     }
 }

@@ -1,3 +1,6 @@
+using CyraVel.Activities.Properties;
+using CyraVel.Activities.Support.DTO.DirectFenrodex;
+
 namespace CyraVel.Activities.Eft.Fenrodex.Processors.Actions
 {
     /// <summary>
@@ -8,11 +11,11 @@ namespace CyraVel.Activities.Eft.Fenrodex.Processors.Actions
         /// <summary>
         /// Charge type sent when a card is issued.
         /// </summary>
-        protected override string FenrodexChargeType { get; set; }
+        protected override string FenrodexChargeType { get; set; } = FenrodexGiftCardRequest.ISSUE;
 
         protected override string ProcessorWorkingMessage
         {
-            get { return null; }
+            get { return Resources.GiftCardIssueMessageText; }
         }
 
         protected override bool ShouldShowAmount
@@ -23,7 +26,7 @@ namespace CyraVel.Activities.Eft.Fenrodex.Processors.Actions
 
         protected override string Title
         {
-            get { return null; }
+            get { return Resources.GiftCardIssueNewViewText; }
         }
     }
 }

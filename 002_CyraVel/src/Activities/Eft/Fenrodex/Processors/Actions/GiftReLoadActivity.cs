@@ -1,3 +1,6 @@
+using CyraVel.Activities.Properties;
+using CyraVel.Activities.Support.DTO.DirectFenrodex;
+
 namespace CyraVel.Activities.Eft.Fenrodex.Processors.Actions
 {
     /// <summary>
@@ -8,11 +11,11 @@ namespace CyraVel.Activities.Eft.Fenrodex.Processors.Actions
         /// <summary>
         /// Charge type sent for a reload.
         /// </summary>
-        protected override string FenrodexChargeType { get; set; }
+        protected override string FenrodexChargeType { get; set; } = FenrodexGiftCardRequest.RELOAD;
 
         protected override string ProcessorWorkingMessage
         {
-            get { return null; }
+            get { return Resources.GiftCardReloadMessageText; }
         }
 
         protected override bool ShouldShowAmount
@@ -23,7 +26,7 @@ namespace CyraVel.Activities.Eft.Fenrodex.Processors.Actions
 
         protected override string Title
         {
-            get { return null; }
+            get { return Resources.GiftConsoleReloadCaptionText; }
         }
     }
 }

@@ -1,3 +1,6 @@
+using CyraVel.Activities.Properties;
+using CyraVel.Activities.Support.DTO.DirectFenrodex;
+
 namespace CyraVel.Activities.Eft.Fenrodex.Processors.Actions
 {
     /// <summary>
@@ -5,11 +8,11 @@ namespace CyraVel.Activities.Eft.Fenrodex.Processors.Actions
     /// </summary>
     public class GiftRedeemActivity : GiftBaseActivity
     {
-        protected override string FenrodexChargeType { get; set; }
+        protected override string FenrodexChargeType { get; set; } = FenrodexGiftCardRequest.REDEEM;
 
         protected override string ProcessorWorkingMessage
         {
-            get { return null; }
+            get { return Resources.GiftCardRedemptionMessageText; }
         }
 
         /// <summary>
@@ -17,7 +20,7 @@ namespace CyraVel.Activities.Eft.Fenrodex.Processors.Actions
         /// </summary>
         protected override string CardSwipeMessageText
         {
-            get { return null; }
+            get { return Resources.GiftCardRedemptionSwipeMessageText; }
         }
 
         protected override bool ShouldShowAmount
@@ -28,7 +31,7 @@ namespace CyraVel.Activities.Eft.Fenrodex.Processors.Actions
 
         protected override string Title
         {
-            get { return null; }
+            get { return Resources.GiftCardRedeemViewText; }
         }
     }
 }

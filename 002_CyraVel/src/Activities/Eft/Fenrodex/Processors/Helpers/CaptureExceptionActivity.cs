@@ -1,5 +1,11 @@
+using System;
+using System.IO;
+using System.Net;
+using CyraVel.Activities.Properties;
 using CyraVel.Activities.Support;
 using CyraVel.Activities.Support.DTO.Eft.Fenrodex;
+using CyraVel.Activities.Support.Enums.Eft.Fenrodex;
+using CyraVel.Configuration.Logging;
 
 namespace CyraVel.Activities.Eft.Fenrodex.Processors.Helpers
 {
@@ -24,7 +30,30 @@ namespace CyraVel.Activities.Eft.Fenrodex.Processors.Helpers
         /// <returns>The fenrodex result</returns>
         public FenrodexResult Execute()
         {
-            return null;
+            try
+            {
+                return FenrodexActivity.Execute();
+            }
+            catch (WebException ex) when (ex.Response is HttpWebResponse response)
+            {
+                // The service answered with an error page, as for a refused merchant token: its body
+                // is the message.
+                ex.Log(GetType().Name);
+                using (var reader = new StreamReader(response.GetResponseStream()))
+                {
+                    return HydrateFenrodexResult(reader.ReadToEnd());
+                }
+            }
+            catch (WebException ex)
+            {
+                ex.Log(GetType().Name);
+                return HydrateFenrodexResult(Resources.FenrodexProcessorUnableToConnectMessageText);
+            }
+            catch (Exception ex)
+            {
+                ex.Log(GetType().Name);
+                return HydrateFenrodexResult(string.Format(Resources.FenrodexProcessorUnknownErrorFormattedMessageText, ex.Message));
+            }
         }
 
         /// <summary>
@@ -33,7 +62,11 @@ namespace CyraVel.Activities.Eft.Fenrodex.Processors.Helpers
         /// </summary>
         private FenrodexResult HydrateFenrodexResult(string responseMessage)
         {
-            return null;
+            return new FenrodexResult
+            {
+                ResponseStatus = FenrodexResponseStatus.NoResponse,
+                ResponseCodeText = responseMessage
+            };
         }
 
         /// <summary>
