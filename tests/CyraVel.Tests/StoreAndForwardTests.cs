@@ -5,6 +5,7 @@ using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using CyraVel.Activities.Eft.Helpers.Connectivity;
+using CyraVel.Activities.Eft.StoreAndForward.Helpers;
 using CyraVel.Activities.Support;
 using CyraVel.Activities.Support.DTO.Eft;
 using CyraVel.Activities.Support.DTO.Hooks.Helpers;
@@ -114,6 +115,35 @@ namespace CyraVel.Tests
             Assert.Contains("Subject: S&F - Modified/Duplicate Transactions.", message);
             Assert.Contains("\"ErrorReason\": \"DECLINED: over 500.00\"", message);
             Assert.Equal(new[] { "Success", "Failed" }, plugIn.StoreAndForwardEntries().Select(entry => entry.TransactionResponse.ToString()));
+        }
+
+        [Fact]
+        public void ProcessingConsole_FollowsEachQueuedEntryToItsOutcome()
+        {
+            TenderOffline(sale);
+            TenderOffline(Sale.Read(Path.Combine(sample, "declined.txt")));
+            Store.SetService("payment", service.Address);
+
+            var shown = plugIn.StoreAndForwardEntries().ToDictionary(entry => entry.TenderId);
+            Assert.All(shown.Values, entry => Assert.Equal("Pending", entry.Status));
+
+            var processed = new Dictionary<string, bool>();
+            var replay = new ProcessStoreAndForwardEntriesActivity();
+            // The console's view model finds each processed entry's row by its tender.
+            replay.EntryProcessed += (sender, e) => processed.Add(shown[e.TenderId].OrderIdOrNone, e.Successful);
+            var emailNotifications = CyraVelConfiguration.EmailNotifications;
+            CyraVelConfiguration.EmailNotifications = false;
+            try
+            {
+                replay.Execute();
+            }
+            finally
+            {
+                CyraVelConfiguration.EmailNotifications = emailNotifications;
+            }
+
+            Assert.Equal(new Dictionary<string, bool> { { "1001", true }, { "1002", false } }, processed);
+            Assert.Equal(new[] { "Success", "Error" }, plugIn.StoreAndForwardEntries().Select(entry => entry.Status));
         }
 
         [Fact]

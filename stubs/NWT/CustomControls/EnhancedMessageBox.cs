@@ -1,6 +1,7 @@
 // Stand-in for NWT.CustomControls.EnhancedMessageBox from the outside NWT.CustomControls
 // library: a modal message box built as a plain form, its text in a label named
-// "messageLabel" and one button for each answer the MessageBoxButtons value offers.
+// "messageLabel" and one button for each answer the MessageBoxButtons value offers; an error is
+// shown with its exception's message and an OK button.
 using System.Windows.Forms;
 
 namespace NWT.CustomControls
@@ -34,6 +35,14 @@ namespace NWT.CustomControls
                 box.Controls.Add(answers);
                 return box.ShowDialog(owner);
             }
+        }
+
+        /// <summary>
+        /// Shows an error's caption and text, with the exception's message below, and an OK button.
+        /// </summary>
+        public static DialogResult Show(System.Exception exception, string caption, string text)
+        {
+            return Show(null, text + System.Environment.NewLine + exception.Message, caption, MessageBoxButtons.OK);
         }
 
         static DialogResult[] Answers(MessageBoxButtons buttons)

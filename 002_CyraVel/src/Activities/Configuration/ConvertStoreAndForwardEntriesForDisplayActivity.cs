@@ -92,7 +92,7 @@ namespace CyraVel.Activities.Configuration {
 				
 				// Get the transaction status
 				StoreAndForwardDisplayEntry.StoreAndForwardTransactionStatus transactionStatus = StoreAndForwardDisplayEntry.StoreAndForwardTransactionStatus.Undefined;
-				// Fields 1 to 6 must exist; an entry with fewer segments throws an
+				// Fields 1 to 8 must exist; an entry with fewer segments throws an
 				// IndexOutOfRangeException.
 				switch(transactionForDisplay[1]) {
 				case "LAST TRX.":
@@ -145,8 +145,16 @@ namespace CyraVel.Activities.Configuration {
 					transactionAmount = "$0.00";
 				}
 				
+				// The tender id is empty when the entry names none
+				Guid tenderId;
+				Guid.TryParse(transactionForDisplay[7], out tenderId);
+				
 				// Add the entry to the list
 				storeAndForwardEntriesToDisplay.Add(new StoreAndForwardDisplayEntry() {
+					TenderId = tenderId,
+					Type = transactionForDisplay[5],
+					Status = transactionForDisplay[2],
+					AccountLastFour = transactionForDisplay[8],
 					TransactionStatus = transactionStatus,
 					TransactionResponse = transactionResponse,
 					TransactionId = transactionForDisplay[3],

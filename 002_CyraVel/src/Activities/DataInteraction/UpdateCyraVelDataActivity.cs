@@ -33,5 +33,13 @@ namespace CyraVel.Activities.DataInteraction
             // already unlinked.
             _managedPayerDataEntityId = transaction.GetCyraVelTransaction().ManagedPayerDataId ?? 0;
         }
+
+        /// <summary>
+        /// For the card on file with the given id.
+        /// </summary>
+        public UpdateCyraVelDataActivity(int managedPayerDataEntityId)
+        {
+            _managedPayerDataEntityId = managedPayerDataEntityId;
+        }
     }
 }

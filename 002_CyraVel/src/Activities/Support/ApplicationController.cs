@@ -1,10 +1,14 @@
+using System;
 using System.Collections.Generic;
 using System.Data.SqlClient;
 using System.Linq;
+using System.Windows;
+using FirstFloor.ModernUI.Windows.Controls;
 using RetailHero.POS.Core.Shared.Contracts.Models;
 using RetailHero.POS.Core.Shared.Enumerations;
 using CyraVel.Activities.DataInteraction;
 using CyraVel.Activities.Configuration;
+using CyraVel.Activities.Eft.Helpers;
 using CyraVel.Activities.Eft.Helpers.Connectivity;
 using CyraVel.Activities.Eft.Requests;
 using CyraVel.Activities.Eft.Service;
@@ -18,11 +22,15 @@ using CyraVel.Activities.Support.Extensions;
 using CyraVel.Data.RMS.Models;
 using CyraVel.Activities.Support.DTO.Eft.StoreAndForward;
 using CyraVel.Activities.Support.Models;
+using CyraVel.Activities.Views;
+using CyraVel.Activities.Views.Models;
 using CyraVel.Configuration;
 using CyraVel.Data.RMS.Repositories;
 using CyraVel.DataAccess.Common;
 using LORDENIX.Payments.Configuration;
 using LORDENIX.Payments.DatabaseSetup;
+using ActivitiesResources = CyraVel.Activities.Properties.Resources;
+using ManagementResources = CyraVel.Configuration.Management.Properties.Resources;
 
 namespace CyraVel.Activities.Support
 {
@@ -32,6 +40,11 @@ namespace CyraVel.Activities.Support
     /// </summary>
     public class ApplicationController
     {
+        /// <summary>
+        /// The command of a custom button that opens the store-and-forward processing console.
+        /// </summary>
+        public const string StoreAndForwardProcessingCommand = "EXEC CYRAVEL \"STOREANDFORWARD\"";
+
         private static ApplicationController _instance;
 
         private readonly ActivityFactory _activityFactory = new ActivityFactory();
@@ -235,6 +248,55 @@ namespace CyraVel.Activities.Support
             var managedPayerDataId = transaction.GetCyraVelTransaction().ManagedPayerDataId ?? 0;
             new UpdateCyraVelDataActivity(transaction).Execute();
             return new RemoveManagedPayerDataActivity(managedPayerDataId).Execute();
+        }
+
+        /// <summary>
+        /// Custom button command: the command of the button the POS ran (EXEC CYRAVEL "command", as
+        /// CreateCustomButtonActivity saved it) opens its screen: the card-on-file picker for the
+        /// transaction's customer, or the store-and-forward processing console. False for a command
+        /// that names none of the plug-in's screens.
+        /// </summary>
+        public bool CustomButtonCommand(string command, ITransaction transaction)
+        {
+            if (string.Equals(command, ManagementResources.ManagedPayerDataCustomButtonCommandValue, StringComparison.OrdinalIgnoreCase))
+            {
+                SelectCardOnFile(transaction);
+                return true;
+            }
+            if (string.Equals(command, StoreAndForwardProcessingCommand, StringComparison.OrdinalIgnoreCase))
+            {
+                ShowStoreAndForwardProcessingConsole();
+                return true;
+            }
+            return false;
+        }
+
+        /// <summary>
+        /// The picker of the transaction customer's cards on file, where a card is chosen or
+        /// removed; without a customer the cashier is asked to assign one.
+        /// </summary>
+        private static void SelectCardOnFile(ITransaction transaction)
+        {
+            if ((transaction.CustomerId ?? 0) <= 0)
+            {
+                ModernDialog.ShowMessage(ActivitiesResources.AssignCustomerToTransactionMessageText, ActivitiesResources.CustomerNotSetCaptionText, MessageBoxButton.OK);
+                return;
+            }
+            new ManagedPayerDataSelectActivity(transaction.CustomerId.Value, true).Execute();
+        }
+
+        /// <summary>
+        /// The processing console with the store-and-forward queue, which it replays at once where
+        /// the settings say so; with nothing queued the cashier is told so.
+        /// </summary>
+        private void ShowStoreAndForwardProcessingConsole()
+        {
+            if (StoreAndForwardEntries() == null)
+            {
+                ModernDialog.ShowMessage(ActivitiesResources.StoreAndForwardNoEntriesToProcessMessageText, ActivitiesResources.StoreAndForwardCaptionText, MessageBoxButton.OK);
+                return;
+            }
+            new StoreAndForwardProcessingConsole(new StoreAndForwardProcessingViewModel { AutoProcess = CyraVelConfiguration.AutoProcessStoreAndForward }).ShowDialog();
         }
 
         /// <summary>

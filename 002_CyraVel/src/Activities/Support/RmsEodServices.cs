@@ -13,9 +13,10 @@ namespace CyraVel.Activities.Support
         /// <summary>
         /// The store-and-forward queue as text: nothing while it is empty; otherwise a metadata
         /// entry with the checking status (ERROR when an entry failed, PASSED when all were sent,
-        /// PENDING while some wait), then an entry per queued payment: its id, or -1 while it
-        /// waits, its place (the last one is LAST TRX.), Success or Error once sent, its id, its
-        /// invoice number, SALE or PAYMENT, and its amount.
+        /// PENDING while some wait), then an entry per queued payment: its id (never -1, so the
+        /// waiting ones are shown too), its place (the last one is LAST TRX.), Success or Error
+        /// once sent (Pending before), its id, its invoice number, SALE or PAYMENT, its amount,
+        /// its tender id and the card's last four digits.
         /// </summary>
         public static string GetStoreAndForwardEntries()
         {
@@ -29,13 +30,15 @@ namespace CyraVel.Activities.Support
                 : entries.Any(entry => entry.Status == StoreAndForwardStatus.Pending) ? "PENDING" : "PASSED";
             var separator = StoreAndForwardDisplayEntry.EntryConstants.DatabaseSeparator;
             var lines = entries.Select(entry => string.Join(separator,
-                entry.Status == StoreAndForwardStatus.Pending ? "-1" : entry.Id.ToString(),
+                entry.Id.ToString(),
                 entry == entries.Last() ? "LAST TRX." : string.Empty,
-                entry.Status == StoreAndForwardStatus.Processed ? "Success" : entry.Status == StoreAndForwardStatus.Error ? "Error" : string.Empty,
+                entry.Status == StoreAndForwardStatus.Processed ? "Success" : entry.Status == StoreAndForwardStatus.Error ? "Error" : "Pending",
                 entry.Id.ToString(),
                 entry.InvoiceNumber,
                 entry.PaymentType == PaymentType.Sale ? "SALE" : "PAYMENT",
-                "$" + entry.TenderedAmount));
+                "$" + entry.TenderedAmount,
+                entry.TenderId,
+                entry.AccountLastFour));
 
             var metadata = "STORE AND FORWARD" + StoreAndForwardDisplayEntry.EntryConstants.MetadataSeparator + checkingStatus + StoreAndForwardDisplayEntry.EntryConstants.MetadataSeparator;
             return string.Join(StoreAndForwardDisplayEntry.EntryConstants.EntrySeparator, new[] { metadata }.Concat(lines));

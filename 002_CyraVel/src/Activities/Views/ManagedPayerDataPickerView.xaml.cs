@@ -3,7 +3,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Threading;
 using System.Runtime.CompilerServices;
-using CyraVel.Activities.Support.DTO.Configuration;
+using CyraVel.Activities.Support.Enums.Views.ManagedPayerData;
 using CyraVel.Activities.Views.Models;
 
 
@@ -28,33 +28,31 @@ namespace CyraVel.Activities.Views
         public ManagedPayerDataPickerView(ManagedPayerDataPickerViewModel viewModel)
         {
             this.viewModel = viewModel;
-            // Reset runs on every construction, before the controls are created.
-            this.viewModel.Reset();
             this.InitializeComponent();
+            this.DataContext = viewModel;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void AcceptButton_Click(object sender, RoutedEventArgs e)
         {
-            // OkCommand must run before DialogResult is set. Setting it closes the window, and
-            // Window_Closing then also runs CancelCommand.
-            viewModel.OkCommand.Execute(null);
+            // The card chosen in the list is used; setting DialogResult closes the window.
+            viewModel.SelectionAction = ManagedPayerDataSelectionAction.UseExistingCard;
             this.DialogResult = true;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void NewCardButton_Click(object sender, RoutedEventArgs e)
         {
-            // As with Accept, the close that follows still runs Window_Closing and CancelCommand.
-            this.viewModel.NewCardCommand.Execute(null);
+            this.viewModel.SelectionAction = ManagedPayerDataSelectionAction.UseNewCard;
             this.DialogResult = true;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void RemovePayerDataButton_Click(object sender, RoutedEventArgs e)
         {
-            // Removing a card leaves the dialog open.
-            viewModel.RemoveCommand.Execute(null);
+            // The card is removed and the picker opened again with the customer's other cards.
+            viewModel.DeleteManagedPayerDataRecord((ManagedPayerDataViewModel)ManagedPayerDataListView.SelectedItem);
+            this.DialogResult = true;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -66,9 +64,8 @@ namespace CyraVel.Activities.Views
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void ManagedPayerDataListView_SelectionChanged(object sender, SelectionChangedEventArgs e)
         {
-            // Selection changes while the list is loading are ignored, so filling the list does
-            // not start a registration.
-            if (!viewModel.IsLoading)
+            // A cleared selection is ignored.
+            if (ManagedPayerDataListView.SelectedItem != null)
             {
                 // Debounce: each change restarts the same timer, so only the last selection made
                 // within delay milliseconds reaches OnTimeout.
@@ -95,12 +92,11 @@ namespace CyraVel.Activities.Views
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void Window_Closing(object sender, System.ComponentModel.CancelEventArgs e)
         {
-            // This runs on every close, including after Accept or New Card, so CancelCommand
-            // follows OkCommand in those cases. A null selection stores null, and an item of
-            // another type throws InvalidCastException.
-            viewModel.ManagedPayerData = (GiftCardResponse)ManagedPayerDataListView.SelectedItem;
-
-            this.viewModel.CancelCommand.Execute(null);
+            // This runs on every close; a window closed without a choice is cancelled.
+            if (this.DialogResult != true)
+            {
+                this.viewModel.SelectionAction = ManagedPayerDataSelectionAction.Cancel;
+            }
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -111,54 +107,20 @@ namespace CyraVel.Activities.Views
             var timer = (DispatcherTimer)sender;
             timer.Stop();
 
-            // Register mode works in three ways. With no errors and card offers returned, the
-            // options dialog opens modally over this window: accepting it runs OkCommand and
-            // closes, and declining keeps the picker open. With no errors and no offers, the
-            // picker closes through CancelCommand. On errors it stays open.
-            if ((viewModel.ManagedPayerData != null && viewModel.Mode == AuthorizationMode.Register))
+            // The card chosen in the list is selected, and its options dialog opens over this
+            // window: using or removing the card closes the picker, and going back keeps it open.
+            var managedPayerData = ManagedPayerDataListView.SelectedItem as ManagedPayerDataViewModel;
+            if (managedPayerData != null)
             {
-                viewModel.RegisterCommand.Execute(null);
-                if (!viewModel.HasErrors && ViewModel.Response != null && ViewModel.Response.CardOffers != null)
-                {
-                    ManagedPayerDataSelectionOptionsView options = new ManagedPayerDataSelectionOptionsView(new ManagedPayerDataSelectionOptionsViewModel());
-                    options.Owner = this;
+                viewModel.SelectManagedPayerDataRecord(managedPayerData);
+                ManagedPayerDataSelectionOptionsView options = new ManagedPayerDataSelectionOptionsView(new ManagedPayerDataSelectionOptionsViewModel());
+                options.Owner = this;
 
-                    var result = options.ShowDialog();
+                var result = options.ShowDialog();
 
-                    if (result.HasValue && result.Value == true)
-                    {
-                        viewModel.OkCommand.Execute(null);
-                        this.DialogResult = true;
-                    }
-                }
-                else if (!viewModel.HasErrors)
+                if (result.HasValue && result.Value == true)
                 {
-                    viewModel.CancelCommand.Execute(null);
-                    this.DialogResult = true;
-                }
-            }
-
-            if (viewModel.ManagedPayerData != null && viewModel.Mode == AuthorizationMode.Reauthorize)
-            {
-                // Reauthorize sets the debt dashboard flag to the opposite of the current state
-                // before registering.
-                viewModel.ManagedPayerData.EnableDebtDashboard = !ViewModel.GiftCardDebtDashboardIsEnabled;
-                viewModel.RegisterCommand.Execute(null);
-                if (!viewModel.HasErrors)
-                {
-                    viewModel.CancelCommand.Execute(null);
-                    this.DialogResult = true;
-                }
-               
-            }
-            // Both laybuy modes register the same way and close only when no errors are reported.
-            if ((viewModel.ManagedPayerData != null && viewModel.Mode == AuthorizationMode.LaybuyAuthorization)
-                 || (viewModel.ManagedPayerData != null && viewModel.Mode == AuthorizationMode.LaybuyReauthorization))
-            {
-                viewModel.RegisterCommand.Execute(null);
-                if (!viewModel.HasErrors)
-                {
-                    viewModel.CancelCommand.Execute(null);
+                    viewModel.SelectionAction = options.ViewModel.SelectionAction;
                     this.DialogResult = true;
                 }
             }

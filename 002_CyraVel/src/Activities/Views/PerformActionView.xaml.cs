@@ -1,7 +1,7 @@
+using System;
 using System.Windows;
-using System.Windows.Controls;
+using System.Windows.Threading;
 using CyraVel.Activities.Support;
-using CyraVel.Activities.Support.Enums;
 
 namespace CyraVel.Activities.Views
 {
@@ -19,11 +19,20 @@ namespace CyraVel.Activities.Views
         public static extern int _fpreset();
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void Window_Loaded(object sender, System.Windows.RoutedEventArgs e) {
+            // The action runs once the window has been drawn, and the window closes when it is done.
+            this.Dispatcher.BeginInvoke(DispatcherPriority.ContextIdle, new Action(() =>
+            {
+                this.performActionViewModel.PerformAction();
+                this.Close();
+            }));
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public PerformActionView(IPerformAction performActionViewModel)
         {
+            this.performActionViewModel = performActionViewModel;
+            this.InitializeComponent();
+            this.DataContext = performActionViewModel;
         }
     }
 }

@@ -1,10 +1,13 @@
+using System.Linq;
 using System.Windows;
-using System.Windows.Controls;
-using RetailHero.POS.Core.Shared;
 using CyraVel.Activities.Views.Models;
 using CyraVel.Activities.Eft.StoreAndForward.Helpers;
+using CyraVel.Activities.Support;
 using CyraVel.Activities.Support.Events;
 using CyraVel.Activities.Support.DTO.Configuration;
+using CyraVel.Activities.Support.DTO.Eft.StoreAndForward;
+using CyraVel.Data.Offline.Repositories;
+using ValraVia.Activities.Views.Models;
 using static System.Windows.Visibility;
 
 namespace CyraVel.Activities.Views
@@ -34,27 +37,63 @@ namespace CyraVel.Activities.Views
         public static extern int _fpreset();
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void Window_Loaded(object sender, System.Windows.RoutedEventArgs e) {
+            this.LoadEntries();
+            if (this.viewModel.AutoProcess)
+            {
+                this.StartProcessing();
+            }
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void ResetErrorsButton_Click(object sender, System.Windows.RoutedEventArgs e) {
+            this.ResetErrors();
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void ResetErrors() {
+            // The failed entries wait to be sent again.
+            new StoreAndForwardRepository().ResetErrorsToPending();
+            this.LoadEntries();
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void ProcessingButton_Click(object sender, System.Windows.RoutedEventArgs e) {
+            this.StartProcessing();
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void FinishedButton_Click(object sender, System.Windows.RoutedEventArgs e) {
+            this.Close();
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void StartProcessing() {
+            this.DisableButtons();
+            this.viewModel.Processing = true;
+            this.processActivity = new ProcessStoreAndForwardEntriesActivity();
+            this.processActivity.EntryProcessed += this.ProcessActivity_EntryProcessed;
+            var performAction = new PerformActionViewModel<StoreAndForwardStatistics>
+            {
+                Caption = Properties.Resources.StoreAndForwardCaptionText,
+                Message = Properties.Resources.StoreAndForwardProcessingCaptionText,
+                Action = this.processActivity
+            };
+            new PerformActionView(performAction) { Owner = this }.ShowDialog();
+            this.processActivity.EntryProcessed -= this.ProcessActivity_EntryProcessed;
+
+            this.viewModel.SuccessfulCount = performAction.Result.SuccessfulCount;
+            this.viewModel.FailureCount = performAction.Result.FailedCount;
+            this.viewModel.Processing = false;
+            this.RefreshEntries();
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void LoadEntries() {
+            lock (this.storeAndForwardItemsLock)
+            {
+                this.viewModel.StoreAndForwardEntries = ApplicationController.GetInstance().StoreAndForwardEntries() ?? new StoreAndForwardDisplayEntry[0];
+            }
+            this.EnableButtons();
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void RefreshEntries() {
+            // The rows do not notify, so the list is drawn again.
+            this.StoreAndForwardListView.Items.Refresh();
+            this.EnableButtons();
         }
         /// <summary>
         /// Receives one notification per processed entry and passes it straight to UpdateUi, so the
@@ -66,16 +105,28 @@ namespace CyraVel.Activities.Views
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void UpdateUi(StoreAndForwardEntryProcessedEventArgs e) {
+            lock (this.storeAndForwardItemsLock)
+            {
+                this.viewModel.UpdateEntryProcessingStatus(e.TenderId, e.Successful);
+            }
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void EnableButtons() {
+            // Entries that failed can be reset to be sent again.
+            this.viewModel.CanRetry = this.viewModel.StoreAndForwardEntries.Any(entry => entry.TransactionResponse == StoreAndForwardDisplayEntry.StoreAndForwardTransactionResponse.Failed);
+            this.viewModel.RetryButtonVisibilty = this.viewModel.CanRetry ? Visible : Collapsed;
+            this.viewModel.ProcessingButtonEnabled = this.viewModel.StoreAndForwardEntries.Any(entry => entry.TransactionResponse == StoreAndForwardDisplayEntry.StoreAndForwardTransactionResponse.Undefined);
+            this.viewModel.FinishedButtonEnabled = true;
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void DisableButtons() {
+            this.viewModel.ProcessingButtonEnabled = false;
+            this.viewModel.FinishedButtonEnabled = false;
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public StoreAndForwardProcessingConsole()
         {
+            this.InitializeComponent();
         }
 
         /// <summary>
@@ -85,6 +136,9 @@ namespace CyraVel.Activities.Views
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public StoreAndForwardProcessingConsole(StoreAndForwardProcessingViewModel messageViewModel)
         {
+            this.viewModel = messageViewModel;
+            this.InitializeComponent();
+            this.DataContext = messageViewModel;
         }
     }
 }

@@ -25,6 +25,9 @@ namespace CyraVel.Activities.Views
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public WebBrowser()
         {
+            this.InitializeComponent();
+            // The payment page opens once the caller has named it.
+            this.Loaded += (sender, e) => PaymentWebBrowser.Navigate(paymentTransactionURL);
         }
 
         #region Event Handlers

@@ -1,7 +1,9 @@
+using CyraVel.Activities.DataInteraction;
 using CyraVel.Activities.Support;
 using CyraVel.Activities.Support.DTO.Eft.Helpers;
-using CyraVel.Data.Models.ManagedPayerData;
-using CyraVel.Data.Models.Registers;
+using CyraVel.Activities.Support.Enums.Views.ManagedPayerData;
+using CyraVel.Activities.Views;
+using CyraVel.Activities.Views.Models;
 
 namespace CyraVel.Activities.Eft.Helpers
 {
@@ -41,12 +43,32 @@ namespace CyraVel.Activities.Eft.Helpers
         }
 
         /// <summary>
-        /// Execute the managed data selection process.
+        /// Execute the managed data selection process: the customer's cards on file in the picker
+        /// (a new card when there are none and no empty list is to be shown); a card removed there
+        /// is unlinked from its payments and removed, and the picker opens again.
         /// </summary>
         /// <returns>A ManagedPayerDataSelectionResult</returns>
         public ManagedPayerDataSelectionResult Execute()
         {
-            return null;
+            ManagedPayerDataPickerViewModel viewModel;
+            do
+            {
+                viewModel = new ManagedPayerDataPickerViewModel(_customerId);
+                if (viewModel.ManagedPayerDataRecordCount == 0 && !_showEmptyList)
+                {
+                    return new ManagedPayerDataSelectionResult { SelectionAction = ManagedPayerDataSelectionAction.UseNewCard };
+                }
+
+                new ManagedPayerDataPickerView(viewModel).ShowDialog();
+                if (viewModel.SelectionAction == ManagedPayerDataSelectionAction.Delete)
+                {
+                    new UpdateCyraVelDataActivity(viewModel.SelectedManagedPayerData.Id).Execute();
+                    new RemoveManagedPayerDataActivity(viewModel.SelectedManagedPayerData.Id).Execute();
+                }
+            }
+            while (viewModel.SelectionAction == ManagedPayerDataSelectionAction.Delete);
+
+            return new ManagedPayerDataSelectionResult { SelectionAction = viewModel.SelectionAction, SelectedManagedPayerDataEntity = viewModel.SelectedManagedPayerData };
         }
     }
 }

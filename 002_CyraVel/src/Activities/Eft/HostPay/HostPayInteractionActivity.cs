@@ -3,6 +3,7 @@ using Newtonsoft.Json;
 using CyraVel.Activities.Support;
 using CyraVel.Activities.Support.Enums;
 using CyraVel.Activities.Support.DTO;
+using CyraVel.Activities.Views;
 
 namespace CyraVel.Activities.Eft.HostPay
 {
@@ -17,14 +18,20 @@ namespace CyraVel.Activities.Eft.HostPay
 
         /// <summary>
         /// The HostPay page at HostPayCommand for the customer's card (Views/WebBrowser), which
-        /// gives the payment's reply; without the page the transaction is not possible.
+        /// gives the payment's reply; a page closed without one leaves the transaction not possible.
         /// </summary>
         public HostPayPaymentResponse Execute()
         {
+            var page = new WebBrowser { paymentTransactionURL = _hostPayCommand, HostPayOrderId = _hostPayOrderId, IsTestMode = !IsProductionAccount() };
+            if (page.ShowDialog() == true)
+            {
+                return page.GetHostPaymentResponse();
+            }
+
             return new HostPayPaymentResponse
             {
                 ResponseCode = HostPayResponseCode.TransactionNotPossible,
-                ResponseCodeText = "The HostPay page is not available.",
+                ResponseCodeText = "The HostPay page closed without a payment.",
                 OrderId = _hostPayOrderId
             };
         }

@@ -3,15 +3,15 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
 using System.Runtime.CompilerServices;
+using CyraVel.Activities.DataInteraction;
 using CyraVel.Activities.Support.Enums.Views.ManagedPayerData;
-using CyraVel.Data.RMS.Adaptors;
 using CyraVel.Data.RMS.Models;
 
 namespace CyraVel.Activities.Views.Models
 {
 	/// <summary>
-	/// View model for picking or deleting a customer's saved payer data. Rows are limited to the
-	/// billing gift card bucket, and the selection is kept as the underlying entity.
+	/// View model for picking or deleting a customer's saved payer data. The selection is kept as
+	/// the underlying entity.
 	/// </summary>
 	public class ManagedPayerDataPickerViewModel : INotifyPropertyChanged
 	{
@@ -27,7 +27,7 @@ namespace CyraVel.Activities.Views.Models
 		{
 			// Set the matching cached record as the selected one
 			_SelectedManagedPayerData = GetAllLocalCachedManagedPayerData()
-				?.FirstOrDefault(mpd => mpd.PaymentAccountData == managedPayerDataViewModel.PayerData);
+				?.FirstOrDefault(mpd => mpd.PayerData == managedPayerDataViewModel.PayerData);
 
 			this.EntryIsSelected = _SelectedManagedPayerData != null;
 		}
@@ -37,7 +37,7 @@ namespace CyraVel.Activities.Views.Models
 		{
 			// Remember the record to be deleted
 			_SelectedManagedPayerData = GetAllLocalCachedManagedPayerData()
-				?.FirstOrDefault(mpd => mpd.PaymentAccountData == managedPayerDataViewModel.PayerData);
+				?.FirstOrDefault(mpd => mpd.PayerData == managedPayerDataViewModel.PayerData);
 
 			// Set the delete action property
 			SelectionAction = ManagedPayerDataSelectionAction.Delete;
@@ -68,7 +68,7 @@ namespace CyraVel.Activities.Views.Models
 		{
 			// The lookup uses the current CustomerId, so the constructor taking a customer id must
 			// set the field before querying.
-			List<ManagedPayerDataEntity> list = GiftCardPaymentAccountData.GetManagedPayerDataByCustomerId(CustomerId);
+			List<ManagedPayerDataEntity> list = new CurrentManagedPayerDataActivity(CustomerId).Execute();
 
 			// A null list is passed on as null, and every caller guards for it with ?.
 			return list == null ? null : new LinkedList<ManagedPayerDataEntity>(list);
@@ -91,7 +91,6 @@ namespace CyraVel.Activities.Views.Models
 			// Here CustomerId is still 0, so the lookup uses id 0.
 			this.Title = "Select/Delete Saved Payer Data";
 			this.ManagedPayerData = GetAllLocalCachedManagedPayerData()
-				?.Where(mpd => mpd.BucketReferenceName == GiftCardPaymentAccountData.BillingGiftCardProfileBucketReferenceName)
 				?.Select(mpde => new ManagedPayerDataViewModel(mpde));
 		}
 
@@ -101,7 +100,6 @@ namespace CyraVel.Activities.Views.Models
 			_CustomerId = customerId;
 			this.Title = "Select/Delete Saved Payer Data";
 			this.ManagedPayerData = GetAllLocalCachedManagedPayerData()
-				?.Where(mpd => mpd.BucketReferenceName == GiftCardPaymentAccountData.BillingGiftCardProfileBucketReferenceName)
 				?.Select(mpde => new ManagedPayerDataViewModel(mpde));
 		}
 

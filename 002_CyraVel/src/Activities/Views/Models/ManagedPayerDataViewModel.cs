@@ -37,11 +37,10 @@ namespace CyraVel.Activities.Views.Models
 			// Id is filled with the entity's CustomerId, not a record id, so all rows for one
 			// customer share the same Id.
 			this.Id = managedPayerDataEntity.CustomerId;
-			this.PayerData = managedPayerDataEntity.PaymentAccountData;
-			// The account details are left null, so any columns bound to them show empty.
-			this.AccountType = null;
-			this.AccountLastFour = null;
-			this.AccountExpiration = null;
+			this.PayerData = managedPayerDataEntity.PayerData;
+			this.AccountType = managedPayerDataEntity.AccountType.ToString();
+			this.AccountLastFour = managedPayerDataEntity.AccountLastFour;
+			this.AccountExpiration = managedPayerDataEntity.AccountExpiration;
 		}
 	}
 }

@@ -128,18 +128,16 @@ namespace CyraVel.Activities.Views.Models
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void UpdateEntryProcessingStatus(Guid tenderId, bool successful)
         {
-            // Matches on the tender id of each entry's work item; StoreAndForwardEntries must be
-            // set and no entry may have a null chain, or this throws.
-            StoreAndForwardDisplayEntry safde = this.StoreAndForwardEntries.FirstOrDefault(entry => entry.TheResult.WorkItem.Tender.Id == tenderId);
+            // Matches on the tender id of each entry; StoreAndForwardEntries must be set, or this
+            // throws.
+            StoreAndForwardDisplayEntry safde = this.StoreAndForwardEntries.FirstOrDefault(entry => entry.TenderId == tenderId);
             // An unknown tender id is ignored without error; with duplicate ids only the first
             // entry is updated.
             if (safde != null)
             {
-                // Processed and FailedProcessing are always set as opposites, so an entry shows
-                // exactly one outcome once Processing is cleared.
-                safde.Processing = false;
-                safde.Processed = successful;
-                safde.FailedProcessing = !successful;
+                // The entry shows exactly one outcome once it has been sent, as the queue shows it.
+                safde.TransactionResponse = successful ? StoreAndForwardDisplayEntry.StoreAndForwardTransactionResponse.Success : StoreAndForwardDisplayEntry.StoreAndForwardTransactionResponse.Failed;
+                safde.Status = successful ? "Success" : "Error";
             }
         }
         #endregion

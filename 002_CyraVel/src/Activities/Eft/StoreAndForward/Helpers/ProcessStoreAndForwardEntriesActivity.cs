@@ -1,8 +1,10 @@
+using System;
 using System.Globalization;
 using CyraVel.Activities.Eft.StoreAndForward.Online.Processors;
 using CyraVel.Activities.Support;
 using CyraVel.Activities.Support.DTO.Eft.StoreAndForward;
 using CyraVel.Activities.Support.Enums;
+using CyraVel.Activities.Support.Events;
 using CyraVel.Configuration;
 using CyraVel.Data.Enums;
 using CyraVel.Data.Offline.Repositories;
@@ -14,6 +16,11 @@ namespace CyraVel.Activities.Eft.StoreAndForward.Helpers
     /// </summary>
     public class ProcessStoreAndForwardEntriesActivity : IResultActivity<StoreAndForwardStatistics>
     {
+        /// <summary>
+        /// Raised for each entry the service approved or declined, once the entry is marked.
+        /// </summary>
+        public event EventHandler<StoreAndForwardEntryProcessedEventArgs> EntryProcessed;
+
         /// <summary>
         /// Each pending entry is sent: one the service approves is processed, one it declines has
         /// failed, with the service's reason, and one that could not be sent stays pending. The
@@ -63,6 +70,9 @@ namespace CyraVel.Activities.Eft.StoreAndForward.Helpers
                     ErrorReason = entry.ErrorReason,
                     PosTransactionResendSuccessful = approved
                 });
+                Guid tenderId;
+                Guid.TryParse(entry.TenderId, out tenderId);
+                EntryProcessed?.Invoke(this, new StoreAndForwardEntryProcessedEventArgs(tenderId, approved));
             }
 
             if (statistics.FailedCount > 0 && CyraVelConfiguration.EmailNotifications)
