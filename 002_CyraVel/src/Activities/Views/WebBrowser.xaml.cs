@@ -118,7 +118,7 @@ namespace CyraVel.Activities.Views
         #endregion
 
         /// <summary>
-        /// The transaction URL of the hosted payment page, stored for the caller.
+        /// The transaction URL of the hosted payment page, which the window opens when it loads.
         /// </summary>
         public string paymentTransactionURL
         {
