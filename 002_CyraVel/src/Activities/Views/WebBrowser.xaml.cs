@@ -25,6 +25,9 @@ namespace CyraVel.Activities.Views
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public WebBrowser()
         {
+            this.InitializeComponent();
+            // The payment page opens once the caller has named it.
+            this.Loaded += (sender, e) => PaymentWebBrowser.Navigate(paymentTransactionURL);
         }
 
         #region Event Handlers
@@ -115,7 +118,7 @@ namespace CyraVel.Activities.Views
         #endregion
 
         /// <summary>
-        /// The transaction URL of the hosted payment page, stored for the caller.
+        /// The transaction URL of the hosted payment page, which the window opens when it loads.
         /// </summary>
         public string paymentTransactionURL
         {
