@@ -1,7 +1,8 @@
+using System;
 using System.Collections.Generic;
+using System.Linq;
 using CyraVel.Activities.Support;
 using CyraVel.Data.Enums;
-using CyraVel.Data.Models.Long;
 
 namespace CyraVel.Activities.Eft.Helpers
 {
@@ -16,7 +17,7 @@ namespace CyraVel.Activities.Eft.Helpers
         /// <returns>IEnumerable</returns>
         public IEnumerable<PaymentProcessorType> Execute()
         {
-            return null;
+            return Enum.GetValues(typeof(PaymentProcessorType)).Cast<PaymentProcessorType>();
         }
     }
 }

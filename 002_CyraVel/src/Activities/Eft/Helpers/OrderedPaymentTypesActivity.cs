@@ -1,4 +1,6 @@
+using System;
 using System.Collections.Generic;
+using System.Linq;
 using CyraVel.Activities.Support;
 using CyraVel.Data.Enums;
 
@@ -17,7 +19,7 @@ namespace CyraVel.Activities.Eft.Helpers
         {
             // Per the summary, item flags are ignored, so each payment type is listed once rather
             // than once per flag combination.
-            return null;
+            return Enum.GetValues(typeof(PaymentType)).Cast<PaymentType>().Distinct();
         }
     }
 }

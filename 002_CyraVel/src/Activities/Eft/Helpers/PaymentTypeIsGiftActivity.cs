@@ -29,7 +29,7 @@ namespace CyraVel.Activities.Eft.Helpers
         {
             // The result depends only on the PaymentType property, so the same instance can be
             // reused after changing that property.
-            return true;
+            return IsGift(PaymentType);
         }
 
         /// <summary>
@@ -39,7 +39,8 @@ namespace CyraVel.Activities.Eft.Helpers
         /// <returns>boolean</returns>
         private bool IsGift(PaymentType type)
         {
-            return true;
+            return type is PaymentType.GiftRedeem or PaymentType.GiftReturn or PaymentType.GiftActivate or PaymentType.GiftReload
+                or PaymentType.ReverseGift or PaymentType.BalanceCheck or PaymentType.GiftCashOut or PaymentType.GiftIssue or PaymentType.GiftVoid;
         }
     }
 }

@@ -23,7 +23,7 @@ namespace CyraVel.Activities.Eft.Helpers
         /// <returns>A boolean value indicating if the request type is a debit request type</returns>
         public bool Execute()
         {
-            return true;
+            return IsDebit(RequestType);
         }
 
         /// <summary>
@@ -33,7 +33,8 @@ namespace CyraVel.Activities.Eft.Helpers
         /// <returns>boolean</returns>
         private bool IsDebit(RequestType type)
         {
-            return true;
+            return type is RequestType.DebitPurchase or RequestType.DebitRefund or RequestType.VoidDebitPurchase or RequestType.VoidDebitRefund
+                or RequestType.QueryDebitPurchase or RequestType.QueryDebitRefund;
         }
     }
 }

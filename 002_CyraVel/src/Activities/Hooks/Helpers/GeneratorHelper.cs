@@ -1,7 +1,3 @@
-using CyraVel.Activities.Helper.MembershipHelper;
-using CyraVel.Activities.Hooks.Membership;
-using CyraVel.Data.Database;
-using CyraVel.Data.Models;
 
 namespace CyraVel.Activities.Hooks.Helpers
 {

@@ -1,5 +1,4 @@
 using RetailHero.POS.Core.Shared.Contracts.Models;
-using CyraVel.Activities.Tender.Helpers.Extensions;
 using System;
 using System.Drawing;
 using System.Runtime.InteropServices;
