@@ -63,6 +63,7 @@ namespace CyraVel.Tests
             // absence keeps from loading here.
             Assert.IsType<TypeLoadException>(Record.Exception(() => { plugIn.CustomButtonCommand(buttons.All().Single().Command, sale.Transaction); }));
             Assert.IsType<TypeLoadException>(Record.Exception(() => { plugIn.CustomButtonCommand(ApplicationController.StoreAndForwardProcessingCommand, sale.Transaction); }));
+            Assert.IsType<TypeLoadException>(Record.Exception(() => { plugIn.CustomButtonCommand(ManagementResources.TipsCustomButtonCommandValue, sale.Transaction); }));
         }
     }
 }

@@ -356,6 +356,11 @@ namespace CyraVel.Activities.Support
                 ShowStoreAndForwardProcessingConsole();
                 return true;
             }
+            if (string.Equals(command, ManagementResources.TipsCustomButtonCommandValue, StringComparison.OrdinalIgnoreCase))
+            {
+                ShowTips();
+                return true;
+            }
             return false;
         }
 
@@ -371,6 +376,14 @@ namespace CyraVel.Activities.Support
                 return;
             }
             new ManagedPayerDataSelectActivity(transaction.CustomerId.Value, true).Execute();
+        }
+
+        /// <summary>
+        /// The tips screen, where the tip of an earlier card sale is adjusted.
+        /// </summary>
+        private static void ShowTips()
+        {
+            new TipsView(new TipsViewModel()).ShowDialog();
         }
 
         /// <summary>

@@ -30,11 +30,15 @@ namespace CyraVel.Activities.Views
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public TipConfirmationView()
         {
+            InitializeComponent();
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public TipConfirmationView(TipConfirmationViewModel viewModel)
         {
+            this.viewModel = viewModel;
+            InitializeComponent();
+            DataContext = viewModel;
         }
         #endregion
     }
