@@ -341,8 +341,8 @@ namespace CyraVel.Activities.Support
         /// <summary>
         /// Custom button command: the command of the button the POS ran (EXEC CYRAVEL "command", as
         /// CreateCustomButtonActivity saved it) opens its screen: the card-on-file picker for the
-        /// transaction's customer, or the store-and-forward processing console. False for a command
-        /// that names none of the plug-in's screens.
+        /// transaction's customer, the tips screen, or the store-and-forward processing console.
+        /// False for a command that names none of the plug-in's screens.
         /// </summary>
         public bool CustomButtonCommand(string command, ITransaction transaction)
         {
