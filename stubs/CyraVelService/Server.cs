@@ -15,33 +15,26 @@ using System.Net.Sockets;
 using System.Security.Cryptography;
 using System.Text;
 using System.Threading;
+using Loopback;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 
 namespace CyraVelService
 {
-    public sealed class Server : IDisposable
+    public sealed class Server : LoopbackServer
     {
         private const decimal PaymentLimit = 500.00m;
         private const int ReturnRequestType = 3;
         private const string Paths = "/CyraVel/PaymentService.svc/json/";
 
-        private readonly HttpListener listener = new HttpListener();
         private readonly ConcurrentDictionary<string, bool> tokens = new ConcurrentDictionary<string, bool>();
         private readonly string folder;
         private int transactionCount;
 
-        private Server(int port, string folder)
+        private Server(int port, string folder) : base(port)
         {
             this.folder = folder;
-            Address = "http://127.0.0.1:" + port + "/";
-            listener.Prefixes.Add(Address);
         }
-
-        /// <summary>
-        /// The address it serves, as the CyraVelServices table names it.
-        /// </summary>
-        public string Address { get; }
 
         /// <summary>
         /// Serves on the port, or on a free one for 0.
@@ -57,57 +50,31 @@ namespace CyraVelService
                 probe.Stop();
             }
             var server = new Server(port, folder);
-            server.listener.Start();
-            new Thread(server.Serve) { IsBackground = true }.Start();
+            server.Start();
             return server;
         }
 
-        public void Dispose()
+        protected override string Respond(HttpListenerContext context, string body)
         {
-            listener.Close();
+            var status = 200;
+            string answer;
+            try
+            {
+                answer = Answer(context, body, ref status);
+            }
+            catch (Exception ex)
+            {
+                status = 400;
+                answer = ex.Message;
+            }
+
+            context.Response.StatusCode = status;
+            context.Response.ContentType = answer.StartsWith("{") ? "application/json" : "text/plain";
+            return answer;
         }
 
-        private void Serve()
+        private string Answer(HttpListenerContext context, string body, ref int status)
         {
-            while (listener.IsListening)
-            {
-                HttpListenerContext context;
-                try
-                {
-                    context = listener.GetContext();
-                }
-                catch (Exception ex) when (ex is HttpListenerException || ex is ObjectDisposedException || ex is InvalidOperationException)
-                {
-                    return;
-                }
-
-                var status = 200;
-                string answer;
-                try
-                {
-                    answer = Answer(context, ref status);
-                }
-                catch (Exception ex)
-                {
-                    status = 400;
-                    answer = ex.Message;
-                }
-
-                var data = Encoding.UTF8.GetBytes(answer);
-                context.Response.StatusCode = status;
-                context.Response.ContentType = answer.StartsWith("{") ? "application/json" : "text/plain";
-                context.Response.OutputStream.Write(data, 0, data.Length);
-                context.Response.Close();
-            }
-        }
-
-        private string Answer(HttpListenerContext context, ref int status)
-        {
-            string body;
-            using (var reader = new StreamReader(context.Request.InputStream, Encoding.UTF8))
-            {
-                body = reader.ReadToEnd();
-            }
             string answer;
             var path = context.Request.Url.AbsolutePath;
             if (path == "/")

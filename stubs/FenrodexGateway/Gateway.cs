@@ -16,82 +16,45 @@ using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Net;
-using System.Text;
-using System.Threading;
+using Loopback;
 
 namespace FenrodexGateway
 {
-    public sealed class Gateway : IDisposable
+    public sealed class Gateway : LoopbackServer
     {
         private const string Approved = "1", Declined = "2", Refused = "3";
 
-        private readonly HttpListener listener = new HttpListener();
         private readonly string balancesFile;
 
-        public Gateway(int port, string balancesFile)
+        public Gateway(int port, string balancesFile) : base(port)
         {
-            Address = "http://127.0.0.1:" + port + "/";
             this.balancesFile = balancesFile;
         }
 
-        public string Address { get; }
-
-        public void Start()
+        protected override string Respond(HttpListenerContext context, string body)
         {
-            listener.Prefixes.Add(Address);
-            listener.Start();
-            new Thread(Serve) { IsBackground = true }.Start();
-        }
-
-        public void Dispose()
-        {
-            listener.Close();
-        }
-
-        private void Serve()
-        {
-            while (true)
+            var lines = File.ReadAllLines(balancesFile).ToList();
+            var merchant = lines.FirstOrDefault(line => line.StartsWith("merchant "))?.Substring("merchant ".Length).Trim();
+            string reply;
+            if (context.Request.Headers["Authorization"] != "Bearer " + merchant)
             {
-                HttpListenerContext context;
+                context.Response.StatusCode = 401;
+                context.Response.ContentType = "text/html";
+                reply = "<html><head><title>401 Unauthorized</title></head><body><h1>Unauthorized</h1><p>The merchant token is not known.</p></body></html>";
+            }
+            else
+            {
+                context.Response.ContentType = "text/plain";
                 try
                 {
-                    context = listener.GetContext();
+                    reply = Answer(Fields(body), lines);
                 }
                 catch (Exception)
                 {
-                    return;
+                    reply = Reply(Refused, "The request's fields could not be read.", null);
                 }
-
-                string body;
-                using (var reader = new StreamReader(context.Request.InputStream, Encoding.UTF8))
-                {
-                    body = reader.ReadToEnd();
-                }
-                var lines = File.ReadAllLines(balancesFile).ToList();
-                var merchant = lines.FirstOrDefault(line => line.StartsWith("merchant "))?.Substring("merchant ".Length).Trim();
-                string reply;
-                if (context.Request.Headers["Authorization"] != "Bearer " + merchant)
-                {
-                    context.Response.StatusCode = 401;
-                    context.Response.ContentType = "text/html";
-                    reply = "<html><head><title>401 Unauthorized</title></head><body><h1>Unauthorized</h1><p>The merchant token is not known.</p></body></html>";
-                }
-                else
-                {
-                    context.Response.ContentType = "text/plain";
-                    try
-                    {
-                        reply = Answer(Fields(body), lines);
-                    }
-                    catch (Exception)
-                    {
-                        reply = Reply(Refused, "The request's fields could not be read.", null);
-                    }
-                }
-                var bytes = Encoding.UTF8.GetBytes(reply);
-                context.Response.OutputStream.Write(bytes, 0, bytes.Length);
-                context.Response.Close();
             }
+            return reply;
         }
 
         /// <summary>

@@ -13,63 +13,27 @@ using System.Linq;
 using System.Net;
 using System.Security.Cryptography;
 using System.Text;
-using System.Threading;
+using Loopback;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 
 namespace HostPayGateway
 {
-    public sealed class Gateway : IDisposable
+    public sealed class Gateway : LoopbackServer
     {
-        private readonly HttpListener listener = new HttpListener();
         private readonly string balancesFile;
         private readonly string journalFile;
 
-        public Gateway(int port, string balancesFile)
+        public Gateway(int port, string balancesFile) : base(port)
         {
-            Address = "http://127.0.0.1:" + port + "/";
             this.balancesFile = balancesFile;
             journalFile = Path.Combine(Path.GetDirectoryName(Path.GetFullPath(balancesFile)), "authorizations.txt");
         }
 
-        public string Address { get; }
-
-        public void Start()
+        protected override string Respond(HttpListenerContext context, string body)
         {
-            listener.Prefixes.Add(Address);
-            listener.Start();
-            new Thread(Serve) { IsBackground = true }.Start();
-        }
-
-        public void Dispose()
-        {
-            listener.Close();
-        }
-
-        private void Serve()
-        {
-            while (true)
-            {
-                HttpListenerContext context;
-                try
-                {
-                    context = listener.GetContext();
-                }
-                catch (Exception)
-                {
-                    return;
-                }
-
-                string payload;
-                using (var reader = new StreamReader(context.Request.InputStream, Encoding.UTF8))
-                {
-                    payload = reader.ReadToEnd();
-                }
-                var reply = Encoding.UTF8.GetBytes(Answer(payload));
-                context.Response.ContentType = "application/json";
-                context.Response.OutputStream.Write(reply, 0, reply.Length);
-                context.Response.Close();
-            }
+            context.Response.ContentType = "application/json";
+            return Answer(body);
         }
 
         private string Answer(string payload)

@@ -9,69 +9,32 @@ using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
 using System.Net;
-using System.Text;
-using System.Threading;
+using Loopback;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 
 namespace RcmService
 {
-    public sealed class PinPad : IDisposable
+    public sealed class PinPad : LoopbackServer
     {
         private const int Completed = 0;
         private const int Cancelled = 1;
 
-        private readonly HttpListener listener = new HttpListener();
         private readonly string[] card;
 
-        public PinPad(int port, string card)
+        public PinPad(int port, string card) : base(port)
         {
-            Address = "http://127.0.0.1:" + port + "/";
             this.card = card?.Split(new[] { ' ' }, 3);
         }
 
-        public string Address { get; }
-
-        public void Start()
+        protected override string Respond(HttpListenerContext context, string body)
         {
-            listener.Prefixes.Add(Address);
-            listener.Start();
-            new Thread(Serve) { IsBackground = true }.Start();
-        }
-
-        public void Dispose()
-        {
-            listener.Close();
-        }
-
-        private void Serve()
-        {
-            while (true)
-            {
-                HttpListenerContext context;
-                try
-                {
-                    context = listener.GetContext();
-                }
-                catch (Exception)
-                {
-                    return;
-                }
-
-                string request;
-                using (var reader = new StreamReader(context.Request.InputStream, Encoding.UTF8))
-                {
-                    request = reader.ReadToEnd();
-                }
-                var reply = context.Request.Url.AbsolutePath.TrimEnd('/') == "/api/hardware/dataentry"
-                    ? Answer(JObject.Parse(request))
-                    : null;
-                context.Response.StatusCode = reply == null ? 404 : 200;
-                var body = Encoding.UTF8.GetBytes(reply ?? "");
-                context.Response.ContentType = "application/json";
-                context.Response.OutputStream.Write(body, 0, body.Length);
-                context.Response.Close();
-            }
+            var reply = context.Request.Url.AbsolutePath.TrimEnd('/') == "/api/hardware/dataentry"
+                ? Answer(JObject.Parse(body))
+                : null;
+            context.Response.StatusCode = reply == null ? 404 : 200;
+            context.Response.ContentType = "application/json";
+            return reply ?? "";
         }
 
         private string Answer(JObject request)
