@@ -63,6 +63,21 @@ namespace CyraVel.Tests
             // absence keeps from loading here.
             Assert.IsType<TypeLoadException>(Record.Exception(() => { plugIn.CustomButtonCommand(buttons.All().Single().Command, sale.Transaction); }));
             Assert.IsType<TypeLoadException>(Record.Exception(() => { plugIn.CustomButtonCommand(ApplicationController.StoreAndForwardProcessingCommand, sale.Transaction); }));
+            Assert.IsType<TypeLoadException>(Record.Exception(() => { plugIn.CustomButtonCommand(ManagementResources.GiftCardButtonCommandValue, sale.Transaction); }));
+        }
+
+        [Fact]
+        public void ManualGiftCardEntry_TakesOnlyAGiftCardNumber()
+        {
+            var entry = new ManualGiftViewModel();
+            Assert.False(entry.GiftCardAccountNumberIsValid);
+            entry.GiftCardAccountNumber = "6035000000000001";
+            Assert.True(entry.GiftCardAccountNumberIsValid);
+            foreach (var number in new[] { "", "603500000001", "6035 0000 0000 0001", "6035000000000001X" })
+            {
+                entry.GiftCardAccountNumber = number;
+                Assert.False(entry.GiftCardAccountNumberIsValid, number);
+            }
         }
     }
 }

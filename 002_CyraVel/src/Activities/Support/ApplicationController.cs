@@ -356,6 +356,11 @@ namespace CyraVel.Activities.Support
                 ShowStoreAndForwardProcessingConsole();
                 return true;
             }
+            if (string.Equals(command, ManagementResources.GiftCardButtonCommandValue, StringComparison.OrdinalIgnoreCase))
+            {
+                ShowGiftCardConsole(transaction);
+                return true;
+            }
             return false;
         }
 
@@ -385,6 +390,20 @@ namespace CyraVel.Activities.Support
                 return;
             }
             new StoreAndForwardProcessingConsole(new StoreAndForwardProcessingViewModel { AutoProcess = CyraVelConfiguration.AutoProcessStoreAndForward }).ShowDialog();
+        }
+
+        /// <summary>
+        /// The gift card console for the transaction: a card's balance, a cash-out, a reload or a new
+        /// card; where gift cards are not enabled the cashier is told so.
+        /// </summary>
+        private static void ShowGiftCardConsole(ITransaction transaction)
+        {
+            if (!CyraVelConfiguration.GiftCardsEnabled)
+            {
+                ModernDialog.ShowMessage(ActivitiesResources.GiftCardsDisabledMessageText, ActivitiesResources.GiftCardsNotAllowedCaptionText, MessageBoxButton.OK);
+                return;
+            }
+            new GiftCardConsole(new GiftCardConsoleViewModel { Transaction = transaction }).ShowDialog();
         }
 
         /// <summary>

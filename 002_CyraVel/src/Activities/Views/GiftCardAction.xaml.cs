@@ -1,8 +1,8 @@
+using System.Globalization;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media.Animation;
 using CyraVel.Activities.Views.Models;
-using CyraVel.Activities.Views.ViewModels;
 using System.Windows.Threading;
 using FirstFloor.ModernUI.Windows.Controls;
 
@@ -23,20 +23,38 @@ namespace CyraVel.Activities.Views
         {
             this.viewModel = messageViewModel;
             this.InitializeComponent();
+            DataContext = messageViewModel;
 
             // InitializeComponent must run first so the named controls exist. The values are
             // copied once, so later changes on the view model do not reach the controls. The
             // amount uses the current culture's default number format.
             CaptionLabel.Content = messageViewModel.Caption;
             MessageTextBlock.Text = messageViewModel.Message;
-            AmountTextBox.Text = messageViewModel.Amont.ToString();
+            AmountTextBox.Text = messageViewModel.Amount.ToString();
         }
         private void CancelButton_Click(object sender, System.Windows.RoutedEventArgs e)
         {
+            DialogResult = false;
         }
 
+        /// <summary>
+        /// Where the action takes an amount, it must be a positive amount; the cashier is told
+        /// otherwise and the dialog stays open.
+        /// </summary>
         private void AcceptButton_Click(object sender, System.Windows.RoutedEventArgs e)
         {
+            if (viewModel.AmountEntryVisibility == Visibility.Visible)
+            {
+                decimal amount;
+                if (!decimal.TryParse(AmountTextBox.Text, NumberStyles.Currency, CultureInfo.CurrentCulture, out amount) || amount <= 0)
+                {
+                    MessageTextBlock.Text = string.IsNullOrWhiteSpace(AmountTextBox.Text) ? Properties.Resources.GiftActionEmptyEntryText : Properties.Resources.GiftActionValidEntryText;
+                    AmountTextBox.Focus();
+                    return;
+                }
+                viewModel.Amount = amount;
+            }
+            DialogResult = true;
         }
 
     }

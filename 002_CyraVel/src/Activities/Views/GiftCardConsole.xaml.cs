@@ -4,8 +4,9 @@ using System.Windows.Controls;
 using System.Threading.Tasks;
 using System.Windows.Threading;
 using CyraVel.Activities.Views.Models;
-using CyraVel.Activities.Views.ViewModels;
 using CyraVel.Activities.Support.DTO.Configuration;
+using CyraVel.Activities.Support.Enums.Views.GiftCard;
+using CyraVel.Configuration;
 using FirstFloor.ModernUI.Windows.Controls;
 using RetailHero.POS.Core.Shared;
 using TrackSoftwareService.UI.Controls;
@@ -13,7 +14,6 @@ using CyraVel.Activities.TSTracing;
 using System.Windows.Interop;
 
 using CyraVel.Activities.Support;
-using ModernWindow = CyraVel.Activities.Views.Support.ModernWindow;
 
 
 namespace CyraVel.Activities.Views
@@ -79,17 +79,34 @@ namespace CyraVel.Activities.Views
 
         private void CashOutButton_Click(object sender, RoutedEventArgs e)
         {
+            // The cashier pays the customer the card's whole balance in cash.
+            if (ConfirmAction(GiftCardActionType.CashOut) && viewModel.CashOut())
+            {
+                ShowMessage(string.Format(Properties.Resources.GiftCardDisplayCashOutAmountFormattedMessageText, viewModel.CashoutAmount));
+            }
         }
         private void ReLoadButton_Click(object sender, RoutedEventArgs e)
         {
+            if (ConfirmAction(GiftCardActionType.ReLoad))
+            {
+                viewModel.ReLoad();
+            }
         }
 
         private void IssueNewButton_Click(object sender, RoutedEventArgs e)
         {
             var trace = new TSMethodTracer();
+            if (!ConfirmAction(GiftCardActionType.IssueNew))
+            {
+                return;
+            }
             // The balance that is shown and printed comes from CardBalanceResponse, read after
             // issuing, not from the issue response.
             var response = viewModel.IssueGiftCard();
+            if (response == null)
+            {
+                return;
+            }
             var message = viewModel.CardBalanceResponse;
 
             Dispatcher.Invoke(() =>
@@ -99,10 +116,10 @@ namespace CyraVel.Activities.Views
                
 
             });
-            var barcode = Barcode.Generate(response.CardNumber);
+            var barcode = Barcode.Generate(response.AccountNumber);
             // Printing starts only after the message call returns. The label holds the card
             // number, a line break, then "Gift Amount" and the balance after a tab.
-            new BarcodePrintService(viewModel.Settings).Print($"{response.CardNumber} \n Gift Amount \t {message.Balance.ToString("N")}", barcode, viewModel.Settings.PrinterName);
+            new BarcodePrintService(viewModel.Settings).Print($"{response.AccountNumber} \n Gift Amount \t {message.Balance.ToString("N")}", barcode, viewModel.Settings.PrinterName);
             // Setting DialogResult closes the window. It throws InvalidOperationException unless
             // the window was shown with ShowDialog.
             this.DialogResult = true;
@@ -111,11 +128,34 @@ namespace CyraVel.Activities.Views
         private void ModernWindow_Loaded_1(object sender, RoutedEventArgs e)
         {
 
+            // Reloads are offered where the settings allow them.
+            DataContext = viewModel;
+            viewModel.ReloadButtonVisibility = CyraVelConfiguration.GiftCardReloadActionEnabled ? Visibility.Visible : Visibility.Collapsed;
         }
 
         #endregion
 
         #region private methods
+        /// <summary>
+        /// The cashier confirms the action in the gift card action dialog, with its amount where it
+        /// takes one; false when cancelled.
+        /// </summary>
+        private bool ConfirmAction(GiftCardActionType giftCardActionType)
+        {
+            var actionViewModel = new GiftCardActionViewModel().SetGiftCardActionType(giftCardActionType);
+            if (new GiftCardAction(actionViewModel) { Owner = this }.ShowDialog() != true)
+            {
+                return false;
+            }
+            viewModel.Amount = actionViewModel.Amount;
+            return true;
+        }
+
+        private void ShowMessage(string message)
+        {
+            ModernDialog.ShowMessage(message, Properties.Resources.GiftCardConsoleCaptionText, MessageBoxButton.OK);
+        }
+
         private RetrieveCardBalanceResponse getBalance()
         {
             viewModel.GiftCardReference = "SOMECARD";

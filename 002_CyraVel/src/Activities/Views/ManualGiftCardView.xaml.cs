@@ -2,6 +2,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media.Animation;
 using CyraVel.Activities.Views.Models;
+using FirstFloor.ModernUI.Windows.Controls;
 using System.Windows.Threading;
 using System.Runtime.CompilerServices;
 
@@ -25,6 +26,7 @@ namespace CyraVel.Activities.Views
         {
             this.viewModel = viewModel;
             this.InitializeComponent();
+            DataContext = viewModel;
             
 
         }
@@ -35,8 +37,7 @@ namespace CyraVel.Activities.Views
         {
             // Clearing goes through the view model, then focus returns to the account box for the
             // next entry.
-            viewModel.GiftCardAccount = string.Empty;
-            viewModel.GiftCardPIN = string.Empty;
+            viewModel.GiftCardAccountNumber = string.Empty;
             GiftCardAccountTextBox.Focus();
         }
 
@@ -50,13 +51,21 @@ namespace CyraVel.Activities.Views
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void AuthorizeButton_Click_1(object sender, RoutedEventArgs e)
         {
-            
+            // A number of a gift card's form closes the entry with it; otherwise the cashier is
+            // told and keys it again.
+            if (!ValidateGiftCardNumber())
+            {
+                ModernDialog.ShowMessage(Properties.Resources.GiftCardInvalidCardNumberText, viewModel.Title, MessageBoxButton.OK);
+                GiftCardAccountTextBox.Focus();
+                return;
+            }
+            DialogResult = true;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         private bool ValidateGiftCardNumber()
         {
-            return true;
+            return viewModel.GiftCardAccountNumberIsValid;
         }
         #endregion
     }

@@ -1,6 +1,7 @@
 using System.ComponentModel;
 using System.Runtime.CompilerServices;
 using System.Windows;
+using CyraVel.Activities.Properties;
 using CyraVel.Activities.Support.Enums.Views.GiftCard;
 
 namespace CyraVel.Activities.Views.Models
@@ -33,8 +34,26 @@ namespace CyraVel.Activities.Views.Models
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public GiftCardActionViewModel SetGiftCardActionType(GiftCardActionType giftCardActionType)
 		{
-			// The action type is ignored and nothing on the model changes. Returning this lets
-			// calls be chained onto construction.
+			// The caption, message and accept text of the action; only a reload or a new card takes
+			// an amount. Returning this lets calls be chained onto construction.
+			switch (giftCardActionType)
+			{
+				case GiftCardActionType.CashOut:
+					Caption = Resources.GiftCardCashOutViewText;
+					Message = Resources.GiftCardCashoutCurrentMessageText;
+					AmountEntryVisibility = Visibility.Collapsed;
+					break;
+				case GiftCardActionType.IssueNew:
+					Caption = Resources.GiftCardIssueNewViewText;
+					Message = Resources.GiftCardIssueNewAddAmountViewText;
+					AcceptButtonText = Resources.GiftConsoleActivateAcceptText;
+					break;
+				case GiftCardActionType.ReLoad:
+					Caption = Resources.GiftConsoleReloadCaptionText;
+					Message = Resources.GiftCardReloadCurrentMessageText;
+					AcceptButtonText = Resources.GiftConsoleReloadAcceptText;
+					break;
+			}
 			return this;
 		}
 

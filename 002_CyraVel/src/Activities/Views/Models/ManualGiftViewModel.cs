@@ -1,6 +1,8 @@
 using System.ComponentModel;
 using System.Runtime.CompilerServices;
+using System.Text.RegularExpressions;
 using System.Windows;
+using CyraVel.Activities.Properties;
 using RetailHero.POS.Core.Shared.Contracts.Models;
 
 namespace CyraVel.Activities.Views.Models
@@ -46,6 +48,14 @@ namespace CyraVel.Activities.Views.Models
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)] get { return _GiftCardAccountNumber; }
 			[MethodImpl(MethodImplOptions.NoInlining)] set { _GiftCardAccountNumber = value; PropertyChangedInvoke(); }
+		}
+
+		/// <summary>
+		/// True where the keyed number has the form of a gift card number.
+		/// </summary>
+		public bool GiftCardAccountNumberIsValid
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)] get { return _GiftCardAccountNumber != null && Regex.IsMatch(_GiftCardAccountNumber, Resources.GiftCardMatchCardRegexText); }
 		}
 
 		public decimal Amount

@@ -42,6 +42,7 @@ namespace CyraVel.Activities.Support.Enums.Views.GiftCard
         CheckBalance = 1,
         CashOut = 2,
         IssueNew = 3,
+        ReLoad = 4,
     }
 }
 

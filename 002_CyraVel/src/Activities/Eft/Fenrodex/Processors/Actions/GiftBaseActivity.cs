@@ -99,14 +99,14 @@ namespace CyraVel.Activities.Eft.Fenrodex.Processors.Actions
 
         /// <summary>
         /// The customer presents the card on the PIN pad where the register has one; otherwise its
-        /// number is keyed.
+        /// number is keyed, in the manual gift card entry where the request names none.
         /// </summary>
         private IngenicoCardReadResponse GatherIngenicoData()
         {
             var terminalType = TerminalTypeChecker.Instance.CurrentTerminalType;
             if (terminalType != TerminalType.Ingenico && terminalType != TerminalType.MagTek)
             {
-                return KeyedCard();
+                return KeyedCard() ?? EnterCardManually();
             }
 
             ShowAlert(UpdateCardSwipeMessageForDebitFlow(CardSwipeMessageText));
@@ -137,6 +137,21 @@ namespace CyraVel.Activities.Eft.Fenrodex.Processors.Actions
                 AccountLastFour = accountNumber.Substring(Math.Max(0, accountNumber.Length - 4)),
                 IsManual = true
             };
+        }
+
+        /// <summary>
+        /// The cashier keys the card's number in the manual gift card entry; null when cancelled.
+        /// </summary>
+        private IngenicoCardReadResponse EnterCardManually()
+        {
+            var viewModel = new ManualGiftViewModel { Title = Title, Amount = EftRequest.TenderedAmount, ShowAmount = ShouldShowAmount, Transaction = EftRequest.Transaction };
+            if (new ManualGiftCardView(viewModel).ShowDialog() != true)
+            {
+                return null;
+            }
+
+            EftRequest.ParentCardAccountNumber = viewModel.GiftCardAccountNumber;
+            return KeyedCard();
         }
 
         /// <summary>
