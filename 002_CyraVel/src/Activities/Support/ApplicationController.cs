@@ -341,7 +341,8 @@ namespace CyraVel.Activities.Support
         /// <summary>
         /// Custom button command: the command of the button the POS ran (EXEC CYRAVEL "command", as
         /// CreateCustomButtonActivity saved it) opens its screen: the card-on-file picker for the
-        /// transaction's customer, the tips screen, or the store-and-forward processing console.
+        /// transaction's customer, the tips screen, the gift card console, or the store-and-forward
+        /// processing console.
         /// False for a command that names none of the plug-in's screens.
         /// </summary>
         public bool CustomButtonCommand(string command, ITransaction transaction)
@@ -359,6 +360,11 @@ namespace CyraVel.Activities.Support
             if (string.Equals(command, ManagementResources.TipsCustomButtonCommandValue, StringComparison.OrdinalIgnoreCase))
             {
                 ShowTips();
+                return true;
+            }
+            if (string.Equals(command, ManagementResources.GiftCardButtonCommandValue, StringComparison.OrdinalIgnoreCase))
+            {
+                ShowGiftCardConsole(transaction);
                 return true;
             }
             return false;
@@ -398,6 +404,20 @@ namespace CyraVel.Activities.Support
                 return;
             }
             new StoreAndForwardProcessingConsole(new StoreAndForwardProcessingViewModel { AutoProcess = CyraVelConfiguration.AutoProcessStoreAndForward }).ShowDialog();
+        }
+
+        /// <summary>
+        /// The gift card console for the transaction: a card's balance, a cash-out, a reload or a new
+        /// card; where gift cards are not enabled the cashier is told so.
+        /// </summary>
+        private static void ShowGiftCardConsole(ITransaction transaction)
+        {
+            if (!CyraVelConfiguration.GiftCardsEnabled)
+            {
+                ModernDialog.ShowMessage(ActivitiesResources.GiftCardsDisabledMessageText, ActivitiesResources.GiftCardsNotAllowedCaptionText, MessageBoxButton.OK);
+                return;
+            }
+            new GiftCardConsole(new GiftCardConsoleViewModel { Transaction = transaction }).ShowDialog();
         }
 
         /// <summary>
