@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Net;
-using System.Net.Sockets;
 using CyraVel.Activities.DeviceInteraction.OPOS;
 using CyraVel.Activities.DeviceInteraction.OPOS.Helpers;
 using CyraVel.Activities.Eft.Fenrodex.Processors.Helpers;
@@ -19,9 +18,9 @@ using CyraVel.Activities.Support.Enums.Eft.Fenrodex;
 using CyraVel.Configuration;
 using CyraVel.Data.Enums;
 using CyraVel.Data.RMS.Repositories;
-using CyraVel.DataAccess;
 using FenrodexGateway;
 using RetailHero.POS.Core.Shared.Contracts.Models;
+using PosHost;
 using Xunit;
 using PosTenderType = RetailHero.POS.Core.Shared.Enumerations.TenderType;
 using TransactionType = RetailHero.POS.Core.Shared.Enumerations.TransactionType;
@@ -43,15 +42,9 @@ namespace CyraVel.Tests
         {
             balances = Path.Combine(folder, "balances.txt");
             File.WriteAllLines(balances, new[] { "merchant SAMPLE-GIFT-TOKEN", "6035000000000001 0.00 INACTIVE", "6035000000000002 40.00 ACTIVE" });
-            var port = new TcpListener(IPAddress.Loopback, 0);
-            port.Start();
-            gateway = new Gateway(((IPEndPoint)port.LocalEndpoint).Port, balances);
-            port.Stop();
+            gateway = new Gateway(FreePort(), balances);
             gateway.Start();
-            using (var connection = Repository.OpenConnection())
-            {
-                Repository.Execute(connection, "UPDATE CyraVelServices SET Value = @value WHERE Name = 'fenrodex'", new { value = gateway.Address });
-            }
+            Store.SetService("fenrodex", gateway.Address);
         }
 
         void IDisposable.Dispose()

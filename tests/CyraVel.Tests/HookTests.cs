@@ -2,6 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
 using CyraVel.Activities.Support;
 using CyraVel.Activities.Support.Collection;
 using CyraVel.Activities.Support.DTO.Eft;
@@ -41,6 +43,18 @@ namespace CyraVel.Tests
             Store.SetService("payment", service.Address);
             sale = Sale.Read(Path.Combine(sample, "transaction.txt"));
             plugIn.Start();
+        }
+
+        /// <summary>
+        /// A port that nothing listens on now, for a stand-in started in process.
+        /// </summary>
+        protected static int FreePort()
+        {
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            var port = ((IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+            return port;
         }
 
         public void Dispose()

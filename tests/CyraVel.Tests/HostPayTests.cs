@@ -1,15 +1,12 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
 using CyraVel.Activities.Eft.HostPay;
 using CyraVel.Activities.Support.DTO.Eft;
 using CyraVel.Activities.Support.Enums.Eft;
 using CyraVel.Configuration;
 using CyraVel.Data.Enums;
 using CyraVel.Data.RMS.Repositories;
-using CyraVel.DataAccess;
 using HostPayGateway;
 using Newtonsoft.Json.Linq;
 using PosHost;
@@ -31,15 +28,9 @@ namespace CyraVel.Tests
         {
             balances = Path.Combine(folder, "balances.txt");
             File.WriteAllText(balances, "SAMPLE-MERCHANT-TOKEN 150.00 60.00" + Environment.NewLine);
-            var port = new TcpListener(IPAddress.Loopback, 0);
-            port.Start();
-            gateway = new Gateway(((IPEndPoint)port.LocalEndpoint).Port, balances);
-            port.Stop();
+            gateway = new Gateway(FreePort(), balances);
             gateway.Start();
-            using (var connection = Repository.OpenConnection())
-            {
-                Repository.Execute(connection, "UPDATE CyraVelServices SET Value = @value WHERE Name = 'hostpay'", new { value = gateway.Address });
-            }
+            Store.SetService("hostpay", gateway.Address);
         }
 
         void IDisposable.Dispose()

@@ -2,8 +2,6 @@ using System;
 using System.Drawing;
 using System.IO;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
 using System.Reflection;
 using System.Windows.Forms;
 using CyraVel.Activities.Support.DTO.Eft;
@@ -12,7 +10,6 @@ using CyraVel.Activities.Support.Enums.Eft;
 using CyraVel.Activities.Views;
 using CyraVel.Configuration;
 using CyraVel.Data.RMS.Repositories;
-using CyraVel.DataAccess;
 using PosHost;
 using RcmService;
 using Xunit;
@@ -30,15 +27,9 @@ namespace CyraVel.Tests
 
         private EftHandlerResult TenderWithCardOnThePad(string card)
         {
-            var port = new TcpListener(IPAddress.Loopback, 0);
-            port.Start();
-            pad = new PinPad(((IPEndPoint)port.LocalEndpoint).Port, card);
-            port.Stop();
+            pad = new PinPad(FreePort(), card);
             pad.Start();
-            using (var connection = Repository.OpenConnection())
-            {
-                Repository.Execute(connection, "UPDATE CyraVelServices SET Value = @value WHERE Name = 'rcm'", new { value = pad.Address });
-            }
+            Store.SetService("rcm", pad.Address);
             CyraVelConfiguration.PhysicalDeviceType = PhysicalDeviceType.Ingenico;
             sale.SwipeCard(CyraVelConfiguration.EdgeLinkPcPath);
             return plugIn.TenderTransaction(sale.Transaction);

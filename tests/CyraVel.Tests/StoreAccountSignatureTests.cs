@@ -1,8 +1,6 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
 using CyraVel.Activities.DeviceInteraction.Ingenico.Actions;
 using CyraVel.Activities.Hooks.Helpers;
 using CyraVel.Activities.Struec.StoreAccount;
@@ -16,6 +14,7 @@ using CyraVel.DataAccess;
 using RcmService;
 using RetailHero.POS.Core.Shared.Contracts.Models;
 using RetailHero.POS.Core.Shared.Enumerations;
+using PosHost;
 using Xunit;
 
 namespace CyraVel.Tests
@@ -32,15 +31,9 @@ namespace CyraVel.Tests
 
         public StoreAccountSignatureTests()
         {
-            var port = new TcpListener(IPAddress.Loopback, 0);
-            port.Start();
-            pad = new PinPad(((IPEndPoint)port.LocalEndpoint).Port, "4111111111111111 1230 JANE DOE");
-            port.Stop();
+            pad = new PinPad(FreePort(), "4111111111111111 1230 JANE DOE");
             pad.Start();
-            using (var connection = Repository.OpenConnection())
-            {
-                Repository.Execute(connection, "UPDATE CyraVelServices SET Value = @value WHERE Name = 'rcm'", new { value = pad.Address });
-            }
+            Store.SetService("rcm", pad.Address);
             CyraVelConfiguration.PhysicalDeviceType = PhysicalDeviceType.Ingenico;
         }
 

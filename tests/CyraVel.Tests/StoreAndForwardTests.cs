@@ -32,11 +32,7 @@ namespace CyraVel.Tests
     {
         private static string ClosedPort()
         {
-            var listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            var port = ((IPEndPoint)listener.LocalEndpoint).Port;
-            listener.Stop();
-            return "http://127.0.0.1:" + port + "/";
+            return "http://127.0.0.1:" + FreePort() + "/";
         }
 
         private EftHandlerResult TenderOffline(Sale tenderedSale)
