@@ -1,8 +1,6 @@
 // Part of the example POS host: a sale read from a small text file (see sample/transaction.txt),
 // and what the POS records of it in its own tables.
 using System.Collections.Generic;
-using System.Drawing;
-using System.Drawing.Imaging;
 using System.Globalization;
 using System.IO;
 using System.Linq;
@@ -116,23 +114,6 @@ namespace PosHost
         public void SwipeCard(string edgeLinkPcPath)
         {
             File.WriteAllText(Path.Combine(Path.GetDirectoryName(edgeLinkPcPath), "card.txt"), Card ?? "");
-        }
-
-        /// <summary>
-        /// The signature as the PIN pad hands it over: the cardholder's writing as a PNG image.
-        /// </summary>
-        public byte[] SignatureImage()
-        {
-            using (var bitmap = new Bitmap(400, 100))
-            using (var graphics = Graphics.FromImage(bitmap))
-            using (var font = new Font(FontFamily.GenericSerif, 28, FontStyle.Italic))
-            using (var stream = new MemoryStream())
-            {
-                graphics.Clear(Color.White);
-                graphics.DrawString(CardholderName, font, Brushes.Black, 10, 25);
-                bitmap.Save(stream, ImageFormat.Png);
-                return stream.ToArray();
-            }
         }
     }
 }

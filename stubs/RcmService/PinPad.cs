@@ -67,7 +67,7 @@ namespace RcmService
         /// <summary>
         /// The cardholder's name written out in black on white, as a PNG image.
         /// </summary>
-        private static byte[] Signature(string name)
+        public static byte[] Signature(string name)
         {
             using (var bitmap = new Bitmap(400, 100))
             using (var graphics = Graphics.FromImage(bitmap))

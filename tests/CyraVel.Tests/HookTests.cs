@@ -88,7 +88,7 @@ namespace CyraVel.Tests
         public void Receipt_WritesTheSignatureRecordsItOnTheEntryAndPrints()
         {
             sale.Record();
-            HookDataIntermediary.Instance.BitMapVariable = new List<byte[]> { sale.SignatureImage() };
+            HookDataIntermediary.Instance.BitMapVariable = new List<byte[]> { RcmService.PinPad.Signature(sale.CardholderName) };
             HookDataIntermediary.Instance.ChitReceipts = new ChitReceipts
             {
                 TransactionNumber = 1001,
