@@ -76,7 +76,7 @@ namespace CyraVel.Tests
         public void TipData_FoundByTenderEntryAndTransaction()
         {
             var tenderEntryId = Guid.NewGuid();
-            Execute($"INSERT INTO TipsPayments (TransactionEntryId, TransactionNumber, RMSTenderEntryId, Status) VALUES (3, 77, '{tenderEntryId.ToString().ToUpperInvariant()}', 1)");
+            Execute("INSERT INTO TipsPayments (TransactionEntryId, TransactionNumber, RMSTenderEntryId, Status) VALUES (3, 77, @tenderEntryId, 1)", new { tenderEntryId = tenderEntryId.ToString().ToUpperInvariant() });
             Execute("INSERT INTO TenderEntry (TransactionNumber, TenderID, Description, Amount, AccountNumberLastFour) VALUES (77, 2, 'Visa', 20, '4321')");
 
             var tip = new TipsPaymentsRepository().ByRmsTenderEntryId(tenderEntryId);

@@ -45,11 +45,11 @@ namespace CyraVel.Tests
             Directory.Delete(folder, true);
         }
 
-        protected static void Execute(string sql)
+        protected static void Execute(string sql, object parameters = null)
         {
             using (var connection = Repository.OpenConnection())
             {
-                Repository.Execute(connection, sql, null);
+                Repository.Execute(connection, sql, parameters);
             }
         }
     }
