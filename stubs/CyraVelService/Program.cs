@@ -17,7 +17,8 @@ namespace CyraVelService
                 return 2;
             }
 
-            var server = Server.Start(port, args[1]);
+            var server = new Server(port, args[1]);
+            server.Start();
             Console.WriteLine("CyraVel service stand-in at " + server.Address + ", keeping what it receives in " + args[1]);
             Thread.Sleep(Timeout.Infinite);
             return 0;

@@ -11,7 +11,6 @@ using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Net;
-using System.Net.Sockets;
 using System.Security.Cryptography;
 using System.Text;
 using System.Threading;
@@ -31,49 +30,30 @@ namespace CyraVelService
         private readonly string folder;
         private int transactionCount;
 
-        private Server(int port, string folder) : base(port)
+        public Server(int port, string folder) : base(port)
         {
             this.folder = folder;
-        }
-
-        /// <summary>
-        /// Serves on the port, or on a free one for 0.
-        /// </summary>
-        public static Server Start(int port, string folder)
-        {
             Directory.CreateDirectory(folder);
-            if (port == 0)
-            {
-                var probe = new TcpListener(IPAddress.Loopback, 0);
-                probe.Start();
-                port = ((IPEndPoint)probe.LocalEndpoint).Port;
-                probe.Stop();
-            }
-            var server = new Server(port, folder);
-            server.Start();
-            return server;
         }
 
         protected override string Respond(HttpListenerContext context, string body)
         {
-            var status = 200;
             string answer;
             try
             {
-                answer = Answer(context, body, ref status);
+                answer = Answer(context, body);
             }
             catch (Exception ex)
             {
-                status = 400;
+                context.Response.StatusCode = 400;
                 answer = ex.Message;
             }
 
-            context.Response.StatusCode = status;
             context.Response.ContentType = answer.StartsWith("{") ? "application/json" : "text/plain";
             return answer;
         }
 
-        private string Answer(HttpListenerContext context, string body, ref int status)
+        private string Answer(HttpListenerContext context, string body)
         {
             string answer;
             var path = context.Request.Url.AbsolutePath;
@@ -92,7 +72,7 @@ namespace CyraVelService
                 var authorization = context.Request.Headers["Authorization"] ?? string.Empty;
                 if (!authorization.StartsWith("Bearer ") || !tokens.ContainsKey(authorization.Substring(7)))
                 {
-                    status = 401;
+                    context.Response.StatusCode = 401;
                     answer = JsonConvert.SerializeObject(new { Result = (object)null, Exception = "Unknown token." });
                 }
                 else
@@ -114,7 +94,7 @@ namespace CyraVelService
             }
             else
             {
-                status = 404;
+                context.Response.StatusCode = 404;
                 answer = "Not found";
             }
             return answer;

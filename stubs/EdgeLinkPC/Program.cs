@@ -47,6 +47,7 @@ namespace EdgeLinkPC
             var transactionType = Value(parameters, "TRANSACTIONTYPE");
             var amount = decimal.Parse(Value(parameters, "TOTALAMOUNT") ?? Value(parameters, "AMOUNT") ?? "0", CultureInfo.InvariantCulture);
             var approved = Approved();
+            var originalTransaction = Value(parameters, "ORIGINALTRANSACTIONNUMBER");
             string[] card;
             switch (transactionType)
             {
@@ -58,7 +59,7 @@ namespace EdgeLinkPC
                     }
                     return amount > SaleLimit
                         ? Declined(Text(amount) + " is over the card's limit")
-                        : Approve(parameters, transactionType, amount, card, "-");
+                        : Approve(approved, parameters, transactionType, amount, card, "-");
 
                 case "RETURN":
                     if (Value(parameters, "DEPENDENTRETURN") != "1")
@@ -70,40 +71,40 @@ namespace EdgeLinkPC
                         }
                         return amount > IndependentReturnLimit
                             ? Declined(Text(amount) + " is over the limit of a refund without its sale")
-                            : Approve(parameters, transactionType, amount, card, "-");
+                            : Approve(approved, parameters, transactionType, amount, card, "-");
                     }
-                    var sale = approved.FirstOrDefault(line => line[0] == Value(parameters, "ORIGINALTRANSACTIONNUMBER") && line[1] == "SALE");
+                    var sale = approved.FirstOrDefault(line => line[0] == originalTransaction && line[1] == "SALE");
                     if (sale == null || Voided(approved, sale[0]))
                     {
-                        return Declined("the original sale " + Value(parameters, "ORIGINALTRANSACTIONNUMBER") + " was not approved here");
+                        return Declined("the original sale " + originalTransaction + " was not approved here");
                     }
                     var refunded = approved.Where(line => line[1] == "RETURN" && line[6] == sale[0] && !Voided(approved, line[0])).Sum(line => decimal.Parse(line[2], CultureInfo.InvariantCulture));
                     return amount + refunded > SaleAmount(approved, sale)
                         ? Declined("the refunds are over the original sale's amount")
-                        : Approve(parameters, transactionType, amount, CardOf(sale), sale[0]);
+                        : Approve(approved, parameters, transactionType, amount, CardOf(sale), sale[0]);
 
                 case "VOID":
-                    var original = approved.FirstOrDefault(line => line[0] == Value(parameters, "ORIGINALTRANSACTIONNUMBER") && line[1] != "VOID");
+                    var original = approved.FirstOrDefault(line => line[0] == originalTransaction && line[1] != "VOID");
                     if (original == null || Voided(approved, original[0]))
                     {
-                        return Declined("transaction " + Value(parameters, "ORIGINALTRANSACTIONNUMBER") + " cannot be voided");
+                        return Declined("transaction " + originalTransaction + " cannot be voided");
                     }
-                    return Approve(parameters, transactionType, SaleAmount(approved, original), CardOf(original), original[0]);
+                    return Approve(approved, parameters, transactionType, SaleAmount(approved, original), CardOf(original), original[0]);
 
                 case "ADJUSTSALE":
-                    var adjusted = approved.FirstOrDefault(line => line[0] == Value(parameters, "ORIGINALTRANSACTIONNUMBER") && line[1] == "SALE");
+                    var adjusted = approved.FirstOrDefault(line => line[0] == originalTransaction && line[1] == "SALE");
                     if (adjusted == null || Voided(approved, adjusted[0]))
                     {
-                        return Declined("the sale " + Value(parameters, "ORIGINALTRANSACTIONNUMBER") + " was not approved here");
+                        return Declined("the sale " + originalTransaction + " was not approved here");
                     }
                     var gratuity = decimal.Parse(Value(parameters, "TIPAMOUNT") ?? "0", CultureInfo.InvariantCulture);
                     return amount != SaleAmount(approved, adjusted) + gratuity
                         ? Declined(Text(amount) + " is not the sale's amount and the gratuity " + Text(gratuity))
-                        : Approve(parameters, transactionType, amount, CardOf(adjusted), adjusted[0]);
+                        : Approve(approved, parameters, transactionType, amount, CardOf(adjusted), adjusted[0]);
 
                 case "MANAGED_PAYER_DATA":
                     card = SavedCard(parameters);
-                    return card == null ? Declined("no payer data was given") : Approve(parameters, transactionType, amount, card, "-");
+                    return card == null ? Declined("no payer data was given") : Approve(approved, parameters, transactionType, amount, card, "-");
 
                 default:
                     return "901~Transaction type " + transactionType + " is not supported";
@@ -114,9 +115,9 @@ namespace EdgeLinkPC
         /// Keeps the approval and answers it as a successful reply with the extended entry data;
         /// the reply's account id is the card, encoded.
         /// </summary>
-        private static string Approve(IDictionary<string, string> parameters, string transactionType, decimal amount, string[] card, string originalTransactionId)
+        private static string Approve(List<string[]> approved, IDictionary<string, string> parameters, string transactionType, decimal amount, string[] card, string originalTransactionId)
         {
-            var sequence = Approved().Count + 1;
+            var sequence = approved.Count + 1;
             var transactionId = "EL" + sequence.ToString("D6");
             var approvalCode = ApprovalCode(transactionId + Text(amount) + card[0]);
             File.AppendAllText(Path.Combine(Folder, "approved.txt"), string.Join(" ", transactionId, transactionType, Text(amount), card[0], card[1], approvalCode, originalTransactionId, card[2]) + Environment.NewLine);

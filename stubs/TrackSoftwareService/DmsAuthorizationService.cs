@@ -5,6 +5,8 @@
 using System;
 using CyraVel.Configuration;
 using CyraVel.Data.RMS.Repositories;
+using CyraVel.Services;
+using NWT.SharedLibrary.Logging;
 
 namespace TrackSoftwareService
 {
@@ -49,7 +51,7 @@ namespace TrackSoftwareService
             }
             catch (Exception ex)
             {
-                Console.Error.WriteLine("merchant authorization failed: " + ex.Message);
+                Logger.AddError(Constants.ExceptionLogHeader + " (" + AuthorizeMerchantPath + "): " + ex.Message);
                 return new AuthorizeResponse();
             }
         }

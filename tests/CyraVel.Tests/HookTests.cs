@@ -39,7 +39,8 @@ namespace CyraVel.Tests
             Directory.CreateDirectory(folder);
             File.Copy(Path.Combine(sample, "settings.txt"), Path.Combine(folder, "settings.txt"));
             Store.Prepare(folder);
-            service = CyraVelService.Server.Start(0, Path.Combine(folder, "service"));
+            service = new CyraVelService.Server(FreePort(), Path.Combine(folder, "service"));
+            service.Start();
             Store.SetService("payment", service.Address);
             sale = Sale.Read(Path.Combine(sample, "transaction.txt"));
             plugIn.Start();
