@@ -7,6 +7,7 @@ using CyraVel.Activities.Support.Enums;
 using CyraVel.Data.Enums;
 using CyraVel.Activities.Eft.Fenrodex.Handlers;
 using CyraVel.Activities.Eft.EdgeLink.Handlers;
+using CyraVel.Activities.Eft.EdgeLink.Processors.Actions;
 using CyraVel.Activities.Eft.HostPay;
 using CyraVel.Activities.Eft.StoreAndForward.Offline.Handlers;
 
@@ -40,8 +41,7 @@ namespace CyraVel.Activities.Eft.Processors
         /// </summary>
         private static bool IsPinPadSale(EftRequest eftRequest)
         {
-            var terminalType = TerminalTypeChecker.Instance.CurrentTerminalType;
-            return (terminalType == TerminalType.Ingenico || terminalType == TerminalType.MagTek) && eftRequest.PaymentType == PaymentType.Sale;
+            return new DetermineTerminalTypeActivity().Execute() == TerminalType.Mobile && eftRequest.PaymentType == PaymentType.Sale;
         }
     }
 }

@@ -1,3 +1,4 @@
+using CyraVel.Activities.Eft.Helpers;
 using CyraVel.Activities.Support;
 using CyraVel.Activities.Support.DTO.Eft;
 using System;
@@ -26,20 +27,14 @@ namespace CyraVel.Activities.Eft.Requests.Helpers
             // Gift cards go to the gift card processor; EBT to HostPay where the settings name it
             // as the terminal; every other payment to the processor the settings name, or to none
             // when they name no known one.
+            if (new PaymentTypeIsGiftActivity { PaymentType = EftRequest.PaymentType }.Execute())
+            {
+                return Data.Enums.PaymentProcessorType.Fenrodex;
+            }
+
             Data.Enums.PaymentProcessorType response;
             switch (EftRequest.PaymentType)
             {
-                case Data.Enums.PaymentType.GiftRedeem:
-                case Data.Enums.PaymentType.GiftReturn:
-                case Data.Enums.PaymentType.GiftActivate:
-                case Data.Enums.PaymentType.GiftReload:
-                case Data.Enums.PaymentType.ReverseGift:
-                case Data.Enums.PaymentType.BalanceCheck:
-                case Data.Enums.PaymentType.GiftCashOut:
-                case Data.Enums.PaymentType.GiftIssue:
-                case Data.Enums.PaymentType.GiftVoid:
-                    response = Data.Enums.PaymentProcessorType.Fenrodex;
-                    break;
                 case Data.Enums.PaymentType.EbtSnap:
                 case Data.Enums.PaymentType.EbtCash:
                     if (TerminalTypeChecker.Instance.CurrentTerminalType == Support.Enums.TerminalType.HostPay)

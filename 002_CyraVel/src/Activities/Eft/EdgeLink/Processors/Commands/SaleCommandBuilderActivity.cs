@@ -2,6 +2,7 @@ using System;
 using System.Linq;
 using System.Text;
 using CyraVel.Activities.Common.BuildTender;
+using CyraVel.Activities.Eft.EdgeLink.Processors.Actions;
 using CyraVel.Activities.Support;
 using CyraVel.Configuration;
 using CyraVel.Activities.Support.Enums.Views.ManagedPayerData;
@@ -85,9 +86,8 @@ namespace CyraVel.Activities.Eft.EdgeLink.Processors.Commands
         /// </summary>
         private bool RequiresCustomerSignature()
         {
-            var terminalType = TerminalTypeChecker.Instance.CurrentTerminalType;
             return this.EftRequest.TenderedAmount >= CyraVelConfiguration.SignatureCaptureMinimum
-                && (terminalType == TerminalType.Ingenico || terminalType == TerminalType.MagTek || CyraVelConfiguration.EnableOnScreenSignatureCatpure);
+                && (new DetermineTerminalTypeActivity().Execute() == TerminalType.Mobile || CyraVelConfiguration.EnableOnScreenSignatureCatpure);
         }
 
         private string GetCardBinData()

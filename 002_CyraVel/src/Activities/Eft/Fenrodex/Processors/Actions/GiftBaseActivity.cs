@@ -1,6 +1,7 @@
 using System;
 using System.Globalization;
 using CyraVel.Activities.DeviceInteraction.Ingenico.Actions;
+using CyraVel.Activities.Eft.EdgeLink.Processors.Actions;
 using CyraVel.Activities.Eft.Fenrodex.Processors.Helpers;
 using CyraVel.Activities.Properties;
 using CyraVel.Activities.Support;
@@ -103,8 +104,7 @@ namespace CyraVel.Activities.Eft.Fenrodex.Processors.Actions
         /// </summary>
         private IngenicoCardReadResponse GatherIngenicoData()
         {
-            var terminalType = TerminalTypeChecker.Instance.CurrentTerminalType;
-            if (terminalType != TerminalType.Ingenico && terminalType != TerminalType.MagTek)
+            if (new DetermineTerminalTypeActivity().Execute() != TerminalType.Mobile)
             {
                 return KeyedCard() ?? EnterCardManually();
             }
