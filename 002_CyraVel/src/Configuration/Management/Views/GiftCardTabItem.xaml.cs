@@ -58,7 +58,6 @@ namespace CyraVel.Configuration.Management.Views
             }
             CyraVelConfiguration.SaveConfiguration();
 
-            GiftListView.ItemsSource = CyraVelConfiguration.GiftCards.Select(card => string.Join("  ", card.ToListViewItem())).ToList();
             ClearUI();
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -83,7 +82,6 @@ namespace CyraVel.Configuration.Management.Views
 
             CyraVelConfiguration.GiftCards.Remove(_currentGiftCard);
             CyraVelConfiguration.SaveConfiguration();
-            GiftListView.ItemsSource = CyraVelConfiguration.GiftCards.Select(card => string.Join("  ", card.ToListViewItem())).ToList();
             ClearUI();
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -135,6 +133,7 @@ namespace CyraVel.Configuration.Management.Views
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void ClearUI()
         {
+            GiftListView.ItemsSource = CyraVelConfiguration.GiftCards.Select(card => string.Join("  ", card.ToListViewItem())).ToList();
             _currentGiftCard = null;
             GiftListView.SelectedIndex = -1;
             ItemCodeTextBox.Text = ItemDescriptionTextBox.Text = GiftValueTextBox.Text = string.Empty;
@@ -225,7 +224,6 @@ namespace CyraVel.Configuration.Management.Views
         {
             InitializeComponent();
 
-            GiftListView.ItemsSource = CyraVelConfiguration.GiftCards.Select(card => string.Join("  ", card.ToListViewItem())).ToList();
             SetGiftCardReloadVisibility(CyraVelConfiguration.GiftCardReloadActionEnabled);
             SetMerchantTokenGroupboxVisibility(CyraVelConfiguration.ReedemGiftPurchaseEnabled);
             FenrodexMerchantTokenTextBox.Text = CyraVelConfiguration.FenrodexMerchantToken;

@@ -113,7 +113,7 @@ namespace CyraVel.Configuration.Management.Views
         /// </summary>
         public bool ValidateInput()
         {
-            if (!hasChanges && !HasChangedHostControlButtons())
+            if (!HasChangedHostControlButtons())
                 return true;
 
             MessageBox.Show(Properties.Resources.SaveTenderActionTextView);
@@ -139,7 +139,6 @@ namespace CyraVel.Configuration.Management.Views
                 return;
 
             isNewTender = false;
-            hasChanges = false;
             DescriptionTextBox.Text = tender.Description;
             CodeTextBox.Text = tender.Code;
             CardGroupTextBox.Text = tender.CardGroup;
@@ -160,7 +159,7 @@ namespace CyraVel.Configuration.Management.Views
 
         private void ClearTenderView()
         {
-            isNewTender = hasChanges = false;
+            isNewTender = false;
             DescriptionTextBox.Text = CodeTextBox.Text = CardGroupTextBox.Text = string.Empty;
             EnabledCheckBox.IsChecked = true;
             SetTenderView(TenderType.Not_Configured);
@@ -231,7 +230,7 @@ namespace CyraVel.Configuration.Management.Views
             }
 
             CyraVelConfiguration.SaveConfiguration();
-            isNewTender = hasChanges = false;
+            isNewTender = false;
         }
 
         /// <summary>
