@@ -13,11 +13,12 @@ namespace CyraVel.Services
         private readonly string _address;
 
         /// <summary>
-        /// The service's address, to which the paths are relative.
+        /// The service's address, to which the paths are relative (with or without its closing
+        /// slash).
         /// </summary>
         public RestClient(string address)
         {
-            _address = address;
+            _address = address.TrimEnd('/') + "/";
         }
 
         /// <summary>

@@ -121,7 +121,6 @@ namespace CyraVel.Activities.Handlers
             var intermediary = HookDataIntermediary.Instance;
             intermediary.EftHandlerResult = eftHandlerResult;
             intermediary.eftResults = EftResults;
-            intermediary.ConnectionIsOnline = ConnectionIsOnline;
             intermediary.BitMapVariable = _Signatures.ToList();
             intermediary.ChitReceipts = new ChitReceipts
             {

@@ -308,7 +308,7 @@ namespace CyraVel.Activities.Support
         public bool RemoveCardOnFile(ITransaction transaction)
         {
             var managedPayerDataId = transaction.GetCyraVelTransaction().ManagedPayerDataId ?? 0;
-            new UpdateCyraVelDataActivity(transaction).Execute();
+            new UpdateCyraVelDataActivity(managedPayerDataId).Execute();
             return new RemoveManagedPayerDataActivity(managedPayerDataId).Execute();
         }
 

@@ -1,7 +1,3 @@
-using System;
-using System.Net;
-using System.Text;
-using Newtonsoft.Json;
 using CyraVel.Data.RMS.Repositories;
 
 namespace CyraVel.Activities.Support
@@ -33,13 +29,7 @@ namespace CyraVel.Activities.Support
     {
         public T MakeRequestBlocking<T>(object request, string path)
         {
-            var address = new CyraVelRepository().ServiceCall("rcm");
-            using (var client = new WebClient { Encoding = Encoding.UTF8 })
-            {
-                client.Headers[HttpRequestHeader.ContentType] = "application/json";
-                var reply = client.UploadString(new Uri(new Uri(address.TrimEnd('/') + "/"), path), JsonConvert.SerializeObject(request));
-                return JsonConvert.DeserializeObject<T>(reply);
-            }
+            return new CyraVelRepository().CreateRestClient("rcm").Post<T>(path, null, request);
         }
     }
 }

@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using System.Linq;
+using CyraVel.Activities.DataInteraction;
 using CyraVel.Configuration;
-using CyraVel.Data.RMS.Repositories;
 using CyraVel.Activities.Support.DTO.Eft;
 using CyraVel.Data.RMS.Models;
 
@@ -24,7 +24,7 @@ namespace CyraVel.Activities.Support
         /// </summary>
         public void Load(int customerId, decimal transactionAmount)
         {
-            var cards = new ManagedPayerDataRepository().ByCustomerId(customerId).ToList();
+            var cards = new CurrentManagedPayerDataActivity(customerId).Execute();
             var names = new MerchantNamesInfo { terminalMerchantName = CyraVelConfiguration.MerchantProfileName, receiptMerchantName = CyraVelConfiguration.MerchantProfileName };
             Merchant = new Merchant
             {

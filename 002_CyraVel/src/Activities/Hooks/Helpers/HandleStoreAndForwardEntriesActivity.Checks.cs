@@ -1,6 +1,5 @@
 using System.Linq;
 using RetailHero.POS.Core.Shared.Contracts.Models;
-using CyraVel.Activities.Support.Services;
 using CyraVel.Configuration;
 using CyraVel.Data.Enums;
 using CyraVel.Data.Offline.Repositories;
@@ -16,7 +15,7 @@ namespace CyraVel.Activities.Hooks.Helpers
 
         private bool IsRmsReachable()
         {
-            return !TransactionFactoryService.TransactionFactory(TransactionServiceType.Offline).IsRmsOffline();
+            return !new DetermineRmsOfflineActivity().Execute();
         }
 
         /// <summary>

@@ -1,6 +1,7 @@
 using System.Linq;
 using RetailHero.POS.Core.Shared.Contracts.Models;
 using CyraVel.Activities.Support.DTO.Eft.EdgeLink;
+using CyraVel.Data.RMS.Criteria;
 using CyraVel.Data.RMS.Models;
 using CyraVel.Data.RMS.Repositories;
 
@@ -40,7 +41,7 @@ namespace CyraVel.Activities.Support.Extensions
         /// </summary>
         public static CyraVelEntity GetCyraVelTransaction(this ITransaction transaction)
         {
-            return new CyraVelRepository().All().FirstOrDefault(entity => entity.TransactionNumber == transaction.TransactionNumber) ?? new CyraVelEntity();
+            return new CyraVelRepository().Get(new CyraVelCriteria { CheckNumber = { Equals = transaction.TransactionNumber } }) ?? new CyraVelEntity();
         }
     }
 }

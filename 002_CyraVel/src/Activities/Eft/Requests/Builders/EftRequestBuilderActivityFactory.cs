@@ -26,10 +26,10 @@ namespace CyraVel.Activities.Eft.Requests.Builders
                 {PaymentType.DependentReturn, request => new DependentReturnRequestBuilderActivity { EftRequest = request }},
                 {
                     PaymentType.Debit,
-                    request => new SaleRequestBuilderActivity { EftRequest = request, TenderEntryRepository = new TenderEntryRepository() }
+                    request => new SaleRequestBuilderActivity { EftRequest = request }
                 },
-                {PaymentType.EbtSnap, request => new SaleRequestBuilderActivity { EftRequest = request, TenderEntryRepository = new TenderEntryRepository() }},
-                {PaymentType.EbtCash, request => new SaleRequestBuilderActivity { EftRequest = request, TenderEntryRepository = new TenderEntryRepository() }},
+                {PaymentType.EbtSnap, request => new SaleRequestBuilderActivity { EftRequest = request }},
+                {PaymentType.EbtCash, request => new SaleRequestBuilderActivity { EftRequest = request }},
                 {PaymentType.GiftRedeem, request => new GiftRedeemBuilderActivity { EftRequest = request }},
                 {PaymentType.GiftReturn, request => new GiftReturnBuilderActivity { EftRequest = request }}
             };

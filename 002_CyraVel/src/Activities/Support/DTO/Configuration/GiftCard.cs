@@ -98,16 +98,17 @@ namespace CyraVel.Activities.Support.DTO.Configuration
             if (itemEntity == null)
             {
                 var repository = new ItemRepository();
+                var items = repository.All().ToList();
                 // The lookup code is the match key, so a code that already exists reuses that item
                 // and no duplicate is created.
-                var hasData = repository.All().Any(model => model.ItemLookupCode == this.ItemLookupCode);
+                var hasData = items.Any(model => model.ItemLookupCode == this.ItemLookupCode);
                 if (!hasData)
                 {
                     // The new ItemId is one above the current highest, or 1 when the table is
                     // empty; for example, a highest ItemId of 41 gives 42.
                     var highItemId = 1;
-                    if (repository.All().Any())
-                        highItemId = (from m in repository.All() select m.Id).Max() + 1;
+                    if (items.Any())
+                        highItemId = (from m in items select m.Id).Max() + 1;
                     var model = new ItemEntity()
                     {
                         ItemType = itemTypeId,
@@ -139,7 +140,7 @@ namespace CyraVel.Activities.Support.DTO.Configuration
                 }
                 else
                 {
-                    var existingEntity = repository.All().First(model => model.ItemLookupCode ==
+                    var existingEntity = items.First(model => model.ItemLookupCode ==
                                                                               this.ItemLookupCode);
                     this.ItemId = existingEntity.Id;
                 }
