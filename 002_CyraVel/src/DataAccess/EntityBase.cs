@@ -62,12 +62,6 @@ namespace CyraVel.DataAccess
         {
             using (var connection = CreateConnection())
             {
-                if (ProcedureNames.ContainsKey(DataAccessMethod.Save))
-                {
-                    ExecuteSave(connection);
-                    return;
-                }
-
                 if (IsNew)
                 {
                     PerformInsert(connection);

@@ -4,7 +4,6 @@ using System.Linq;
 using CyraVel.Configuration;
 using CyraVel.Data.Enums;
 using CyraVel.Data.Offline.Models;
-using SQLite;
 
 namespace CyraVel.Data.Offline.Repositories
 {
@@ -100,7 +99,7 @@ namespace CyraVel.Data.Offline.Repositories
 		ConnectionString = connectionString;
 		// sqlite-net creates the table only if it is missing, so building a second repository
 		// keeps rows already queued.
-		Connection.CreateTable<StoreAndForwardEntity>(CreateFlags.AutoIncPK);
+		CreateTable();
 	}
     }
 }

@@ -1,6 +1,5 @@
 using System.Linq;
 using CyraVel.Data.Offline.Models;
-using SQLite;
 
 namespace CyraVel.Data.Offline.Repositories
 {
@@ -12,7 +11,7 @@ namespace CyraVel.Data.Offline.Repositories
         public TransactionCacheRepository(string connectionString)
         {
             ConnectionString = connectionString;
-            Connection.CreateTable<TransactionCacheEntity>(CreateFlags.AutoIncPK);
+            CreateTable();
         }
 
         public TransactionCacheEntity ByTransactionNumber(int transactionNumber)
