@@ -12,7 +12,6 @@ namespace CyraVel.Activities.Common.PaymentSpecific
     public class CreditSaleAmountFinisherActivity : IAmountFinisherActivity
     {
         private readonly bool _applies;
-        private readonly Dictionary<RequestedAmountType, decimal?> _requestedAmounts;
 
         public CreditSaleAmountFinisherActivity() : this(true)
         {
@@ -23,17 +22,19 @@ namespace CyraVel.Activities.Common.PaymentSpecific
             _applies = isCreditSale;
         }
 
+        /// <summary>
+        /// The requested amounts are the request's own, which the tender build hands on.
+        /// </summary>
         public CreditSaleAmountFinisherActivity(bool hasSwipedCreditEntries, bool isCreditSale, Dictionary<RequestedAmountType, decimal?> requestedAmounts)
         {
             _applies = hasSwipedCreditEntries || isCreditSale;
-            _requestedAmounts = requestedAmounts;
         }
 
         public void ExecuteNonBlocking(decimal amount, Dictionary<RequestedAmountType, decimal?> requestedAmounts)
         {
             if (_applies)
             {
-                (_requestedAmounts ?? requestedAmounts)[RequestedAmountType.TransactionAmount] = Math.Abs(amount);
+                requestedAmounts[RequestedAmountType.TransactionAmount] = Math.Abs(amount);
             }
         }
     }

@@ -37,11 +37,13 @@ namespace CyraVel.Activities.Hooks.Helpers
 		/// </summary>
 		protected virtual SignatureWriterResult CreateBitMapSignature()
 		{
+			// The file is named after the transaction and the first payment's card, so the last
+			// signature taken is the one it keeps.
 			var writerResult = new SignatureWriterResult();
-			var accountNumber = EftHandlerResult?.EftResult?.FirstOrDefault()?.CardAccountNumber;
-			foreach (var signature in SignatureWriterRequest.Signatures.Where(signature => signature != null && signature.Length > 0))
+			var signature = SignatureWriterRequest.Signatures.LastOrDefault(taken => taken != null && taken.Length > 0);
+			if (signature != null)
 			{
-				writerResult.FilePath = SaveBitmap(ToBitmap(signature), accountNumber);
+				writerResult.FilePath = SaveBitmap(ToBitmap(signature), EftHandlerResult?.EftResult?.FirstOrDefault()?.CardAccountNumber);
 				writerResult.WroteSignatureToFile = true;
 			}
 			return writerResult;
