@@ -28,15 +28,10 @@ namespace CyraVel.Tests
             Directory.CreateDirectory(folder);
             Config.ConnectionString = $"Data Source={folder};Initial Catalog=Store.db";
             ConfigurationDataService.Default.GetCyraVelConfiguration().TerminalID = "T1";
-            var root = AppDomain.CurrentDomain.BaseDirectory;
-            while (!File.Exists(Path.Combine(root, "Program.sln")))
+            // The table scripts, as the example host finds them beside itself.
+            foreach (var script in new[] { "Store.sql", "CyraVel.sql" })
             {
-                root = Path.GetDirectoryName(root.TrimEnd(Path.DirectorySeparatorChar));
-            }
-
-            foreach (var script in new[] { "stubs/SqlServer/Store.sql", "002_CyraVel/sql/CyraVel.sql" })
-            {
-                Execute(File.ReadAllText(Path.Combine(root, script)));
+                Execute(File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "sql", script)));
             }
         }
 
