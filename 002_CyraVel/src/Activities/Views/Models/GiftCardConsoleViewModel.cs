@@ -4,8 +4,7 @@ using System.Drawing.Printing;
 using System.Runtime.CompilerServices;
 using System.Threading;
 using System.Windows;
-using CyraVel.Activities.Eft.Fenrodex.Processors;
-using CyraVel.Activities.Eft.Fenrodex.Processors.Helpers;
+using CyraVel.Activities.Eft.Fenrodex.Handlers;
 using CyraVel.Activities.Support.DTO.DeviceInteraction;
 using CyraVel.Activities.Support.DTO.Eft;
 using CyraVel.Activities.Support.DTO.Eft.Fenrodex;
@@ -179,8 +178,7 @@ namespace CyraVel.Activities.Views.Models
 				TenderType = TenderType.GiftCard, TenderedAmount = amount, ParentCardAccountNumber = GiftCardReference,
 				EndorsementRequest = new EndorsementRequest(), IsEftTransaction = true
 			};
-			var result = new CaptureExceptionActivity { FenrodexActivity = FenrodexActivityFactory.Create(request) }.Execute();
-			new NotifyCashierOfGiftCardResultActivity { EftRequest = request, FenrodexResult = result }.Execute();
+			var result = new HandleFenrodexRequestActivity { EftRequest = request }.Run();
 			if (result.ResponseStatus != FenrodexResponseStatus.Approved)
 			{
 				return null;

@@ -33,13 +33,19 @@ namespace CyraVel.Activities.Eft.Fenrodex.Handlers
         /// <returns>An fenrodex result activity</returns>
         public EftResult Execute()
         {
-            // The gift action of the request's payment type runs with its failures caught, and the
-            // cashier is told how it ended, in the service's words.
+            return BuildEftResult(Run());
+        }
+
+        /// <summary>
+        /// The gift action of the request's payment type runs with its failures caught, and the
+        /// cashier is told how it ended, in the service's words; the gift service's result.
+        /// </summary>
+        public FenrodexResult Run()
+        {
             var fenrodexResult = new CaptureExceptionActivity { FenrodexActivity = FenrodexActivityFactory.Create(EftRequest) }.Execute();
             fenrodexResult.ResponseCodeText = ExtractMessageFromResponseHtml(fenrodexResult.ResponseCodeText);
             new NotifyCashierOfGiftCardResultActivity { EftRequest = EftRequest, FenrodexResult = fenrodexResult }.Execute();
-
-            return BuildEftResult(fenrodexResult);
+            return fenrodexResult;
         }
 
         /// <summary>
