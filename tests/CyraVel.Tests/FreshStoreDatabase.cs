@@ -1,6 +1,6 @@
 using System;
 using System.IO;
-using CyraVel.Data.Services;
+using CyraVel.Configuration;
 using CyraVel.DataAccess;
 using CyraVel.DataAccess.Common;
 using Xunit;
@@ -27,7 +27,7 @@ namespace CyraVel.Tests
         {
             Directory.CreateDirectory(folder);
             Config.ConnectionString = $"Data Source={folder};Initial Catalog=Store.db";
-            ConfigurationDataService.Default.GetCyraVelConfiguration().TerminalID = "T1";
+            CyraVelConfiguration.XpressLinkTerminalID = "T1";
             // The table scripts, as the example host finds them beside itself.
             foreach (var script in new[] { "Store.sql", "CyraVel.sql" })
             {

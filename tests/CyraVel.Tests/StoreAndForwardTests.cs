@@ -16,7 +16,9 @@ using CyraVel.Data.Enums;
 using CyraVel.Data.Offline.Models;
 using CyraVel.Data.Offline.Repositories;
 using CyraVel.Data.RMS.Repositories;
+using CyraVel.DataAccess;
 using PosHost;
+using RcmService;
 using RetailHero.POS.Core.Shared.Contracts.Models;
 using SmtpSink;
 using Xunit;
@@ -40,6 +42,21 @@ namespace CyraVel.Tests
             Store.SetService("payment", ClosedPort());
             tenderedSale.SwipeCard(CyraVelConfiguration.EdgeLinkPcPath);
             return plugIn.TenderTransaction(tenderedSale.Transaction);
+        }
+
+        /// <summary>
+        /// Tenders the sample sale offline at a register whose PIN pad the card is presented at
+        /// (none: the customer cancels).
+        /// </summary>
+        private EftHandlerResult TenderOfflineAtThePad(string card)
+        {
+            using (var pad = new PinPad(FreePort(), card))
+            {
+                pad.Start();
+                Store.SetService("rcm", pad.Address);
+                CyraVelConfiguration.PhysicalDeviceType = PhysicalDeviceType.Ingenico;
+                return TenderOffline(sale);
+            }
         }
 
         private static List<StoreAndForwardEntity> Queue()
@@ -246,17 +263,34 @@ namespace CyraVel.Tests
         }
 
         [Fact]
-        public void BinRule_RejectsAKeyedCardWithAnInvalidBin()
+        public void OfflinePinPadSale_TakesTheCardFromThePad()
+        {
+            var payment = TenderOfflineAtThePad("6011000990139424 1129 ROSALIND FRANKLIN");
+
+            Assert.Equal(EftResultStatus.OK, payment.Status);
+            Assert.Contains("Account: ************9424", payment.CardReceipts.Single());
+            Assert.Equal("6011000990139424", Queue().Single().AccountNumber);
+            var row = new CyraVelRepository().All().Single();
+            Assert.Equal("9424", row.AccountLastFour);
+            Assert.Equal(new DateTime(2029, 11, 30), row.Expiration);
+            // The row is stamped with the terminal's id in the settings.
+            Assert.Equal("80012345", (string)Repository.Query("SELECT TerminalID FROM CyraVel").Single().TerminalID);
+        }
+
+        [Fact]
+        public void OfflineCardChecks_StopACancelledReadAndACardWithAnInvalidBin()
         {
             CyraVelConfiguration.EnableSnFBinValidation = true;
-            CyraVelConfiguration.InvalidSnFBin = "400000, 411111";
+            CyraVelConfiguration.InvalidSnFBin = "400000, 601100";
             var tenderEntry = (TenderEntry)sale.Transaction.TenderEntryCollection[0];
             try
             {
-                tenderEntry.EncryptedCardData = "4111111111111111";
-                Assert.Equal(EftResultStatus.Stop, TenderOffline(sale).Status);
+                Assert.Equal(EftResultStatus.Stop, TenderOfflineAtThePad(null).Status);
+                Assert.Equal(EftResultStatus.Stop, TenderOfflineAtThePad("6011000990139424 1129 ROSALIND FRANKLIN").Status);
                 Assert.Empty(Queue());
 
+                // At a register without a PIN pad the card is the one keyed on the tender entry.
+                CyraVelConfiguration.PhysicalDeviceType = PhysicalDeviceType.HostPay;
                 tenderEntry.EncryptedCardData = "5500000000000004";
                 Assert.Equal(EftResultStatus.OK, TenderOffline(sale).Status);
                 Assert.Equal("0004", Queue().Single().AccountLastFour);

@@ -1,3 +1,5 @@
+using CyraVel.Configuration;
+
 namespace CyraVel.Data.Services
 {
     /// <summary>
@@ -21,6 +23,12 @@ namespace CyraVel.Data.Services
     /// </summary>
     public class TerminalConfiguration
     {
-        public string TerminalID { get; set; }
+        /// <summary>
+        /// The terminal's id in the settings, which the EdgeLink commands send too.
+        /// </summary>
+        public string TerminalID
+        {
+            get { return CyraVelConfiguration.XpressLinkTerminalID; }
+        }
     }
 }

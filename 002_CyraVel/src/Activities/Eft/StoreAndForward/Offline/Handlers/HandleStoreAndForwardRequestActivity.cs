@@ -1,4 +1,6 @@
 using CyraVel.Activities.DataInteraction;
+using CyraVel.Activities.DeviceInteraction.Ingenico.Actions;
+using CyraVel.Activities.Eft.EdgeLink.Processors.Actions;
 using CyraVel.Activities.Eft.Helpers;
 using CyraVel.Activities.Eft.StoreAndForward.Helpers;
 using CyraVel.Activities.Properties;
@@ -14,15 +16,19 @@ using CyraVel.Data.Offline.Repositories;
 namespace CyraVel.Activities.Eft.StoreAndForward.Offline.Handlers
 {
     /// <summary>
-    /// Approves offline a payment the processor cannot take now: unless the store-and-forward
-    /// rules reject it, it is recorded as a CyraVel row and queued for forwarding, settled as
-    /// captured now.
+    /// Approves offline a payment the processor cannot take now: the card is read on the PIN pad
+    /// where the register has one; unless the store-and-forward rules reject it, it is recorded as
+    /// a CyraVel row and queued for forwarding, settled as captured now.
     /// </summary>
     public class HandleStoreAndForwardRequestActivity : IEftResultActivity
     {
         public EftResult Execute()
         {
-            var cardReadResponse = KeyedCard();
+            var cardReadResponse = new DetermineTerminalTypeActivity().Execute() == TerminalType.Mobile ? new EECCardReadRequestActivity().Execute() : KeyedCard();
+            if (cardReadResponse == null)
+            {
+                return new EftResult { Status = EftResultStatus.Stop, ResponseText = Resources.OperationCanceledMessageViewText };
+            }
             if (new StoreAndForwardIsRejectedActivity { Amount = EftRequest.TenderedAmount, AccountNumber = cardReadResponse.AccountNumber }.Execute())
             {
                 return new EftResult { Status = EftResultStatus.Stop, ResponseText = Resources.StoreAndForwardUnableToConnectToProcessorMessageText };
@@ -50,8 +56,8 @@ namespace CyraVel.Activities.Eft.StoreAndForward.Offline.Handlers
         }
 
         /// <summary>
-        /// The card as the POS keyed it on the tender entry: offline there is no terminal to read
-        /// one from.
+        /// The card as the POS keyed it on the tender entry, at a register without a PIN pad to
+        /// read one from.
         /// </summary>
         private IngenicoCardReadResponse KeyedCard()
         {
