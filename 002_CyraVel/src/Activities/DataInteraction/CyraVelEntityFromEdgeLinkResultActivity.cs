@@ -28,16 +28,16 @@ namespace CyraVel.Activities.DataInteraction
         }
 
         /// <summary>
-        /// The card expires at the end of its expiration month; a reply without one gives null.
+        /// The card expires at the end of its expiration month; a card without one gives null.
         /// </summary>
-        private DateTime? ExpirationDate()
+        internal static DateTime? ExpirationDate(int expirationMonth, int expirationYear)
         {
-            if (EdgeLinkResult.ExpirationMonth < 1 || EdgeLinkResult.ExpirationMonth > 12)
+            if (expirationMonth < 1 || expirationMonth > 12)
             {
                 return null;
             }
 
-            var firstOfMonth = new DateTime(2000 + EdgeLinkResult.ExpirationYear, EdgeLinkResult.ExpirationMonth, 1);
+            var firstOfMonth = new DateTime(2000 + expirationYear, expirationMonth, 1);
             return firstOfMonth.AddMonths(1).AddDays(-1);
         }
 
@@ -57,7 +57,7 @@ namespace CyraVel.Activities.DataInteraction
                 RequestedAmount = request.TenderedAmount,
                 AuthorizedAmount = CalcLocalAuthReportAmount(request.TenderedAmount),
                 AccountLastFour = accountNumber.Length >= 4 ? accountNumber.Substring(accountNumber.Length - 4) : accountNumber,
-                Expiration = ExpirationDate(),
+                Expiration = ExpirationDate(EdgeLinkResult.ExpirationMonth, EdgeLinkResult.ExpirationYear),
                 ApprovalCode = EdgeLinkResult.ApprovalCode,
                 ReferenceId = EdgeLinkResult.TransactionId,
                 Tip = request.TipAmount,

@@ -11,13 +11,12 @@ namespace CyraVel.Activities.DataInteraction
     {
         public CyraVelEntity Execute()
         {
-            // Only the card's last four and expiration (the end of its month; none for a keyed
-            // card), the amount and local time are filled; the card itself stays in the offline
-            // queue.
+            // Only the card's last four and expiration (none for a keyed card), the amount and
+            // local time are filled; the card itself stays in the offline queue.
             var secureData = new CyraVelEntity
             {
                 AccountLastFour = CardReadResponse.AccountLastFour,
-                Expiration = CardReadResponse.ExpirationMonth == 0 ? (DateTime?)null : new DateTime(2000 + CardReadResponse.ExpirationYear, CardReadResponse.ExpirationMonth, 1).AddMonths(1).AddDays(-1),
+                Expiration = CyraVelEntityFromEdgeLinkResultActivity.ExpirationDate(CardReadResponse.ExpirationMonth, CardReadResponse.ExpirationYear),
                 RequestedAmount = RequestedAmount,
                 RecordTime = DateTime.Now,
             };
