@@ -14,7 +14,7 @@ namespace CyraVel.Activities.Hooks.Helpers.Extensions
 
         static int _Blue = 0xCC0020;
         static uint _Black = 0;
-        static uint _White = 0;
+        static uint _White = 0xFFFFFF;
 
         /// <summary>
         /// http://stackoverflow.com/questions/6666280/how-can-i-convert-a-bitmap-to-a-specific-pixelformat-in-c
@@ -80,11 +80,11 @@ namespace CyraVel.Activities.Hooks.Helpers.Extensions
                         BitmapInfo.cols[8] = 0xC0DCC0;
                         BitmapInfo.cols[9] = 0xA6CAF0;
 
-                        // Fills entries 10 to 247 with a 6x6x6 cube in steps of 0x33; entry 10 + r
+                        // Fills entries 10 to 248 with a 6x6x6 cube in steps of 0x33; entry 10 + r
                         // + 6g + 36b gets those levels, so entry 53 (r=1,g=1,b=0) is 0x333300 with
                         // red in the low byte. Entries past the cube's 216 colours wrap back
                         // round.
-                        for(int colorTo16 = 247; 10 <= colorTo16; colorTo16--)
+                        for(int colorTo16 = 248; 10 <= colorTo16; colorTo16--)
                         {
                             BitmapInfo.cols[colorTo16] = MAKERGB(((colorTo16 - 10) % 6) * 0x33, ((colorTo16 - 10) / 6 % 6) * 0x33, ((colorTo16 - 10) / 36) * 0x33);
                         }
@@ -129,9 +129,9 @@ namespace CyraVel.Activities.Hooks.Helpers.Extensions
                         case 4:
                             #region 4bpp Copy
 
-                            // Source rows are read from the top while Y counts down from the last
-                            // row, so the output is flipped vertically.
-                            for (int Y = Source.Height - 1; Y >= 0; --Y)
+                            // Source rows are read from the top and Y counts from the top row, as
+                            // the DIB is top-down.
+                            for (int Y = 0; Y < Source.Height; ++Y)
                             {
                                 for (int X = 0; X < Source.Width; X += 2)
                                 {
@@ -143,13 +143,13 @@ namespace CyraVel.Activities.Hooks.Helpers.Extensions
                                     pNew[Y * Stride + X / 2] = (byte)(Pixel1 << 4 | Pixel2);
                                     pOriginal += 8;
                                 }
-                                // Add 1 to the source pointer if odd no. of pixels, as we ignore the extra, artificial pixel added
-                                // by the Bitmap class.
+                                // Step the source pointer back 1 pixel if odd no. of pixels, as the last pair
+                                // ran 1 pixel past the end of the row.
                                 if (Source.Width % 2 != 0)
                                 {
-                                    // Skips the unpaired last pixel of an odd-width row, since the
-                                    // inner loop reads pixels in pairs.
-                                    pOriginal += 4;
+                                    // The unpaired last pixel of an odd-width row was read with a
+                                    // pixel beyond it, since the inner loop reads pixels in pairs.
+                                    pOriginal -= 4;
                                 }
                             }
                             break;
@@ -158,7 +158,7 @@ namespace CyraVel.Activities.Hooks.Helpers.Extensions
                         case 8:
                             #region 8bpp Copy
 
-                            for (int Y = Source.Height - 1; Y >= 0; --Y)
+                            for (int Y = 0; Y < Source.Height; ++Y)
                             {
                                 for (int X = 0; X < Source.Width; ++X)
                                 {
@@ -175,21 +175,18 @@ namespace CyraVel.Activities.Hooks.Helpers.Extensions
                                 {
                                     for (int Padding = (4 - Source.Width % 4); Padding > 0; --Padding)
                                     {
-                                        // These writes move the source pointer into the next
-                                        // source row and change its bytes; the output buffer is
-                                        // not touched here.
-                                        ++pOriginal;
-
+                                        // These writes fill the padding bytes at the end of the
+                                        // output row; the source is not touched here.
                                         switch(Padding)
                                         {
                                             case 3:
-                                                *pOriginal = 63;
+                                                pNew[Y * Stride + Stride - Padding] = 63;
                                                 break;
                                             case 2:
-                                                *pOriginal = 74;
+                                                pNew[Y * Stride + Stride - Padding] = 74;
                                                 break;
                                             case 1:
-                                                *pOriginal = 129;
+                                                pNew[Y * Stride + Stride - Padding] = 129;
                                                 break;
                                             default:
                                                 break;
@@ -204,7 +201,7 @@ namespace CyraVel.Activities.Hooks.Helpers.Extensions
                         case 16:
                             #region 16bpp Copy
 
-                            for (int Y = Source.Height - 1; Y >= 0; --Y)
+                            for (int Y = 0; Y < Source.Height; ++Y)
                             {
                                 for (int X = 0; X < Source.Width; ++X)
                                 {
@@ -221,7 +218,7 @@ namespace CyraVel.Activities.Hooks.Helpers.Extensions
                         case 24:
                             #region 24bpp Copy
 
-                            for (int Y = Source.Height - 1; Y >= 0; --Y)
+                            for (int Y = 0; Y < Source.Height; ++Y)
                             {
                                 for (int X = 0; X < Source.Width; ++X)
                                 {
@@ -237,26 +234,24 @@ namespace CyraVel.Activities.Hooks.Helpers.Extensions
                                 
                                 if (0 != Source.Width % 4)
                                 {
-                                    for (int Padding = (4 - Source.Width % 4); Padding > 0; --Padding)
+                                    for (int Padding = (4 - Source.Width * 3 % 4); Padding > 0; --Padding)
                                     {
                                         switch(Padding)
                                         {
                                             case 3:
-                                                // Writes into the alpha byte of the source pixel the
-                                                // pointer has reached, so following source bytes are
-                                                // changed before they are read.
-                                                pOriginal[3] = 63;
+                                                // Writes into the padding bytes at the end of the
+                                                // output row; the source is not touched.
+                                                pNew[Y * Stride + Stride - Padding] = 63;
                                                 break;
                                             case 2:
-                                                pOriginal[3] = 74;
+                                                pNew[Y * Stride + Stride - Padding] = 74;
                                                 break;
                                             case 1:
-                                                pOriginal[3] = 129;
+                                                pNew[Y * Stride + Stride - Padding] = 129;
                                                 break;
                                             default:
                                                 break;
                                         }
-                                        ++pOriginal;
                                     }
                                 }
                                 #endregion
@@ -271,7 +266,11 @@ namespace CyraVel.Activities.Hooks.Helpers.Extensions
             }
             // FromHbitmap makes a GDI+ copy, and the Bitmap constructor makes another at the
             // original size, so the DIB can be deleted afterwards.
-            Bitmap Converted = new Bitmap(Bitmap.FromHbitmap(Destination), OriginalBitmap.Width, OriginalBitmap.Height);
+            Bitmap Converted;
+            using (Bitmap FromHandle = Bitmap.FromHbitmap(Destination))
+            {
+                Converted = new Bitmap(FromHandle, OriginalBitmap.Width, OriginalBitmap.Height);
+            }
 
             DeleteObject(Destination);
 
