@@ -52,16 +52,22 @@ namespace CyraVel.Activities.Views
 
         private void MobileSignatureView_Paint(object sender, PaintEventArgs e)
         {
-            using (Graphics g = e.Graphics)
+            Graphics g = e.Graphics;
             {
                 foreach (Shape item in Shapes)
                 {
-                    g.FillEllipse(new SolidBrush(item.Colour), item.Location.X, item.Location.Y, item.Width, item.Width);
+                    using (SolidBrush brush = new SolidBrush(item.Colour))
+                    {
+                        g.FillEllipse(brush, item.Location.X, item.Location.Y, item.Width, item.Width);
+                    }
                 }
 
                 if (AddNewLine)
                 {
-                    g.FillEllipse(new SolidBrush(BrushColour), Mouse_Position.X, Mouse_Position.Y, BrushPixelSize, BrushPixelSize);
+                    using (SolidBrush brush = new SolidBrush(BrushColour))
+                    {
+                        g.FillEllipse(brush, Mouse_Position.X, Mouse_Position.Y, BrushPixelSize, BrushPixelSize);
+                    }
                     // Cleared so that a repaint not caused by a mouse move does not draw the last
                     // dot again.
                     AddNewLine = false;
