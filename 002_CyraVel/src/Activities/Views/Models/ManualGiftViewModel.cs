@@ -29,8 +29,7 @@ namespace CyraVel.Activities.Views.Models
 		}
 
 		/// <summary>
-		/// Hidden keeps the layout space, unlike Collapsed. Since this is computed and never
-		/// notified itself, it only refreshes when something else triggers a re-read.
+		/// Hidden keeps the layout space, unlike Collapsed. Notified with ShowAmount.
 		/// </summary>
 		public Visibility AmountTextVisibility
 		{
@@ -61,13 +60,13 @@ namespace CyraVel.Activities.Views.Models
 		public decimal Amount
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)] get { return _Amount; }
-			[MethodImpl(MethodImplOptions.NoInlining)] set { _Amount = value; PropertyChangedInvoke(); }
+			[MethodImpl(MethodImplOptions.NoInlining)] set { _Amount = value; PropertyChangedInvoke(); PropertyChangedInvoke(nameof(AmountText)); }
 		}
 
 		public bool ShowAmount
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)] get { return _ShowAmount; }
-			[MethodImpl(MethodImplOptions.NoInlining)] set { _ShowAmount = value; PropertyChangedInvoke(); }
+			[MethodImpl(MethodImplOptions.NoInlining)] set { _ShowAmount = value; PropertyChangedInvoke(); PropertyChangedInvoke(nameof(AmountText)); PropertyChangedInvoke(nameof(AmountTextVisibility)); }
 		}
 
 		public ITransaction Transaction
