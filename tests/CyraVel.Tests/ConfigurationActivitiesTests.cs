@@ -24,6 +24,12 @@ namespace CyraVel.Tests
             Assert.Null(CyraVelConfiguration.Tenders.First.Value.CreditCard);
             var visa = CyraVelConfiguration.Tenders.Last.Value;
             Assert.Equal(new object[] { "VI", TenderType.Credit, "Visa" }, new object[] { visa.CreditCard.Code, visa.CreditCard.Type, visa.CreditCard.EftTender.Description });
+
+            // A tender of another method with no card record is published too, with no card.
+            Execute("INSERT INTO Tender (Description, Code, AdditionalDetailType, DisplayOrder, Method) VALUES ('Check', 'CK', 0, 3, 'CK')");
+            new UpdateTendersFromDatabaseActivity { TenderRepository = new TenderRepository() }.Execute();
+            Assert.Equal(new[] { "Cash", "Visa", "Check" }, CyraVelConfiguration.Tenders.Select(tender => tender.Description));
+            Assert.Null(CyraVelConfiguration.Tenders.Last.Value.CreditCard);
         }
 
         [Fact]

@@ -54,8 +54,8 @@ namespace CyraVel.Tests
             Assert.False(repository.CodeAlreadyExists(visa.Id, "VI"));
             Assert.True(repository.CodeAlreadyExists(visa.Id, "CA"));
 
-            repository.CreateSpotForUpdatedDisplayOrder(2);
-            Assert.Equal(new[] { 1, 2, 3 }, repository.All().Select(tender => tender.DisplayOrder));
+            repository.CreateSpotForUpdatedDisplayOrder(1);
+            Assert.Equal(new[] { "Cash2", "Visa3", "Gift4" }, repository.All().Select(tender => tender.Description + tender.DisplayOrder));
         }
 
         [Fact]
@@ -101,6 +101,9 @@ namespace CyraVel.Tests
             var button = repository.ByCommand("exec cyravel \"tips\"");
             Assert.Equal("Tips", button.Caption);
             Assert.Equal(1, button.Number);
+
+            new CustomButtonsEntity { Caption = "Gift", Command = "exec cyravel \"gift\"", Style = 2 }.Save();
+            Assert.Equal(2, repository.ByCommand("exec cyravel \"gift\"").Style);
         }
 
         [Fact]

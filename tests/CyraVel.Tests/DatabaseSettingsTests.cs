@@ -81,6 +81,25 @@ namespace CyraVel.Tests
             Assert.StartsWith("The connection to the database failed", shown);
         }
 
+        [Fact]
+        public void Store_ClosedThenOpenedAgain_ConnectsToTheSameDatabase()
+        {
+            using (new SettingsFileBackup("CyraVel.xml"))
+            {
+                string folder = Path.Combine(Path.GetTempPath(), "cyravel-" + Guid.NewGuid().ToString("N"));
+                Directory.CreateDirectory(folder);
+                RMSDatabase.createDatabase(new DatabaseSettingsNeededEventArgs { Server = folder, Database = "Store.db", User = "", Password = "", Entered = true });
+                RMSDatabase.Reload();
+                RMSDatabase store = RMSDatabase.Store;
+                store.Open();
+                store.Close();
+                store.Open();
+                Assert.Equal(new object[] { System.Data.ConnectionState.Open, folder, "Store.db" }, new object[] { store.State, store.Server, store.Database });
+                store.Close();
+                Directory.Delete(folder, true);
+            }
+        }
+
         static void TypeValuesAndPressOk(object sender, EventArgs e)
         {
             Form form = Application.OpenForms.Cast<Form>().FirstOrDefault(open => open.Name == "DatabaseSetupForm" && open.Visible);

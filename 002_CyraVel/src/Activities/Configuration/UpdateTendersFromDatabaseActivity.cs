@@ -60,9 +60,8 @@ namespace CyraVel.Activities.Configuration
 
         private static void Callback(Tender tender)
         {
-            // Tenders with method "LC" are skipped; every other tender is expected to have a
-            // linked card.
-            if (tender.Method != "LC")
+            // Tenders with method "LC" and tenders with no linked card are skipped.
+            if (tender.Method != "LC" && tender.CreditCard != null)
             {
                 // Copies the bank number and pushes the tender's transaction code onto the linked
                 // EFT tender.

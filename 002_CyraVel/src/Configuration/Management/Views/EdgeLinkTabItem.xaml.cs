@@ -56,16 +56,16 @@ namespace CyraVel.Configuration.Management.Views
 
             /////////////// Merchant 2 ///////////////
             XpressLinkWebIdTextBox2.Text = XpressLinkWebIdTextBox2.Text.Replace(" ","");
-            // VerifyMerchants_noMessage makes a network call and runs again before each Merchant 2
-            // check, so a Test can contact the service twice.
-            if (VerifyMerchants_noMessage() && (string.IsNullOrEmpty(XpressLinkWebIdTextBox2.Text) || valid_chars(XpressLinkWebIdTextBox2.Text) == false))
+            // A Merchant 2 Web ID shorter than two characters counts as no second merchant, as on
+            // save.
+            if (XpressLinkWebIdTextBox2.Text.Length >= 2 && (string.IsNullOrEmpty(XpressLinkWebIdTextBox2.Text) || valid_chars(XpressLinkWebIdTextBox2.Text) == false))
             {
                 MessageBox.Show("Invalid Web ID 2");
                 return;
             }
             
             XpressLinkAuthKeyTextBox2.Password = XpressLinkAuthKeyTextBox2.Password.Replace(" ","");
-            if (VerifyMerchants_noMessage() &&
+            if (XpressLinkWebIdTextBox2.Text.Length >= 2 &&
                 (string.IsNullOrEmpty(XpressLinkAuthKeyTextBox2.Password) ||valid_chars(XpressLinkAuthKeyTextBox2.Password) == false))
             {
                 MessageBox.Show("Invalid Authorization Key 2");

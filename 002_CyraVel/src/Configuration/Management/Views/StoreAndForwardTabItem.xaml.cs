@@ -62,21 +62,20 @@ namespace CyraVel.Configuration.Management.Views
             // StoreAndForwardDisableEnabledCheckBox, not from the sender.
             var _enabled = (bool)StoreAndForwardDisableEnabledCheckBox.IsChecked;
 
-            // One chained assignment gives every offline-rule control the same state. This
-            // overrides what the per-check-box handlers set. For example, InvalidBinTextBox
-            // becomes enabled even while bin validation is unchecked.
+            // One chained assignment gives every offline-rule control the same state; the controls
+            // governed by a check box are enabled only while that box is checked too.
             StoreAndForwardCaptureSigCheckBox.IsEnabled =
-                StoreAndForwardActionComboBox.IsEnabled =
                 EnableLargeStoreAndForwardCheckBox.IsEnabled =
-                LargeStoreAndForwardMinimumAmountTextBox.IsEnabled =
-                LargeStoreAndForwardActionComboBox.IsEnabled =
                 RetryCountUpDownControl.IsEnabled =
                 RequestTimeoutTextBox.IsEnabled =
                 EnableStoreAndForwardBinValidationCheckBox.IsEnabled =
-                InvalidBinTextBox.IsEnabled =
                 OfflineDatabasePathTextBox.IsEnabled =
                 EmailOfflineDeclineNotificationsCheckBox.IsEnabled =
                 _enabled;
+            StoreAndForwardActionComboBox.IsEnabled = _enabled && StoreAndForwardCaptureSigCheckBox.IsChecked == true;
+            LargeStoreAndForwardMinimumAmountTextBox.IsEnabled =
+                LargeStoreAndForwardActionComboBox.IsEnabled = _enabled && EnableLargeStoreAndForwardCheckBox.IsChecked == true;
+            InvalidBinTextBox.IsEnabled = _enabled && EnableStoreAndForwardBinValidationCheckBox.IsChecked == true;
         }
         /// <summary>
         /// This handler and the Unchecked handler below must toggle the same three controls, or
@@ -85,8 +84,8 @@ namespace CyraVel.Configuration.Management.Views
         private void StoreAndForwardDisableEnabledCheckBox_Checked(object sender, RoutedEventArgs e)
         {
             StoreAndForwardAutoProcessCheckBox.IsEnabled =
-            RetryAuthorizationsButton.IsEnabled =
-                AvailableTendersTextBlock.IsEnabled = true;
+            RetryAuthorizationsButton.IsEnabled = true;
+            AvailableTendersTextBlock.IsEnabled = StoreAndForwardAutoProcessCheckBox.IsChecked == true;
         }
         private void StoreAndForwardDisableEnabledCheckBox_Unchecked(object sender, RoutedEventArgs e)
         {

@@ -89,9 +89,8 @@ namespace CyraVel.Data.RMS.Models
 					return;
 				}
 				
-				// RecordId boxes an int and is never null, so this always takes the update branch,
-				// even for an entity that has not been stored yet.
-				if(RecordId==null)
+				// An entity that has not been stored yet has Id 0 and is inserted.
+				if(Id==0)
 				{
 					PerformInsert(connection);
 				}

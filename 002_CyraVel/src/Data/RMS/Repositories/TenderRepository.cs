@@ -100,7 +100,8 @@ namespace CyraVel.Data.RMS.Repositories
                var sqlSelectTendersToNudge =
                @"SELECT *
                FROM Tender
-               WHERE DisplayOrder >= @displayOrder";
+               WHERE DisplayOrder >= @displayOrder
+               order by DisplayOrder";
 
                // Each tender is updated one at a time by id.
                var sqlNudgeDisplayOrder =
@@ -112,8 +113,8 @@ namespace CyraVel.Data.RMS.Repositories
 
                if(tendersToNudge != null)
                {
-                   // Tenders are renumbered from displayOrder in the order the select returns
-                   // them; orders 3, 4 and 7 become 3, 4 and 5 when displayOrder is 3.
+                   // Tenders are renumbered from displayOrder + 1 in display order; orders 3, 4
+                   // and 7 become 4, 5 and 6 when displayOrder is 3.
                    int nudgeCount = 0;
 
                    foreach (var tender in tendersToNudge)
@@ -121,7 +122,7 @@ namespace CyraVel.Data.RMS.Repositories
                        var nudgeParameters = 
                        new 
                        {
-                           newDisplayOrder = displayOrder + nudgeCount, 
+                           newDisplayOrder = displayOrder + 1 + nudgeCount, 
                            tenderId = (int)tender["tenderId"]
                        };
 

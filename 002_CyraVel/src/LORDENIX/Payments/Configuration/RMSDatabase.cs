@@ -29,8 +29,7 @@ namespace LORDENIX.Payments.Configuration {
 		object configLock;
 
 		/// <summary>
-		/// Shared by every instance and cleared by Close, so opening after any Close uses an empty
-		/// connection string.
+		/// Shared by every instance; Close leaves it, so the connection can be opened again.
 		/// </summary>
 		static string dbConnectionString;
 		static Color exitColor;
@@ -254,10 +253,10 @@ namespace LORDENIX.Payments.Configuration {
 			// Check connection status
 			if(dbConnection != null) {
 				// Open refuses to replace a connection that is fetching or executing; any other
-				// existing connection is replaced without being closed.
+				// existing connection is closed and replaced.
 				if((dbConnection.State & ConnectionState.Fetching) != ConnectionState.Fetching) {
 					if((dbConnection.State & ConnectionState.Executing) != ConnectionState.Executing) {
-	                    // Pass
+						dbConnection.Dispose();
 					}
 					else {
 						throw new StatusUpdateException("Connection is executing.");
@@ -305,8 +304,6 @@ namespace LORDENIX.Payments.Configuration {
 			dbConnection.Dispose();
             
 			dbConnection = null;
-			// Clearing the shared string affects every instance, not only this one.
-			dbConnectionString = string.Empty;
 		}
 
 		/// <summary>
@@ -413,12 +410,17 @@ namespace LORDENIX.Payments.Configuration {
 			}
 
 			// First, distroy the store
+			if(store != null) {
+				store.Close();
+			}
 			store = null;
 
-			// The store instance is dropped without closing it, so any open store connection is
-			// left for the garbage collector.
+			// The open store and headquarters connections are closed before they are dropped.
 			try {
 				// Now, recreate the headquarters database
+				if(headquarters != null) {
+					headquarters.Close();
+				}
 				headquarters = new RMSDatabase(RMSDatabase.RMSDatabaseType.Headquarters);
 			}
             // CASE: some exception
