@@ -143,7 +143,7 @@ namespace EdgeLinkPC
             var header = string.Concat(values.Select(value => value.Length.ToString("D4")));
             var accountId = Convert.ToBase64String(Encoding.UTF8.GetBytes(string.Join(" ", card)));
 
-            return "3~" + transactionType + "~result~" + header + "~" + accountId.PadRight(668) + string.Concat(values) + "~";
+            return "3~" + transactionType + "~result~" + header.PadRight(668) + string.Concat(values) + "~" + accountId + "~";
         }
 
         private static string Declined(string reason)
@@ -189,7 +189,7 @@ namespace EdgeLinkPC
         /// </summary>
         private static string[] SavedCard(IDictionary<string, string> parameters)
         {
-            var match = Regex.Match(Value(parameters, "MANAGEDPAYERDATA") ?? "", "<AccountId>\\s*(\\S+)");
+            var match = Regex.Match(Value(parameters, "MANAGEDPAYERDATA") ?? "", "<AccountId>\\s*([^<\\s]+)");
             if (!match.Success)
             {
                 return null;

@@ -219,6 +219,12 @@ namespace CyraVel.Tests
             Assert.Contains("Card: ************0002", printed);
             Assert.Contains("Balance: 40.00", printed);
             Assert.Contains("*** BALANCE INQUIRY RECEIPT ***", printed);
+            Assert.True(printed.IndexOf("*** BALANCE INQUIRY RECEIPT ***") < printed.IndexOf("GIFT CARD BALANCE"));
+
+            inquiry.Register.Devices["Receipt"] = new RetailHero.POS.Core.Shared.Contracts.Models.Device { Name = "Receipt Printer", AssignmentDetails = new DeviceAssignment("Counter Printer") };
+            Microsoft.PointOfService.PosExplorer.Devices.Add(new Microsoft.PointOfService.DeviceInfo(Microsoft.PointOfService.DeviceType.PosPrinter, "Counter Printer"));
+            new PrintGiftBalanceReceiptActivity { Transaction = inquiry, FenrodexResult = balance }.Execute();
+            Assert.Contains("Balance: 40.00", File.ReadAllText(Path.Combine(folder, "Counter Printer.txt")));
         }
     }
 }

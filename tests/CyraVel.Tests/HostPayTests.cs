@@ -88,7 +88,7 @@ namespace CyraVel.Tests
         {
             string Parameter(PaymentType paymentType, string label)
             {
-                var request = new EftRequest { PaymentType = paymentType, TenderedAmount = 20.00m, TransactionId = "T1", HostPayAccountToken = "TOKEN" };
+                var request = new EftRequest { PaymentType = paymentType, TenderedAmount = 20.00m, TaxAmount = 1.25m, TransactionId = "T1", HostPayAccountToken = "TOKEN" };
                 var payload = JObject.Parse(((HostPayActivity)HostPayActivityFactory.Create(request)).CommandBuilder);
                 Assert.Equal("TOKEN", (string)payload["accountToken"]);
                 return (string)payload["parameters"][label];
@@ -98,6 +98,17 @@ namespace CyraVel.Tests
             Assert.Equal("SNAP_R&B", Parameter(PaymentType.EbtSnap, "EBTOperation"));
             Assert.Equal("CASH", Parameter(PaymentType.EbtCash, "EBTOperationType"));
             Assert.Equal("CASH PURCHASE", Parameter(PaymentType.EbtCash, "EBTOperation"));
+            var culture = System.Globalization.CultureInfo.CurrentCulture;
+            System.Globalization.CultureInfo.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+            try
+            {
+                Assert.Equal("20.00", Parameter(PaymentType.EbtSnap, "AuthorizationAmount"));
+                Assert.Equal("1.25", Parameter(PaymentType.EbtCash, "TaxAmount"));
+            }
+            finally
+            {
+                System.Globalization.CultureInfo.CurrentCulture = culture;
+            }
 
             Assert.Equal(EftResultStatus.OK, Tender(Sample("ebt-cash.txt")).Status);
             Assert.Equal("SAMPLE-MERCHANT-TOKEN 150.00 40.00", File.ReadAllText(balances).Trim());

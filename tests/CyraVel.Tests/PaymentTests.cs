@@ -149,6 +149,11 @@ namespace CyraVel.Tests
             Assert.Equal(EftResultStatus.Stop, refund.Status);
             Assert.Empty(refund.EftResult);
             Assert.Empty(new CyraVelRepository().All());
+
+            var independent = Sale.Read(Path.Combine(sample, "refund.txt"));
+            independent.Transaction.OriginalTransactionId = 0;
+            Assert.Equal(EftResultStatus.Stop, Tender(independent).Status);
+            Assert.Empty(new CyraVelRepository().All());
         }
 
         [Fact]
@@ -170,6 +175,7 @@ namespace CyraVel.Tests
             var card = plugIn.CardsOnFile(7).Single();
             Assert.Equal("0004", card.AccountLastFour);
             Assert.Equal("JOHN SMITH", card.CardHolderName);
+            Assert.Equal("MANAGED_PAYER_DATA", File.ReadAllLines(Path.Combine(Path.GetDirectoryName(CyraVelConfiguration.EdgeLinkPcPath), "approved.txt")).Last().Split(' ')[1]);
 
             var repeat = Sale.Read(Path.Combine(sample, "repeat.txt"));
             Assert.Equal(EftResultStatus.OK, Tender(repeat).Status);

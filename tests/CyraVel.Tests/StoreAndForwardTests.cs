@@ -8,6 +8,7 @@ using CyraVel.Activities.Eft.Helpers.Connectivity;
 using CyraVel.Activities.Eft.StoreAndForward.Helpers;
 using CyraVel.Activities.Support;
 using CyraVel.Activities.Support.DTO.Eft;
+using CyraVel.Activities.Support.DTO.Eft.StoreAndForward;
 using CyraVel.Activities.Support.DTO.Hooks.Helpers;
 using CyraVel.Activities.Support.Enums.Configuration;
 using CyraVel.Activities.Support.Enums.Eft;
@@ -128,6 +129,22 @@ namespace CyraVel.Tests
             Assert.Contains("Subject: S&F - Modified/Duplicate Transactions.", message);
             Assert.Contains("\"ErrorReason\": \"DECLINED: over 500.00\"", message);
             Assert.Equal(new[] { "Success", "Failed" }, plugIn.StoreAndForwardEntries().Select(entry => entry.TransactionResponse.ToString()));
+
+            var edited = new StoreAndForwardStatistics();
+            edited.Transactions.Add(new StoreAndForwardTransaction { Id = entries[1002].Id, PosTransactionResendSuccessful = false, EditedTransactionApproved = true });
+            using (var sink = Sink.Start(0, mail))
+            {
+                CyraVelConfiguration.SmtpServer = "127.0.0.1:" + sink.Port;
+                try
+                {
+                    new SendStoreAndForwardErrorsEmailActivity { EmailCashierStatistics = edited }.Execute();
+                }
+                finally
+                {
+                    CyraVelConfiguration.SmtpServer = smtpServer;
+                }
+            }
+            Assert.Equal(StoreAndForwardStatus.Processed, Queue().Single(entry => entry.Id == entries[1002].Id).Status);
         }
 
         [Fact]

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using CyraVel.Activities.Support.DTO.DirectFenrodex;
 using CyraVel.Activities.Support.DTO.DTG.Responses;
@@ -24,7 +25,7 @@ namespace CyraVel.Tests
             };
             var values = Enumerable.Range(0, 35).Select(i => fields.TryGetValue((EECResult)i, out var v) ? v : "").ToArray();
             var header = string.Concat(values.Select(v => v.Length.ToString("D4")));
-            var reply = "3~SALE~result~" + header + "~" + new string(' ', 668) + string.Concat(values) + "~75.00";
+            var reply = "3~SALE~result~" + header.PadRight(668) + string.Concat(values) + "~ACCOUNT-ID~75.00";
 
             var result = EdgeLinkResult.Create(reply, new CommandBuilderResult { Command = "SALE" });
 
@@ -36,6 +37,22 @@ namespace CyraVel.Tests
             Assert.Equal(12.50m, result.ApprovedAmount);
             Assert.Equal(EECEntryType.Chip, result.EntryType);
             Assert.Equal(75.00m, result.Balance);
+            Assert.Equal("ACCOUNT-ID", result.XCAccountId);
+
+            var culture = CultureInfo.CurrentCulture;
+            CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+            try
+            {
+                Assert.Equal(75.00m, EdgeLinkResult.Create(reply, new CommandBuilderResult { Command = "SALE" }).Balance);
+                var offline = EdgeLinkResult.Create("902" + reply.Substring(1), new CommandBuilderResult { Command = "SALE" });
+                Assert.Equal("************1111", offline.AccountNumber);
+                Assert.Equal(12.50m, offline.ApprovedAmount);
+                Assert.Equal(0.00m, offline.Balance);
+            }
+            finally
+            {
+                CultureInfo.CurrentCulture = culture;
+            }
 
             var declined = EdgeLinkResult.Create("1~Declined by issuer", new CommandBuilderResult { Command = "SALE" });
             Assert.Equal(EdgeLinkResponseCode.Decline, declined.Status);

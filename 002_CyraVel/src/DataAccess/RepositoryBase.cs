@@ -505,14 +505,14 @@ namespace CyraVel.DataAccess
 
         private SqlConnection ConnectToDatabase()
         {
-            // The loop makes one attempt per entry in AvailableServers. Each attempt reopens the
-            // same configured connection object, and ipAddress is not used to choose a target. Any
-            // exception moves on to the next attempt.
+            // The loop makes one attempt per entry in AvailableServers, each on a connection to
+            // that server. Any exception moves on to the next attempt.
             foreach (var ipAddress in Common.Config.AvailableServers)
             {
                 try
                 {
                     var connection = Common.Config.SqlConnection;
+                    connection.ConnectionString = new SqlConnectionStringBuilder(connection.ConnectionString) { DataSource = ipAddress }.ConnectionString;
                     // Closing first lets Open succeed on a connection object that an earlier
                     // caller left open.
                     connection.Close();

@@ -10,6 +10,7 @@ namespace CyraVel.Activities.DeviceInteraction.OPOS
     public partial class PrintGiftBalanceReceiptActivity : IVoidActivity
     {
         private string _receiptText;
+        private string _providerName;
 
         public void Execute()
         {
@@ -30,6 +31,7 @@ namespace CyraVel.Activities.DeviceInteraction.OPOS
                     }
                 }
             }
+            _providerName = providerName;
             // Index 2 of the store information is used as the receipt header; a blank value gets
             // the placeholder name.
             var _myheader = RetailHero.POS.Core.Shared.Support.InStore.StoreInformationHelper.GetStoreInformation()[2];
@@ -60,12 +62,12 @@ namespace CyraVel.Activities.DeviceInteraction.OPOS
             itemBuilder.outputData2();
 
             // Each print call below opens, claims, prints, cuts and disposes the printer on its
-            // own, so this receipt runs three separate print jobs.
+            // own, so this receipt runs three separate print jobs: the title heads the receipt.
+            PrintReceiptTitle("*** BALANCE INQUIRY RECEIPT ***");
             PrintReceiptData(itemBuilder.itemData());
 
             // Escape sequence sent to the printer as its own job after the receipt body.
             PrintReceiptData("\x1B\x7C" + 90 + "\x0076" + 1 + "\x0065");
-                PrintReceiptTitle("*** BALANCE INQUIRY RECEIPT ***");
         }
 
         /// <summary>
@@ -92,8 +94,8 @@ namespace CyraVel.Activities.DeviceInteraction.OPOS
         /// <param name="printData"></param>
         private void PrintReceiptData(string printData)
         {
-            // Always uses the fixed device name, not the providerName found in Execute.
-            OPOSPrintChit printChit = new OPOSPrintChit("O.P.O.S. Printer");
+            // Uses the printer name found in Execute.
+            OPOSPrintChit printChit = new OPOSPrintChit(_providerName);
             printChit.Transaction = this.Transaction;
             if (printChit.OPOSPrinterFound())
             {
@@ -112,7 +114,7 @@ namespace CyraVel.Activities.DeviceInteraction.OPOS
         /// <param name="printData"></param>
         private void PrintReceiptTitle(string printData)
         {
-            OPOSPrintChit printChit = new OPOSPrintChit("O.P.O.S. Printer");
+            OPOSPrintChit printChit = new OPOSPrintChit(_providerName);
             printChit.Transaction = this.Transaction;
             if (printChit.OPOSPrinterFound())
             {

@@ -62,9 +62,7 @@ namespace CyraVel.Activities.Eft.EdgeLink.Handlers
                 return this.EftRequest;
             }
 
-            if (edgeLinkResult.ApprovalResponseText == "DECLINED" ||
-                edgeLinkResult.ApprovalResponseText == "APPROVED PARTIAL" ||
-                edgeLinkResult.ApprovalResponseText == "REFERRAL")
+            if (edgeLinkResult.ApprovalResponseText != "APPROVED")
             {
                 this.EftRequest.LastRequest.Result = EftResultStatus.Stop;
                 this.EftRequest.OriginalTransactionSequenceNumber = 0;

@@ -28,9 +28,9 @@ namespace CyraVel.Activities.Eft.HostPay.HostPayPayloadBuilder
             payload.HostPayWorkOrderId  = _hostPayOrderId;
 
             var requestTypeParameter = new HostPayPayloadParameter("RequestType", "Authorization");
-            // Convert.ToString uses the current culture, so 12.50 may be written as "12,50" on a
-            // machine with a comma decimal separator.
-            var amountParameter      = new HostPayPayloadParameter("AuthorizationAmount", Convert.ToString(_amount));
+            // Written with the invariant culture, so 12.50 is "12.50" whatever the machine's
+            // decimal separator.
+            var amountParameter      = new HostPayPayloadParameter("AuthorizationAmount", Convert.ToString(_amount, System.Globalization.CultureInfo.InvariantCulture));
 
             var realTimeTransactionParameter = new HostPayPayloadParameter("RealTimeTransaction", "True");
             var realTerminalNumberParameter  = new HostPayPayloadParameter("TerminalID", "View In PaymentAPI");

@@ -18,8 +18,7 @@ namespace CyraVel.Activities.Eft.StoreAndForward.Helpers
         /// <summary>
         /// Sorts transactions into resent-or-approved, failed resend, and never resent, then
         /// records a status for each group. Approved wins here: a transaction with a failed resend
-        /// but an approved edit lands in both of the first two groups and is updated twice, ending
-        /// as NotProcessed.
+        /// but an approved edit is recorded as OK.
         /// </summary>
         protected override void PostSuccessfulEmail()
         {
@@ -27,7 +26,7 @@ namespace CyraVel.Activities.Eft.StoreAndForward.Helpers
                 t.PosTransactionResendSuccessful == true || t.EditedTransactionApproved == true);
 
             var errorTransactions = _emailCashierStatistics.Transactions.FindAll(t =>
-                t.PosTransactionResendSuccessful == false);
+                t.PosTransactionResendSuccessful == false && t.EditedTransactionApproved != true);
 
             var notResentTransactions = _emailCashierStatistics.Transactions.FindAll(t =>
                 !t.PosTransactionResendSuccessful.HasValue && !t.EditedTransactionApproved.HasValue);

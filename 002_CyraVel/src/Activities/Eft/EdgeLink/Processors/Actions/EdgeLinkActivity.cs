@@ -36,7 +36,7 @@ namespace CyraVel.Activities.Eft.EdgeLink.Processors.Actions
 
             if (previousResult.ApprovalResponseText != "APPROVED")
                 return previousResult;
-            else if(previousResult.CommandName != "PROD" && previousResult.CommandName != "EMV_PROD" && previousResult.CommandName == "VOID")
+            else if(previousResult.CommandName != "PROD" && previousResult.CommandName != "EMV_PROD" && previousResult.CommandName != "VOID")
                   return new EdgeLinkClient().Do(comand, previousResult);
             else
             {

@@ -38,7 +38,7 @@ namespace CyraVel.Activities.Eft.HostPay.HostPayPayloadBuilder.EBTCash
             // A zero tax amount is left out, not sent as "0".
             if (_taxAmount != default(decimal))
             {
-                var taxAmountParam = new HostPayPayloadParameter("TaxAmount", Convert.ToString(_taxAmount));
+                var taxAmountParam = new HostPayPayloadParameter("TaxAmount", Convert.ToString(_taxAmount, System.Globalization.CultureInfo.InvariantCulture));
                 parameters.Add(taxAmountParam);
             }
 

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Linq;
 
 using CyraVel.Data.Enums;
@@ -104,9 +105,9 @@ namespace CyraVel.Activities.Support.DTO.Eft.EdgeLink
             // being Success or an offline variant.
             edgeLinkResult.Status = (EdgeLinkResponseCode)Convert.ToInt32(rawResultsParts[0]);
 
-            // A non-success reply skips all field parsing; only the last delimited part is kept as
-            // the description.
-            if(edgeLinkResult.Status != EdgeLinkResponseCode.Success)
+            // A reply neither successful nor offline skips all field parsing; only the last
+            // delimited part is kept as the description.
+            if(edgeLinkResult.Status != EdgeLinkResponseCode.Success && edgeLinkResult.Status != EdgeLinkResponseCode.OfflineApproved && edgeLinkResult.Status != EdgeLinkResponseCode.OfflineDeclined)
             {
                 edgeLinkResult.ResponseDescription = rawResultsParts.Last();
 
@@ -128,8 +129,8 @@ namespace CyraVel.Activities.Support.DTO.Eft.EdgeLink
 
             var offlineFlag = false;
 
-            // Value data begins after the fixed-width header of 35 four-digit lengths, so the
-            // first field starts at offset 668 in the data part.
+            // Value data begins after the fixed-width header, whose first 140 characters are the
+            // 35 four-digit lengths, so the first field starts at offset 668 in the same part.
             var tcr = 668; // Total Character Length of EFT Extended Entry Data (EEED) Header
 
             if (resultIndex > 0 && string.IsNullOrWhiteSpace(rawResultsParts[resultIndex+1]) == false)
@@ -143,7 +144,7 @@ namespace CyraVel.Activities.Support.DTO.Eft.EdgeLink
 
                     // Fields are packed back to back, so each read starts at the running offset
                     // and a wrong length shifts every later field.
-                    var data = rawResultsParts[resultIndex + 2].Substring(tcr, characterLength);
+                    var data = rawResultsParts[resultIndex + 1].Substring(tcr, characterLength);
 
                     switch (i)
                     {
@@ -197,7 +198,7 @@ namespace CyraVel.Activities.Support.DTO.Eft.EdgeLink
                             edgeLinkResult.AuthorizationResponseCode = data;
                             break;
                         case (int)EECResult.ApproveAmountIndex:
-                            edgeLinkResult.ApprovedAmount = Convert.ToDecimal(data);
+                            edgeLinkResult.ApprovedAmount = Convert.ToDecimal(data, CultureInfo.InvariantCulture);
                             break;
                         case (int)EECResult.ApplicationPreferredNameIndex:
                             edgeLinkResult.ApplicationPreferredName = data;
@@ -257,7 +258,7 @@ namespace CyraVel.Activities.Support.DTO.Eft.EdgeLink
             {
                 edgeLinkResult.XCAccountId = rawResultsParts[resultIndex + 2];
                 // An empty balance part becomes zero instead of failing the decimal conversion.
-                edgeLinkResult.Balance = string.IsNullOrWhiteSpace(rawResultsParts[resultIndex + 3]) == false ? Convert.ToDecimal(rawResultsParts[resultIndex + 3]) : 0.00M;
+                edgeLinkResult.Balance = string.IsNullOrWhiteSpace(rawResultsParts[resultIndex + 3]) == false ? Convert.ToDecimal(rawResultsParts[resultIndex + 3], CultureInfo.InvariantCulture) : 0.00M;
             }
             else
             {
@@ -275,7 +276,7 @@ namespace CyraVel.Activities.Support.DTO.Eft.EdgeLink
                 edgeLinkResult.XCAccountId = rawResultsParts[resultIndex + 2];
 
                 // EXTRA FIELD - Returns the card balance used for EBT and stored value cards
-                edgeLinkResult.Balance = string.IsNullOrWhiteSpace(rawResultsParts[resultIndex + 3]) == false ? Convert.ToDecimal(rawResultsParts[resultIndex + 3]) : 0.00M;
+                edgeLinkResult.Balance = string.IsNullOrWhiteSpace(rawResultsParts[resultIndex + 3]) == false ? Convert.ToDecimal(rawResultsParts[resultIndex + 3], CultureInfo.InvariantCulture) : 0.00M;
                 #endregion
             }
 

@@ -34,12 +34,11 @@ namespace CyraVel.Activities.Support.Enums.Eft.XpressLink
         [Description("A")]
         MatchStreeAddressOnly = 1,
         /// <summary>
-        /// Two members share "W", so looking up a member by letter cannot tell the 9-digit match
-        /// from the 5-digit match.
+        /// "W" is the 9-digit match and "Z" the 5-digit match.
         /// </summary>
         [Description("W")]
         Match9DigitZipOnly = 2,
-        [Description("W")]
+        [Description("Z")]
         Match5DigitZipOnly = 3,
         [Description("M")]
         NoMatchAddressZip = 4,
