@@ -65,11 +65,12 @@ namespace CyraVel.Activities.Hooks.Helpers
                     signatureView.signRequestCompleted += signatureView_SignatureObtained;
                     signatureView.Execute();
 
-                    // This blocks the calling thread and shows a modal box on each pass until the
-                    // event sets Signature.
+                    // This blocks the calling thread: while the pad gives no signature, a modal box
+                    // shows and the pad is asked again.
                     while (Signature == null)
                     {
                         MessageBox.Show("Waiting for Signature...");
+                        Signature = signatureView.Execute();
                     }
 
                     signatureView.signRequestCompleted -= signatureView_SignatureObtained;
