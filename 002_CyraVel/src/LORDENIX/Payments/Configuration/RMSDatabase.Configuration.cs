@@ -23,10 +23,10 @@ namespace LORDENIX.Payments.Configuration {
 		/// </summary>
 		/// <returns>Whether a configuration is loaded.</returns>
 		static bool loadConfiguration() {
-			if(File.Exists(storeDatabaseName)) {
+			if(File.Exists(configurationFilePath)) {
 				try {
 					XmlDocument configuration = new XmlDocument();
-					configuration.Load(storeDatabaseName);
+					configuration.Load(configurationFilePath);
 					savedConfiguration = configuration;
 				}
 				catch(Exception) {

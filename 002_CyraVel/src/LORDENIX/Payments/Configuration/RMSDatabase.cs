@@ -35,7 +35,7 @@ namespace LORDENIX.Payments.Configuration {
 		static Color exitColor;
 		static bool masterMode;
 
-		static string storeDatabaseName;
+		static string configurationFilePath;
         static XmlDocument savedConfiguration;
 
 		static RMSDatabase store;
@@ -54,7 +54,7 @@ namespace LORDENIX.Payments.Configuration {
 
 			// The shared configuration file lives under the machine-wide application data folder,
 			// so every user of the machine sees the same settings.
-			storeDatabaseName = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), "CyraVel.xml");
+			configurationFilePath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), "CyraVel.xml");
 			
 			store = null;
 			headquarters = null;
@@ -150,7 +150,7 @@ namespace LORDENIX.Payments.Configuration {
 				// The file is only saved to disk when the user actually entered values; otherwise
 				// the change stays in memory.
 				switchConfiguration(true);
-				savedConfiguration.Save(storeDatabaseName);
+				savedConfiguration.Save(configurationFilePath);
 			}
 			else {
 				switchConfiguration(false);
@@ -507,7 +507,7 @@ namespace LORDENIX.Payments.Configuration {
 				.SelectSingleNode("Database").InnerText = RMSDatabase.EncryptString(dbVals.Database);
 			
 			// Overwrites any existing configuration file at the shared path.
-			savedConfiguration.Save(storeDatabaseName);
+			savedConfiguration.Save(configurationFilePath);
 
 			canSave = true;
 		}
@@ -572,7 +572,7 @@ namespace LORDENIX.Payments.Configuration {
 			savedConfiguration.SelectSingleNode(routePath)
 				.RemoveChild(savedConfiguration.SelectSingleNode(routePath + "/Type"));
 
-			savedConfiguration.Save(storeDatabaseName);
+			savedConfiguration.Save(configurationFilePath);
 
 			canSave = true;
 		}
@@ -594,7 +594,7 @@ namespace LORDENIX.Payments.Configuration {
 			savedConfiguration = new XmlDocument();
 			savedConfiguration.LoadXml(PropertySettings.Default.EmptyConfiguration);
 
-			savedConfiguration.Save(storeDatabaseName);
+			savedConfiguration.Save(configurationFilePath);
 
 			canSave = true;
 		}
@@ -613,7 +613,7 @@ namespace LORDENIX.Payments.Configuration {
 			}
 			savedConfiguration.SelectSingleNode("Configuration")
 				.SelectSingleNode("Logo").InnerText = pathToLogo;
-			savedConfiguration.Save(storeDatabaseName);
+			savedConfiguration.Save(configurationFilePath);
 		}
 		/// <summary>
 		/// Sets the name of the program.
@@ -626,7 +626,7 @@ namespace LORDENIX.Payments.Configuration {
 			}
             savedConfiguration.SelectSingleNode("Configuration")
 				.SelectSingleNode("Program").InnerText = programPath;
-			savedConfiguration.Save(storeDatabaseName);
+			savedConfiguration.Save(configurationFilePath);
 		}
 		/// <summary>
 		/// Sets the color of the background.
@@ -638,7 +638,7 @@ namespace LORDENIX.Payments.Configuration {
 			}
 			savedConfiguration.SelectSingleNode("Configuration")
 				.SelectSingleNode("BackGroundColor").InnerText = bgColor.ToArgb().ToString("X");
-			savedConfiguration.Save(storeDatabaseName);
+			savedConfiguration.Save(configurationFilePath);
 		}
         #endregion
     }

@@ -19,7 +19,7 @@ namespace LORDENIX.Payments.DatabaseSetup
         /// This holds the database type chosen by the caller, which tells the form which database
         /// it configures.
         /// </summary>
-        RMSDatabase.RMSDatabaseType AdoDotNetType;
+        RMSDatabase.RMSDatabaseType DatabaseType;
 
         #region Designer Stuff
         /// <summary>
@@ -72,7 +72,7 @@ namespace LORDENIX.Payments.DatabaseSetup
         /// <param name="databaseType">The type of database to configure</param>
         public DatabaseSetupForm(RMSDatabase.RMSDatabaseType databaseType)
         {
-            AdoDotNetType = databaseType;
+            DatabaseType = databaseType;
             InitializeComponent();
         }
 
@@ -83,7 +83,7 @@ namespace LORDENIX.Payments.DatabaseSetup
 
         public DatabaseSetupForm(RMSDatabase.RMSDatabaseType databaseType, RMSDatabase info)
         {
-            AdoDotNetType = databaseType;
+            DatabaseType = databaseType;
             InitializeComponent();
 
             Server = info.Server;
@@ -208,7 +208,7 @@ namespace LORDENIX.Payments.DatabaseSetup
         {
             if (string.IsNullOrEmpty(logoPath))
             {
-                logoBox.Image = AdoDotNetType == RMSDatabase.RMSDatabaseType.Headquarters ? Resources.HQTitle : Resources.StoreTitle;
+                logoBox.Image = DatabaseType == RMSDatabase.RMSDatabaseType.Headquarters ? Resources.HQTitle : Resources.StoreTitle;
             }
             else
             {
