@@ -12,7 +12,7 @@ namespace CyraVel.Activities.Support.Collection
         /// together.
         /// </summary>
         private readonly object syncObject = new object();
-        private readonly Queue<T> q = new Queue<T>();
+        private readonly Queue<T> queue = new Queue<T>();
         /// <summary>
         /// The capacity passed to the constructor.
         /// </summary>
@@ -35,14 +35,14 @@ namespace CyraVel.Activities.Support.Collection
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public void Enqueue(T obj) {
+        public void Enqueue(T item) {
             lock (syncObject)
             {
-                q.Enqueue(obj);
+                queue.Enqueue(item);
                 // Past the capacity the oldest entries are dropped.
-                while (q.Count > size)
+                while (queue.Count > size)
                 {
-                    q.Dequeue();
+                    queue.Dequeue();
                 }
             }
         }
@@ -51,7 +51,7 @@ namespace CyraVel.Activities.Support.Collection
         public T Dequeue() {
             lock (syncObject)
             {
-                return q.Dequeue();
+                return queue.Dequeue();
             }
         }
 
@@ -59,7 +59,7 @@ namespace CyraVel.Activities.Support.Collection
         public int Count() {
             lock (syncObject)
             {
-                return q.Count;
+                return queue.Count;
             }
         }
 
@@ -67,7 +67,7 @@ namespace CyraVel.Activities.Support.Collection
         public void Clear() {
             lock (syncObject)
             {
-                q.Clear();
+                queue.Clear();
             }
         }
     }
