@@ -49,11 +49,11 @@ namespace CyraVel.Activities.Support.Enums
         /// <summary>
         /// Gets the value by credit debit to be used as input in the ePayPC WS for the credit debit type.
         /// </summary>
-        /// <param name="debitOrCreditResponse">The credit or debit type passed in.</param>
+        /// <param name="creditDebit">The credit or debit type passed in.</param>
         /// <returns>Returns the value to be passed into the ePayPC WS to indicate the credit debit type.</returns>
-        public string GetValue(EECCreditDebit debitOrCreditResponse)
+        public string GetValue(EECCreditDebit creditDebit)
         {
-            return _reverseValues[debitOrCreditResponse];
+            return _reverseValues[creditDebit];
         }
 
         /// <summary>
@@ -116,11 +116,11 @@ namespace CyraVel.Activities.Support.Enums
         /// <summary>
         /// Gets the value by EBT type to be used as input in the ePayPC WS for the EBT type.
         /// </summary>
-        /// <param name="ebttypeResponse">The EBT type passed in.</param>
+        /// <param name="ebtType">The EBT type passed in.</param>
         /// <returns>Returns the value to be passed into the ePayPC WS to indicate the EBT type.</returns>
-        public string GetValue(EECEBTType ebttypeResponse)
+        public string GetValue(EECEBTType ebtType)
         {
-            return _reverseValues[ebttypeResponse];
+            return _reverseValues[ebtType];
         }
 
         /// <summary>
@@ -182,15 +182,15 @@ namespace CyraVel.Activities.Support.Enums
         /// <summary>
         /// Gets the Brand from the message from Edge.
         /// </summary>
-        /// <param name="eycCardBrandBytes">The value returned from Edge</param>
+        /// <param name="cardBrandCode">The value returned from Edge</param>
         /// <returns>The equivalent enum for the card brand</returns>
-        public EECCardBrand GetCardBrand(string eycCardBrandBytes)
+        public EECCardBrand GetCardBrand(string cardBrandCode)
         {
             // Unlike the other tables, this one never throws for an unrecognised code: every
             // unlisted string becomes Unknown. A null code still throws, because ContainsKey rejects
             // null.
-            if (_values.ContainsKey(eycCardBrandBytes))
-                return _values[eycCardBrandBytes];
+            if (_values.ContainsKey(cardBrandCode))
+                return _values[cardBrandCode];
 
             return EECCardBrand.Unknown;
         }
