@@ -31,9 +31,9 @@ namespace CyraVel.Activities.Support.Enums
         /// Returns the lowercase brand name, e.g. MasterCard gives "mastercard"; an unregistered
         /// brand throws KeyNotFoundException.
         /// </summary>
-        public string GetBinValue(DTGCardBrand edgeLinkAccountType)
+        public string GetBinValue(DTGCardBrand cardBrand)
         {
-            return this.cardBrandToCardBinMap[edgeLinkAccountType];
+            return this.cardBrandToCardBinMap[cardBrand];
         }
 
         #endregion Public Methods
