@@ -46,11 +46,11 @@ namespace CyraVel.Activities.Support.Enums
         /// <summary>
         /// Gets the label for the enum value.
         /// </summary>
-        /// <param name="edgeHostPayIndustryType">The enum value passed in</param>
+        /// <param name="industryType">The enum value passed in</param>
         /// <returns>The label for the enum value</returns>
-        public string GetLabel(EdgeIndustryType edgeHostPayIndustryType)
+        public string GetLabel(EdgeIndustryType industryType)
         {
-            return _reverseLookup[edgeHostPayIndustryType];
+            return _reverseLookup[industryType];
         }
 
         /// <summary>
