@@ -42,8 +42,8 @@ namespace CyraVel.Activities.Support.Enums.Configuration
         #region SingletonDesign
         private PhysicalDeviceTypeLabel()
         {
-            this.physicalDeviceToLabelMap.Add(PhysicalDeviceType.Datacap, Strings.Configuration_Constans_PhysicalDeviceType_Datacap);
-            this.physicalDeviceToLabelMap.Add(PhysicalDeviceType.HostPay, Strings.Configuration_Constans_PhysicalDeviceType_HostPay);
+            this.physicalDeviceToLabelMap.Add(PhysicalDeviceType.Datacap, Strings.Configuration_Constants_PhysicalDeviceType_Datacap);
+            this.physicalDeviceToLabelMap.Add(PhysicalDeviceType.HostPay, Strings.Configuration_Constants_PhysicalDeviceType_HostPay);
 
             // Built from the forward map so both directions stay in step; two device types sharing
             // one label text would make Add throw here.

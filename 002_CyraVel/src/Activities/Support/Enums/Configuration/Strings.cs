@@ -5,9 +5,9 @@ namespace CyraVel.Activities.Support.Enums.Configuration
     /// </summary>
     internal static class Strings
     {
-        internal static string Configuration_Constans_PhysicalDeviceType_Datacap => "Datacap";
+        internal static string Configuration_Constants_PhysicalDeviceType_Datacap => "Datacap";
 
-        internal static string Configuration_Constans_PhysicalDeviceType_HostPay => "HostPay";
+        internal static string Configuration_Constants_PhysicalDeviceType_HostPay => "HostPay";
 
         internal static string StoreAndForwardBehavior_AlwaysForward => "Always Forward";
     }
