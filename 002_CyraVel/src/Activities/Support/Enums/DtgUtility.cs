@@ -100,10 +100,10 @@ namespace CyraVel.Activities.Support.Enums
             // and "1" both land on Approval. Convert.ToInt32 returns 0 for null, which maps to
             // NotDefined. Non-numeric text throws FormatException, and values past the int range throw
             // OverflowException.
-            int iValue = Convert.ToInt32(value);
+            int code = Convert.ToInt32(value);
             // Codes with no entry, for example 4 or 5, throw KeyNotFoundException instead of
             // falling back to NotDefined.
-            return _values[iValue];
+            return _values[code];
         }
 
         /// <summary>
