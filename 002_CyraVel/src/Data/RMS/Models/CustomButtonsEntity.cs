@@ -174,7 +174,7 @@ namespace CyraVel.Data.RMS.Models
 				}
 				else
 				{
-					return (int)(int)0;
+					return 0;
 				}
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
@@ -201,7 +201,7 @@ namespace CyraVel.Data.RMS.Models
 				else
 				{
 					// A missing Number and a NULL Number both read as 0.
-					return (int)0;
+					return 0;
 				}
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
@@ -333,7 +333,7 @@ namespace CyraVel.Data.RMS.Models
 				}
 				else
 				{
-					return (int)(int)0;
+					return 0;
 				}
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]

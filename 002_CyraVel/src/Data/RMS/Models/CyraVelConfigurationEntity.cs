@@ -109,7 +109,7 @@ namespace CyraVel.Data.RMS.Models
 				}
 				else
 				{
-					return (int)(int)0;
+					return 0;
 				}
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
@@ -135,7 +135,7 @@ namespace CyraVel.Data.RMS.Models
 				}
 				else
 				{
-					return (string)(String)null;
+					return null;
 				}
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
@@ -164,7 +164,7 @@ namespace CyraVel.Data.RMS.Models
 				else
 				{
 					// An absent Type and a NULL Type both give the member with value 0.
-					return (CyraVelConfigurationType)(CyraVelConfigurationType)default(CyraVelConfigurationType);
+					return default(CyraVelConfigurationType);
 				}
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
@@ -190,7 +190,7 @@ namespace CyraVel.Data.RMS.Models
 				}
 				else
 				{
-					return (string)(String)null;
+					return null;
 				}
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]

@@ -140,7 +140,7 @@ namespace CyraVel.Data.RMS.Models
 				}
 				else
 				{
-					return (int)(int)0;
+					return 0;
 				}
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
@@ -166,7 +166,7 @@ namespace CyraVel.Data.RMS.Models
 				}
 				else
 				{
-					return (int)(int)0;
+					return 0;
 				}
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
@@ -193,7 +193,7 @@ namespace CyraVel.Data.RMS.Models
 				else
 				{
 					// An absent key and a NULL column both read back as null.
-					return (string)(String)null;
+					return null;
 				}
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
@@ -219,7 +219,7 @@ namespace CyraVel.Data.RMS.Models
 				}
 				else
 				{
-					return (string)(String)null;
+					return null;
 				}
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
@@ -245,7 +245,7 @@ namespace CyraVel.Data.RMS.Models
 				}
 				else
 				{
-					return (string)(String)null;
+					return null;
 				}
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
@@ -271,7 +271,7 @@ namespace CyraVel.Data.RMS.Models
 				}
 				else
 				{
-					return (string)(String)null;
+					return null;
 				}
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
@@ -297,7 +297,7 @@ namespace CyraVel.Data.RMS.Models
 				}
 				else
 				{
-					return (string)(String)null;
+					return null;
 				}
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
@@ -323,7 +323,7 @@ namespace CyraVel.Data.RMS.Models
 				}
 				else
 				{
-					return (string)(String)null;
+					return null;
 				}
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
@@ -351,7 +351,7 @@ namespace CyraVel.Data.RMS.Models
 				}
 				else
 				{
-					return (PaymentProcessorType)(PaymentProcessorType)default(PaymentProcessorType);
+					return default(PaymentProcessorType);
 				}
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
@@ -380,7 +380,7 @@ namespace CyraVel.Data.RMS.Models
 				{
 					// With no value stored, this returns the enum member whose value is 0, whether
 					// or not that member is defined.
-					return (PayerDataAccountType)(PayerDataAccountType)default(PayerDataAccountType);
+					return default(PayerDataAccountType);
 				}
 			}
 		}

@@ -103,7 +103,7 @@ namespace CyraVel.Data.RMS.Models
 				}
 				else
 				{
-					return (int)(int)0;
+					return 0;
 				}
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
@@ -129,7 +129,7 @@ namespace CyraVel.Data.RMS.Models
 				}
 				else
 				{
-					return (int)(int)0;
+					return 0;
 				}
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
@@ -155,7 +155,7 @@ namespace CyraVel.Data.RMS.Models
 				}
 				else
 				{
-					return (int)(int)0;
+					return 0;
 				}
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]

@@ -109,7 +109,7 @@ namespace CyraVel.Data.RMS.Models
 				}
 				else
 				{
-					return (int)(int)0;
+					return 0;
 				}
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
@@ -135,7 +135,7 @@ namespace CyraVel.Data.RMS.Models
 				}
 				else
 				{
-					return (int)(int)0;
+					return 0;
 				}
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
@@ -161,7 +161,7 @@ namespace CyraVel.Data.RMS.Models
 				}
 				else
 				{
-					return (int)(int)0;
+					return 0;
 				}
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
@@ -190,7 +190,7 @@ namespace CyraVel.Data.RMS.Models
 				else
 				{
 					// An absent Shift and a NULL Shift both read as 0.00.
-					return (decimal)0.00M;
+					return 0.00M;
 				}
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
@@ -216,7 +216,7 @@ namespace CyraVel.Data.RMS.Models
 				}
 				else
 				{
-					return (decimal)0.00M;
+					return 0.00M;
 				}
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]

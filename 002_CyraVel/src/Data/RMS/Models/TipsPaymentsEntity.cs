@@ -106,7 +106,7 @@ namespace CyraVel.Data.RMS.Models
 				}
 				else
 				{
-					return (int)(int)0;
+					return 0;
 				}
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
@@ -132,7 +132,7 @@ namespace CyraVel.Data.RMS.Models
 				}
 				else
 				{
-					return (int)(int)0;
+					return 0;
 				}
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
@@ -158,7 +158,7 @@ namespace CyraVel.Data.RMS.Models
 				}
 				else
 				{
-					return (int)(int)0;
+					return 0;
 				}
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
@@ -185,7 +185,7 @@ namespace CyraVel.Data.RMS.Models
 				}
 				else
 				{
-					return (Guid)(Guid)default(Guid);
+					return default(Guid);
 				}
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]

@@ -126,7 +126,7 @@ namespace CyraVel.Data.RMS.Models
 				}
 				else
 				{
-					return (int)(int)0;
+					return 0;
 				}
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
@@ -152,7 +152,7 @@ namespace CyraVel.Data.RMS.Models
 				}
 				else
 				{
-					return (int)(int)0;
+					return 0;
 				}
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
@@ -178,7 +178,7 @@ namespace CyraVel.Data.RMS.Models
 				}
 				else
 				{
-					return (int)(int)0;
+					return 0;
 				}
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
@@ -204,7 +204,7 @@ namespace CyraVel.Data.RMS.Models
 				}
 				else
 				{
-					return (decimal)0.00M;
+					return 0.00M;
 				}
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
@@ -230,7 +230,7 @@ namespace CyraVel.Data.RMS.Models
 				}
 				else
 				{
-					return (int)(int)0;
+					return 0;
 				}
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
@@ -256,7 +256,7 @@ namespace CyraVel.Data.RMS.Models
 				}
 				else
 				{
-					return (decimal)0.00M;
+					return 0.00M;
 				}
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
@@ -284,7 +284,7 @@ namespace CyraVel.Data.RMS.Models
 				}
 				else
 				{
-					return (short)(short)0;
+					return 0;
 				}
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
@@ -312,7 +312,7 @@ namespace CyraVel.Data.RMS.Models
 				}
 				else
 				{
-					return (float)(float)0;
+					return 0;
 				}
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
@@ -338,7 +338,7 @@ namespace CyraVel.Data.RMS.Models
 				}
 				else
 				{
-					return (int)(int)0;
+					return 0;
 				}
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
@@ -364,7 +364,7 @@ namespace CyraVel.Data.RMS.Models
 				}
 				else
 				{
-					return (string)(String)null;
+					return null;
 				}
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
