@@ -28,9 +28,9 @@ namespace CyraVel.Data.RMS.Repositories
             WHERE  Refund_Transaction_Number = @transactionNumber";
 
             // Any matching row counts; how many refunds exist is not checked.
-            dynamic Refund = Repository.Query(sql, parameters).FirstOrDefault();
+            dynamic refund = Repository.Query(sql, parameters).FirstOrDefault();
 
-            if (Refund != null)
+            if (refund != null)
                 return true;
             else
                 return false;
