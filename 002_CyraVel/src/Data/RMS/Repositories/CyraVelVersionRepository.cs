@@ -52,13 +52,13 @@ namespace CyraVel.Data.RMS.Repositories
                     if (columnNames.Count() == 3)
                     {
                         // This old pos.data routes have a version of cyravel that doesn't have the data dictionary field.
-                        var cn = columnNames as IList<dynamic>;
+                        var columnList = columnNames as IList<dynamic>;
                         // First throws if there is no match; that exception is caught and logged
                         // below.
-                        var ret = cn.First(x => x.name == "DataDictVersion");
-                        if (ret != null)
+                        var dataDictVersionColumn = columnList.First(x => x.name == "DataDictVersion");
+                        if (dataDictVersionColumn != null)
                         {
-                            ((IList<dynamic>) Repository.Query(@"UPDATE CyraVelVersion SET DataDictVersion = '1.0.1' WHERE (1=1)")).Add(ret);
+                            ((IList<dynamic>) Repository.Query(@"UPDATE CyraVelVersion SET DataDictVersion = '1.0.1' WHERE (1=1)")).Add(dataDictVersionColumn);
                         }
                     }
                 }
