@@ -40,7 +40,7 @@ namespace CyraVel.Data.RMS.Repositories
         /// </summary>
         public bool SecondaryDataExists(ManagedPayerDataEntity managedPayerDataEntity)
         {
-            bool bCustomerFound = false;
+            bool secondaryDataFound = false;
 
             // All three values come from the entity, so it must not be null.
             var parameters = new
@@ -58,14 +58,14 @@ namespace CyraVel.Data.RMS.Repositories
                              AND  SecondaryIdType = @secondaryIdType";
 
             // Only whether a row matched is tested; the row contents are not read.
-            IEnumerable<dynamic> parameterSecondaryData =
+            IEnumerable<dynamic> matchingRows =
                 Repository.Query(sql, parameters);
 
-            if (parameterSecondaryData.Any())
+            if (matchingRows.Any())
             {
-                bCustomerFound = true;
+                secondaryDataFound = true;
             }
-            return bCustomerFound;
+            return secondaryDataFound;
         }
 
         /// <summary>
