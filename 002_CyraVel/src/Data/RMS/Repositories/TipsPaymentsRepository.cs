@@ -23,7 +23,7 @@ namespace CyraVel.Data.RMS.Repositories
         /// </summary>
         public TipsPaymentsEntity ByRmsTenderEntryId(Guid rmsTenderEntryGuid)
         {
-            var parameters = new { rmsTenderEntryGuid = (string)(rmsTenderEntryGuid.ToString().ToLower()), status = (int)1 };
+            var parameters = new { rmsTenderEntryGuid = rmsTenderEntryGuid.ToString().ToLower(), status = 1 };
 
             string sql = "";
 
@@ -53,7 +53,7 @@ namespace CyraVel.Data.RMS.Repositories
         /// </summary>
         public TipsPaymentsEntity ByTransactionNumberAndRmsTenderGuid(double transactionNumber, string rmsTenderGuid)
         {
-            var parameters = new { transactionNumber = (double)transactionNumber, rmsTenderEntryId = (string)(rmsTenderGuid.ToString().ToLower()), status = (int)1 };
+            var parameters = new { transactionNumber, rmsTenderEntryId = rmsTenderGuid.ToString().ToLower(), status = 1 };
 
             string sql = "";
 
@@ -77,7 +77,7 @@ namespace CyraVel.Data.RMS.Repositories
         /// </summary>
         public IEnumerable<TipsPaymentsEntity> ByTransactionNumber(double transactionNumber)
         {
-            dynamic parameters = new { transactionNumber, status = (int)1 };
+            dynamic parameters = new { transactionNumber, status = 1 };
 
             string sql = "";
 
