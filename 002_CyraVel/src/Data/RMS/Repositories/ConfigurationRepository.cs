@@ -36,8 +36,7 @@ namespace CyraVel.Data.RMS.Repositories
 				using(IDataReader reader = cmd.ExecuteReader(CommandBehavior.CloseConnection))
 				{
 					while (reader.Read()) {
-						var item = new RmsEntities.ConfigurationEntity(reader);
-						collection.Add(item);
+						collection.Add(new RmsEntities.ConfigurationEntity(reader));
 					}
 				}
 			}

@@ -47,8 +47,7 @@ namespace CyraVel.Data.RMS.Repositories
 				using(IDataReader reader = cmd.ExecuteReader(CommandBehavior.CloseConnection))
 				{
 					while (reader.Read()) {
-						var item = new RmsEntities.ItemEntity(reader);
-						collection.Add(item);
+						collection.Add(new RmsEntities.ItemEntity(reader));
 					}
 				}
 			}
@@ -79,8 +78,7 @@ namespace CyraVel.Data.RMS.Repositories
 				using(IDataReader reader = cmd.ExecuteReader(CommandBehavior.CloseConnection))
 				{
 					while (reader.Read()) {
-						var item = new RmsEntities.ItemEntity(reader);
-						collection.Add(item);
+						collection.Add(new RmsEntities.ItemEntity(reader));
 					}
 				}
 			}
