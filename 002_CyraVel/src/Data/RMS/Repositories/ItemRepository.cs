@@ -92,7 +92,7 @@ namespace CyraVel.Data.RMS.Repositories
 			// ExecuteScalar gives the first column of the first row, so the result shows whether
 			// any row matched, not how many rows matched.
 			string sql = "SELECT * From Item WHERE Id != @ExcludeId AND LookupCode = @LookupCode";
-			object count = null;
+			object firstColumn = null;
 			using(var conn = CreateConnection())
 			using(var cmd = conn.CreateCommand())
 			{
@@ -110,10 +110,10 @@ namespace CyraVel.Data.RMS.Repositories
 				parameters(cmd.Parameters);
 			   // With no matching row ExecuteScalar returns null, and Convert.ToInt32(null) gives
 			   // 0, so the method returns false.
-			   count = cmd.ExecuteScalar();
+			   firstColumn = cmd.ExecuteScalar();
 			}
 			// A matching row whose first column is 0 also counts as no match here.
-			return Convert.ToInt32(count) == 0 ? false : true;
+			return Convert.ToInt32(firstColumn) == 0 ? false : true;
 
 		}
 		
@@ -123,7 +123,7 @@ namespace CyraVel.Data.RMS.Repositories
 		{
 			// Type is bracketed because it is a reserved word in T-SQL.
 			string sql = "SELECT * From Item WHERE LookupCode = @LookupCode AND [Type] = @ItemType AND Active > 0";
-			object count = null;
+			object firstColumn = null;
 			using(var conn = CreateConnection())
 			using(var cmd = conn.CreateCommand())
 			{
@@ -137,10 +137,10 @@ namespace CyraVel.Data.RMS.Repositories
 					p.Add ( new System.Data.SqlClient.SqlParameter("@ItemType", SqlDbType.Int) { Value = itemType } );
 				};
 				parameters(cmd.Parameters);
-			   count = cmd.ExecuteScalar();
+			   firstColumn = cmd.ExecuteScalar();
 			}
 			// A null result from no matching row converts to 0 and gives false.
-			return Convert.ToInt32(count) == 0 ? false : true;
+			return Convert.ToInt32(firstColumn) == 0 ? false : true;
 		}
 		
 		/// <summary> Creates the active tip item, whose price is entered at sale, with the label as its LookupCode and Description, unless an item already has that LookupCode </summary>
