@@ -53,20 +53,20 @@ namespace CyraVel.Data.RMS.Models
 			try
 			{
 				if(Caption == null)record["Caption"] = null;
-				else record["Caption"] = (string)Caption;
+				else record["Caption"] = Caption;
 
 				if(Command == null)record[CustomButtonsFieldNames.Command] = null;
-				else record[CustomButtonsFieldNames.Command] = (string)Command;
+				else record[CustomButtonsFieldNames.Command] = Command;
 
 				if(Description == null)record["Description"] = null;
-				else record["Description"] = (string)Description;
+				else record["Description"] = Description;
 
 				if(Picture == null)record["Picture"] = null;
-				else record["Picture"] = (byte[])Picture;
+				else record["Picture"] = Picture;
 
 				// Style is an int and is never null, so this branch always stores the boxed int.
 				if(Style == null)record["Style"] = null;
-				else record["Style"] = (int)Style;
+				else record["Style"] = Style;
 			}catch(Exception e){
 				Console.WriteLine(e.ToString());
 			}

@@ -49,14 +49,14 @@ namespace CyraVel.Data.RMS.Models
 				// Name and Value may be null and are stored as plain null; Type always has a
 				// value.
 				if(Name == null)record["Name"] = null;
-				else record["Name"] = (string)Name;
+				else record["Name"] = Name;
 
 				// The enum is written as its int value, so an absent Type is stored as the member
 				// with value 0.
 				record[CyraVelConfigurationFieldNames.Type] = (int)Type;
 
 				if(Value == null)record["Value"] = null;
-				else record["Value"] = (string)Value;
+				else record["Value"] = Value;
 			}catch(Exception e){
 				Console.WriteLine(e.ToString());
 			}

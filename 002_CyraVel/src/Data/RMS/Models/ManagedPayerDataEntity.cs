@@ -70,16 +70,16 @@ namespace CyraVel.Data.RMS.Models
 				// A null string is stored as a plain null, not DBNull.Value, so whatever builds
 				// the command from this dictionary must handle a null value.
 				if(AccountLastFour == null)record[ManagedPayerDataFieldNames.LastFour] = null;
-				else record[ManagedPayerDataFieldNames.LastFour] = (string)AccountLastFour;
+				else record[ManagedPayerDataFieldNames.LastFour] = AccountLastFour;
 
 				if(AccountExpiration == null)record[ManagedPayerDataFieldNames.Expiration] = null;
-				else record[ManagedPayerDataFieldNames.Expiration] = (string)AccountExpiration;
+				else record[ManagedPayerDataFieldNames.Expiration] = AccountExpiration;
 
 				if(CardHolderName == null)record["CardHolderName"] = null;
-				else record["CardHolderName"] = (string)CardHolderName;
+				else record["CardHolderName"] = CardHolderName;
 
 				if(FirstDigits == null)record["FirstDigits"] = null;
-				else record["FirstDigits"] = (string)FirstDigits;
+				else record["FirstDigits"] = FirstDigits;
 			}catch(Exception e){
 				Console.WriteLine(e.ToString());
 			}

@@ -46,9 +46,9 @@ namespace CyraVel.Data.RMS.Models
 			try
 			{
 				// The int getter is never null, so an absent value is saved as 0, not NULL.
-				record[RegisterFieldNames.PrinterOneOptions] = (int)PrinterOneOptions;
+				record[RegisterFieldNames.PrinterOneOptions] = PrinterOneOptions;
 
-				record[RegisterFieldNames.PrinterTwoOptions] = (int)PrinterTwoOptions;
+				record[RegisterFieldNames.PrinterTwoOptions] = PrinterTwoOptions;
 			}catch(Exception e){
 				Console.WriteLine(e.ToString());
 			}

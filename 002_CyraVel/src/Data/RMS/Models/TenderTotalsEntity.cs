@@ -46,17 +46,17 @@ namespace CyraVel.Data.RMS.Models
 			try
 			{
 				// BatchNumber and TenderId default to 0 when unset, and that 0 is saved.
-				record["BatchNumber"] = (int)BatchNumber;
+				record["BatchNumber"] = BatchNumber;
 
-				record["TenderId"] = (int)TenderId;
+				record["TenderId"] = TenderId;
 
 				// Shift is a decimal and never null, so this always stores the value, and an
 				// absent amount is saved as 0.
 				if(Shift == null)record["Shift"] = null;
-				else record["Shift"] = (decimal)Shift;
+				else record["Shift"] = Shift;
 
 				if(ShiftForeign == null)record["ShiftForeign"] = null;
-				else record["ShiftForeign"] = (decimal)ShiftForeign;
+				else record["ShiftForeign"] = ShiftForeign;
 			}catch(Exception e){
 				Console.WriteLine(e.ToString());
 			}

@@ -46,14 +46,14 @@ namespace CyraVel.Data.RMS.Models
 			try
 			{
 				// The ids are never null, so each unset value is saved as 0.
-				record["TransactionEntryId"] = (int)TransactionEntryId;
+				record["TransactionEntryId"] = TransactionEntryId;
 
-				record["TransactionNumber"] = (int)TransactionNumber;
+				record["TransactionNumber"] = TransactionNumber;
 
 				// An unset RmsTenderEntryId is saved as Guid.Empty, not NULL.
-				record["RmsTenderEntryId"] = (Guid)RmsTenderEntryId;
+				record["RmsTenderEntryId"] = RmsTenderEntryId;
 
-				record["TipAmount"] = (decimal)TipAmount;
+				record["TipAmount"] = TipAmount;
 			}catch(Exception e){
 				Console.WriteLine(e.ToString());
 			}

@@ -52,28 +52,28 @@ namespace CyraVel.Data.RMS.Models
 			{
 				// Every column except Comment is a value type, so unset fields are saved as 0
 				// rather than NULL.
-				record["TransactionNumber"] = (int)TransactionNumber;
+				record["TransactionNumber"] = TransactionNumber;
 
-				record["StoreId"] = (int)StoreId;
+				record["StoreId"] = StoreId;
 
-				record["FullPrice"] = (decimal)FullPrice;
+				record["FullPrice"] = FullPrice;
 
-				record["ItemId"] = (int)ItemId;
+				record["ItemId"] = ItemId;
 
-				record["Price"] = (decimal)Price;
+				record["Price"] = Price;
 
 				// The stored value must be a boxed short to match the getter, or reading it back
 				// throws.
-				record["PriceSource"] = (short)PriceSource;
+				record["PriceSource"] = PriceSource;
 
 				// Quantity is a float, so fractional quantities carry binary rounding; 0.1 is not
 				// held exactly.
-				record["Quantity"] = (float)Quantity;
+				record["Quantity"] = Quantity;
 
-				record["SalesRepId"] = (int)SalesRepId;
+				record["SalesRepId"] = SalesRepId;
 
 				if(Comment == null)record["Comment"] = null;
-				else record["Comment"] = (string)Comment;
+				else record["Comment"] = Comment;
 			}catch(Exception e){
 				Console.WriteLine(e.ToString());
 			}
