@@ -95,11 +95,11 @@ namespace CyraVel.Activities.Support.DTO.Eft.EdgeLink
         /// Parses a '~'-delimited reply; throws if the first part is not an integer or the expected
         /// parts after "result" are missing.
         /// </summary>
-        public static EdgeLinkResult Create(string rawJsonResults, CommandBuilderResult commandBuilderResult)
+        public static EdgeLinkResult Create(string rawResults, CommandBuilderResult commandBuilderResult)
         {
             var edgeLinkResult = new EdgeLinkResult();
 
-            var rawResultsParts = rawJsonResults.Split('~');
+            var rawResultsParts = rawResults.Split('~');
 
             // The first part is always the numeric status code; every later step depends on it
             // being Success or an offline variant.
@@ -131,7 +131,7 @@ namespace CyraVel.Activities.Support.DTO.Eft.EdgeLink
 
             // Value data begins after the fixed-width header, whose first 140 characters are the
             // 35 four-digit lengths, so the first field starts at offset 668 in the same part.
-            var tcr = 668; // Total Character Length of EFT Extended Entry Data (EEED) Header
+            var dataOffset = 668; // Total Character Length of EFT Extended Entry Data (EEED) Header
 
             if (resultIndex > 0 && string.IsNullOrWhiteSpace(rawResultsParts[resultIndex+1]) == false)
             {
@@ -144,7 +144,7 @@ namespace CyraVel.Activities.Support.DTO.Eft.EdgeLink
 
                     // Fields are packed back to back, so each read starts at the running offset
                     // and a wrong length shifts every later field.
-                    var data = rawResultsParts[resultIndex + 1].Substring(tcr, characterLength);
+                    var data = rawResultsParts[resultIndex + 1].Substring(dataOffset, characterLength);
 
                     switch (i)
                     {
@@ -247,7 +247,7 @@ namespace CyraVel.Activities.Support.DTO.Eft.EdgeLink
 
                     // Advances past this field whether or not it was used, keeping the offset
                     // aligned for the next one.
-                    tcr += characterLength;
+                    dataOffset += characterLength;
                 }
                 #endregion
             }
