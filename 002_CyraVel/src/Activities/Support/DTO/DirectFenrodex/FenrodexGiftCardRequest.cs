@@ -95,33 +95,33 @@ namespace CyraVel.Activities.Support.DTO.DirectFenrodex
         /// </summary>
         public string getPostString()
         {
-            StringBuilder b = new StringBuilder();
+            StringBuilder builder = new StringBuilder();
 
             // With force off, empty fields are left out of the body entirely.
-            bool e = false;
-            AppendField(b, "ChargeTotal", this.ChargeTotal, e);
-            AppendField(b, "ChargeType", this.ChargeType, e);
-            AppendField(b, "DeviceTerminalId", this.DeviceTerminalId, e);
-            AppendField(b, "MsrData", this.MagneticSignature, e);
-            AppendField(b, "MSRStatus", this.MagneticSignatureStatus, e);
-            AppendField(b, "MSRReaderSerial", this.MSRDeviceSerialNumber, e);
-            AppendField(b, "MSREncryptionType", this.MSREncryptionType, e);
-            AppendField(b, "MSRKeySerial", this.MSRKeySerialNumber, e);
-            AppendField(b, "OrderId", this.OrderId, e);
-            AppendField(b, "Pan", this.Pan, e);
-            AppendField(b, "Pin", this.PersonalIdentificationNumber, e);
-            AppendField(b, "PreviousChargeType", this.PreviousChargeType, e);
-            AppendField(b, "PurchaseOrderNumber", this.PurchaseOrderNumber, e);
+            bool force = false;
+            AppendField(builder, "ChargeTotal", this.ChargeTotal, force);
+            AppendField(builder, "ChargeType", this.ChargeType, force);
+            AppendField(builder, "DeviceTerminalId", this.DeviceTerminalId, force);
+            AppendField(builder, "MsrData", this.MagneticSignature, force);
+            AppendField(builder, "MSRStatus", this.MagneticSignatureStatus, force);
+            AppendField(builder, "MSRReaderSerial", this.MSRDeviceSerialNumber, force);
+            AppendField(builder, "MSREncryptionType", this.MSREncryptionType, force);
+            AppendField(builder, "MSRKeySerial", this.MSRKeySerialNumber, force);
+            AppendField(builder, "OrderId", this.OrderId, force);
+            AppendField(builder, "Pan", this.Pan, force);
+            AppendField(builder, "Pin", this.PersonalIdentificationNumber, force);
+            AppendField(builder, "PreviousChargeType", this.PreviousChargeType, force);
+            AppendField(builder, "PurchaseOrderNumber", this.PurchaseOrderNumber, force);
             // Track fields are forced only when empty, so an absent track is still sent as
             // "Track10:" or "Track20:" rather than omitted. Non-empty tracks are appended through
             // the normal path.
-            AppendField(b, "Track1", this.Track1, this.Track1.Equals(""));
-            AppendField(b, "Track2", this.Track2, this.Track2.Equals(""));
-            AppendField(b, "TransactionIdentifier", this.TransactionId, e);
-            AppendField(b, "CartridgeType", this.CartridgeType, e);
+            AppendField(builder, "Track1", this.Track1, this.Track1.Equals(""));
+            AppendField(builder, "Track2", this.Track2, this.Track2.Equals(""));
+            AppendField(builder, "TransactionIdentifier", this.TransactionId, force);
+            AppendField(builder, "CartridgeType", this.CartridgeType, force);
             // The version tag is always sent, last.
-            AppendField(b, "AAVersionNumber", FenrodexGiftCardRequest.VersionID, e);
-            return b.ToString();
+            AppendField(builder, "AAVersionNumber", FenrodexGiftCardRequest.VersionID, force);
+            return builder.ToString();
         }
 
         internal static Encoding DefaultEncoding;
