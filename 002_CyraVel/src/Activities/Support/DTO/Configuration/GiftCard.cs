@@ -97,8 +97,7 @@ namespace CyraVel.Activities.Support.DTO.Configuration
         {
             if (itemEntity == null)
             {
-                var repository = new ItemRepository();
-                var items = repository.All().ToList();
+                var items = new ItemRepository().All().ToList();
                 // The lookup code is the match key, so a code that already exists reuses that item
                 // and no duplicate is created.
                 var hasData = items.Any(model => model.ItemLookupCode == this.ItemLookupCode);
@@ -140,9 +139,8 @@ namespace CyraVel.Activities.Support.DTO.Configuration
                 }
                 else
                 {
-                    var existingEntity = items.First(model => model.ItemLookupCode ==
-                                                                              this.ItemLookupCode);
-                    this.ItemId = existingEntity.Id;
+                    this.ItemId = items.First(model => model.ItemLookupCode ==
+                                                                              this.ItemLookupCode).Id;
                 }
                 // This branch always returns null, because itemEntity is null here; the outcome is
                 // recorded only in this.ItemId.

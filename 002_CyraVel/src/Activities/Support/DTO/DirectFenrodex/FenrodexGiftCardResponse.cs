@@ -116,8 +116,7 @@ namespace CyraVel.Activities.Support.DTO.DirectFenrodex
             // The secondary code is appended only when it is nonzero.
             if (this.getSecondaryResponseCode() != 0)
             {
-                string text = "";
-                return text + "" + this.getResponseCode().ToString() + "" + this.getResponseCodeText() + "" + this.getSecondaryResponseCode().ToString();
+                return "" + this.getResponseCode().ToString() + "" + this.getResponseCodeText() + "" + this.getSecondaryResponseCode().ToString();
 
             }
 
