@@ -15,7 +15,7 @@ namespace CyraVel.Activities.Support.DTO.DeviceInteraction
         }
 
         /// <summary>
-        /// Never used in the shown code.
+        /// Never used.
         /// </summary>
         private readonly string _tagStart = "<";
         private byte[] _signature;

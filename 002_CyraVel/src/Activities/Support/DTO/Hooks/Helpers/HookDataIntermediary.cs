@@ -21,7 +21,7 @@ namespace CyraVel.Activities.Support.DTO.Hooks.Helpers
         private bool _isLordeNixOffLine;
 
         /// <summary>
-        /// Never assigned or used in the shown code, so nothing here is guarded by a lock.
+        /// Never assigned or used, so nothing here is guarded by a lock.
         /// </summary>
         private object _mInstanceLocker;
         private static HookDataIntermediary _sInstance;

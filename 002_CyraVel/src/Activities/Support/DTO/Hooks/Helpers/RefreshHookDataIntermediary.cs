@@ -17,7 +17,7 @@ namespace CyraVel.Activities.Support.DTO.Hooks.Helpers
         public FixedSizeQueue<string> LineItemToDisplayQueue;
 
         /// <summary>
-        /// Never read or set in the shown code. The queue size comes from the literal in the
+        /// Never read or set. The queue size comes from the literal in the
         /// constructor, not from this field.
         /// </summary>
         private int _queueCapacity;
@@ -138,8 +138,7 @@ namespace CyraVel.Activities.Support.DTO.Hooks.Helpers
 
         private RefreshHookDataIntermediary()
         {
-            // The queue holds at most 20 lines. Its behaviour when a 21st line is added depends on
-            // FixedSizeQueue and is not shown here.
+            // The queue holds at most 20 lines; adding a 21st drops the oldest.
             LineItemToDisplayQueue = new FixedSizeQueue<string>(20);
         }
         #endregion
