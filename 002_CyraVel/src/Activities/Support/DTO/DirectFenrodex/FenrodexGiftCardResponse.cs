@@ -102,9 +102,9 @@ namespace CyraVel.Activities.Support.DTO.DirectFenrodex
         /// <summary>
         /// Turns null into an empty string so the result can be concatenated or compared safely.
         /// </summary>
-        private static string EmptyIfNull(System.String a)
+        private static string EmptyIfNull(System.String value)
         {
-            return a == null ? String.Empty : a;
+            return value == null ? String.Empty : value;
         }
 
         /// <summary>
