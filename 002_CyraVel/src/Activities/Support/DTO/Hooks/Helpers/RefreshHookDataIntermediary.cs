@@ -12,7 +12,7 @@ namespace CyraVel.Activities.Support.DTO.Hooks.Helpers
     public class RefreshHookDataIntermediary
     {
         /// <summary>
-        /// FixedSizedQueue to contain lines displayed on line display
+        /// FixedSizeQueue to contain lines displayed on line display
         /// </summary>
         public FixedSizeQueue<string> LineItemToDisplayQueue;
 

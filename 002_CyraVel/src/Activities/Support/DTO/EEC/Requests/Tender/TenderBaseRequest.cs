@@ -31,7 +31,7 @@ namespace CyraVel.Activities.Support.DTO.EEC.Requests.Tender
         public string SuppressUserInterface { get; set; }
 
         /// <summary>
-        /// The serializer reads this flag by its name pattern; setting it to false drops SUPPRESUI
+        /// The serializer reads this flag by its name pattern; setting it to false drops SUPPRESSUI
         /// from the XML.
         /// </summary>
         [XmlIgnore]
