@@ -15,8 +15,8 @@ namespace CyraVel.Activities.Eft.EdgeLink.Processors
             { PaymentType.Sale,request=>new Actions.EdgeLinkActivity(){CommandBuilders=new IEdgeLinkCommandBuilderActivity[]{new SaleCommandBuilderActivity(){ EftRequest = request },new ManagedPayerDataCommandBuilderActivity() { EftRequest = request }}} },
             { PaymentType.Debit, request => new EdgeLinkActivity(){CommandBuilders=new IEdgeLinkCommandBuilderActivity[]{new SaleCommandBuilderActivity(){ EftRequest = request },new ManagedPayerDataCommandBuilderActivity() { EftRequest = request }} } },
             { PaymentType.EbtSnap, request => new EdgeLinkActivity(){CommandBuilders=new IEdgeLinkCommandBuilderActivity[]{new SaleCommandBuilderActivity(){ CreditOrDebit = Support.Enums.EECCreditDebit.Debit, EftRequest = request },new ManagedPayerDataCommandBuilderActivity() { EftRequest = request } }}  },
-            { PaymentType.IndependentReturn, request => new EdgeLinkActivity(){ CommandBuilders = new IEdgeLinkCommandBuilderActivity[]{ new IndepedentReturnCommandBuilderActivity() { EftRequest = request },new ManagedPayerDataCommandBuilderActivity() { EftRequest = request } } }  },
-            { PaymentType.DependentReturn, request => new EdgeLinkActivity(){ CommandBuilders = new IEdgeLinkCommandBuilderActivity[]{ new DepedentReturnCommandBuilderActivity() { EftRequest = request } } } },
+            { PaymentType.IndependentReturn, request => new EdgeLinkActivity(){ CommandBuilders = new IEdgeLinkCommandBuilderActivity[]{ new IndependentReturnCommandBuilderActivity() { EftRequest = request },new ManagedPayerDataCommandBuilderActivity() { EftRequest = request } } }  },
+            { PaymentType.DependentReturn, request => new EdgeLinkActivity(){ CommandBuilders = new IEdgeLinkCommandBuilderActivity[]{ new DependentReturnCommandBuilderActivity() { EftRequest = request } } } },
             { PaymentType.Void, request => new EdgeLinkActivity(){ CommandBuilders = new IEdgeLinkCommandBuilderActivity[]{ new VoidReturnCommandBuilderActivity() { EftRequest = request }, new ManagedPayerDataCommandBuilderActivity() { EftRequest = request } } } },
         };
 

@@ -7,7 +7,7 @@ using CyraVel.Activities.Support.DTO.Eft.EdgeLink;
 
 namespace CyraVel.Activities.Eft.EdgeLink.Processors.Commands
 {
-    public class IndepedentReturnCommandBuilderActivity : CommandBuilderActivity
+    public class IndependentReturnCommandBuilderActivity : CommandBuilderActivity
     {
         public override CommandBuilderResult Execute()
         {

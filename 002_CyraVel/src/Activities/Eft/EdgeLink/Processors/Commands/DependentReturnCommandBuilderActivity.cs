@@ -3,7 +3,7 @@ using CyraVel.Activities.Support.DTO.Eft.EdgeLink;
 
 namespace CyraVel.Activities.Eft.EdgeLink.Processors.Commands
 {
-    public class DepedentReturnCommandBuilderActivity : CommandBuilderActivity
+    public class DependentReturnCommandBuilderActivity : CommandBuilderActivity
     {
         public override CommandBuilderResult Execute()
         {
