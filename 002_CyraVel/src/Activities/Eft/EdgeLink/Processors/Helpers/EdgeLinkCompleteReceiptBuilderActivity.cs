@@ -21,7 +21,7 @@ namespace CyraVel.Activities.Eft.EdgeLink.Processors.Helpers
         /// </summary>
         public string Execute()
         {
-            var receipt = new EdgeLinkAllButTotallReceiptBuilderActivity { RequestTenderType = RequestTenderType, EdgeLinkResult = EdgeLinkResult }.Execute();
+            var receipt = new EdgeLinkAllButTotalReceiptBuilderActivity { RequestTenderType = RequestTenderType, EdgeLinkResult = EdgeLinkResult }.Execute();
             if (receipt == null)
             {
                 return null;

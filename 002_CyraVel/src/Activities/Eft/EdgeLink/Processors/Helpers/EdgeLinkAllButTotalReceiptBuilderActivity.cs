@@ -12,7 +12,7 @@ namespace CyraVel.Activities.Eft.EdgeLink.Processors.Helpers
     /// The customer's card receipt of an EdgeLink payment, all but its total: the card, how it was
     /// entered, the approval, the processor's transaction id and the chip's details.
     /// </summary>
-    public class EdgeLinkAllButTotallReceiptBuilderActivity : IResultActivity<string>
+    public class EdgeLinkAllButTotalReceiptBuilderActivity : IResultActivity<string>
     {
         public TenderType RequestTenderType { get; set; }
         public EdgeLinkResult EdgeLinkResult { get; set; }
@@ -42,7 +42,7 @@ namespace CyraVel.Activities.Eft.EdgeLink.Processors.Helpers
             }
             catch (Exception ex)
             {
-                ex.Log(nameof(EdgeLinkAllButTotallReceiptBuilderActivity));
+                ex.Log(nameof(EdgeLinkAllButTotalReceiptBuilderActivity));
                 return string.Empty;
             }
         }
