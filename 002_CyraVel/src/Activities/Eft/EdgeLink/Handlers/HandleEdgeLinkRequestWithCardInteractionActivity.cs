@@ -106,7 +106,7 @@ namespace CyraVel.Activities.Eft.EdgeLink.Handlers
             return eftResultStatus;
         }
 
-        private EftResult GetEFtResultBaseOnTerminalType(EdgeLinkResult edgeLinkResult)
+        private EftResult GetEftResultBasedOnTerminalType(EdgeLinkResult edgeLinkResult)
         {
             if (GetTerminalType() == TerminalType.Pos)
             {
@@ -124,7 +124,7 @@ namespace CyraVel.Activities.Eft.EdgeLink.Handlers
 
         private EftResult BuildAndGetEftResult(EdgeLinkResult edgeLinkResult, EftResultStatus eftResultStatus)
         {
-            var eftResult = GetEFtResultBaseOnTerminalType(edgeLinkResult);
+            var eftResult = GetEftResultBasedOnTerminalType(edgeLinkResult);
             eftResult.Status = eftResultStatus;
 
             return eftResult;

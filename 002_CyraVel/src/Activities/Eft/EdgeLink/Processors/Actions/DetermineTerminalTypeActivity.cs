@@ -7,13 +7,13 @@ namespace CyraVel.Activities.Eft.EdgeLink.Processors.Actions
     {
         public TerminalType Execute()
         {
-            return GetCurentDeviceType();
+            return GetCurrentDeviceType();
         }
 
         /// <summary>
         /// Ingenico and MagTek both report as Mobile; every other type passes through unchanged.
         /// </summary>
-        protected TerminalType GetCurentDeviceType()
+        protected TerminalType GetCurrentDeviceType()
         {
             if (TerminalTypeChecker.Instance.CurrentTerminalType == TerminalType.Ingenico ||
                 TerminalTypeChecker.Instance.CurrentTerminalType == TerminalType.MagTek)
