@@ -29,15 +29,15 @@ namespace CyraVel.Activities.Eft.EdgeLink.Processors.Actions
             commandBuilder.OutputFileName = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".txt");
             if (commandBuilder is IDependentEdgeLinkCommandBuilderActivity dependentCommandBuilder)
                 dependentCommandBuilder.BaseEdgeLinkResult = previousResult;
-            var comand = commandBuilder.Execute();
+            var command = commandBuilder.Execute();
            
             if (previousResult.XML == null)
-                return this.TakeSignature(comand, new EdgeLinkClient().Do(comand, previousResult));
+                return this.TakeSignature(command, new EdgeLinkClient().Do(command, previousResult));
 
             if (previousResult.ApprovalResponseText != "APPROVED")
                 return previousResult;
             else if(previousResult.CommandName != "PROD" && previousResult.CommandName != "EMV_PROD" && previousResult.CommandName != "VOID")
-                  return new EdgeLinkClient().Do(comand, previousResult);
+                  return new EdgeLinkClient().Do(command, previousResult);
             else
             {
                 decimal paidAmount = decimal.Parse(previousResult.SubTotalAmount, System.Globalization.CultureInfo.InvariantCulture) - previousResult.GiftCardRedemption.PaidAmount;
