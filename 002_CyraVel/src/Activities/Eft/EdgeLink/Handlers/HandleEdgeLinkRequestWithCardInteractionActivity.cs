@@ -147,13 +147,13 @@ namespace CyraVel.Activities.Eft.EdgeLink.Handlers
 
             // With no request type the result counts as approved when the balance covers the
             // amount; a purchase needs the authorised amount to equal it exactly.
-            var isApproved1 = requestType == RequestType.Undefined
+            var isApprovedUndefinedRequest = requestType == RequestType.Undefined
                                               && edgeLinkResult.Balance >= eftRequestAmount;
 
-            var isApproved2 = requestType == RequestType.Sale
+            var isApprovedSale = requestType == RequestType.Sale
                               && edgeLinkResult.ApprovedAmount == eftRequestAmount;
 
-            return isApproved1 || isApproved2;
+            return isApprovedUndefinedRequest || isApprovedSale;
         }
 
         public EftRequest EftRequest
