@@ -17,16 +17,16 @@ namespace CyraVel.Activities.Eft.Service
         public void Execute()
         {
             
-            RegisterCall ca = new RegisterCall();
-            ca.Number = RegisterNumber;
-            ca.Restclient = CyraVelRepository.CreateRestClient(Endpoint.TrackSoftwareActivity);
+            RegisterCall call = new RegisterCall();
+            call.Number = RegisterNumber;
+            call.Restclient = CyraVelRepository.CreateRestClient(Endpoint.TrackSoftwareActivity);
 
-            ca.Token = CyraVelRepository.GetToken();
+            call.Token = CyraVelRepository.GetToken();
             
-            CyraVelRepository.InvokeService<Object>(ca.Context,
+            CyraVelRepository.InvokeService<Object>(call.Context,
                           Constants.ExceptionLogHeader,
                           GetGenericClient<GenericExceptionDTO<Object>>,
-                          ca, CanInvoke, VerifyCommunication, null);
+                          call, CanInvoke, VerifyCommunication, null);
       }
 
         private GenericExceptionDTO<Object> GetGenericClient<T>(object input)
@@ -35,12 +35,12 @@ namespace CyraVel.Activities.Eft.Service
             return call.Restclient.Post<GenericExceptionDTO<Object>>(Endpoint.TrackSoftware, call.Token, new { RegisterNumber = call.Number });
         }
 
-        private bool CanInvoke(RegisterCall a)
+        private bool CanInvoke(RegisterCall call)
         {
             return true;
         }
 
-        private bool VerifyCommunication(RegisterCall a)
+        private bool VerifyCommunication(RegisterCall call)
         {
             return true;
         }
