@@ -55,7 +55,7 @@ namespace CyraVel.Activities.Eft.EdgeLink.Handlers
         private bool RuleReceiptRequired()
         {
             var receiptConfiguration =
-                (ReceiptConfiguration)CurrentPOSConfiguration.CyraVelUser.ReceiptSettings.First();
+                CurrentPOSConfiguration.CyraVelUser.ReceiptSettings.First();
 
             return receiptConfiguration.OptionRequired == "Y";
         }

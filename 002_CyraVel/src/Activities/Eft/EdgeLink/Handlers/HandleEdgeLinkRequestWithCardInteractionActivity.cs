@@ -74,7 +74,7 @@ namespace CyraVel.Activities.Eft.EdgeLink.Handlers
 
         private RequestType GetRequestType(EdgeLinkResult edgeLinkResult)
         {
-            return Refract.Create<RequestType, RequestType>(edgeLinkResult.RequestType);
+            return edgeLinkResult.RequestType;
         }
 
         private decimal GetEftRequestAmount(EftRequest eftRequest, EdgeLinkResult edgeLinkResult)
@@ -88,7 +88,7 @@ namespace CyraVel.Activities.Eft.EdgeLink.Handlers
 
             if (IsApproved(edgeLinkResult))
             {
-                eftResultStatus = Refract.Create<EftResultStatus, EftResultStatus>(edgeLinkResult.AuthorisationStatus);
+                eftResultStatus = edgeLinkResult.AuthorisationStatus;
             }
 
             // Outside a split tender the status stays as mapped; a partial approval is decided
