@@ -41,8 +41,7 @@ namespace CyraVel.Activities.Eft.EdgeLink.Processors.Actions
             else
             {
                 decimal paidAmount = decimal.Parse(previousResult.SubTotalAmount, System.Globalization.CultureInfo.InvariantCulture) - previousResult.GiftCardRedemption.PaidAmount;
-                string paidAmountFormat = paidAmount.ToString("0.00", System.Globalization.CultureInfo.InvariantCulture);
-                previousResult.SubTotalAmount = paidAmountFormat;
+                previousResult.SubTotalAmount = paidAmount.ToString("0.00", System.Globalization.CultureInfo.InvariantCulture);
                 return previousResult;
             }
         }
