@@ -31,14 +31,12 @@ namespace CyraVel.Activities.Eft.EdgeLink.Processors.Commands
                 TransactionID = EftRequest.OriginalTransactionNo,
             };
 
-            var result = new CommandBuilderResult
+            return new CommandBuilderResult
             {
                 CommandContract = data,
                 EdgeLinkRequest = edgeLinkRequest,
                 OutputFileName = this.OutputFileName
             };
-
-            return result;
         }
     }
 }
