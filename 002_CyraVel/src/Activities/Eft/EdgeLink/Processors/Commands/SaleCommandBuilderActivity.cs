@@ -92,14 +92,11 @@ namespace CyraVel.Activities.Eft.EdgeLink.Processors.Commands
 
         private string GetCardBinData()
         {
-            var data = default(String);
-            return data;
+            return default(String);
         }
         private string GetTerminalAttendanceFlag()
         {
-            var ArgumentA = this.CurrentTerminalType;
-            var ArgumentB = TerminalType.Attendant;
-            return ArgumentA == ArgumentB ? "0" : "1";
+            return this.CurrentTerminalType == TerminalType.Attendant ? "0" : "1";
         }
         private bool IsKnownBin(string value)
         {
