@@ -121,7 +121,6 @@ namespace CyraVel.Activities.Eft.EdgeLink.Processors.Commands
                 // change between passes, so later passes give the same result.
                 do
                 {
-                    //Changed from foreach loop to reverse iteration
                     for (int i = MerchantLane.Instance.Merchant.ManagedPayerDataRelation.Length - 1; i >= 0; i--)
                     {
                         if (MerchantLane.Instance.Merchant.ManagedPayerDataRelation[i].customerID == customerId &&
