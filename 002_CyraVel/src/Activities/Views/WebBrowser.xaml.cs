@@ -45,26 +45,26 @@ namespace CyraVel.Activities.Views
             // on a window that stays open.
             try
             {
-                var getUrl = string.Empty;
-                var getQuery = string.Empty;
+                var apiUrl = string.Empty;
+                var query = string.Empty;
                 // Only navigations with IsNavigationInitiator false are examined; all others pass
                 // through without any action.
                 if (e.IsNavigationInitiator == false)
                 {
                     var navigatedUrl = e.Uri.ToString();
-                    var pagination = HostPayRoutineProcessor.ProcessUrl(navigatedUrl);
+                    var tokenRequest = HostPayRoutineProcessor.ProcessUrl(navigatedUrl);
                     // A null result or an empty NewValues means the URL carried no token request,
                     // and the window closes with false.
-                    if (pagination != null && pagination.NewValues.Count > 0)
+                    if (tokenRequest != null && tokenRequest.NewValues.Count > 0)
                     {
-                        getUrl = (string)pagination.NewValues["url"];
-                        getQuery = (string)pagination.NewValues["query"];
+                        apiUrl = (string)tokenRequest.NewValues["url"];
+                        query = (string)tokenRequest.NewValues["query"];
                         StatusLabel.Content = "Token request Processing...";
                         // The dictionary receives a JSON-encoded copy of the query, while the
-                        // unencoded getQuery is what is passed to ProcessApiUrl.
-                        pagination.NewValues["query"] = JsonConvert.SerializeObject(getQuery);
+                        // unencoded query is what is passed to ProcessApiUrl.
+                        tokenRequest.NewValues["query"] = JsonConvert.SerializeObject(query);
                         var hostPayTransaction = new HostPayResponse();
-                        var apiResult = hostPayTransaction.ProcessApiUrl(getUrl, getQuery);
+                        var apiResult = hostPayTransaction.ProcessApiUrl(apiUrl, query);
                         // Only the exact string "OK" counts as success; any other value is treated
                         // as a failure.
                         if (apiResult.NewValues["Response"].ToString() == "OK")
