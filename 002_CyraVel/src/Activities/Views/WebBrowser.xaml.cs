@@ -63,8 +63,7 @@ namespace CyraVel.Activities.Views
                         // The dictionary receives a JSON-encoded copy of the query, while the
                         // unencoded query is what is passed to ProcessApiUrl.
                         tokenRequest.NewValues["query"] = JsonConvert.SerializeObject(query);
-                        var hostPayTransaction = new HostPayResponse();
-                        var apiResult = hostPayTransaction.ProcessApiUrl(apiUrl, query);
+                        var apiResult = new HostPayResponse().ProcessApiUrl(apiUrl, query);
                         // Only the exact string "OK" counts as success; any other value is treated
                         // as a failure.
                         if (apiResult.NewValues["Response"].ToString() == "OK")
