@@ -19,18 +19,18 @@ namespace CyraVel.Activities.Views
         {
             this.InitializeComponent();
         }
-        public GiftCardAction(GiftCardActionViewModel messageViewModel)
+        public GiftCardAction(GiftCardActionViewModel viewModel)
         {
-            this.viewModel = messageViewModel;
+            this.viewModel = viewModel;
             this.InitializeComponent();
-            DataContext = messageViewModel;
+            DataContext = viewModel;
 
             // InitializeComponent must run first so the named controls exist. The values are
             // copied once, so later changes on the view model do not reach the controls. The
             // amount uses the current culture's default number format.
-            CaptionLabel.Content = messageViewModel.Caption;
-            MessageTextBlock.Text = messageViewModel.Message;
-            AmountTextBox.Text = messageViewModel.Amount.ToString();
+            CaptionLabel.Content = viewModel.Caption;
+            MessageTextBlock.Text = viewModel.Message;
+            AmountTextBox.Text = viewModel.Amount.ToString();
         }
         private void CancelButton_Click(object sender, System.Windows.RoutedEventArgs e)
         {

@@ -134,11 +134,11 @@ namespace CyraVel.Activities.Views
         /// viewModel unset.
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public StoreAndForwardProcessingConsole(StoreAndForwardProcessingViewModel messageViewModel)
+        public StoreAndForwardProcessingConsole(StoreAndForwardProcessingViewModel viewModel)
         {
-            this.viewModel = messageViewModel;
+            this.viewModel = viewModel;
             this.InitializeComponent();
-            this.DataContext = messageViewModel;
+            this.DataContext = viewModel;
         }
     }
 }
