@@ -107,19 +107,19 @@ namespace CyraVel.Activities.Views
             {
                 return;
             }
-            var message = viewModel.CardBalanceResponse;
+            var balanceResponse = viewModel.CardBalanceResponse;
 
             Dispatcher.Invoke(() =>
             {
                 
-                    ShowMessage(string.Format("Card Issued Succesfully.\nCard Balance R{0}.", message.Balance.ToString("N")));
+                    ShowMessage(string.Format("Card Issued Succesfully.\nCard Balance R{0}.", balanceResponse.Balance.ToString("N")));
                
 
             });
             var barcode = Barcode.Generate(response.AccountNumber);
             // Printing starts only after the message call returns. The label holds the card
             // number, a line break, then "Gift Amount" and the balance after a tab.
-            new BarcodePrintService(viewModel.Settings).Print($"{response.AccountNumber} \n Gift Amount \t {message.Balance.ToString("N")}", barcode, viewModel.Settings.PrinterName);
+            new BarcodePrintService(viewModel.Settings).Print($"{response.AccountNumber} \n Gift Amount \t {balanceResponse.Balance.ToString("N")}", barcode, viewModel.Settings.PrinterName);
             // Setting DialogResult closes the window. It throws InvalidOperationException unless
             // the window was shown with ShowDialog.
             this.DialogResult = true;
