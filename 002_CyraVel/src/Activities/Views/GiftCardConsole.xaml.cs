@@ -66,10 +66,9 @@ namespace CyraVel.Activities.Views
             catch(Exception ex)
             {
                 // Only the exception text is shown, and the window stays open.
-                string response = ex.Message;
                 Dispatcher.Invoke(() =>
                 {
-                    ShowMessage(response);
+                    ShowMessage(ex.Message);
                 });
 
             }
