@@ -17,7 +17,7 @@ namespace CyraVel.Activities.Views.Models
         /// </summary>
         private bool? _finishedButtonEnabled;
         private bool? _processingButtonEnabled;
-        private Visibility _retryButtonVisibilty;
+        private Visibility _retryButtonVisibility;
         private string _processingButtonText;
         private StoreAndForwardDisplayEntry[] _storeAndForwardEntries;
         private bool _canRetry;
@@ -49,8 +49,8 @@ namespace CyraVel.Activities.Views.Models
         /// </summary>
         public Visibility RetryButtonVisibilty
         {
-            get { return this._retryButtonVisibilty; }
-            set { this._retryButtonVisibilty = value; this.PropertyRaised("RetryButtonVisibilty"); }
+            get { return this._retryButtonVisibility; }
+            set { this._retryButtonVisibility = value; this.PropertyRaised("RetryButtonVisibilty"); }
         }
 
         /// <summary>
