@@ -130,14 +130,14 @@ namespace CyraVel.Activities.Views.Models
         {
             // Matches on the tender id of each entry; StoreAndForwardEntries must be set, or this
             // throws.
-            StoreAndForwardDisplayEntry safde = this.StoreAndForwardEntries.FirstOrDefault(entry => entry.TenderId == tenderId);
+            StoreAndForwardDisplayEntry displayEntry = this.StoreAndForwardEntries.FirstOrDefault(entry => entry.TenderId == tenderId);
             // An unknown tender id is ignored without error; with duplicate ids only the first
             // entry is updated.
-            if (safde != null)
+            if (displayEntry != null)
             {
                 // The entry shows exactly one outcome once it has been sent, as the queue shows it.
-                safde.TransactionResponse = successful ? StoreAndForwardDisplayEntry.StoreAndForwardTransactionResponse.Success : StoreAndForwardDisplayEntry.StoreAndForwardTransactionResponse.Failed;
-                safde.Status = successful ? "Success" : "Error";
+                displayEntry.TransactionResponse = successful ? StoreAndForwardDisplayEntry.StoreAndForwardTransactionResponse.Success : StoreAndForwardDisplayEntry.StoreAndForwardTransactionResponse.Failed;
+                displayEntry.Status = successful ? "Success" : "Error";
             }
         }
         #endregion
