@@ -117,7 +117,7 @@ namespace CyraVel.Activities.Views
 
             // Get an image of the signature
             Rectangle cropArea = getArea(bmp);
-            Shape tmpShape;
+            Shape shape;
             // The crop starts 25 pixels below the found top. Its width is the found width plus a
             // tenth of the bitmap width, for example 101 extra pixels at 1016 wide.
             // The crop is kept inside the bitmap.
@@ -139,13 +139,13 @@ namespace CyraVel.Activities.Views
             for (int i = 0; i < Shapes.Count; i++)
             {
                 //Offset shapes by amount cropped
-                tmpShape = Shapes[i];
+                shape = Shapes[i];
                 
                 // Shape is a class and Location a field, so Offset moves the stored shape itself,
                 // and the list keeps the shifted positions.
-                tmpShape.Location.Offset((cropArea.X * -1), ((cropArea.Y * -1) + 25));
+                shape.Location.Offset((cropArea.X * -1), ((cropArea.Y * -1) + 25));
 
-                Shapes[i] = tmpShape;
+                Shapes[i] = shape;
 
                 graphicsHandle.FillEllipse(new System.Drawing.SolidBrush(Shapes[i].Colour), Shapes[i].Location.X, Shapes[i].Location.Y, Shapes[i].Width, Shapes[i].Width);
             }
