@@ -121,11 +121,11 @@ namespace CyraVel.Activities.Views
             // The crop starts 25 pixels below the found top. Its width is the found width plus a
             // tenth of the bitmap width, for example 101 extra pixels at 1016 wide.
             // The crop is kept inside the bitmap.
-            System.Drawing.Bitmap FinalImage = bmp.Clone(Rectangle.Intersect(new Rectangle((int)(cropArea.X), (cropArea.Y + 25), (int)(cropArea.Width + bmp.Width * 0.1), (int)(bmp.Height)), new Rectangle(0, 0, bmp.Width, bmp.Height)), System.Drawing.Imaging.PixelFormat.DontCare);
+            System.Drawing.Bitmap FinalImage = bmp.Clone(Rectangle.Intersect(new Rectangle(cropArea.X, (cropArea.Y + 25), (int)(cropArea.Width + bmp.Width * 0.1), bmp.Height), new Rectangle(0, 0, bmp.Width, bmp.Height)), System.Drawing.Imaging.PixelFormat.DontCare);
 
             // Creating final bitmap for the signature
-            Bitmap saveBmp = new Bitmap((int)FinalImage.Width, (int)FinalImage.Height);
-            Rectangle rect2 = new Rectangle(0, 0, (int)FinalImage.Width, (int)FinalImage.Height);
+            Bitmap saveBmp = new Bitmap(FinalImage.Width, FinalImage.Height);
+            Rectangle rect2 = new Rectangle(0, 0, FinalImage.Width, FinalImage.Height);
             Graphics.FromImage(saveBmp).DrawImage(FinalImage, rect2);
             
             //Create Bitmap of just the signature
