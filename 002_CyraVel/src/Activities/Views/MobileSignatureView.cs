@@ -435,12 +435,12 @@ namespace CyraVel.Activities.Views
         public int ShapeNumber;
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public Shape(System.Drawing.Point L, float W, System.Drawing.Color C, int S)
+        public Shape(System.Drawing.Point location, float width, System.Drawing.Color colour, int shapeNumber)
         {
-            Location = L;
-            Width = W;
-            Colour = C;
-            ShapeNumber = S;
+            Location = location;
+            Width = width;
+            Colour = colour;
+            ShapeNumber = shapeNumber;
         }
     }
 }
