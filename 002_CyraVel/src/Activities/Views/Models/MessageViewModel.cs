@@ -177,7 +177,7 @@ namespace CyraVel.Activities.Views.Models
         }
 
         /// <summary>
-        /// Whole seconds; the shown code gives no meaning to zero or negative values.
+        /// Whole seconds. The message view does not read it; its countdown comes from the settings.
         /// </summary>
         public int CloseAfterElapsedSeconds
         {
