@@ -125,8 +125,8 @@ namespace CyraVel.Activities.Views
 
             // Creating final bitmap for the signature
             Bitmap saveBmp = new Bitmap(FinalImage.Width, FinalImage.Height);
-            Rectangle rect2 = new Rectangle(0, 0, FinalImage.Width, FinalImage.Height);
-            Graphics.FromImage(saveBmp).DrawImage(FinalImage, rect2);
+            Rectangle finalImageBounds = new Rectangle(0, 0, FinalImage.Width, FinalImage.Height);
+            Graphics.FromImage(saveBmp).DrawImage(FinalImage, finalImageBounds);
             
             //Create Bitmap of just the signature
             Graphics graphicsHandle = Graphics.FromImage(saveBmp);
