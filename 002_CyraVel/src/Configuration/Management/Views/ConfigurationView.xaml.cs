@@ -85,16 +85,14 @@ namespace CyraVel.Configuration.Management.Views
         {
             // Both tab validations are evaluated before the gift card check, so an invalid
             // credential stops Save even when gift cards are off.
-            EdgeLinkTabItem edgeLinkTab = this.EdgeLinkTabItem as EdgeLinkTabItem;
-            bool valid = edgeLinkTab.ValidateInput() && SettingsTabItem.ValidateInput()
+            bool valid = EdgeLinkTabItem.ValidateInput() && SettingsTabItem.ValidateInput()
                 && TendersTabItem.ValidateInput() && MiscTabItem.ValidateInput()
                 && StoreAndForwardTabItem.ValidateInput() && PhysicalDeviceTabItem.ValidateInput();
 
             // The gift card tab is validated while gift cards are enabled.
             if (GiftCardTabItem.GiftCardEnabled)
             {
-                GiftCardTabItem giftCardItem = this.GiftCardTabItem as GiftCardTabItem;
-                valid = valid && giftCardItem.ValidateInput();
+                valid = valid && GiftCardTabItem.ValidateInput();
             }
 
             return valid;
@@ -110,11 +108,9 @@ namespace CyraVel.Configuration.Management.Views
         /// </summary>
         public void UpdateConfiguration()
         {
-            EdgeLinkTabItem edgeLinkTab = this.EdgeLinkTabItem as EdgeLinkTabItem;
-            edgeLinkTab.UpdateConfiguration();
+            EdgeLinkTabItem.UpdateConfiguration();
 
-            GiftCardTabItem giftCardItem = this.GiftCardTabItem as GiftCardTabItem;
-            giftCardItem.UpdateConfiguration();
+            GiftCardTabItem.UpdateConfiguration();
 
             TendersTabItem.UpdateConfiguration();
             MiscTabItem.UpdateConfiguration();
