@@ -41,7 +41,7 @@ namespace CyraVel.Configuration.Management.Views
                 MessageBox.Show(Properties.Resources.InvalidSessionVariableValueWarningText);
                 return;
             }
-            if (test(StoreAndForwardTextBox.Text, CreditCardTextBox.Text) == 0 || test(StoreAndForwardTextBox.Text, SignatureInformationTextBox.Text) == 0 || test(CreditCardTextBox.Text, SignatureInformationTextBox.Text) == 0)
+            if (CompareSessionVariables(StoreAndForwardTextBox.Text, CreditCardTextBox.Text) == 0 || CompareSessionVariables(StoreAndForwardTextBox.Text, SignatureInformationTextBox.Text) == 0 || CompareSessionVariables(CreditCardTextBox.Text, SignatureInformationTextBox.Text) == 0)
             {
                 MessageBox.Show(Properties.Resources.UniqueSessionVariableWarningText);
                 return;
@@ -67,7 +67,7 @@ namespace CyraVel.Configuration.Management.Views
         /// <summary>
         /// Compares two session variable numbers: 0 when they are the same number.
         /// </summary>
-        private int test(string first, string second)
+        private int CompareSessionVariables(string first, string second)
         {
             return int.Parse(first).CompareTo(int.Parse(second));
         }
