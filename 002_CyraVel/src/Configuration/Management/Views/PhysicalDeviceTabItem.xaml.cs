@@ -99,11 +99,11 @@ namespace CyraVel.Configuration.Management.Views
             var posExplorer = new PosExplorer();
             // The service object names are collected from OPOS but only passed along; the result
             // is still the plain list of system serial ports.
-            var posPrintsDevInfo = posExplorer.GetDevices(DeviceType.PosPrinter).Cast<DeviceInfo>().Select(deviceInfo => deviceInfo.ServiceObjectName);
-            return FindSerailPorts(posPrintsDevInfo);
+            var printerServiceObjectNames = posExplorer.GetDevices(DeviceType.PosPrinter).Cast<DeviceInfo>().Select(deviceInfo => deviceInfo.ServiceObjectName);
+            return FindSerialPorts(printerServiceObjectNames);
         }
 
-        private LinkedList<object> FindSerailPorts(IEnumerable<string> posPrintsDevInfo)
+        private LinkedList<object> FindSerialPorts(IEnumerable<string> printerServiceObjectNames)
         {
             var result = new LinkedList<object>();
             string[] ports;
