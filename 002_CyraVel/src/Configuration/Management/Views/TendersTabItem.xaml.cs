@@ -113,7 +113,7 @@ namespace CyraVel.Configuration.Management.Views
         /// </summary>
         public bool ValidateInput()
         {
-            if (!HasChangedHostControlButtons())
+            if (!HasChangedTenderType())
                 return true;
 
             MessageBox.Show(Properties.Resources.SaveTenderActionTextView);
@@ -191,7 +191,7 @@ namespace CyraVel.Configuration.Management.Views
                 warning = Properties.Resources.TenderCodeTooLongWarningText;
             else if (repository.CodeAlreadyExists(tenderId, CodeTextBox.Text))
                 warning = Properties.Resources.TenderCodeAlreadyExistsWarningText;
-            else if (!HasValidHostControlButtons())
+            else if (!IsTenderTypeSelected())
                 warning = Properties.Resources.TenderTypeNotSelectText;
 
             if (warning == null)
@@ -210,7 +210,7 @@ namespace CyraVel.Configuration.Management.Views
             var tender = isNewTender ? new Tender() : (Tender)TenderListView.SelectedItem;
             tender.Description = DescriptionTextBox.Text;
             tender.Code = CodeTextBox.Text;
-            tender.Type = GetSelectedIntfOption();
+            tender.Type = GetSelectedTenderType();
             tender.Method = tender.Type == TenderType.Credit || tender.Type == TenderType.CreditOnly || tender.Type == TenderType.Debit ? "CC" : "LC";
             tender.Name = tender.Name ?? tender.Description;
             tender.Block = EnabledCheckBox.IsChecked != true;
@@ -236,18 +236,18 @@ namespace CyraVel.Configuration.Management.Views
         /// <summary>
         /// Whether the tender type chosen differs from the selected tender's.
         /// </summary>
-        private bool HasChangedHostControlButtons()
+        private bool HasChangedTenderType()
         {
             var tender = TenderListView.SelectedItem as Tender;
-            return TenderDetailGroupBox.IsEnabled && (isNewTender || (tender != null && tender.Type != GetSelectedIntfOption()));
+            return TenderDetailGroupBox.IsEnabled && (isNewTender || (tender != null && tender.Type != GetSelectedTenderType()));
         }
 
         /// <summary>
         /// Whether a tender type is chosen.
         /// </summary>
-        private bool HasValidHostControlButtons()
+        private bool IsTenderTypeSelected()
         {
-            return GetSelectedIntfOption() != TenderType.Not_Configured;
+            return GetSelectedTenderType() != TenderType.Not_Configured;
         }
 
         private void RevertTenderView()
@@ -269,7 +269,7 @@ namespace CyraVel.Configuration.Management.Views
             CashBenefitRadioButton.IsChecked = tenderType == TenderType.CashBenefit;
         }
 
-        private TenderType GetSelectedIntfOption()
+        private TenderType GetSelectedTenderType()
         {
             if (CreditRadioButton.IsChecked == true) return TenderType.Credit;
             if (CreditOnlyRadioButton.IsChecked == true) return TenderType.CreditOnly;
