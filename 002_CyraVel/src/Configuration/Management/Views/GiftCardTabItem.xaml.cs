@@ -157,14 +157,14 @@ namespace CyraVel.Configuration.Management.Views
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        private void SetMerchantTokenGroupboxVisibility(bool gitRedeemEnabled)
+        private void SetMerchantTokenGroupboxVisibility(bool giftRedeemEnabled)
         {
 			// The checkbox is set first, so the checkbox and the token box always agree after this
 			// call.
-			GiftRedeemGiftPurchaseEnabledCheckBox.IsChecked = gitRedeemEnabled;
+			GiftRedeemGiftPurchaseEnabledCheckBox.IsChecked = giftRedeemEnabled;
             // The merchant token box shows only while redeem and purchase is on; it is collapsed
             // rather than hidden, so it takes no layout space.
-            if (gitRedeemEnabled == true)
+            if (giftRedeemEnabled == true)
             {
                 FenrodexMerchantTokenGroupBox.Visibility = Visibility.Visible;
                 return;
