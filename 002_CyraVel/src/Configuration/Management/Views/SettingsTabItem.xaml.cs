@@ -152,14 +152,14 @@ namespace CyraVel.Configuration.Management.Views
         private void ConfigurationDeviceButton_Click(object sender, RoutedEventArgs e)
         {
             // Both buttons set the configuration password, which the settings file keeps as its hash.
-            var selectionWindow = new ConfigurationPasswordView();
+            var passwordWindow = new ConfigurationPasswordView();
 
-            selectionWindow.ShowDialog();
+            passwordWindow.ShowDialog();
 
             // Password is null when the dialog was cancelled, so cancelling leaves the stored pass
             // code unchanged.
-            if (selectionWindow.Password != null)
-                CyraVelConfiguration.SetPassword(selectionWindow.Password);
+            if (passwordWindow.Password != null)
+                CyraVelConfiguration.SetPassword(passwordWindow.Password);
         }
 
         /// <summary>
@@ -169,12 +169,12 @@ namespace CyraVel.Configuration.Management.Views
         /// <param name="e">Routed Event Argument</param>
         private void ConfigurationPasswordButton_Click(object sender, RoutedEventArgs e)
         {
-            var selectionWindow = new ConfigurationPasswordView();
+            var passwordWindow = new ConfigurationPasswordView();
 
-            selectionWindow.ShowDialog();
+            passwordWindow.ShowDialog();
 
-            if (selectionWindow.Password != null)
-                CyraVelConfiguration.SetPassword(selectionWindow.Password);
+            if (passwordWindow.Password != null)
+                CyraVelConfiguration.SetPassword(passwordWindow.Password);
         }
 
         /// <summary>
