@@ -149,8 +149,7 @@ namespace CyraVel.Configuration.Management.Views
             
             DmsAuthorizationService authSvc = new DmsAuthorizationService();
             
-            AuthorizeMerchant postMerchantCsv = new AuthorizeMerchant(XpressLinkWebIdTextBox.Text, XpressLinkTerminalIdTextBox.Text, XpressLinkAuthKeyTextBox.Password);
-            AuthorizeResponse response = authSvc.VerifyMerchant_PostAsyncEx( postMerchantCsv);
+            AuthorizeResponse response = authSvc.VerifyMerchant_PostAsyncEx(new AuthorizeMerchant(XpressLinkWebIdTextBox.Text, XpressLinkTerminalIdTextBox.Text, XpressLinkAuthKeyTextBox.Password));
 
             if (response.Success == false)
             {
@@ -178,8 +177,7 @@ namespace CyraVel.Configuration.Management.Views
             
             DmsAuthorizationService authSvc = new DmsAuthorizationService();
             
-            AuthorizeMerchant postMerchantCsv = new AuthorizeMerchant(XpressLinkWebIdTextBox2.Text, XpressLinkTerminalIdTextBox2.Text, XpressLinkAuthKeyTextBox2.Password);
-            AuthorizeResponse response = authSvc.VerifyMerchant_PostAsyncEx( postMerchantCsv);
+            AuthorizeResponse response = authSvc.VerifyMerchant_PostAsyncEx(new AuthorizeMerchant(XpressLinkWebIdTextBox2.Text, XpressLinkTerminalIdTextBox2.Text, XpressLinkAuthKeyTextBox2.Password));
 
             if (response.Success == false)
                 return false;
