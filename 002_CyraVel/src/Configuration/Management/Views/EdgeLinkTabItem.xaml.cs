@@ -188,9 +188,7 @@ namespace CyraVel.Configuration.Management.Views
         public bool ValidateInput()
         {
             // Short-circuits, so Merchant 2 is not checked or cleaned when Merchant 1 fails.
-            bool status = ValidateXLCloudInput() && ValidateXLCloudInput2();
-
-            return status;
+            return ValidateXLCloudInput() && ValidateXLCloudInput2();
         }
 
         public bool ValidateXLCloudInput()
