@@ -60,7 +60,7 @@ namespace CyraVel.Configuration.Management.Views
             // The cast treats IsChecked as plain true or false. If the check box were three-state,
             // a null value would throw here. The value is read from
             // StoreAndForwardDisableEnabledCheckBox, not from the sender.
-            var _enabled = (bool)StoreAndForwardDisableEnabledCheckBox.IsChecked;
+            var enabled = (bool)StoreAndForwardDisableEnabledCheckBox.IsChecked;
 
             // One chained assignment gives every offline-rule control the same state; the controls
             // governed by a check box are enabled only while that box is checked too.
@@ -71,11 +71,11 @@ namespace CyraVel.Configuration.Management.Views
                 EnableStoreAndForwardBinValidationCheckBox.IsEnabled =
                 OfflineDatabasePathTextBox.IsEnabled =
                 EmailOfflineDeclineNotificationsCheckBox.IsEnabled =
-                _enabled;
-            StoreAndForwardActionComboBox.IsEnabled = _enabled && StoreAndForwardCaptureSigCheckBox.IsChecked == true;
+                enabled;
+            StoreAndForwardActionComboBox.IsEnabled = enabled && StoreAndForwardCaptureSigCheckBox.IsChecked == true;
             LargeStoreAndForwardMinimumAmountTextBox.IsEnabled =
-                LargeStoreAndForwardActionComboBox.IsEnabled = _enabled && EnableLargeStoreAndForwardCheckBox.IsChecked == true;
-            InvalidBinTextBox.IsEnabled = _enabled && EnableStoreAndForwardBinValidationCheckBox.IsChecked == true;
+                LargeStoreAndForwardActionComboBox.IsEnabled = enabled && EnableLargeStoreAndForwardCheckBox.IsChecked == true;
+            InvalidBinTextBox.IsEnabled = enabled && EnableStoreAndForwardBinValidationCheckBox.IsChecked == true;
         }
         /// <summary>
         /// This handler and the Unchecked handler below must toggle the same three controls, or
