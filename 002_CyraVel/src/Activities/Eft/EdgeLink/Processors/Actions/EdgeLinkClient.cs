@@ -130,7 +130,7 @@ namespace CyraVel.Activities.Eft.EdgeLink.Processors.Actions
                 new KeyValuePair<string, string>("ORIGINALTRANSACTIONDATE", command.OriginalTransactionDate),
                 new KeyValuePair<string, string>("ORIGINALBATCHNUMBER", command.OriginalBatchNumber),
                 new KeyValuePair<string, string>("ORIGINALTRANSACTIONSN", command.OriginalTransactionSn == 0 ? null : command.OriginalTransactionSn.ToString()),
-                new KeyValuePair<string, string>("DEPENDENTRETURN", command.DepedentReturn),
+                new KeyValuePair<string, string>("DEPENDENTRETURN", command.DependentReturn),
                 new KeyValuePair<string, string>("TOKENIZE", command.UseTokenization ? "1" : "0"),
                 new KeyValuePair<string, string>("ECOMMERCETYPE", command.EcommerceType),
                 new KeyValuePair<string, string>("EDCTYPE", command.EdcType),

@@ -21,7 +21,7 @@ namespace CyraVel.Activities.Eft.EdgeLink.Processors.Commands
                  TerminalId = this.EftRequest.TerminalId,
                  TransactionNumber = this.EftRequest.LastRequest.TransactionNo,
                  UseTokenization = this.ShouldUseTokenization(),
-                 DepedentReturn = "1",
+                 DependentReturn = "1",
                  SubTotalAmount = "0.00",
                  TaxAmount = "0.00",
                  TipAmount = "0.00",

@@ -25,7 +25,7 @@ namespace CyraVel.Activities.Eft.EdgeLink.Processors.Commands
                  TerminalId = this.EftRequest.TerminalId,
                  TransactionNumber = this.EftRequest.LastRequest.TransactionNo,
                  UseTokenization = this.ShouldUseTokenization(),
-                 DepedentReturn = "0",
+                 DependentReturn = "0",
                  EdcType = "01,03,05,06,12",
                  SubTotalAmount = "0.00",
                  TaxAmount = "0.00",

@@ -30,7 +30,7 @@ namespace CyraVel.Activities.Support.DTO.Eft.EdgeLink
         public string OriginalTransactionDate { get; set; }
         public string OriginalBatchNumber { get; set; }
         public int OriginalTransactionSn { get; set; }
-        public string DepedentReturn { get; set; }
+        public string DependentReturn { get; set; }
         public bool UseTokenization { get; set; }
         public string EcommerceType { get; set; }
         public string EdcType { get; set; }
