@@ -63,8 +63,8 @@ namespace CyraVel.Activities.Eft.Fenrodex.Handlers
                 ReferenceId = fenrodexResult.ReferenceId,
                 ResponseText = fenrodexResult.ResponseCodeText,
                 CardAccountNumber = fenrodexResult.CardData?.AccountLastFour,
-                TransactionEntrykey = fenrodexResult.TransactionEntryKey,
-                TransactionEntryGuid = fenrodexResult.TransactionEntryEntryGuid,
+                TransactionEntryKey = fenrodexResult.TransactionEntryKey,
+                TransactionEntryGuid = fenrodexResult.TransactionEntryGuid,
                 Status = EftResultStatus.Stop
             };
 

@@ -122,7 +122,7 @@ namespace CyraVel.Activities.Support.DTO.Eft
 			set;
 		}
 
-		public string TransactionEntrykey
+		public string TransactionEntryKey
 		{
 			get;
 			set;

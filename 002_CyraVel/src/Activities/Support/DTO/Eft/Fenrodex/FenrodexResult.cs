@@ -54,7 +54,7 @@ namespace CyraVel.Activities.Support.DTO.Eft.Fenrodex
 		/// <summary>
 		/// Defaults to Guid.Empty until assigned.
 		/// </summary>
-		public Guid TransactionEntryEntryGuid
+		public Guid TransactionEntryGuid
 		{
 			get;
 			set;
