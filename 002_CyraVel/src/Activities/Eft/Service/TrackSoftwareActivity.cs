@@ -19,7 +19,7 @@ namespace CyraVel.Activities.Eft.Service
             
             RegisterCall call = new RegisterCall();
             call.Number = RegisterNumber;
-            call.Restclient = CyraVelRepository.CreateRestClient(Endpoint.TrackSoftwareActivity);
+            call.RestClient = CyraVelRepository.CreateRestClient(Endpoint.TrackSoftwareActivity);
 
             call.Token = CyraVelRepository.GetToken();
             
@@ -32,7 +32,7 @@ namespace CyraVel.Activities.Eft.Service
         private GenericExceptionDTO<Object> GetGenericClient<T>(object input)
         {
             RegisterCall call = (RegisterCall)input;
-            return call.Restclient.Post<GenericExceptionDTO<Object>>(Endpoint.TrackSoftware, call.Token, new { RegisterNumber = call.Number });
+            return call.RestClient.Post<GenericExceptionDTO<Object>>(Endpoint.TrackSoftware, call.Token, new { RegisterNumber = call.Number });
         }
 
         private bool CanInvoke(RegisterCall call)

@@ -67,7 +67,7 @@ namespace CyraVel.Activities.Support.Services
         /// The client the call is made through; not serialized.
         /// </summary>
         [XmlIgnore]
-        public RestClient Restclient { get; set; }
+        public RestClient RestClient { get; set; }
 
         /// <summary>
         /// The service's token for the call; not serialized.
