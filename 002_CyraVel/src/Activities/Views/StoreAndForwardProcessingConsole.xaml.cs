@@ -114,7 +114,7 @@ namespace CyraVel.Activities.Views
         private void EnableButtons() {
             // Entries that failed can be reset to be sent again.
             this.viewModel.CanRetry = this.viewModel.StoreAndForwardEntries.Any(entry => entry.TransactionResponse == StoreAndForwardDisplayEntry.StoreAndForwardTransactionResponse.Failed);
-            this.viewModel.RetryButtonVisibilty = this.viewModel.CanRetry ? Visible : Collapsed;
+            this.viewModel.RetryButtonVisibility = this.viewModel.CanRetry ? Visible : Collapsed;
             this.viewModel.ProcessingButtonEnabled = this.viewModel.StoreAndForwardEntries.Any(entry => entry.TransactionResponse == StoreAndForwardDisplayEntry.StoreAndForwardTransactionResponse.Undefined);
             this.viewModel.FinishedButtonEnabled = true;
         }

@@ -47,10 +47,10 @@ namespace CyraVel.Activities.Views.Models
         /// <summary>
         /// Gets or sets the value of the 'Retry button' visibility.
         /// </summary>
-        public Visibility RetryButtonVisibilty
+        public Visibility RetryButtonVisibility
         {
             get { return this._retryButtonVisibility; }
-            set { this._retryButtonVisibility = value; this.PropertyRaised("RetryButtonVisibilty"); }
+            set { this._retryButtonVisibility = value; this.PropertyRaised("RetryButtonVisibility"); }
         }
 
         /// <summary>
