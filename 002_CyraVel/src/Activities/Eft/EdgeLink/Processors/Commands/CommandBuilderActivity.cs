@@ -85,7 +85,7 @@ namespace CyraVel.Activities.Eft.EdgeLink.Processors.Commands
         {
             switch (name)
             {
-                case "UseMangedPayerData":
+                case "UseManagedPayerData":
                     return CyraVelConfiguration.ManagedPayerDataEnabled.ToString();
                 default:
                     throw new System.ArgumentException("Unknown EdgeLink command parameter: " + name, nameof(name));

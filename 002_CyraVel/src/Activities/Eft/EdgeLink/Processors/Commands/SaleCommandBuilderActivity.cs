@@ -52,7 +52,7 @@ namespace CyraVel.Activities.Eft.EdgeLink.Processors.Commands
 
         private bool UseManagedPayerData()
         {
-            return bool.Parse(this.GetParameter("UseMangedPayerData"));
+            return bool.Parse(this.GetParameter("UseManagedPayerData"));
         }
         private string BuildManagedPayerData()
         {
