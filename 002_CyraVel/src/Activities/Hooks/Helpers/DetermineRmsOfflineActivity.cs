@@ -11,14 +11,14 @@ namespace CyraVel.Activities.Hooks.Helpers
             bool isOffline = false;
 
             // The result comes straight from IsRmsOffline on the offline factory, so true means
-            // offline despite the method name.
-            isOffline = IsPrimaryServer();
+            // offline.
+            isOffline = IsRmsOffline();
 
             return isOffline;
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        private bool IsPrimaryServer()
+        private bool IsRmsOffline()
         {
             var transactionDALFactory = TransactionFactoryService.TransactionFactory(TransactionServiceType.Offline);
             bool isOffline = transactionDALFactory.IsRmsOffline();
