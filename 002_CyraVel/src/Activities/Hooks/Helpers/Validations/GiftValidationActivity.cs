@@ -44,13 +44,13 @@ namespace CyraVel.Activities.Hooks.Helpers.Validations
 				return true;
 			}
 
-			return CyraVelConfiguration.GiftCardsEnabled && ConnectionIsOnline && OnIsGreaterThanItemSubtotal();
+			return CyraVelConfiguration.GiftCardsEnabled && ConnectionIsOnline && IsNotGreaterThanItemSubtotal();
 		}
 
 		/// <summary>
 		/// True while the gift card redemptions are no greater than the items' subtotal.
 		/// </summary>
-		private bool OnIsGreaterThanItemSubtotal()
+		private bool IsNotGreaterThanItemSubtotal()
 		{
 			return EftRequests.Where(eftRequest => eftRequest.PaymentType == PaymentType.GiftRedeem).Sum(eftRequest => eftRequest.TenderedAmount) <= Transaction.TransactionTotal;
 		}
