@@ -11,9 +11,9 @@ namespace CyraVel.Activities.Configuration {
 		public void Execute() {
 			// The trailing spaces are part of the label passed to the repository; trimming it
 			// changes the created item.
-			const string carrigeLabel = "TIP        ";
+			const string tipItemLabel = "TIP        ";
 
-			ItemRepository.CreateTipItem(carrigeLabel);
+			ItemRepository.CreateTipItem(tipItemLabel);
 		}
 	}
 }
