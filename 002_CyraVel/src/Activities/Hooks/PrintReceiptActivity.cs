@@ -36,7 +36,7 @@ namespace CyraVel.Activities.Hooks
 				if (signatureWriterResult != null && signatureWriterResult.WroteSignatureToFile)
 				{
 					_signatureFilePath = signatureWriterResult.FilePath;
-					InitialseTransactionEntryCommentWithSignatureDetails();
+					InitialiseTransactionEntryCommentWithSignatureDetails();
 				}
 				HookDataIntermediary.Instance.BitMapVariable = null;
 			}
@@ -49,10 +49,10 @@ namespace CyraVel.Activities.Hooks
 			return true;
 		}
 
-		private void InitialseTransactionEntryCommentWithSignatureDetails()
+		private void InitialiseTransactionEntryCommentWithSignatureDetails()
 		{
 			_transactionEntryComment = "Signature: " + _signatureFilePath;
-			InsertOrUpdateTransactionEntrycomment();
+			InsertOrUpdateTransactionEntryComment();
 		}
 
 		/// <summary>
@@ -72,7 +72,7 @@ namespace CyraVel.Activities.Hooks
 		/// <summary>
 		/// The comment goes on the transaction's entry; a transaction without one gets none.
 		/// </summary>
-		private void InsertOrUpdateTransactionEntrycomment()
+		private void InsertOrUpdateTransactionEntryComment()
 		{
 			var transactionEntry = TransactionEntryRepository.ByTransactionNumber(Transaction.TransactionNumber);
 			if (transactionEntry != null)

@@ -20,7 +20,7 @@ namespace CyraVel.Activities.Hooks.Helpers
             return true;
         }
 
-        private string DetermineCurrentEntryAmout(string priceString, string decimalSeparator)
+        private string DetermineCurrentEntryAmount(string priceString, string decimalSeparator)
         {
             string localizedDecimalSeparator = System.Threading.Thread.CurrentThread.CurrentCulture.NumberFormat.CurrencyDecimalSeparator;
             // Throws when the price string has no separator, because priceArray[1] would not
