@@ -35,7 +35,7 @@ namespace CyraVel.Activities.Hooks.Helpers
                 return true;
 
             // First() throws when no pending "CC" tender exists.
-            ITenderEntry Tender = 
+            ITenderEntry pendingTender = 
                  Transaction.TenderEntryCollection
                 .Where(TenderEntry => TenderEntry.Type.ToString().ToUpper()
                      .Equals("CC") == true &&
@@ -44,12 +44,12 @@ namespace CyraVel.Activities.Hooks.Helpers
 
             // A credit-card result matches when its requested amount is the negation of the
             // pending tender's, for example a tender of -25.00 matches a result of 25.00.
-            EftResult[] hisResult = EftHandlerResult.EftResult
+            EftResult[] matchingResults = EftHandlerResult.EftResult
                 .Where(EftResult => (EftResult.TenderType == TenderType.Credit || EftResult.TenderType == TenderType.CreditOnly) &&
-                    EftResult.TenderedAmount == decimal.Negate(Tender.Amount))
+                    EftResult.TenderedAmount == decimal.Negate(pendingTender.Amount))
                 .Select(EftResult => EftResult).ToArray();
 
-            if(hisResult.Count() == 0)
+            if(matchingResults.Count() == 0)
             {
                 Transaction.TenderEntryCollection.Clear();
 
@@ -58,12 +58,12 @@ namespace CyraVel.Activities.Hooks.Helpers
 
             // The card data is read from the first card tender in the collection, which need not
             // be the pending tender found above.
-            var myCard = Transaction.TenderEntryCollection
+            var encryptedCardData = Transaction.TenderEntryCollection
                 .Where(TenderEntry => TenderEntry.EncryptedCardData != null)
                 .Select(TenderEntry => TenderEntry.EncryptedCardData).FirstOrDefault();
 
             // Only the constructor runs here; the instance is never used again.
-            ReturnProcess process = new ReturnProcess(Transaction, EftHandlerResult, myCard);
+            ReturnProcess process = new ReturnProcess(Transaction, EftHandlerResult, encryptedCardData);
 
             return true;
         }
