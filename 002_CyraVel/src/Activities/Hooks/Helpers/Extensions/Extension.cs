@@ -84,9 +84,9 @@ namespace CyraVel.Activities.Hooks.Helpers.Extensions
                         // + 6g + 36b gets those levels, so entry 53 (r=1,g=1,b=0) is 0x333300 with
                         // red in the low byte. Entries past the cube's 216 colours wrap back
                         // round.
-                        for(int colorTo16 = 248; 10 <= colorTo16; colorTo16--)
+                        for(int paletteIndex = 248; 10 <= paletteIndex; paletteIndex--)
                         {
-                            BitmapInfo.cols[colorTo16] = MAKERGB(((colorTo16 - 10) % 6) * 0x33, ((colorTo16 - 10) / 6 % 6) * 0x33, ((colorTo16 - 10) / 36) * 0x33);
+                            BitmapInfo.cols[paletteIndex] = MAKERGB(((paletteIndex - 10) % 6) * 0x33, ((paletteIndex - 10) / 6 % 6) * 0x33, ((paletteIndex - 10) / 36) * 0x33);
                         }
                         // Overrides two cube entries, and the later lines replace the top of the
                         // palette; entry 248 keeps its cube value.
