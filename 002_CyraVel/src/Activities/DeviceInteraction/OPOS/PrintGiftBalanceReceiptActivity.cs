@@ -34,12 +34,12 @@ namespace CyraVel.Activities.DeviceInteraction.OPOS
             _providerName = providerName;
             // Index 2 of the store information is used as the receipt header; a blank value gets
             // the placeholder name.
-            var _myheader = RetailHero.POS.Core.Shared.Support.InStore.StoreInformationHelper.GetStoreInformation()[2];
+            var header = RetailHero.POS.Core.Shared.Support.InStore.StoreInformationHelper.GetStoreInformation()[2];
 
-                _myheader = _myheader.Trim();
+                header = header.Trim();
 
-                if (_myheader.Length == 0)
-                   _myheader = "Sample Store Inc.";
+                if (header.Length == 0)
+                   header = "Sample Store Inc.";
 
             // Sections are added in reverse, from the balance text down to the header, so the
             // builder presumably prepends them.
@@ -56,7 +56,7 @@ namespace CyraVel.Activities.DeviceInteraction.OPOS
             itemBuilder.outputData7();//Open Device - Reciept Printer
             itemBuilder.outputData6();//Start Timer Sender
             itemBuilder.outputData5();//title line
-            itemBuilder.outputData4(_myheader);
+            itemBuilder.outputData4(header);
             itemBuilder.outputData3();
             itemBuilder.offsetLeft(2);
             itemBuilder.outputData2();
