@@ -41,8 +41,8 @@ namespace CyraVel.Activities.DeviceInteraction.OPOS
                 if (header.Length == 0)
                    header = "Sample Store Inc.";
 
-            // Sections are added in reverse, from the balance text down to the header, so the
-            // builder presumably prepends them.
+            // Sections are added in reverse, from the balance text down to the header, as the
+            // builder puts each one in front of those added before it.
             ReceiptItemBuilder itemBuilder = new OPOSReceiptBuilder();
             itemBuilder.outputData11(GetBalanceText());
             itemBuilder.outputData10();//Timer Sender
