@@ -12,8 +12,7 @@ namespace CyraVel.Activities.DeviceInteraction.Ingenico.Actions
         /// </summary>
         public IngenicoCardReadResponse Execute()
         {
-            var cardReadText = RequestCardRead();
-            return cardReadText;
+            return RequestCardRead();
         }
 
         protected IngenicoCardReadResponse RequestCardRead()

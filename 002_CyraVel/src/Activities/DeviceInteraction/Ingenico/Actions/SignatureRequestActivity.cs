@@ -55,8 +55,7 @@ namespace CyraVel.Activities.DeviceInteraction.Ingenico.Actions
 
         private byte[] RequestIngenicoSignature()
         {
-            string temp = "25";
-            CustomSignatureRequest request = new CustomSignatureRequest(temp);
+            CustomSignatureRequest request = new CustomSignatureRequest("25");
             EECCommunicationFacade communicationFacade = new EECCommunicationFacade();
             CustomSignatureResponse response = communicationFacade.MakeRequestBlocking<CustomSignatureResponse>(request, ApiEndpointPaths.HardwareDataEntry);
             // Not checked for null, so an empty response or data section throws here.
@@ -65,8 +64,7 @@ namespace CyraVel.Activities.DeviceInteraction.Ingenico.Actions
 
         private byte[] RequestMagTekSignature()
         {
-            string temp = "25";
-            CustomVisibilitySignaturRequest request = new CustomVisibilitySignaturRequest(temp);
+            CustomVisibilitySignaturRequest request = new CustomVisibilitySignaturRequest("25");
             EECCommunicationFacade communicationFacade = new EECCommunicationFacade();
             CustomSignatureResponse response = communicationFacade.MakeRequestBlocking<CustomSignatureResponse>(request, ApiEndpointPaths.HardwareDataEntry);
             return response.data.signature;
