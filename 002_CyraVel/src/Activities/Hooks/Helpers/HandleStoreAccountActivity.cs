@@ -33,8 +33,7 @@ namespace CyraVel.Activities.Hooks.Helpers
             }
             else
             {
-                var transaction = Transaction;
-                if (transaction.TenderEntryCollection.Any())
+                if (Transaction.TenderEntryCollection.Any())
                 {
                     // The signature view is created with an empty device configuration.
                     signatureView = new SignatureRequestActivity(new CyraVel.Activities.Support.DTO.Configuration.Device());

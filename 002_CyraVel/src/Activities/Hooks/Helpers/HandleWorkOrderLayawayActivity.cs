@@ -43,8 +43,7 @@ namespace CyraVel.Activities.Hooks.Helpers
                 return false;
             }
 
-            var transaction = Transaction;
-            if (transaction.TenderEntryCollection.Any())
+            if (Transaction.TenderEntryCollection.Any())
             {
                 signatureView = new SignatureRequestActivity(new Device());
                 var useEmvpToc = signatureView.CurrentTerminalType == TerminalType.POSPADUsingIngenicoSpire;
