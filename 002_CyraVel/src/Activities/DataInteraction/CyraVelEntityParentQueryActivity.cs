@@ -8,6 +8,7 @@ using CyraVel.Data.RMS.Models;
 using CyraVel.DataAccess.Helpers;
 using RetailHero.POS.Core.Shared.Contracts.Models;
 using CyraVel.Activities.Support.Utility;
+using CyraVel.Data.Enums;
 
 namespace CyraVel.Activities.DataInteraction
 {
@@ -25,7 +26,7 @@ namespace CyraVel.Activities.DataInteraction
                 DaxTransactionNumber = { Equals = (int)Transaction.OriginalTransactionId },
                 RequestType = { Equals = (int) EntryTypeUtils.GetRequestType(Transaction.TransactionType), Conditional = SqlConditional.And },
                 ReportAmount = { Equals = PrepareAmount(Tender.Amount), Conditional = SqlConditional.And },
-                RequestProcessorType = { Equals = 1, Conditional = SqlConditional.And },
+                RequestProcessorType = { Equals = (int)PaymentProcessorType.EdgeLinkPC, Conditional = SqlConditional.And },
             });
 
             // Takes the first record with a matching tender entry and no requested amount
