@@ -21,9 +21,9 @@ namespace CyraVel.Activities.Hooks.Helpers
             // Returns false only when the requested EFT amounts add up exactly to the negated sum
             // of the "CC" tender amounts. Requests of 10 and 15 against CC tenders of -10 and -15
             // give 25 on both sides and return false.
-            if (EftRequests.Sum(EftRequest => EftRequest.TenderedAmount) ==
-                Transaction.TenderEntryCollection.Select(ITenderEntry => ITenderEntry).Where(ITenderEntry => ITenderEntry.Type.Equals(System.ComponentModel.TypeDescriptor.GetConverter(typeof(TenderType)).ConvertFromString("CC")))
-                    .Sum(ITenderEntry => decimal.Negate(ITenderEntry.Amount)))
+            if (EftRequests.Sum(eftRequest => eftRequest.TenderedAmount) ==
+                Transaction.TenderEntryCollection.Select(tenderEntry => tenderEntry).Where(tenderEntry => tenderEntry.Type.Equals(System.ComponentModel.TypeDescriptor.GetConverter(typeof(TenderType)).ConvertFromString("CC")))
+                    .Sum(tenderEntry => decimal.Negate(tenderEntry.Amount)))
             {
                 return false;
             }
