@@ -23,7 +23,7 @@ namespace CyraVel.Activities.Hooks.Helpers
 
             // Names are compared exactly; a tender is dropped when any configured tender with the
             // same name has Block set.
-            var delist = TenderEntryCollection.Where(oTE => _TenderConfiguration.Any(vt => vt.Name.Equals(oTE.Name) && vt.Block)).ToArray();
+            var delist = TenderEntryCollection.Where(tenderEntry => _TenderConfiguration.Any(tender => tender.Name.Equals(tenderEntry.Name) && tender.Block)).ToArray();
 
             // The matches are copied to an array first, because the collection cannot be changed
             // while the query is enumerating it.
