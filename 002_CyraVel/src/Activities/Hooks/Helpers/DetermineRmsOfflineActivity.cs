@@ -8,22 +8,16 @@ namespace CyraVel.Activities.Hooks.Helpers
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public bool Execute()
         {
-            bool isOffline = false;
-
             // The result comes straight from IsRmsOffline on the offline factory, so true means
             // offline.
-            isOffline = IsRmsOffline();
-
-            return isOffline;
+            return IsRmsOffline();
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private bool IsRmsOffline()
         {
             var transactionDALFactory = TransactionFactoryService.TransactionFactory(TransactionServiceType.Offline);
-            bool isOffline = transactionDALFactory.IsRmsOffline();
-
-            return isOffline;
+            return transactionDALFactory.IsRmsOffline();
         }
     }
 }
