@@ -9,7 +9,7 @@ namespace CyraVel.Activities.Hooks.Helpers
 
     public class DetermineStoreAccountActivity : IResultActivity<bool>
     {
-        private LinkedList<Tender> _Configuration = CyraVelConfiguration.Tenders;
+        private LinkedList<Tender> _TenderConfiguration = CyraVelConfiguration.Tenders;
         private ITransaction _Transaction;
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -17,7 +17,7 @@ namespace CyraVel.Activities.Hooks.Helpers
         {
             // Only the first tender named "PA501" is considered; a missing one or an empty card
             // group gives false.
-            Tender PA501 = _Configuration.Where(ct => ct.Name.Equals("PA501")).FirstOrDefault();
+            Tender PA501 = _TenderConfiguration.Where(ct => ct.Name.Equals("PA501")).FirstOrDefault();
 
             if(PA501 != null && string.IsNullOrEmpty(PA501.CardGroup) == false)
                 //  All Instances of PA501 are not Programed for COnnected States 
