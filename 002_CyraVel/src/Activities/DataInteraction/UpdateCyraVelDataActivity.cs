@@ -20,10 +20,10 @@ namespace CyraVel.Activities.DataInteraction
 
             var cyraVelEntities = coreDataModel.Filter<CyraVelEntity>(m => m.ManagedPayerDataId == _managedPayerDataEntityId);
 
-            cyraVelEntities.ForEach((i) =>
+            cyraVelEntities.ForEach(cyraVelEntity =>
             {
-                i.ManagedPayerDataId = 0;
-                i.Save();
+                cyraVelEntity.ManagedPayerDataId = 0;
+                cyraVelEntity.Save();
             });
         }
 
