@@ -44,22 +44,22 @@ namespace CyraVel.Activities.DeviceInteraction.OPOS
             // Sections are added in reverse, from the balance text down to the header, as the
             // builder puts each one in front of those added before it.
             ReceiptItemBuilder itemBuilder = new OPOSReceiptBuilder();
-            itemBuilder.outputData11(GetBalanceText());
-            itemBuilder.outputData10();//Timer Sender
-            itemBuilder.outputData9();//Close Device - Reciept Printer
+            itemBuilder.AddBalance(GetBalanceText());
+            itemBuilder.StopTimer();
+            itemBuilder.CloseDevice();
             // Always true, because providerName is either the fallback or a non-empty assignment.
             if (providerName.Length > 0)
             {
-                itemBuilder.outputData8(providerName);
+                itemBuilder.ClaimDevice(providerName);
             }
 
-            itemBuilder.outputData7();//Open Device - Reciept Printer
-            itemBuilder.outputData6();//Start Timer Sender
-            itemBuilder.outputData5();//title line
-            itemBuilder.outputData4(header);
-            itemBuilder.outputData3();
+            itemBuilder.OpenDevice();
+            itemBuilder.StartTimer();
+            itemBuilder.AddTitle();
+            itemBuilder.AddHeader(header);
+            itemBuilder.AddRule();
             itemBuilder.offsetLeft(2);
-            itemBuilder.outputData2();
+            itemBuilder.AddBlankLine();
 
             // Each print call below opens, claims, prints, cuts and disposes the printer on its
             // own, so this receipt runs three separate print jobs: the title heads the receipt.

@@ -11,47 +11,47 @@ namespace CyraVel.Activities.Support.TransactionReceipt
     {
         private const string Rule = "----------------------------------------";
 
-        public override void outputData2()
+        public override void AddBlankLine()
         {
             AddSection(string.Empty);
         }
 
-        public override void outputData3()
+        public override void AddRule()
         {
             AddSection(Rule);
         }
 
-        public override void outputData4(string header)
+        public override void AddHeader(string header)
         {
             AddSection(header);
         }
 
-        public override void outputData5()
+        public override void AddTitle()
         {
             AddSection(Resources.OposPrinterGiftCardBalanceCaptionText);
         }
 
-        public override void outputData6()
+        public override void StartTimer()
         {
         }
 
-        public override void outputData7()
+        public override void OpenDevice()
         {
         }
 
-        public override void outputData8(string providerName)
+        public override void ClaimDevice(string providerName)
         {
         }
 
-        public override void outputData9()
+        public override void CloseDevice()
         {
         }
 
-        public override void outputData10()
+        public override void StopTimer()
         {
         }
 
-        public override void outputData11(string balanceText)
+        public override void AddBalance(string balanceText)
         {
             AddSection(balanceText);
         }

@@ -5,7 +5,7 @@ using System.Linq;
 namespace CyraVel.Activities.Support.TransactionReceipt
 {
     /// <summary>
-    /// Builds the text of a receipt from its numbered sections. The sections are given from the
+    /// Builds the text of a receipt from its sections. The sections are given from the
     /// bottom of the receipt up: each one goes in front of those given before it.
     /// </summary>
     public abstract class ReceiptItemBuilder
@@ -13,16 +13,16 @@ namespace CyraVel.Activities.Support.TransactionReceipt
         private readonly LinkedList<string> _sections = new LinkedList<string>();
         private int _offsetLeft;
 
-        public abstract void outputData2();
-        public abstract void outputData3();
-        public abstract void outputData4(string header);
-        public abstract void outputData5();
-        public abstract void outputData6();
-        public abstract void outputData7();
-        public abstract void outputData8(string providerName);
-        public abstract void outputData9();
-        public abstract void outputData10();
-        public abstract void outputData11(string balanceText);
+        public abstract void AddBlankLine();
+        public abstract void AddRule();
+        public abstract void AddHeader(string header);
+        public abstract void AddTitle();
+        public abstract void StartTimer();
+        public abstract void OpenDevice();
+        public abstract void ClaimDevice(string providerName);
+        public abstract void CloseDevice();
+        public abstract void StopTimer();
+        public abstract void AddBalance(string balanceText);
 
         /// <summary>
         /// Indents every line of the receipt by the given number of columns.
