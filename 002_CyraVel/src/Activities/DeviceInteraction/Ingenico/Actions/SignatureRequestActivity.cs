@@ -64,7 +64,7 @@ namespace CyraVel.Activities.DeviceInteraction.Ingenico.Actions
 
         private byte[] RequestMagTekSignature()
         {
-            CustomVisibilitySignaturRequest request = new CustomVisibilitySignaturRequest("25");
+            CustomVisibilitySignatureRequest request = new CustomVisibilitySignatureRequest("25");
             EECCommunicationFacade communicationFacade = new EECCommunicationFacade();
             CustomSignatureResponse response = communicationFacade.MakeRequestBlocking<CustomSignatureResponse>(request, ApiEndpointPaths.HardwareDataEntry);
             return response.data.signature;

@@ -16,9 +16,9 @@ namespace CyraVel.Activities.Support.EEC.Requests
     /// <summary>
     /// Asks the PIN pad for the signature and shows it to the customer while it is written.
     /// </summary>
-    public class CustomVisibilitySignaturRequest : CustomSignatureRequest
+    public class CustomVisibilitySignatureRequest : CustomSignatureRequest
     {
-        public CustomVisibilitySignaturRequest(string signatureForm) : base(signatureForm)
+        public CustomVisibilitySignatureRequest(string signatureForm) : base(signatureForm)
         {
             data.showSignature = true;
         }
