@@ -97,10 +97,10 @@ namespace CyraVel.Activities.Eft.Requests.Helpers
                     }
 
                     // Determine the request type.
-                    var kvp = giftCardsRequest.GiftCard.GiftCods.First().Type;
+                    var giftCardType = giftCardsRequest.GiftCard.GiftCods.First().Type;
                     // Only the first cod's Type decides the handling, even when a card has several
                     // cods.
-                    if (kvp == GiftCardType.Activation)
+                    if (giftCardType == GiftCardType.Activation)
                     {
                         // Process a reversal for a voided amount.
                         if (requestAmount < 0)
@@ -113,7 +113,7 @@ namespace CyraVel.Activities.Eft.Requests.Helpers
                             giftCardsRequest.EndorsementRequest.IsReversalRequired = true;
                         }
                     }
-                    else if (kvp == GiftCardType.Redemption)
+                    else if (giftCardType == GiftCardType.Redemption)
                     {
                         // make sure the amount is positive.
                         if (requestAmount < 0)
@@ -125,10 +125,10 @@ namespace CyraVel.Activities.Eft.Requests.Helpers
                     }
 
                     // Determine the payment type.
-                    giftCardsRequest.PaymentType = GetGiftPaymentType(kvp, requestAmount);
+                    giftCardsRequest.PaymentType = GetGiftPaymentType(giftCardType, requestAmount);
 
                     // Determine the type of request.
-                    giftCardsRequest.RequestType = GetGiftRequestType(kvp);
+                    giftCardsRequest.RequestType = GetGiftRequestType(giftCardType);
 
                     // Determine the amount of the transaction (Absolute value).
                     giftCardsRequest.TenderedAmount = (decimal)requestAmount;
