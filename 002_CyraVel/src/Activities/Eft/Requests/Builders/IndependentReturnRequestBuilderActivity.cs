@@ -17,11 +17,11 @@ namespace CyraVel.Activities.Eft.Requests.Builders
         /// </summary>
         public EftRequest Execute()
         {
-            var budteActivity = new BuildTenderActivity();
+            var buildActivity = new BuildTenderActivity();
 
-            budteActivity.SubPaymentActivities.Add(new KeyedInPaymentMediaWithRewardBalanceRequirementCheckActivity(EftRequest.PaymentMethod == PaymentMethod.Keyed, EftRequest));
+            buildActivity.SubPaymentActivities.Add(new KeyedInPaymentMediaWithRewardBalanceRequirementCheckActivity(EftRequest.PaymentMethod == PaymentMethod.Keyed, EftRequest));
             // The controller's flag is true only when the agent display message is CTroutd.
-            budteActivity.ExecuteNonBlocking(new ITenderController[] { new CreditTenderController(EftRequest.AgentDisplayMessage == DisplayMessage.CTroutd,
+            buildActivity.ExecuteNonBlocking(new ITenderController[] { new CreditTenderController(EftRequest.AgentDisplayMessage == DisplayMessage.CTroutd,
                                                      EftRequest.InvoiceNumber.ToString(), EftRequest.Tender, EftRequest.RetryCount) }, EftRequest.RequestedAmounts, EftRequest);
 
             return EftRequest;

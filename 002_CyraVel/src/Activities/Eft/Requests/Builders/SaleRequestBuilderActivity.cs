@@ -20,22 +20,22 @@ namespace CyraVel.Activities.Eft.Requests.Builders
 
         public EftRequest Execute()
         {
-            var budteActivity = new BuildTenderActivity();
-            budteActivity.SubPaymentActivities.Add(new KeyedInPaymentMediaWithRewardBalanceRequirementCheckActivity(EftRequest.PaymentMethod == PaymentMethod.Keyed, EftRequest));
+            var buildActivity = new BuildTenderActivity();
+            buildActivity.SubPaymentActivities.Add(new KeyedInPaymentMediaWithRewardBalanceRequirementCheckActivity(EftRequest.PaymentMethod == PaymentMethod.Keyed, EftRequest));
             // The flag is true only for credit sales; debit sales reuse this builder with it
             // false.
-            budteActivity.SubPaymentActivities.Add(new CreditSaleAmountFinisherActivity(EftRequest.PaymentType == PaymentType.Sale));
+            buildActivity.SubPaymentActivities.Add(new CreditSaleAmountFinisherActivity(EftRequest.PaymentType == PaymentType.Sale));
 
             // Only plain sales look up existing track 2 tender entries, one query for credit
             // accounts and one for debit. The result of each query tells its finisher whether any
             // matching entry exists.
             if (EftRequest.PaymentType == PaymentType.Sale)
             {
-                budteActivity.SubPaymentActivities.Add(new CreditSaleAmountFinisherActivity(TenderEntryRepository.GetTenderEntriesByPaymentMethodTypeMagneticTransInfoTracksAccountTypeCredit(EftRequest.PaymentMethodDescriptor.PaymentMethodType, MagneticTransInformationTracks.Track2, AccountType.Credit).Any(), EftRequest.PaymentType == PaymentType.Sale, EftRequest.RequestedAmounts));
-                budteActivity.SubPaymentActivities.Add(new CreditDebitSaleAmountFinisherActivity(TenderEntryRepository.GetTenderEntriesByPaymentMethodTypeMagneticTransInfoTracksAccountTypeDebit(EftRequest.PaymentMethodDescriptor.PaymentMethodType, MagneticTransInformationTracks.Track2, AccountType.Debit).Any()));
+                buildActivity.SubPaymentActivities.Add(new CreditSaleAmountFinisherActivity(TenderEntryRepository.GetTenderEntriesByPaymentMethodTypeMagneticTransInfoTracksAccountTypeCredit(EftRequest.PaymentMethodDescriptor.PaymentMethodType, MagneticTransInformationTracks.Track2, AccountType.Credit).Any(), EftRequest.PaymentType == PaymentType.Sale, EftRequest.RequestedAmounts));
+                buildActivity.SubPaymentActivities.Add(new CreditDebitSaleAmountFinisherActivity(TenderEntryRepository.GetTenderEntriesByPaymentMethodTypeMagneticTransInfoTracksAccountTypeDebit(EftRequest.PaymentMethodDescriptor.PaymentMethodType, MagneticTransInformationTracks.Track2, AccountType.Debit).Any()));
             }
 
-            budteActivity.ExecuteNonBlocking(new ITenderController[] { new CreditTenderController(EftRequest.AgentDisplayMessage == DisplayMessage.CTroutd,
+            buildActivity.ExecuteNonBlocking(new ITenderController[] { new CreditTenderController(EftRequest.AgentDisplayMessage == DisplayMessage.CTroutd,
                                                      EftRequest.InvoiceNumber.ToString(), EftRequest.Tender, EftRequest.RetryCount) }, EftRequest.RequestedAmounts, EftRequest);
 
             return EftRequest;
