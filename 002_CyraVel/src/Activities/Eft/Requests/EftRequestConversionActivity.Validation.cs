@@ -49,7 +49,7 @@ namespace CyraVel.Activities.Eft.Requests
                     Transaction = Transaction
                 });
 
-            HasValidateionErrors = validation != null && !validation.Execute();
+            HasValidationErrors = validation != null && !validation.Execute();
         }
     }
 }

@@ -25,7 +25,7 @@ namespace CyraVel.Activities.Eft.Requests
         /// </summary>
         private LinkedList<Tender> _tenders;
 
-        private bool HasValidateionErrors { get; set; }
+        private bool HasValidationErrors { get; set; }
 
         public LinkedList<ITenderEntry> TenderEntryCollection { get; set; }
 
@@ -70,7 +70,7 @@ namespace CyraVel.Activities.Eft.Requests
                     // A request that fails validation is still yielded, with only the payment
                     // method, merchant id and payment type set.
                     ValidationHandler(eftRequest);
-                    if (!HasValidateionErrors)
+                    if (!HasValidationErrors)
                     {
                         // The sync step runs before the base builder, so the base builder works on
                         // the synced request.
