@@ -21,11 +21,11 @@ namespace CyraVel.Activities.Eft.HostPay.HostPayPayloadBuilder.EBTCash
         protected override HostPayPayloadParameter[] BuildChildParameters()
         {
             var ebtOperationTypeParam     = new HostPayPayloadParameter("EBTOperationType", "CASH");
-            var ebtOperatationParam       = new HostPayPayloadParameter("EBTOperation", "CASH PURCHASE");
+            var ebtOperationParam         = new HostPayPayloadParameter("EBTOperation", "CASH PURCHASE");
             var requestReceiptFormatParam = new HostPayPayloadParameter("RequestReceiptFormat", "TEXT");
             var operatorIDParam           = new HostPayPayloadParameter("OperatorID", "LANE1");
 
-            var parameters = new List<HostPayPayloadParameter> { ebtOperationTypeParam, ebtOperatationParam, requestReceiptFormatParam, operatorIDParam };
+            var parameters = new List<HostPayPayloadParameter> { ebtOperationTypeParam, ebtOperationParam, requestReceiptFormatParam, operatorIDParam };
 
             if (_postalCode != null && _postalCode != string.Empty)
             {

@@ -22,19 +22,19 @@ namespace CyraVel.Activities.Eft.HostPay.HostPayPayloadBuilder.EBTSnap
             var requestReceiptFormatParam = new HostPayPayloadParameter("RequestReceiptFormat", "TEXT");
             var operatorIDParam           = new HostPayPayloadParameter("OperatorID", "LANE1");
 
-            HostPayPayloadParameter ebtOperatationParam;
+            HostPayPayloadParameter ebtOperationParam;
             // Manually entered cards ask for the operation that includes cash benefits; every
             // other input type uses the plain SNAP_R&B operation.
             if (_inputType == TenderInputType.Manual)
             {
-                ebtOperatationParam = new HostPayPayloadParameter("EBTOperation", "SNAP_R&BWithCashBenefits");
+                ebtOperationParam = new HostPayPayloadParameter("EBTOperation", "SNAP_R&BWithCashBenefits");
             }
             else
             {
-                ebtOperatationParam = new HostPayPayloadParameter("EBTOperation", "SNAP_R&B");
+                ebtOperationParam = new HostPayPayloadParameter("EBTOperation", "SNAP_R&B");
             }
 
-            var parameters = new List<HostPayPayloadParameter> { ebtOperationTypeParam, requestReceiptFormatParam, operatorIDParam, ebtOperatationParam };
+            var parameters = new List<HostPayPayloadParameter> { ebtOperationTypeParam, requestReceiptFormatParam, operatorIDParam, ebtOperationParam };
             // Postal code verification is sent only when a code is present; both the method and
             // the value are added together, or neither is.
             if (_postalCode != null && _postalCode != string.Empty)
