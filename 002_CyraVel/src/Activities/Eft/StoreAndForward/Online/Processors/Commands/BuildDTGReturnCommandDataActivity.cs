@@ -16,7 +16,7 @@ namespace CyraVel.Activities.Eft.StoreAndForward.Online.Processors.Commands
 
         public string Execute()
         {
-            Int64 reqRecieptNumber = 0;
+            Int64 reqReceiptNumber = 0;
 
 
 
@@ -31,7 +31,7 @@ namespace CyraVel.Activities.Eft.StoreAndForward.Online.Processors.Commands
                
 
 
-               reqRecieptNumber = Convert.ToInt64(BillPayTenderActivity.reqRecieptCounter.GetAndIncBy());
+               reqReceiptNumber = Convert.ToInt64(BillPayTenderActivity.reqRecieptCounter.GetAndIncBy());
             }
 
             decimal gratuityAmount = 0;
@@ -64,7 +64,7 @@ namespace CyraVel.Activities.Eft.StoreAndForward.Online.Processors.Commands
                 Gratuity = (storeAndForwardEntity.TipAmount).ToString(),
                 InvoiceNumber = storeAndForwardEntity.InvoiceNumber,
                 LastFourDigit = storeAndForwardEntity.AccountLastFour,
-                ReqReceiptNumber = reqRecieptNumber,
+                ReqReceiptNumber = reqReceiptNumber,
                 GReceiptNumber = gReceiptNumber
             };
 

@@ -17,7 +17,7 @@ namespace CyraVel.Activities.Eft.StoreAndForward.Online.Processors.Commands
         public string Execute()
         {
 
-          Int64 reqRecieptNumber = 0;
+          Int64 reqReceiptNumber = 0;
 
 
 
@@ -33,7 +33,7 @@ namespace CyraVel.Activities.Eft.StoreAndForward.Online.Processors.Commands
 
 
 
-               reqRecieptNumber = Convert.ToInt64(BillPayTenderActivity.reqRecieptCounter.GetAndIncBy());
+               reqReceiptNumber = Convert.ToInt64(BillPayTenderActivity.reqRecieptCounter.GetAndIncBy());
             }
             decimal gratuityAmount = 0;
 
@@ -70,7 +70,7 @@ namespace CyraVel.Activities.Eft.StoreAndForward.Online.Processors.Commands
 
                 Amount = billAmount.ToString(),
                 Gratuity = gratuityAmount.ToString(),
-                ReqReceiptNumber = reqRecieptNumber,
+                ReqReceiptNumber = reqReceiptNumber,
                 GReceiptNumber = gReceiptNumber,
                 InvoiceNumber = storeAndForwardEntity.InvoiceNumber
 
