@@ -20,12 +20,12 @@ namespace CyraVel.Activities.Eft.StoreAndForward.Helpers
         /// Records the transaction's queue entry as processed when the status is OK, otherwise as
         /// failed, under the given request type.
         /// </summary>
-        private void UpdateTransactionStatus(StoreAndForwardTransaction transaction, EftResultStatus status, string tenderType)
+        private void UpdateTransactionStatus(StoreAndForwardTransaction transaction, EftResultStatus status, string requestType)
         {
             var repository = new StoreAndForwardRepository();
             var entry = repository.Get(transaction.Id);
             entry.Status = status == EftResultStatus.OK ? StoreAndForwardStatus.Processed : StoreAndForwardStatus.Error;
-            entry.RequestType = (RequestType)Enum.Parse(typeof(RequestType), tenderType);
+            entry.RequestType = (RequestType)Enum.Parse(typeof(RequestType), requestType);
             repository.Update(entry);
         }
     }

@@ -33,20 +33,20 @@ namespace CyraVel.Activities.Eft.StoreAndForward.Helpers
 
             // Every transaction is recorded under the sale request type, whatever tender it came
             // from.
-            var tenderType = RequestType.Sale.ToString();
+            var requestType = RequestType.Sale.ToString();
             foreach (var tr in successTransactions)
             {
-                UpdateTransactionStatus(tr, EftResultStatus.OK, tenderType);
+                UpdateTransactionStatus(tr, EftResultStatus.OK, requestType);
             }
 
             foreach (var tr in errorTransactions)
             {
-                UpdateTransactionStatus(tr, EftResultStatus.NotProcessed, tenderType);
+                UpdateTransactionStatus(tr, EftResultStatus.NotProcessed, requestType);
             }
 
             foreach (var tr in notResentTransactions)
             {
-                UpdateTransactionStatus(tr, EftResultStatus.NotProcessed, tenderType);
+                UpdateTransactionStatus(tr, EftResultStatus.NotProcessed, requestType);
             }
         }
 
