@@ -34,16 +34,16 @@ namespace CyraVel.Activities.Eft.StoreAndForward.Offline.Handlers
                 return new EftResult { Status = EftResultStatus.Stop, ResponseText = Resources.StoreAndForwardUnableToConnectToProcessorMessageText };
             }
 
-            var lPreAuthorizationRepo = new StoreAndForwardRepository();
-            lPreAuthorizationRepo.Insert(QueueEntry(cardReadResponse));
-            var lStoreAndForwardEntry = lPreAuthorizationRepo.GetStoreAndForwardEntryForPaymentType(EftRequest.PaymentType,
+            var storeAndForwardRepository = new StoreAndForwardRepository();
+            storeAndForwardRepository.Insert(QueueEntry(cardReadResponse));
+            var lStoreAndForwardEntry = storeAndForwardRepository.GetStoreAndForwardEntryForPaymentType(EftRequest.PaymentType,
                                                                                                   EftRequest.LookupId);
             // A completed entry has nothing left to collect.
             lStoreAndForwardEntry.AmountOutstanding = 0;
             lStoreAndForwardEntry.FinanceStatus = (long) DTGResponseCode.Approval;
             // Stores the capture time as a Unix timestamp taken from local time, with the zero
             // outstanding amount.
-            lPreAuthorizationRepo.UpdateCaptureDateInStoreAndForwardTable(EftRequest.PaymentType, EftRequest.LookupId, UnixDateTime.DateTimeToUnixTimeStamp(System.DateTime.Now), lStoreAndForwardEntry.AmountOutstanding);
+            storeAndForwardRepository.UpdateCaptureDateInStoreAndForwardTable(EftRequest.PaymentType, EftRequest.LookupId, UnixDateTime.DateTimeToUnixTimeStamp(System.DateTime.Now), lStoreAndForwardEntry.AmountOutstanding);
             // The payment waits in the queue, so it is not online.
             return new EftResult
             {
