@@ -30,7 +30,7 @@ namespace CyraVel.Activities.Eft.HostPay
             // from EftRequest.TerminalType.
             EftRequest.HostPayAccountToken = CreateHostPayAccountToken(EftRequest);
             EftRequest.TerminalType = GetTerminalType();
-            HostPayActivity hostPayResult = (HostPayActivity)HostPayActivityFactory.Create(EftRequest);
+            HostPayActivity hostPayActivity = (HostPayActivity)HostPayActivityFactory.Create(EftRequest);
 
             // At most 5 attempts. Success ends the loop. A code of "29" also ends it at once,
             // because after the decrement the count is never 5. Any other failure retries until
@@ -39,14 +39,14 @@ namespace CyraVel.Activities.Eft.HostPay
             HostPayPaymentResponse hostPayPaymentResponse = null;
             while (numberOfRetries > 0)
             {
-                hostPayPaymentResponse = new CaptureHostPayExceptionActivity { HostPayActivity = hostPayResult }.Execute();
+                hostPayPaymentResponse = new CaptureHostPayExceptionActivity { HostPayActivity = hostPayActivity }.Execute();
 
                 // Each attempt is recorded along with the retry count it started with, from 5 down
                 // to 1.
                 if (CyraVel.Processor.API.Support.ExceptionProvider.IsRegistered)
                 {
                     var jsonRequest = @"Params: {""numberOfRetries"":""" + numberOfRetries + @"""}";
-                    var exRequest = HostPayExceptionRequest.Create(hostPayPaymentResponse, hostPayResult.CommandBuilder, jsonRequest);
+                    var exRequest = HostPayExceptionRequest.Create(hostPayPaymentResponse, hostPayActivity.CommandBuilder, jsonRequest);
                     CyraVel.Processor.API.Support.ExceptionProvider.RegisterGuidSaveEx(exRequest);
                 }
 
