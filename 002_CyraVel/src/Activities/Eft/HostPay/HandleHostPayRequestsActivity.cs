@@ -65,7 +65,7 @@ namespace CyraVel.Activities.Eft.HostPay
             }
 
             // Only the reply from the last attempt is mapped; earlier replies are discarded.
-            return CreateCyraVelEntity(hostPayPaymentResponse);
+            return CreateEftResult(hostPayPaymentResponse);
         }
 
         /// <summary>
@@ -73,9 +73,9 @@ namespace CyraVel.Activities.Eft.HostPay
         /// reply that is not a balance inquiry becomes Retry. Anything else becomes Stop. Retry and
         /// Stop carry only the response text.
         /// </summary>
-        private EftResult CreateCyraVelEntity(HostPayPaymentResponse hostPayPaymentResponse)
+        private EftResult CreateEftResult(HostPayPaymentResponse hostPayPaymentResponse)
         {
-            EftResult eftResult = CreateCyraVelEntity();
+            EftResult eftResult = CreateEftResult();
             eftResult.ResponseText = hostPayPaymentResponse.ResponseCodeText;
             if (hostPayPaymentResponse.IsSuccessful)
             {
@@ -104,7 +104,7 @@ namespace CyraVel.Activities.Eft.HostPay
         /// Base result shared by all outcomes, for the request's amount. The status starts as OK,
         /// and the callers overwrite it.
         /// </summary>
-        protected EftResult CreateCyraVelEntity()
+        protected EftResult CreateEftResult()
         {
             return new EftResult()
             {
