@@ -55,10 +55,10 @@ namespace CyraVel.Activities.Eft.HostPay
             ebtSnapPayloadBuilder.HostPayAccountToken = accountToken;
             ebtSnapPayloadBuilder.PostalCode    = postalCode;
 
-            var commandBuilder = ebtSnapPayloadBuilder.Execute();
+            var payload = ebtSnapPayloadBuilder.Execute();
 
             var hostPayActivity = new HostPayActivity(orderId);
-            hostPayActivity.CommandBuilder = commandBuilder;
+            hostPayActivity.CommandBuilder = payload;
             return hostPayActivity;
         }
 
@@ -87,10 +87,10 @@ namespace CyraVel.Activities.Eft.HostPay
             ebtCashPayloadBuilder.TaxAmount         = taxAmount;
             ebtCashPayloadBuilder.PurchaseOrderNumber = purchaseOrderNumber;
 
-            var commandBuilder = ebtCashPayloadBuilder.Execute();
+            var payload = ebtCashPayloadBuilder.Execute();
 
             var hostPayActivity = new HostPayActivity(transactionId);
-            hostPayActivity.CommandBuilder = commandBuilder;
+            hostPayActivity.CommandBuilder = payload;
             return hostPayActivity;
         }
     }
