@@ -27,7 +27,7 @@ namespace CyraVel.Activities.Eft.Requests.Builders
                                          ? transAmount - changeToGiveBackToCustomer
                                          : transAmount;
 
-            ((IAmountFinisherActivity)(new GiftCardSaleAmountFinisherActivity(EftRequest.PaymentType == PaymentType.GiftRedeem))).ExecuteNonBlocking(amountToChargeCard, EftRequest.RequestedAmounts);
+            new GiftCardSaleAmountFinisherActivity(EftRequest.PaymentType == PaymentType.GiftRedeem).ExecuteNonBlocking(amountToChargeCard, EftRequest.RequestedAmounts);
 
             #region Apply RMSTenderDetails_2.3
 

@@ -21,7 +21,7 @@ namespace CyraVel.Activities.Eft.Requests.Builders
             // calculation.
             var amountToIssueToCard = EftRequest.RequestedAmounts[RequestedAmountType.TransactionAmount].Value;
 
-            ((IAmountFinisherActivity) (new GiftCardSaleAmountFinisherActivity(EftRequest.PaymentType == PaymentType.Sale))).ExecuteNonBlocking(amountToIssueToCard, EftRequest.RequestedAmounts);
+            new GiftCardSaleAmountFinisherActivity(EftRequest.PaymentType == PaymentType.Sale).ExecuteNonBlocking(amountToIssueToCard, EftRequest.RequestedAmounts);
 
             #region Apply RMSTenderDetails_2.9
 
