@@ -81,9 +81,7 @@ namespace CyraVel.Activities.Eft.StoreAndForward.Online.Processors.Commands
             };
 
             // The payload is serialized as a PaymentReturn request paid by credit card.
-            string returnJsonResult = SerializationHelper.ToApiJSON<DTGPaymentData>(result);
-
-            return returnJsonResult;
+            return SerializationHelper.ToApiJSON<DTGPaymentData>(result);
         }
     }
 }

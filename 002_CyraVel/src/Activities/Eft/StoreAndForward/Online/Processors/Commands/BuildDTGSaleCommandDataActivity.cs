@@ -88,9 +88,7 @@ namespace CyraVel.Activities.Eft.StoreAndForward.Online.Processors.Commands
                 }
             };
 
-            string saleJsonResult = SerializationHelper.ToApiJSON<DTGPaymentData>(result);
-
-            return saleJsonResult;
+            return SerializationHelper.ToApiJSON<DTGPaymentData>(result);
         }
     }
 }
