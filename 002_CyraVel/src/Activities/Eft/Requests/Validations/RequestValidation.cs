@@ -20,9 +20,7 @@ namespace CyraVel.Activities.Eft.Requests.Validations
         /// </summary>
         public bool Execute()
         {
-            var result = EftValidationActivityRequest.CreditCodeTender != null && !EftValidationActivityRequest.CreditCodeTender.Block;
-
-            return result;
+            return EftValidationActivityRequest.CreditCodeTender != null && !EftValidationActivityRequest.CreditCodeTender.Block;
         }
     }
 }
