@@ -42,8 +42,7 @@ namespace CyraVel.Activities.Eft.Helpers
         /// </summary>
         RijndaelSimple LoadEncryption()
         {
-            RijndaelSimple pwEncryptor = new RijndaelSimple();
-            return pwEncryptor;
+            return new RijndaelSimple();
         }
 
         public string EncryptedSP2Token
