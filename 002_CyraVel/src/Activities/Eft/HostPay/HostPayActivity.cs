@@ -26,11 +26,7 @@ namespace CyraVel.Activities.Eft.HostPay
         public HostPayPaymentResponse Execute()
         {
             var jsonResponse = HostPayWebServiceApiSender.SendHostPayApiRequest(_commandBuilder);
-            // The receipt builder only carries the parsed reply through; its Execute is not
-            // called.
-            HostPayReceiptBuilderActivity receiptBuilder = new HostPayReceiptBuilderActivity();
-            receiptBuilder.HostPayResult = new HostPayInteractionActivity { HostPayOrderId = _hostPayOrderId }.ProcessHostPayResponse(jsonResponse);
-            return receiptBuilder.HostPayResult;
+            return new HostPayInteractionActivity { HostPayOrderId = _hostPayOrderId }.ProcessHostPayResponse(jsonResponse);
         }
 
         public string CommandBuilder
