@@ -44,8 +44,7 @@ namespace CyraVel.Activities.Eft.Helpers
 
         public void RunDeviceSetup()
         {
-            // The response is assigned to a local and never read.
-            var tranRC = EdgeLinkServices.GetInstance().SendRequest();
+            EdgeLinkServices.GetInstance().SendRequest();
         }
     }
 }
