@@ -60,7 +60,7 @@ namespace CyraVel.Activities.Eft.Requests
                 {
                     var eftRequest = new EftRequest();
                     eftRequest.PaymentMethod = GetPaymentMethodFromCardNumber(tenderEntry);                    
-                    /// When a constructing refund for an original transaction, assigned keyed in CC will be treated as swiped - defect 177815
+                    // In a return transaction a keyed-in card is treated as swiped.
                     if (Transaction.TransactionType == TransactionType.Return)
                         eftRequest.PaymentMethod = PaymentMethod.Swiped;
 
