@@ -9,7 +9,7 @@ namespace CyraVel.Activities.Eft.Helpers
     /// <summary>
     /// Activity that returns the payment processor types in display order.
     /// </summary>
-    public class OrderedPaymentProcessoryTypesActivity : IResultActivity<IEnumerable<PaymentProcessorType>>
+    public class OrderedPaymentProcessorTypesActivity : IResultActivity<IEnumerable<PaymentProcessorType>>
     {
         /// <summary>
         /// Processors sorted in displayed order.
