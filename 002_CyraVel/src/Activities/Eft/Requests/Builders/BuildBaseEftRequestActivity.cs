@@ -20,7 +20,7 @@ namespace CyraVel.Activities.Eft.Requests.Builders
     /// </summary>
     public class BuildBaseEftRequestActivity : IResultActivity<EftRequest>
     {
-        public Tender TenderCode { get; set; }
+        public Tender ConfiguredTender { get; set; }
         public ITransaction Transaction { get; set; }
         public ITenderEntry RmsTender { get; set; }
 
@@ -40,7 +40,7 @@ namespace CyraVel.Activities.Eft.Requests.Builders
             _eftRequest = eftRequest;
             RmsTender = rmsTender;
             Transaction = Transaction ?? eftRequest.Transaction;
-            TenderCode = TenderCode ?? CyraVelConfiguration.Tenders.FirstOrDefault(tender => tender.Name == rmsTender.Name);
+            ConfiguredTender = ConfiguredTender ?? CyraVelConfiguration.Tenders.FirstOrDefault(tender => tender.Name == rmsTender.Name);
             return Execute();
         }
 
@@ -51,7 +51,7 @@ namespace CyraVel.Activities.Eft.Requests.Builders
             eftRequest.Transaction = Transaction;
             eftRequest.Tender = RmsTender;
             eftRequest.TenderName = RmsTender.Name;
-            eftRequest.TenderType = TenderCode?.Type ?? TenderType.Not_Configured;
+            eftRequest.TenderType = ConfiguredTender?.Type ?? TenderType.Not_Configured;
             eftRequest.RequestType = RequestTypeOf(eftRequest.PaymentType, eftRequest.TenderType);
             eftRequest.InvoiceNumber = Transaction.TransactionNumber.ToString();
             eftRequest.TransactionId = eftRequest.LookupId.ToString("N");
