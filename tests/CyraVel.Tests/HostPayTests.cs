@@ -89,7 +89,7 @@ namespace CyraVel.Tests
             string Parameter(PaymentType paymentType, string label)
             {
                 var request = new EftRequest { PaymentType = paymentType, TenderedAmount = 20.00m, TaxAmount = 1.25m, TransactionId = "T1", HostPayAccountToken = "TOKEN" };
-                var payload = JObject.Parse(((HostPayActivity)HostPayActivityFactory.Create(request)).CommandBuilder);
+                var payload = JObject.Parse(((HostPayActivity)HostPayActivityFactory.Create(request)).Payload);
                 Assert.Equal("TOKEN", (string)payload["accountToken"]);
                 return (string)payload["parameters"][label];
             }

@@ -46,7 +46,7 @@ namespace CyraVel.Activities.Eft.HostPay
                 if (CyraVel.Processor.API.Support.ExceptionProvider.IsRegistered)
                 {
                     var jsonRequest = @"Params: {""numberOfRetries"":""" + numberOfRetries + @"""}";
-                    var exRequest = HostPayExceptionRequest.Create(hostPayPaymentResponse, hostPayActivity.CommandBuilder, jsonRequest);
+                    var exRequest = HostPayExceptionRequest.Create(hostPayPaymentResponse, hostPayActivity.Payload, jsonRequest);
                     CyraVel.Processor.API.Support.ExceptionProvider.RegisterGuidSaveEx(exRequest);
                 }
 

@@ -13,7 +13,7 @@ namespace CyraVel.Activities.Eft.HostPay
     public class HostPayActivity : IHostPayActivity, IResultActivity<HostPayPaymentResponse>
     {
         private string _hostPayOrderId;
-        private string _commandBuilder;
+        private string _payload;
 
         public HostPayActivity(string hostPayOrderId)
         {
@@ -21,24 +21,24 @@ namespace CyraVel.Activities.Eft.HostPay
         }
 
         /// <summary>
-        /// CommandBuilder must hold the request text built by a payload builder before this runs.
+        /// Payload must hold the request text built by a payload builder before this runs.
         /// </summary>
         public HostPayPaymentResponse Execute()
         {
-            var jsonResponse = HostPayWebServiceApiSender.SendHostPayApiRequest(_commandBuilder);
+            var jsonResponse = HostPayWebServiceApiSender.SendHostPayApiRequest(_payload);
             return new HostPayInteractionActivity { HostPayOrderId = _hostPayOrderId }.ProcessHostPayResponse(jsonResponse);
         }
 
-        public string CommandBuilder
+        public string Payload
         {
             get
             {
-                return _commandBuilder;
+                return _payload;
             }
 
             set
             {
-                _commandBuilder = value;
+                _payload = value;
             }
         }
 

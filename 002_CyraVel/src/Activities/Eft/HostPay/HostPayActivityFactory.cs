@@ -58,7 +58,7 @@ namespace CyraVel.Activities.Eft.HostPay
             var payload = ebtSnapPayloadBuilder.Execute();
 
             var hostPayActivity = new HostPayActivity(orderId);
-            hostPayActivity.CommandBuilder = payload;
+            hostPayActivity.Payload = payload;
             return hostPayActivity;
         }
 
@@ -90,7 +90,7 @@ namespace CyraVel.Activities.Eft.HostPay
             var payload = ebtCashPayloadBuilder.Execute();
 
             var hostPayActivity = new HostPayActivity(transactionId);
-            hostPayActivity.CommandBuilder = payload;
+            hostPayActivity.Payload = payload;
             return hostPayActivity;
         }
     }
