@@ -116,11 +116,11 @@ namespace CyraVel.Activities.Support.DTO.DirectFenrodex
             // The secondary code is appended only when it is nonzero.
             if (this.getSecondaryResponseCode() != 0)
             {
-                return "" + this.getResponseCode().ToString() + "" + this.getResponseCodeText() + "" + this.getSecondaryResponseCode().ToString();
+                return this.getResponseCode().ToString() + "" + this.getResponseCodeText() + "" + this.getSecondaryResponseCode().ToString();
 
             }
 
-            return "" + this.getResponseCode().ToString() + "" + this.getResponseCodeText() + "";
+            return this.getResponseCode().ToString() + "" + this.getResponseCodeText() + "";
         }
     }
 }
